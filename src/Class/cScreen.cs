@@ -1,0 +1,6 @@
+namespace TeldeVan.Class
+{
+    public class cScreen
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using Newtonsoft.Json;
+
+namespace TeldeVan.Models.Webservice.Respond.LMS
+{
+    /// <summary>
+    /// ตอบกลับ ดึงข้อมูลแต้มเพื่อทำการบันทึกข้อมูลสมาชิกรายวัน
+    /// </summary>
+    public class cmlResLMSGetCardPoint
+    {
+        /// <summary>
+        /// กลุ่มของ SystemData
+        /// </summary>
+        [JsonProperty("SystemData")]
+        public cmlResLMSSystem roSystem { get; set; }
+
+        /// <summary>
+        /// กลุ่มของ CustomData
+        /// </summary>
+        [JsonProperty("CustomData")]
+        public cmlResLMSCustomer roCustomer { get; set; }
+    }
+}
