@@ -14,7 +14,6 @@ using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Forms;
-using TeldeVan.Popup.wAddPdt;
 using TeldeVan.Properties;
 using TeldeVan.Models.Webservice.Respond.Register;
 using TeldeVan.Models.Webservice.Required.Register;

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Net.Http;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using SID_H136_USB_L;
 using ZXing;
 using ZXing.QrCode;
 using ZXing.QrCode.Internal;
@@ -22,11 +21,8 @@ using System.Globalization;
 using System.Reflection;
 using TeldeVan.Models.Webservice.Respond.Card;
 using TeldeVan.Models.Webservice.Required;
-using TeldeVan.Models.Webservice.Required.GetPmtPri;
 using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Required.Ecom;
 using TeldeVan.Models.Webservice.Required.Card;
-using TeldeVan.Models.Webservice.Respond.Ecom;
 using TeldeVan.Models.RabbitMQ;
 using TeldeVan.Popup.wTopUpPop;
 using System.Security.Cryptography;
@@ -1083,7 +1079,7 @@ namespace TeldeVan.Class
             }
             catch (Exception ex)
             {
-                new cLog().C_WRTxLog(nameof(uMenuOne), "C_OPNxCashDrawer " + ex.Message, true);
+                new cLog().C_WRTxLog(nameof(cCard), "C_OPNxCashDrawer " + ex.Message, true);
             }
         }
 

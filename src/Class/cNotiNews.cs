@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using static TeldeVan.Subforms.Sale.wGoodsSelling;
 using static TeldeVan.Class.cVB;
 using TeldeVan.Models;
 using TeldeVan.Control;

@@ -311,7 +311,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                string tEventMessage = Encoding.UTF8.GetString(e.Body);
+                string tEventMessage = Encoding.UTF8.GetString(e.Body.ToArray());
                 // Messages are stored and acknowledged only when the queue is the per-user
                 // default. C_INSxNoti logs its own errors, so the ack runs even if no rows were
                 // written.

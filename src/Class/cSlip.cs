@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using Torvonix;
 using TeldeVan.Class;
 using TeldeVan.Models.Other;
 using BarcodeLib;

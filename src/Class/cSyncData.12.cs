@@ -1,15 +1,10 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Respond.Bank;
-using TeldeVan.Models.Webservice.Respond.Config;
-using TeldeVan.Models.Webservice.Respond.CreditCard;
-using TeldeVan.Models.Webservice.Respond.Receive;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 
 namespace TeldeVan.Class
 {

@@ -1,14 +1,10 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Respond.Ada;
 using TeldeVan.Models.Webservice.Respond.Coupon;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Net.NetworkInformation;
 using System.Text;
 
 namespace TeldeVan.Class

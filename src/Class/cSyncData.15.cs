@@ -2,31 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
-using Newtonsoft.Json;
-using TeldeVan.Models.Webservice;
-using System.Net.Http;
 using System.Data;
 using System.Data.SqlClient;
-using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.PaymentSvc;
-using TeldeVan.Models.Webservice.Respond.ShowRoom;
-using AdaEDC;
-using TeldeVan.Models.Webservice.Respond.SaleHoldBill;
-using SID_H136_USB_L;
-using TeldeVan.RcAgent;
-using Stimulsoft.Report.Dictionary;
-using TeldeVan.Models.Model;
-using TeldeVan.Class.Connection;
-using AdaPaymentSvc;
-using TeldeVan.Models.Webservice.Respond.Member;
 using TeldeVan.Models.Webservice.Respond.Coupon;
 using TeldeVan.Models.Webservice.Respond.Voucher;
-using System.Net.Http.Headers;
-using TeldeVan.Models.Webservice.Respond.SalDocHis;
-using TeldeVan.Models.Database.SubClass;
-using System.Management;
 
 namespace TeldeVan.Class
 {

@@ -1,26 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.IO.Compression;
 using System.Linq;
-using System.Net.Http;
 using System.Text;
-using TeldeVan.Class;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.Voucher;
-using Newtonsoft.Json;
-using TeldeVan.Models.Webservice.Respond.UomUnit;
-using TeldeVan.Models.Webservice.Respond.Branch;
 using TeldeVan.Models.Webservice.Respond.Rate;
-using TeldeVan.WebReference;
-using System.Device.Location;
-using Microsoft.AspNet.SignalR.Client;
-using TeldeVan.Models.Database;
-using TeldeVan.Models;
-using TeldeVan.Models.System;
 using System.Data;
-using Dapper;
-using TeldeVan.Models.HQ;
 
 
 namespace TeldeVan.Class {

@@ -1,13 +1,6 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Respond.Bank;
 using TeldeVan.Models.Webservice.Respond.Banknote;
 using TeldeVan.Models.Webservice.Respond.Card;
-using TeldeVan.Models.Webservice.Respond.Emv;
-using TeldeVan.Models.Webservice.Respond.RC;
-using TeldeVan.Models.Webservice.Respond.Shop;
-using TeldeVan.Models.Webservice.Respond.UpgradeDB;
-using TeldeVan.Models.Webservice.Respond.Upload;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

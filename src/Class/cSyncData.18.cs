@@ -1,21 +1,14 @@
-using TeldeVan.Class.ComplexData;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Param;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.Pos;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Text;
 
 namespace TeldeVan.Class
 {
-    public class cSyncData
+    public partial class cSyncData
     {
         #region Download Pos 
         /// <summary>

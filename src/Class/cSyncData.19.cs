@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Windows.Forms;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond;

@@ -2,7 +2,6 @@ using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.Company;
 using TeldeVan.Models.Webservice.Respond.CustomerAddress;
-using TeldeVan.Models.Webservice.Respond.SupplierAddress;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.AdMsg;

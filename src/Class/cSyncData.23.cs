@@ -1,36 +1,8 @@
-using TeldeVan.Class;
-using TeldeVan.Models;
-using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Master;
-using TeldeVan.Models.Webservice.Elcm;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Request.PrinoniaSendData;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Respond.PrinoniaSendData;
-using TeldeVan.Models.Webservice.Respond.Bank;
-using TeldeVan.Models.Webservice.Respond.CautionDisintegrate;
-using TeldeVan.Models.Webservice.Respond.CompanyBranch;
-using TeldeVan.Models.Webservice.Respond.CreditCardBankTerm;
-using TeldeVan.Models.Webservice.Respond.Currency;
 using TeldeVan.Models.Webservice.Respond.CustomerOccupation;
-using TeldeVan.Models.Webservice.Respond.Department;
-using TeldeVan.Models.Webservice.Respond.MoneyDenomination;
-using TeldeVan.Models.Webservice.Respond.Order;
-using TeldeVan.Models.Webservice.Respond.Pos;
 using TeldeVan.Models.Webservice.Respond.Product;
-using TeldeVan.Models.Webservice.Respond.PromotionProgram;
-using TeldeVan.Models.Webservice.Respond.PromotionProgramCoupon;
-using TeldeVan.Models.Webservice.Respond.PromotionProgramGroup;
-using TeldeVan.Models.Webservice.Respond.Region;
-using TeldeVan.Models.Webservice.Respond.Role;
 
-using TeldeVan.Models.Webservice.Respond.Services;
-using TeldeVan.Models.Webservice.Respond.SwithConnectionString;
-using TeldeVan.Models.Webservice.Respond.User;
 
-using TeldeVan.Models.DatabaseTmp.PrinoniaSendData;
-using RabbitMQ.Client;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -43,12 +15,6 @@ namespace TeldeVan.Class
     public partial class cSyncData
     {
 
-        /// <summary>
-        /// Number of product rows from the last C_DWNbProduct run that are now in TCNMPdt. It is
-        /// reset to 0 at the start of each run and set only after the merge into the live tables
-        /// succeeds.
-        /// </summary>
-        private long nC_ImpDone;
         #region Customer Occupation
         #region "C_DWNbCstOccupation : Download CstOccupation"
         private bool C_DWNbCstOccupation(cmlResItemOfcmlResCstOcpDwn poCstOcp)

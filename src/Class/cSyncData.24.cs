@@ -7,7 +7,7 @@ using TeldeVan.Models.DatabaseTmp;
 
 namespace TeldeVan.Class
 {
-    public class cSyncData
+    public partial class cSyncData
     {
         /// <summary>
         /// Downloads product master data into staging tables and then replaces the matching live

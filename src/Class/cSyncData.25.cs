@@ -3,28 +3,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Sm = TeldeVan.Script.Model;
-using Tz = TeldeVan.Script.Translate;
-using TeldeVan.Models.ObjectDB;
-using TeldeVan.Models.Webservice;
-using TeldeVan.Models.Webservice.Request.Product;
-using TeldeVan.Models.Webservice.Request.ProductRental;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.Product;
+using TeldeVan.Models.Webservice.Respond;
+using TeldeVan.Models.Webservice.Respond.Base;
 using TeldeVan.Models.Webservice.Respond.ProductRental;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.DatabaseSql;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Request.Cheque;
-using TeldeVan.Models.Webservice.Request.POSDownload;
-using TeldeVan.Models.Webservice.Respond.POSDownload;
-using TeldeVan.Models.Webservice.Respond.Promotion;
 
 #endregion
 namespace TeldeVan.Class

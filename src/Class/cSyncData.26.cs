@@ -1,23 +1,13 @@
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.ProductGroup;
 using TeldeVan.Models.Webservice.Respond.ProductUnit;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using RabbitMQ.Client;
-using RabbitMQ.Client.Events;
-using Newtonsoft.Json.Linq;
-using TeldeVan.Models.Webservice.Respond.Banner;
-using System.Net.Http;
 using System.Net.Http.Headers;
-using TeldeVan.Models.Webservice.Respond;
-using Microsoft.AspNet.SignalR.Client;
-using Stimulsoft.Report.Components;
 using System.Data;
-using Stimulsoft.Report;
 
 namespace TeldeVan.Class
 {

@@ -1,7 +1,5 @@
-using TeldeVan.Class._Datas.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Respond;
-using TeldeVan.Models.Webservice.Respond.Product;
+using TeldeVan.Models.Webservice.Respond;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,4 @@
-using TeldeVan.Models;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice;
 using TeldeVan.Models.Webservice.Respond.ProductBrand;
 using TeldeVan.Models.Webservice.Respond.ProductModel;
 using TeldeVan.Models.Webservice.Respond.ProductColor;

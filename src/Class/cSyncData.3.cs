@@ -5,11 +5,8 @@ using System.Text;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.Webservice.Respond;
 using System.Data.SqlClient;
-using TeldeVan.Models.Webservice.API;
 using TeldeVan.Models.Webservice.Respond.Branch;
-using TeldeVan.Models.Webservice.Respond.Master;
-using TeldeVan.Models.Webservice.Logging;
-using TeldeVan.Models.Webservice.Respond.WebService;
+using TeldeVan.Models.Webservice.Respond.UrlCenter;
 using System.Data;
 using TeldeVan.Models.DatabaseTmp;
 

@@ -1,22 +1,12 @@
-using TeldeVan.Controllers;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Net.Http;
 using System.Text;
-using TeldeVan.Models.Database;
-using System.Net.Http.Headers;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Database.Insert;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Data;
-using TeldeVan.Models.Webservice.Respond.Masters;
 using TeldeVan.Models.Webservice.Respond.ProductSize;
 using TeldeVan.Models.Webservice.Respond.ProductColor;
 using TeldeVan.Models.Webservice.Respond.Events;
-using TeldeVan.Models.Webservice.Respond.Member;
 
 namespace TeldeVan.Class
 {

@@ -1,9 +1,5 @@
-using TeldeVan.Models.Api;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.OfflineTmp;
-using TeldeVan.Models.Webservice;
 using TeldeVan.Models.Webservice.Respond.Events;
-using Dapper;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +11,7 @@ namespace TeldeVan.Class
     /// Maps head-office event responses into temporary-table rows; each mapper copies fields one to
     /// one and never throws, logging failures instead.
     /// </summary>
-    public class cSyncData
+    public partial class cSyncData
     {
         /*กิจกรรม*/
         /// <summary>

@@ -1,12 +1,4 @@
-using TeldeVan.Controller;
-using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.PayService;
-using TeldeVan.PayService.MPU;
-using Dapper;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,15 +1,8 @@
 using System;
 using System.Data.SqlClient;
-using System.Linq;
 using System.Text;
-using System.Windows.Forms;
-using TeldeVan.Models.Database;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.DatabaseTmp;
-using System.Xml.Serialization;
 using TeldeVan.Models.Webservice.Respond.ProductPromotion;
-using TeldeVan.Models;
-using TeldeVan.Models.Webservice.Request.ProductPromotion;
 
 namespace TeldeVan.Class {
     public partial class cSyncData {

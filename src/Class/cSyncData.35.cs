@@ -1,26 +1,14 @@
-using TeldeVan.Models.Webservice.Respond;
 using System;
-using Microsoft.Win32;
 using System.Data.SqlClient;
-using System.Security.Cryptography;
 using System.Text;
-using System.Windows.Forms;
-using TeldeVan.Models.Webservice;
-using TeldeVan.Models;
 using TeldeVan.Models.Webservice.Respond.ProductFashion;
-using TeldeVan.Models.Widget;
-using TeldeVan.Models.Webservice.Request;
 using TeldeVan.Models.DatabaseTmp;
-using System.Drawing.Imaging;
-using static TeldeVan.Models.Webservice.cHTTPClient;
-using TeldeVan.Models.Webservice.Respond.TaxInvoice;
-using C1.Win.C1FlexGrid;
 using System.IO.Compression;
 using System.Net.Http;
 
 namespace TeldeVan.Class
 {
-    public class cSyncData
+    public partial class cSyncData
     {
         /// <summary>
         /// Downloads fashion product master data in two phases. First the response lists are

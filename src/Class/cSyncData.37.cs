@@ -1,19 +1,13 @@
-using TeldeVan.Class.CreditCard;
-using TeldeVan.Models.API;
-using TeldeVan.Models.Data.ajc;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.InfoTable;
 using TeldeVan.Models.Webservice.Respond.ProductFashionFabric;
 using TeldeVan.Models.Webservice.Respond.ProductFashionGroup;
 using TeldeVan.Models.Webservice.Respond.ProductFashionSubClass;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 
 namespace TeldeVan.Class
 {

@@ -2,33 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics.Eventing.Reader;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
-using System.Windows.Forms;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Request.BackOffice;
-using TeldeVan.Models.Webservice.Request.Master;
-using TeldeVan.Models.Webservice.Request.Master.Customer;
-using TeldeVan.Models.Webservice.Request.Master.Supplier;
-using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Respond.Bank;
-using TeldeVan.Models.Webservice.Respond.Branch;
-using TeldeVan.Models.Webservice.Respond.Currency;
-using TeldeVan.Models.Webservice.Respond.Customer;
-using TeldeVan.Models.Webservice.Respond.MenuDetail;
-using TeldeVan.Models.Webservice.Respond.Product;
-using TeldeVan.Models.Webservice.Respond.ProductGroup;
-using TeldeVan.Models.Webservice.Respond.ProductPromotion;
-using TeldeVan.Models.Webservice.Respond.Province;
 using TeldeVan.Models.Webservice.Respond.Supplier;
 using TeldeVan.Models.Webservice.Respond.SupplierContact;
-using TeldeVan.Models.Webservice.Respond.SupplierGroup;
 using TeldeVan.Models.Webservice.Respond.SupplierLevel;
-using TeldeVan.Screens;
 
 namespace TeldeVan.Class
 {

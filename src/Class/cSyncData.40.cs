@@ -1,4 +1,3 @@
-using TeldeVan.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;

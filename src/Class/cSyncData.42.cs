@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using TeldeVan.Class.Redcore;
-using TeldeVan.Models;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.System;
 using System.Text;
-using System.Security.Cryptography;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Request.System;
 
 namespace TeldeVan.Class
 {

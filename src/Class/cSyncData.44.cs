@@ -1,5 +1,3 @@
-using TeldeVan.Class.DatabaseTable;
-using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.Download;
 using TeldeVan.Models.Webservice.Respond.System;

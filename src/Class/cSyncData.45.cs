@@ -4,12 +4,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 
-using TeldeVan.Class;
-using TeldeVan.Models;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.ProductPrice;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Respond.Member;
 
 namespace TeldeVan.Class
 {

@@ -4,12 +4,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
+using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond;
-using TeldeVan.Models.Webservice.Respond.Cost;
 using TeldeVan.Models.Webservice.Respond.Merchant;
-using TeldeVan.Models.Webservice.Respond.Pos;
-using Newtonsoft.Json;
 
 namespace TeldeVan.Class
 {

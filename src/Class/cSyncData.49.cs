@@ -1,5 +1,4 @@
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Other;
 using TeldeVan.Models.Webservice.Respond;
 using Dapper;
 using Newtonsoft.Json;
@@ -8,9 +7,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Net.Http;
-using Microsoft.AspNet.SignalR.Client;
 using System.Text;
-using System.IO.Compression;
 using System.Data;
 using System.Net;
 

@@ -1,7 +1,4 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Request.Area;
-using TeldeVan.Models.Webservice.Request.Zone;
-using TeldeVan.Models.Webservice.RespondLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -10,9 +7,7 @@ using System.Linq;
 using System.Text;
 using TeldeVan.Models.Webservice.Respond.Zone;
 using TeldeVan.Models.Webservice.Respond.Area;
-using TeldeVan.Models.Webservice.Request.Warehouse;
 using TeldeVan.Models.Webservice.Respond.Warehouse;
-using System.Data.Common;
 
 namespace TeldeVan.Class
 {

@@ -1,7 +1,4 @@
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Other;
-using TeldeVan.Models.Respond;
-using TeldeVan.Models.Static;
 using TeldeVan.Models.Webservice.Respond;
 using System;
 using System.Collections.Generic;
@@ -20,8 +17,6 @@ namespace TeldeVan.Class
 {
     public partial class cSyncData
     {
-        cSP oC_SP;
-
         /// <summary>
         /// FUNCTION   : C_SYNbShift
         /// DESCRIPTION: แปลง Shift

@@ -1,5 +1,4 @@
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Other;
 using Dapper;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
@@ -13,7 +12,7 @@ using System.Text;
 
 namespace TeldeVan.Class
 {
-    public class cSyncData
+    public partial class cSyncData
     {
         #region Method
 

@@ -12,7 +12,7 @@ namespace TeldeVan.Class {
 	/// Moves back-office redeem-point data into the store database: staging copies first, then one
 	/// transactional replace of the live tables.
 	/// </summary>
-	public class cSyncData {
+	public partial class cSyncData {
 		/// <summary>
 		/// Returns true only after the staging copy, the commit and the live replace all succeed.
 		/// On failure it logs the error and returns false.

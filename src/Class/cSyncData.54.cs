@@ -1,9 +1,5 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Parameter.Branch;
-using TeldeVan.Models.Webservice.Parameter.CardPromotion;
-using TeldeVan.Models.Webservice.Respond.Branch;
 using TeldeVan.Models.Webservice.Respond.CardPromotion;
-using TeldeVan.Models.Webservice.Respond.Setting;
 using TeldeVan.Models.Webservice.Respond.System;
 using TeldeVan.Models.Webservice.Respond.UrlCenter;
 using System;

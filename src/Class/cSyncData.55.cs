@@ -1,6 +1,4 @@
-using TeldeVan.Models.CInterface;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Table;
 using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.Agency;
 using TeldeVan.Models.Webservice.Respond.CardPromotion;

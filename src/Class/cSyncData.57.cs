@@ -1,24 +1,7 @@
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.Webservice.Request.Consoleupdateserviceapp;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.AdjustPrice;
-using TeldeVan.Models.Webservice.Respond.CITM009;
-using TeldeVan.Models.Webservice.Respond.Country;
-using TeldeVan.Models.Webservice.Respond.CRD_ArgMqSub;
-using TeldeVan.Models.Webservice.Respond.District;
 using TeldeVan.Models.Webservice.Respond.Nation;
-using TeldeVan.Models.Webservice.Respond.PaymentMQ;
 using TeldeVan.Models.Webservice.Respond.ProductScale;
-using TeldeVan.Models.Webservice.Respond.Promotion;
-using TeldeVan.Models.Webservice.Respond.PromD;
-using TeldeVan.Models.Webservice.Respond.PromD_Img;
-using TeldeVan.Models.Webservice.Respond.PromP;
-using TeldeVan.Models.Webservice.Respond.PromPD;
-using TeldeVan.Models.Webservice.Respond.PromS;
-using TeldeVan.Models.Webservice.Respond.PromSpcPDT;
-using TeldeVan.Models.Webservice.Respond.PromSpcPLC;
-using TeldeVan.Models.Webservice.Respond.User;
-using TeldeVan.Models.Webservice.Respond.UserLoc;
 using TeldeVan.Models.Webservice.Respond.LimitRole;
 using System;
 using System.Collections.Generic;
@@ -27,17 +10,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using TeldeVan.Models.Webservice.Respond.UpdateVoucherStatus;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using TeldeVan.Models.Webservice.Respond.TaxPlaceInfoQMgr;
-using TeldeVan.Models.Webservice.Respond.TaxPayerQMgr;
-using TeldeVan.Models.Webservice.Respond.EDCSetting;
-using TeldeVan.Models.Webservice.Payment.KBank.SinglePayment;
-using TeldeVan.Models.Webservice.Payment.KBank.KReport;
-using TeldeVan.Models.Webservice.Respond.ChequeMqSub;
-using TeldeVan.Models.Webservice.Respond.GiftVoucherMqSub;
-using TeldeVan.Models.Webservice.Respond.CreditCardMqSub;
-using TeldeVan.Class.Sync;
 
 namespace TeldeVan.Class
 {

@@ -1,18 +1,15 @@
-using TeldeVan.Models;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Newtonsoft.Json;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.AdjustPrice;
 using TeldeVan.Models.DatabaseTmp;
 using System.Data;
 
 namespace TeldeVan.Class
 {
-    public class cSyncData
+    public partial class cSyncData
     {
 
         /// <summary>

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using Newtonsoft.Json;
-using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.Area;
 using TeldeVan.Models.Webservice.Respond.Province;

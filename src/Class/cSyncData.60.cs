@@ -9,7 +9,7 @@ namespace TeldeVan.Class
     /// item can be loaded again from head office. Each sync item maps to a fixed set of tables, and
     /// only that set is emptied.
     /// </summary>
-    public class cSyncData
+    public partial class cSyncData
     {
         /// <summary>
         /// poSync.FNSynSeqNo chooses the table set. A null item, or a number with no case below,

@@ -4,24 +4,12 @@ using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
 using System.IO;
-using System.Data.SqlClient;
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Webservice.Respond.SyncData;
-using System.Net.Http;
-using TeldeVan.Models.Webservice.Respond.Document;
 using TeldeVan.Models.Webservice.Respond.DownloadMaster;
-using TeldeVan.Models.Webservice.Request.DownloadMaster;
-using TeldeVan.Models.Webservice.Request.Merchant;
 using TeldeVan.Models.Webservice.Respond.Product;
-using TeldeVan.Models.Webservice.Respond.ProductBarcode;
 using TeldeVan.Models.Webservice.Respond.ProductPrice;
 using TeldeVan.Models.Webservice.Respond.ProductPromotion;
-using TeldeVan.Models.Webservice.Respond.ProductSet;
-using TeldeVan.Models.Webservice.Respond.ProductConsign;
-using TeldeVan.Models.Webservice.Request.SyncData;
 using TeldeVan.Models.Webservice.Respond.Coupon;
-using TeldeVan.Models.Webservice.Request.Coupon;
-using TeldeVan.Models.Database.Temp;
 using TeldeVan.Models.Webservice.Respond.AdjustPrice;
 
 namespace TeldeVan.Class

@@ -1,23 +1,12 @@
 using System;
-using System.Data;
-using System.Text;
 using System.Reflection;
-using System.Data.SqlClient;
 using TeldeVan.Models.Database;
-using System.Net.Http;
-using TeldeVan.Models.Webservice.Request;
 using TeldeVan.Models.Webservice.Respond;
 using Newtonsoft.Json;
-using System.Runtime.Remoting;
-using TeldeVan.Models.Webservice.Request.Company;
 using TeldeVan.Models.Webservice.Respond.Company;
 using TeldeVan.Models.Other;
-using TeldeVan.Models.Database.Language;
 using TeldeVan.Models.Webservice.Respond.Branch;
-using AdaEDC.NET;
 using TeldeVan.Models.Webservice.Respond.Shop;
-using TeldeVan.Models.Webservice;
-using System.Reflection.Emit;
 using TeldeVan.Models.Webservice.Respond.VatRate;
 using TeldeVan.Models.Webservice.Respond.Warehouse;
 using TeldeVan.Models.Webservice.Respond.Zone;
@@ -72,7 +61,6 @@ using TeldeVan.Models.Webservice.Respond.ProductFashionClass;
 using TeldeVan.Models.Webservice.Respond.ProductFashionSubClass;
 using TeldeVan.Models.Webservice.Respond.Supplier;
 using TeldeVan.Models.Webservice.Respond.SupplierContact;
-using TeldeVan.Models.Webservice.Respond.SupplierGroup;
 using TeldeVan.Models.Webservice.Respond.SupplierLevel;
 using TeldeVan.Models.Webservice.Respond.SupplierType;
 using TeldeVan.Models.Webservice.Respond.SupplierShipVia;
@@ -81,7 +69,6 @@ using TeldeVan.Models.Webservice.Respond.System;
 using TeldeVan.Models.Webservice.Respond.Download;
 using TeldeVan.Models.Webservice.Respond.ProductPrice;
 using TeldeVan.Models.Webservice.Respond.Merchant;
-using TeldeVan.Models.Webservice.Respond.Cost;
 using TeldeVan.Models.Webservice.Respond.RedeemPoint;
 using TeldeVan.Models.Webservice.Respond.TxnAPI;
 using TeldeVan.Models.Webservice.Respond.Interface;
@@ -99,7 +86,6 @@ using TeldeVan.Models.Webservice.Respond.AdjustPrice;
 using TeldeVan.Models.Webservice.Respond.Country;
 using TeldeVan.Models.Webservice.Respond.JobTask;
 using TeldeVan.Models.Webservice.Respond.PdtCalAlw;
-using static TeldeVan.Models.Webservice.cmlCoupon;
 
 namespace TeldeVan.Class
 {

@@ -1,6 +1,5 @@
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.Customer;
-using C1.Win.C1FlexGrid;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,24 +1,14 @@
-using PRINONIA.Class;
-using PRINONIA.SPctr;
-using PRINONIA.SPwb;
-using TeldeVan;
-using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.Other;
 using TeldeVan.Models.Webservice.Respond;
 using TeldeVan.Models.Webservice.Respond.AdjustPrice;
 using TeldeVan.Models.Webservice.Respond.Product;
 using TeldeVan.Resources_String.Local;
-using TeldeVan.Service;
 using Newtonsoft.Json;
 using System;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Resources;
-using System.Text;
-using System.Windows.Forms;
 
 namespace TeldeVan.Class
 {

@@ -1,4 +1,3 @@
-using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Webservice.Respond.SubDistrict;
 using System;

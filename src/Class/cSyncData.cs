@@ -4,16 +4,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Net.Http;
-using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Resources;
-using System.Reflection;
 using Newtonsoft.Json;
 using TeldeVan.Resources_String.Local;
-using System.Security.Cryptography;
-using TeldeVan.Models.Webservice.Required.DownloadMaster;
 
 namespace TeldeVan.Class
 {
@@ -32,7 +27,6 @@ namespace TeldeVan.Class
 
         private string tC_Date;
         private int nC_AdjPriAll = 0;
-        private long nC_ImpDone;
         public void C_PRCxSyncDwn(List<Models.Database.cmlTSysSyncData> paoSync, string ptDate, ProgressChangedEventHandler poProgressChange, RunWorkerCompletedEventHandler poProgressComplete)
         {
             BackgroundWorker oBGWorker;

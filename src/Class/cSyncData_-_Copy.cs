@@ -1,6 +1,3 @@
-using TeldeVan.Models.Database;
-using TeldeVan.Models.TextFile;
-using TeldeVan.Models.Webservice.Respond;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,13 +5,8 @@ using System.Text;
 using TeldeVan.Models.Webservice.Respond.ProductFashionDepart;
 using TeldeVan.Models.Webservice.Respond.ProductFashionClass;
 using TeldeVan.Models.Webservice.Respond.ProductFashionSubClass;
-using TeldeVan.Models.Webservice.Respond.ProductFashionSpc;
 using TeldeVan.Models.DatabaseTmp;
 using System.Data.SqlClient;
-using Newtonsoft.Json;
-using TeldeVan.Models.Webservice.Request;
-using TeldeVan.Models.Webservice.Respond.Movement;
-using TeldeVan.Models.Database.TableFunction;
 
 namespace TeldeVan.Class
 {

@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Document;
 using TeldeVan.Models.Webservice.Required.SaleDocRefer;
 using TeldeVan.Models.Webservice.Respond.SaleDocRefer;
 using Newtonsoft.Json;

@@ -1,7 +1,4 @@
-using TeldeVan.Database.SqlCommand.Sales;
-using TeldeVan.Models;
 using TeldeVan.Models.Database;
-using TeldeVan.Webservice.GW;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -185,7 +182,7 @@ namespace TeldeVan.Class
         /// the temp tables inside one client transaction. Then one server batch copies the temp
         /// rows into the live tables. Returns false after logging if either stage fails.
         /// </summary>
-        public bool C_DATbInsertWht(TeldeVan.Models.Other.cmlTPSTWhTax poWhTax)
+        public bool C_DATbInsertWht(TeldeVan.Models.Database.cmlTPSTWhTax poWhTax)
         {
             cDatabase oDatabase = new cDatabase();
             string tSQL = "";

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TeldeVan.Class;
 using static TeldeVan.Class.cSP;
 using static TeldeVan.Class.cVB;
 

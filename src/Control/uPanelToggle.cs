@@ -1,6 +1,5 @@
 namespace TeldeVan.Control
 {
-    using TeldeVan.Properties;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -8,8 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using TeldeVan.Models.Other;
 using TeldeVan.Models.Database;
-using Note;
-using RenneRel;
 
 namespace TeldeVan.Forms
 {

@@ -9,7 +9,6 @@ using TeldeVan.Models.Database;
 using C1.Win.C1FlexGrid;
 using System.Net;
 using TeldeVan.Models.Other;
-using TeldeVan.Models.Rest.Password;
 
 namespace TeldeVan.Forms
 {
@@ -241,7 +240,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_DATxLoadSaleHDCst " + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_DATxLoadSaleHDCst " + oEx.Message, true);
             }
         }
 
@@ -278,7 +277,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_GETaFileObj" + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_GETaFileObj" + oEx.Message, true);
             }
 
             return new List<cmlTCNMFleObj>();
@@ -371,7 +370,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_SETxGenNewDoc " + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_SETxGenNewDoc " + oEx.Message, true);
             }
         }
 
@@ -401,7 +400,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_GETaProvinceText" + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_GETaProvinceText" + oEx.Message, true);
             }
             return new List<cmlSearch>();
         }
@@ -428,7 +427,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_GETaDistrict" + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_GETaDistrict" + oEx.Message, true);
             }
             return new List<cmlSearch>();
         }
@@ -455,7 +454,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "W_GETaSubDistrict" + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "W_GETaSubDistrict" + oEx.Message, true);
             }
             return new List<cmlSearch>();
         }
@@ -468,7 +467,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "ogdDataPdt_Resize" + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "ogdDataPdt_Resize" + oEx.Message, true);
             }
         }
 
@@ -480,7 +479,7 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog(GetType().Name, "ogdDataAttach_DoubleClick : " + oEx.Message, toSentError: true);
+                new cLog().C_WRTxLog(GetType().Name, "ogdDataAttach_DoubleClick : " + oEx.Message, true);
             }
         }
 

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using TeldeVan.Class;
 using Stimulsoft.Report;
 using Newtonsoft.Json;
-using AdaETax;
 using AdaETax.Models.ETax;
 
 namespace TeldeVan.Forms

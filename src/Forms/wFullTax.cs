@@ -12,7 +12,6 @@ using System.Resources;
 using System.Runtime.Serialization.Json;
 using System.Windows.Forms;
 using TeldeVan.Class;
-using TeldeVan.Models.API;
 using TeldeVan.Models.Database;
 using TeldeVan.Popup.wAppInternal;
 using TeldeVan.Popup.wFullTax;

@@ -58,10 +58,10 @@ namespace TeldeVan.Forms
                 // Each child control also gets the MouseLeave handler. Otherwise, leaving the
                 // panel by crossing one of its buttons would not collapse the side menu.
                 opnMenu.MouseLeave += opnMenu_MouseLeave;
-                foreach (Control oControl in opnMenu.Controls)
+                foreach (System.Windows.Forms.Control oControl in opnMenu.Controls)
                 {
                     oControl.MouseLeave += opnMenu_MouseLeave;
-                    foreach (Control oControl2 in opnMenu.Controls)
+                    foreach (System.Windows.Forms.Control oControl2 in opnMenu.Controls)
                     {
                         oControl2.MouseLeave += opnMenu_MouseLeave;
                     }
@@ -484,28 +484,28 @@ namespace TeldeVan.Forms
                     col.Caption = cVB.oVB_GBResource.GetString("tAmount");
 
 
-                    ((RowCol)poGD.Cols["otbColSeq"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColPayBy"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColRef1"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColRef2"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColPayDate"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColBnkName"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColBnkBch"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColPayAmt"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColCardFee"]).TextAlignFixed = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColAmount"]).TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColSeq"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColPayBy"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColRef1"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColRef2"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColPayDate"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColBnkName"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColBnkBch"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColPayAmt"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColCardFee"].TextAlignFixed = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColAmount"].TextAlignFixed = TextAlignEnum.CenterCenter;
 
 
-                    ((RowCol)poGD.Cols["otbColSeq"]).TextAlign = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColPayBy"]).TextAlign = TextAlignEnum.LeftCenter;
-                    ((RowCol)poGD.Cols["otbColRef1"]).TextAlign = TextAlignEnum.LeftCenter;
-                    ((RowCol)poGD.Cols["otbColRef2"]).TextAlign = TextAlignEnum.LeftCenter;
-                    ((RowCol)poGD.Cols["otbColPayDate"]).TextAlign = TextAlignEnum.CenterCenter;
-                    ((RowCol)poGD.Cols["otbColBnkName"]).TextAlign = TextAlignEnum.LeftCenter;
-                    ((RowCol)poGD.Cols["otbColBnkBch"]).TextAlign = TextAlignEnum.LeftCenter;
-                    ((RowCol)poGD.Cols["otbColPayAmt"]).TextAlign = TextAlignEnum.RightCenter;
-                    ((RowCol)poGD.Cols["otbColCardFee"]).TextAlign = TextAlignEnum.RightCenter;
-                    ((RowCol)poGD.Cols["otbColAmount"]).TextAlign = TextAlignEnum.RightCenter;
+                    poGD.Cols["otbColSeq"].TextAlign = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColPayBy"].TextAlign = TextAlignEnum.LeftCenter;
+                    poGD.Cols["otbColRef1"].TextAlign = TextAlignEnum.LeftCenter;
+                    poGD.Cols["otbColRef2"].TextAlign = TextAlignEnum.LeftCenter;
+                    poGD.Cols["otbColPayDate"].TextAlign = TextAlignEnum.CenterCenter;
+                    poGD.Cols["otbColBnkName"].TextAlign = TextAlignEnum.LeftCenter;
+                    poGD.Cols["otbColBnkBch"].TextAlign = TextAlignEnum.LeftCenter;
+                    poGD.Cols["otbColPayAmt"].TextAlign = TextAlignEnum.RightCenter;
+                    poGD.Cols["otbColCardFee"].TextAlign = TextAlignEnum.RightCenter;
+                    poGD.Cols["otbColAmount"].TextAlign = TextAlignEnum.RightCenter;
                 }
             }
             catch (Exception oEx)
@@ -1396,6 +1396,43 @@ namespace TeldeVan.Forms
                 {
                     otbAmtInterest.Text = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(otbAmtInterest.Text), cVB.nVB_DecShow);
                 }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wPaymentDoc", System.Reflection.MethodBase.GetCurrentMethod().Name + " : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// A pay line was written by a pay popup (store debit card ...): show the document's pay lines again.
+        /// </summary>
+        /// <param name="ptRcvName">name of the pay type</param>
+        /// <param name="pcAmt">amount of the line</param>
+        /// <param name="pcChgCredit">card fee of the line</param>
+        /// <param name="pbStaRet">line gives change</param>
+        public void W_DATxAddPay2Grid(string ptRcvName, decimal pcAmt, decimal pcChgCredit, bool pbStaRet)
+        {
+            try
+            {
+                W_PRCxLoadPayment();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wPaymentDoc", System.Reflection.MethodBase.GetCurrentMethod().Name + " : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// A coupon discount was taken (cCoupon wrote it as a pay line of the document): show the pay lines again.
+        /// </summary>
+        /// <param name="ptDisType">discount type ("5" = coupon)</param>
+        /// <param name="ptRcvName">name of the pay type</param>
+        /// <param name="pcAmt">amount of the discount</param>
+        public void W_ADDxDisChgBill(string ptDisType, string ptRcvName, decimal pcAmt)
+        {
+            try
+            {
+                W_PRCxLoadPayment();
             }
             catch (Exception oEx)
             {

@@ -11,7 +11,6 @@ using TeldeVan.Properties;
 using System.Reflection;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Viewer;
-using TeldeVan.Report;
 using System.Threading;
 using System.Linq;
 using C1.Win.C1FlexGrid;
@@ -22,10 +21,8 @@ namespace TeldeVan.Forms
     {
         private cSP oW_SP;
         private System.Resources.ResourceManager oW_Resource;
-        private cRcvPayment oW_RcvPayment;
         private string tW_DocRefFile;
 
-        private System.ComponentModel.IContainer components;
         private Label olaTitle;
         private Panel opnHDPage;
         private PictureBox opbIcon;

@@ -1,33 +1,15 @@
 using TeldeVan.Class;
 using TeldeVan.Control;
-using TeldeVan.Keyboard;
 using TeldeVan.Models.Database;
-using TeldeVan.Models.Other;
-using TeldeVan.Models.Payment;
-using TeldeVan.Models.Primary;
-using TeldeVan.PaymentDevice;
-using TeldeVan.PMT;
-using TeldeVan.Report;
-using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
-using Microsoft.AspNet.SignalR.Client;
-using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Net.NetworkInformation;
-using System.Net.Sockets;
 using System.Resources;
 using System.Text;
 using System.Threading;
-using System.Timers;
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
-using ZXing;
 
 namespace TeldeVan.Forms
 {

@@ -1,9 +1,6 @@
 using System;
-using System.Data;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using C1.Win.C1FlexGrid;
 
 namespace TeldeVan.Forms

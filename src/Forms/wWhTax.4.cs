@@ -65,11 +65,11 @@ namespace TeldeVan.Forms
                 // code otherwise.
                 if (string.IsNullOrEmpty(ptTaxNo))
                 {
-                    aoTaxAddress = oTax.C_GETaTaxAddress(ptCstCode, 1, "", "");
+                    aoTaxAddress = oTax.C_GETaTaxAddress(ptCstCode, 1);
                 }
                 else
                 {
-                    aoTaxAddress = oTax.C_GETaTaxAddress(ptTaxNo, 1, "", "");
+                    aoTaxAddress = oTax.C_GETaTaxAddress(ptTaxNo, 1);
                 }
 
                 if ((aoTaxAddress == null) || (aoTaxAddress.Count == 0))

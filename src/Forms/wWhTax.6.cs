@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -9,7 +8,6 @@ using TeldeVan.Models.Database;
 using TeldeVan.Models.Other;
 using TeldeVan.Popup.All;
 using TeldeVan.Properties;
-using C1.Win.C1FlexGrid;
 
 namespace TeldeVan.Forms
 {

@@ -1,19 +1,12 @@
 using TeldeVan.Class;
-using TeldeVan.Models;
 using TeldeVan.Models.DatabaseTmp;
 using TeldeVan.Models.Other;
-using TeldeVan.Popup;
 using C1.Win.C1FlexGrid;
-using Dapper;
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
-using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 
@@ -612,7 +605,7 @@ namespace TeldeVan.Forms
             try
             {
                 Cursor = Cursors.WaitCursor;
-                wSale.wSearchPdt ofrmSearch = new wSale.wSearchPdt(ptValue, pcSetQty, 1);
+                Popup.wSale.wSearchPdt ofrmSearch = new Popup.wSale.wSearchPdt(ptValue, pcSetQty, 1);
                 if (ofrmSearch.ShowDialog() == DialogResult.OK)
                 {
                     // The search dialog leaves the chosen product in the shared cVB.oVB_PdtOrder,

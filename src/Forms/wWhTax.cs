@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using System.Resources;
 using TeldeVan.Class;
 using System.Threading;
-using TeldeVan.Models.Other;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.DatabaseTmp;
 
@@ -16,6 +14,325 @@ namespace TeldeVan.Forms
 {
     public partial class wWhTax : Form
     {
+        #region Variable
+
+        /// <summary>Shared helpers (messages, number formats, grid format).</summary>
+        private cSP oW_SP;
+        /// <summary>Strings of this screen in the current language (set by W_SETxText).</summary>
+        private ResourceManager oW_Resource;
+        /// <summary>The document on screen: number, date, VAT mode and the quotation it comes from.</summary>
+        private cWhTax oW_WhTax;
+        /// <summary>Number of the document being made.</summary>
+        private string tW_DocNo = "";
+        /// <summary>Document whose attachments are listed (TCNMFleObj.FTFleRefID1).</summary>
+        private string tW_DocRefFile;
+        /// <summary>Withholding rates offered in the rate column; the index of a rate is its FTXsdWhType.</summary>
+        private List<string> atW_PdtType = new List<string>();
+        /// <summary>Quotation lines put on the grid.</summary>
+        private List<string> atW_SqPdtDT = new List<string>();
+        /// <summary>Quantity of a scanned product.</summary>
+        private decimal cW_SetQty = 1;
+
+        #endregion
+
+        /// <summary>
+        /// Withholding-tax certificate screen: a new document is numbered at once; its lines come
+        /// from a quotation (ocmSchSQ) or from products (scan / search).
+        /// </summary>
+        public wWhTax()
+        {
+            InitializeComponent();
+            try
+            {
+                oW_SP = new cSP();
+                oW_WhTax = new cWhTax();
+                cVB.tVB_KbdScreen = "WHTTAX";
+                W_SETxText();
+                W_SETxDesign();
+
+                // Rates offered: 1, 2, 3 and 5 percent, written as the grid shows them.
+                foreach (decimal cRate in new decimal[] { 1, 2, 3, 5 })
+                {
+                    atW_PdtType.Add(oW_SP.SP_SETtDecShwSve(1, cRate, cVB.nVB_DecShow) + "%");
+                }
+
+                W_SHWxButtonBar();
+
+                // A blank document, numbered, as after "new document" without the question.
+                oW_WhTax.tC_VatInOrEx = "1";
+                oW_WhTax.C_PRCxClearGenNewDoc();
+                tW_DocNo = oW_WhTax.tC_DocNo;
+                otbDocNo.Text = tW_DocNo;
+                otbDocDate.Text = DateTime.Now.ToString("dd/MM/yyyy");
+                otbDocTime.Text = DateTime.Now.ToString("HH:mm:ss");
+                otbAddV1SubDist.ReadOnly = true;
+                otbAddV1DstCode.ReadOnly = true;
+                otbAddV1PvnCode.ReadOnly = true;
+                otbSQDocNo.ReadOnly = true;
+                ocmCancel.Enabled = false;
+                cVB.tVB_CstCode = "";
+                cVB.tVB_CstName = "";
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "wWhTax : " + oEx.Message, true);
+            }
+        }
+
+        #region Event (screen)
+
+        /// <summary>
+        /// Quotation: pick one (browser of quotations), download it into the TARTSq*Tmp tables,
+        /// check its products may be withheld (C_CHKbAlwPdtWHTax) and put its lines on the grid
+        /// with the default rate. Lines not wanted are removed with their delete cell.
+        /// </summary>
+        private void ocmSchSQ_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string tSqDocNo;
+                using (Popup.wSaleInternal.wBwsDoc oBwsDoc = new Popup.wSaleInternal.wBwsDoc("TARTSqHD", "8", ""))
+                {
+                    if (oBwsDoc.ShowDialog() != DialogResult.OK || string.IsNullOrEmpty(oBwsDoc.rtDocNo)) return;
+                    tSqDocNo = oBwsDoc.rtDocNo;
+                }
+                W_DATxLoadQuotation(tSqDocNo);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ocmSchSQ_Click " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Load a quotation by number: header, customer, tax address and lines. False when it is
+        /// not found or one of its products is refused.
+        /// </summary>
+        internal bool W_DATxLoadQuotation(string ptSqDocNo)
+        {
+            try
+            {
+                string tDocNo = oW_WhTax.C_GETtQuotaion(ptSqDocNo);
+                if (string.IsNullOrEmpty(tDocNo) || oW_WhTax.atC_SqDT == null || oW_WhTax.atC_SqDT.Count == 0)
+                {
+                    oW_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgDataNotFound"), 3);
+                    return false;
+                }
+
+                List<int> anSeq = oW_WhTax.atC_SqDT.Select(oDT => oDT.FNXsdSeqNo ?? 0).ToList();
+                if (!cWhTax.C_CHKbAlwPdtWHTax(tDocNo, anSeq))
+                {
+                    return false;
+                }
+
+                otbSQDocNo.Text = tDocNo;
+                if (oW_WhTax.atC_SqHD.Count > 0)
+                {
+                    cmlTARTSqHDTmp oHD = oW_WhTax.atC_SqHD[0];
+                    if (oHD.FDXshDocDate != null) odtSqDocDate.Value = oHD.FDXshDocDate.Value;
+                    oW_WhTax.tC_VatInOrEx = string.IsNullOrEmpty(oHD.FTXshVATInOrEx) ? "1" : oHD.FTXshVATInOrEx;
+                    if (!string.IsNullOrEmpty(oHD.FTCstCode))
+                    {
+                        cVB.tVB_CstCode = oHD.FTCstCode;
+                        otbCstName.Tag = oHD.FTCstCode;
+                        otbCstName.Text = new cDatabase().C_GEToDataQueryPrm<string>("SELECT TOP 1 FTCstName FROM TCNMCst_L WHERE FTCstCode = @ptCstCode AND FNLngID = @pnLng", new { ptCstCode = oHD.FTCstCode, pnLng = cVB.nVB_Language }) ?? "";
+                        cVB.tVB_CstName = otbCstName.Text;
+                        string tTaxNo = oW_WhTax.atC_SqHDCst.Count > 0 ? oW_WhTax.atC_SqHDCst[0].FTXshAddrTax : "";
+                        W_DATxLoadTaxAddress(oHD.FTCstCode, tTaxNo);
+                    }
+                }
+                W_DATxQuotationDT(oW_WhTax.C_GETaTARTSqDT(tDocNo, anSeq));
+                return true;
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "W_DATxLoadQuotation " + oEx.Message, true);
+            }
+            return false;
+        }
+
+        /// <summary>Customer: pick one and fill its tax address.</summary>
+        private void ocmSchCst_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (Popup.All.wCstSearch oCst = new Popup.All.wCstSearch("WHTTAX"))
+                {
+                    if (oCst.ShowDialog() != DialogResult.OK) return;
+                }
+                otbCstName.Text = cVB.tVB_CstName;
+                otbCstName.Tag = cVB.tVB_CstCode;
+                W_DATxLoadTaxAddress(cVB.tVB_CstCode, cVB.tVB_CstCardID);
+                W_CHKxDataApprove();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ocmSchCst_Click " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Tax address: look it up by the tax number typed (or the customer's).</summary>
+        private void ocmSchTaxAddr_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string tCstCode = otbCstName.Tag.SP_PRCtParseString("");
+                string tTaxNo = otbCstTaxID.Text;
+                W_DATxLoadTaxAddress(string.IsNullOrEmpty(tCstCode) ? tTaxNo : tCstCode, tTaxNo);
+                W_CHKxDataApprove();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ocmSchTaxAddr_Click " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Product: search and add one line.</summary>
+        private void ocmAddPdt_Click(object sender, EventArgs e)
+        {
+            W_SCHxSearchPdt("1");
+        }
+
+        /// <summary>Attachment: choose a file and list it (saved with the document on approval).</summary>
+        private void ocmAddAttach_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (OpenFileDialog oOpen = new OpenFileDialog())
+                {
+                    oOpen.Filter = "files (*.*)|*.*";
+                    if (oOpen.ShowDialog() != DialogResult.OK) return;
+                    ogdDataAttach.Rows.Add();
+                    int nRow = ogdDataAttach.Rows.Count - 1;
+                    ogdDataAttach.SetData(nRow, "otbColFileSeq", (nRow - ogdDataAttach.Rows.Fixed + 1).ToString());
+                    ogdDataAttach.SetData(nRow, "otbColFileName", System.IO.Path.GetFileName(oOpen.FileName));
+                    ogdDataAttach.SetData(nRow, "ocmColFileDel", Properties.Resources.DeleteB_32);
+                    ogdDataAttach.SetData(nRow, "otbColFilePath", oOpen.FileName);
+                    W_SETxColGrid(ogdDataAttach);
+                }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ocmAddAttach_Click " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Attachment grid: a click on the delete cell of a new document removes the file.</summary>
+        private void ogdDataAttach_EnterCell(object sender, EventArgs e)
+        {
+            try
+            {
+                int nRow = ogdDataAttach.Row, nCol = ogdDataAttach.Col;
+                if (!ocmAddAttach.Enabled || nRow < ogdDataAttach.Rows.Fixed || nCol < 0) return;
+                if (ogdDataAttach.Cols[nCol].Name != "ocmColFileDel") return;
+                ogdDataAttach.Rows.Remove(nRow);
+                for (int nI = ogdDataAttach.Rows.Fixed; nI < ogdDataAttach.Rows.Count; nI++)
+                {
+                    ogdDataAttach.SetData(nI, "otbColFileSeq", (nI - ogdDataAttach.Rows.Fixed + 1).ToString());
+                }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ogdDataAttach_EnterCell " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Line grid: a click on the delete cell removes the line and renumbers the rest.</summary>
+        private void ogdDataPdt_Click(object sender, EventArgs e)
+        {
+            C1.Win.C1FlexGrid.HitTestInfo oHT = ogdDataPdt.HitTest();
+            try
+            {
+                if (oHT.Row < ogdDataPdt.Rows.Fixed || oHT.Row >= ogdDataPdt.Rows.Count) return;
+                if (oHT.Column < ogdDataPdt.Cols.Fixed || oHT.Column >= ogdDataPdt.Cols.Count) return;
+                if (ogdDataPdt.Cols[oHT.Column].Name != "ocmColPdtDel") return;
+                W_DATxDeletePdt(oHT.Row);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ogdDataPdt_Click " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Remove one line of the grid, renumber the lines and total again.</summary>
+        internal void W_DATxDeletePdt(int pnRow)
+        {
+            ogdDataPdt.Rows.Remove(pnRow);
+            for (int nRow = ogdDataPdt.Rows.Fixed; nRow < ogdDataPdt.Rows.Count; nRow++)
+            {
+                ogdDataPdt.SetData(nRow, "otbColPdtSeq", (nRow - ogdDataPdt.Rows.Fixed + 1).ToString());
+            }
+            W_DATxSummaryAmount();
+        }
+
+        /// <summary>A rate picked in the list is totalled at once.</summary>
+        private void ogdDataPdt_ComboCloseUp(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
+        {
+            try
+            {
+                ogdDataPdt.FinishEditing(false);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ogdDataPdt_ComboCloseUp " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>Any cell change may change whether the document can be approved.</summary>
+        private void ogdDataPdt_CellChanged(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
+        {
+            if (ocmAddPdt.Enabled) W_CHKxDataApprove();
+        }
+
+        /// <summary>The tax number is needed to approve.</summary>
+        private void otbCstTaxID_TextChanged(object sender, EventArgs e)
+        {
+            if (ocmAddPdt.Enabled) W_CHKxDataApprove();
+        }
+
+        private void ocmApprove_EnabledChanged(object sender, EventArgs e)
+        {
+            ocmApprove.BackColor = ocmApprove.Enabled ? cVB.oVB_ColDark : Color.Gray;
+        }
+
+        private void ocmPrint_EnabledChanged(object sender, EventArgs e)
+        {
+            ocmPrint.BackColor = ocmPrint.Enabled ? cVB.oVB_ColDark : Color.Gray;
+        }
+
+        /// <summary>Menu: open or fold the side menu.</summary>
+        private void ocmMenu_Click(object sender, EventArgs e)
+        {
+            opnMenu.Width = opnMenu.Width <= 50 ? 310 : 50;
+        }
+
+        /// <summary>
+        /// A function of the side menu (its Tag is FTGdtCallByName): home goes back to wHome,
+        /// the others are the buttons of this screen.
+        /// </summary>
+        private void ocmMenuBar_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                switch ((sender as Button)?.Tag?.ToString())
+                {
+                    case "C_KBDxNewDoc": ocmNewDoc_Click(ocmNewDoc, e); break;
+                    case "C_KBDxSearchDoc": ocmSchDoc_Click(ocmSchDoc, e); break;
+                    case "C_KBDxApprove": if (ocmApprove.Enabled) ocmApprove_Click(ocmApprove, e); break;
+                    case "C_KBDxPrint": if (ocmPrint.Enabled) ocmPrint_Click(ocmPrint, e); break;
+                    case "C_KBDxCancel": if (ocmCancel.Enabled) ocmCancel_Click(ocmCancel, e); break;
+                    case "C_KBDxSearchPdt": ocmAddPdt_Click(ocmAddPdt, e); break;
+                    default: Close(); break;
+                }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wWhTax", "ocmMenuBar_Click " + oEx.Message, true);
+            }
+        }
+
+        #endregion
+
         /// <summary>
         /// Withholding-amount edits trigger the withholding total. Every other edit recalculates
         /// the summary, and the switch below runs the same recalculation again after any rate
@@ -397,9 +714,9 @@ namespace TeldeVan.Forms
                 }
 
                 #region Log
-                // Two change-log entries are queued for the same document, one per print type.
-                cSale.C_PRCxAdd2TmpLogChg((int)cVB.tVB_BillDocPrn.Wht, tW_DocNo, false);
-                cSale.C_PRCxAdd2TmpLogChg((int)cVB.tVB_BillDocPrn.WhtVat, tW_DocNo, false);
+                // Two change-log entries are queued for the same document: the certificate and its files.
+                cSale.C_PRCxAdd2TmpLogChg((int)eTable.TMPvPSaleWhtTax, tW_DocNo, false);
+                cSale.C_PRCxAdd2TmpLogChg((int)eTable.TCNMFleObj, tW_DocNo, false);
                 #endregion
 
                 // The upload runs on its own thread, so the form does not wait for it. An

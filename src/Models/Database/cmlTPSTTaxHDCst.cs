@@ -1,4 +1,3 @@
-using TeldeVan.Controller;
 using System;
 
 namespace TeldeVan.Models.Database

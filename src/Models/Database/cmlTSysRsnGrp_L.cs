@@ -1,4 +1,3 @@
-using TeldeVan.Controller;
 namespace TeldeVan.Models.Database
 {
     public class cmlTSysRsnGrp_L

@@ -2,7 +2,6 @@ using TeldeVan.Class;
 using TeldeVan.Resources_String.Local;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;
-using Stimulsoft.Report.Print;
 using Stimulsoft.Report.Viewer;
 using System;
 using System.ComponentModel;

@@ -8,8 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using TeldeVan.Components;
 using C1.Win.C1FlexGrid;
-using PrinoniaENT;
-using PrinoniaENT.VO;
 using TeldeVan.Class;
 
 namespace TeldeVan.Popup.wAddPdt

@@ -15,11 +15,8 @@ using Newtonsoft.Json;
 
 using TeldeVan.Class;
 using TeldeVan.Models.DatabaseTmp;
-using TeldeVan.Models.DatabaseLocal;
-using TeldeVan.Models.PosAPI;
 using TeldeVan.Models.Webservice.Required.AddProduct;
 using TeldeVan.Models.Webservice.Respond.AddProduct;
-using Stimulsoft.Base.Json.Converters;
 
 
 namespace TeldeVan.Popup.wAddPdt

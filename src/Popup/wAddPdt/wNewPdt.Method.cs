@@ -467,7 +467,7 @@ namespace TeldeVan.Popup.wAddPdt
             catch (Exception oEx)
             {
                 oC_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMstSaveUnSuccess"), 2, null, "");
-                new cLog().C_WRTxLog("wNewPdt", "ocmAccept_Click : " + oEx.Message, pbAlert: true);
+                new cLog().C_WRTxLog("wNewPdt", "ocmAccept_Click : " + oEx.Message, true);
             }
             finally
             {
@@ -509,7 +509,7 @@ namespace TeldeVan.Popup.wAddPdt
             }
             catch (Exception oEx)
             {
-                new cLog().C_WRTxLog("wNewPdt", "ocmColMore_Click : " + oEx.Message, pbAlert: true);
+                new cLog().C_WRTxLog("wNewPdt", "ocmColMore_Click : " + oEx.Message, true);
             }
         }
     }

@@ -1,7 +1,6 @@
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.Other;
-using TeldeVan.Models.Payment.PayQR;
 using TeldeVan.Popup.All;
 using TeldeVan.Properties;
 using TeldeVan.Resources_String.Local;

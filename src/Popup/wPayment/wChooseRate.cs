@@ -10,7 +10,6 @@ using TeldeVan.Class;
 using TeldeVan.Control;
 using TeldeVan.Resources_String.Local;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Design;
 using ZXing;
 
 namespace TeldeVan.Popup.wPayment

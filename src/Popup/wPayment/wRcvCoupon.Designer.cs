@@ -1,6 +1,5 @@
 namespace TeldeVan.Popup.wPayment {
     using TeldeVan.Properties;
-    using TeldeVan.UC;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -2,7 +2,6 @@ namespace TeldeVan.Popup.wPayment {
     using TeldeVan.Class;
     using TeldeVan.Models.Other;
     using TeldeVan.Resources_String.Local;
-    using TeldeVan.UC;
     using System;
     using System.Reflection;
     using System.Resources;

@@ -153,6 +153,16 @@ namespace TeldeVan.Popup.wSaleInternal
             // Column visibility is reapplied each time the tab changes.
             W_CHKxSelectObjStaDoc();
         }
+    }
+}
+
+namespace TeldeVan.Class
+{
+    /// <summary>
+    /// Full tax invoice: where a referenced sale (short receipt) is found.
+    /// </summary>
+    public partial class cTax
+    {
         /// <summary>
         /// Looks a sale up in three places and returns the first non-empty result: the online
         /// download, then this terminal's temporary tables, then posted sales. Each lookup
@@ -329,6 +339,13 @@ namespace TeldeVan.Popup.wSaleInternal
             return "";
         }
         #endregion
+    }
+}
+
+namespace TeldeVan.Popup.wSaleInternal
+{
+    public partial class wBwsDoc : Form
+    {
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

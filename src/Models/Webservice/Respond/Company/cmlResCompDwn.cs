@@ -1,3 +1,4 @@
+using TeldeVan.Models.Webservice.Respond.UrlCenter;
 using TeldeVan.Models.Webservice.Respond.Branch;
 using System.Collections.Generic;
 

@@ -28,11 +28,11 @@ namespace TeldeVan.Models.Webservice.Respond.CustomerType
         /// <summary>
         /// บันทึกเมื่อ
         /// </summary>
-        public Nullable<System.DateTime> rdLastUpdOn { get; set; } // Nullable<System.DateTime>
+        public Nullable<global::System.DateTime> rdLastUpdOn { get; set; } // Nullable<System.DateTime>
         /// <summary>
         /// สร้างเมื่อ
         /// </summary>
-        public Nullable<System.DateTime> rdCreateOn { get; set; } // Nullable<System.DateTime>
+        public Nullable<global::System.DateTime> rdCreateOn { get; set; } // Nullable<System.DateTime>
         /// <summary>
         /// บันทึกโดย
         /// </summary>

@@ -1,4 +1,3 @@
-using TeldeVan.Models.Auth;
 using System.Collections.Generic;
 
 namespace TeldeVan.Models.Webservice.Respond.Download

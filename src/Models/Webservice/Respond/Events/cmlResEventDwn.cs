@@ -55,7 +55,7 @@ namespace TeldeVan.Models.Webservice.Respond.Events
         /// <summary>
         /// บันทึกเมื่อ
         /// </summary>
-        public Nullable<System.DateTime> rdLastUpdOn { get; set; } // Nullable<System.DateTime>
+        public Nullable<global::System.DateTime> rdLastUpdOn { get; set; } // Nullable<System.DateTime>
         /// <summary>
         /// บันทึกโดย
         /// </summary>
@@ -63,7 +63,7 @@ namespace TeldeVan.Models.Webservice.Respond.Events
         /// <summary>
         /// สร้างเมื่อ
         /// </summary>
-        public Nullable<System.DateTime> rdCreateOn { get; set; } // Nullable<System.DateTime>
+        public Nullable<global::System.DateTime> rdCreateOn { get; set; } // Nullable<System.DateTime>
         /// <summary>
         /// สร้างโดย
         /// </summary>

@@ -1,3 +1,5 @@
+using TeldeVan.Models.Webservice.Respond.ProductFashion;
+using System.Collections.Generic;
 using System;
 using TeldeVan.Models.Webservice.Respond.Base;
 
@@ -39,5 +41,18 @@ namespace TeldeVan.Models.Webservice.Respond.Product
         public cmlResPdtItemDwn roItem { get; set; }
         public string rtCode { get; set; }
         public string rtDesc { get; set; }
+    }
+
+    public class cmlResPdtItemDwn
+    {
+        public List<cmlResInfoImgPdt> raImgPdt { get; set; }
+        public List<cmlResInfoPdt> raPdt { get; set; }
+        public List<cmlResInfoPdtBar> raPdtBar { get; set; }
+        public List<cmlResInfoFhmPdtClrSz> raPdtColorSize { get; set; }
+        public List<cmlResInfoFhmPdtFhn> raPdtFhn { get; set; }
+        public List<cmlResInfoPdtLng> raPdtLng { get; set; }
+        public List<cmlResInfoPdtPackSize> raPdtPackSize { get; set; }
+        public List<cmlResInfoPdtSet> raPdtSet { get; set; }
+        public List<cmlResTCNMPdtSpcBch> raTCNMPdtSpcBch { get; set; }
     }
 }

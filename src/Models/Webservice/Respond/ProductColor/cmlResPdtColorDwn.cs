@@ -10,11 +10,11 @@ namespace TeldeVan.Models.Webservice.Respond.ProductColor
         /// </summary>
         public string rtClrRefValue { get; set; }
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
         /// <summary>
         /// Nullable like rdLastUpdOn, so check HasValue first.
         /// </summary>
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtLastUpdBy { get; set; }
         public string rtCreateBy { get; set; }
     }

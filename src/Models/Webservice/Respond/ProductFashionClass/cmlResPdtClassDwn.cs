@@ -7,12 +7,12 @@ namespace TeldeVan.Models.Webservice.Respond.ProductFashionClass
         public string rtClsCode { get; set; } //Code
         public string rtAgnCode { get; set; } //Agency
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
         public string rtLastUpdBy { get; set; }
         /// <summary>
         /// Like rdLastUpdOn, this date is nullable, so check HasValue before reading Value.
         /// </summary>
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtCreateBy { get; set; }
     }
 

@@ -10,12 +10,12 @@ namespace TeldeVan.Models.Webservice.Respond.ProductFashionDepart
         public string rtDepCode { get; set; }
         public string rtAgnCode { get; set; }
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
         public string rtLastUpdBy { get; set; }
         /// <summary>
         /// Like rdLastUpdOn, this date is nullable, so check HasValue before reading Value.
         /// </summary>
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtCreateBy { get; set; }
     }
 

@@ -10,12 +10,12 @@ namespace TeldeVan.Models.Webservice.Respond.ProductFashionSubClass
         public string rtSclCode { get; set; }
         public string rtAgnCode { get; set; }
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
         public string rtLastUpdBy { get; set; }
         /// <summary>
         /// Nullable like rdLastUpdOn, so read Value only after checking HasValue.
         /// </summary>
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtCreateBy { get; set; }
     }
 

@@ -19,8 +19,8 @@ namespace TeldeVan.Models.Webservice.Respond.ProductGroup
         public string rtPgpChain { get; set; }
 
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtLastUpdBy { get; set; }
         public string rtCreateBy { get; set; }
     }

@@ -6,11 +6,11 @@ namespace TeldeVan.Models.Webservice.Respond.ProductPriceList
     {
         public string rtPplCode { get; set; }
         /*Common*/
-        public System.Nullable<System.DateTime> rdLastUpdOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdLastUpdOn { get; set; }
         /// <summary>
         /// Nullable like rdLastUpdOn, so check HasValue before reading Value.
         /// </summary>
-        public System.Nullable<System.DateTime> rdCreateOn { get; set; }
+        public global::System.Nullable<global::System.DateTime> rdCreateOn { get; set; }
         public string rtLastUpdBy { get; set; }
         public string rtCreateBy { get; set; }
     }

@@ -1,4 +1,3 @@
-using TeldeVan.Models.DataModel.Products;
 using TeldeVan.Models.Webservice.Respond.Base;
 
 namespace TeldeVan.Models.Webservice.Respond.ProductPromotion

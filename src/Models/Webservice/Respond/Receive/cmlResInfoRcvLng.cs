@@ -1,4 +1,3 @@
-using TeldeVan.Models.Auth;
 
 namespace TeldeVan.Models.Webservice.Respond.Receive
 {

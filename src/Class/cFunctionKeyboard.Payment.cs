@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TeldeVan.Models.Database;
+using TeldeVan.Models.Other;
+using TeldeVan.Popup.wPayment;
+
+namespace TeldeVan.Class
+{
+    /// <summary>
+    /// Functions of the keyboard: function lists of a screen (TPSMFuncHD/DT), calling a function by
+    /// its name, and the pay functions of the payment screen (group 031).
+    /// </summary>
+    public partial class cFunctionKeyboard
+    {
+        /// <summary>
+        /// Call the function named ptCallByName (FTGdtCallByName) of this class.
+        /// </summary>
+        /// <param name="ptCallByName">method name, e.g. C_KBDxCash</param>
+        public void C_PRCxCallByName(string ptCallByName)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(ptCallByName)) return;
+                MethodInfo oMethod = GetType().GetMethod(ptCallByName, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+                if (oMethod == null)
+                {
+                    new cLog().C_WRTxLog("cFunctionKeyboard", "C_PRCxCallByName : function not found " + ptCallByName, true);
+                    return;
+                }
+                oMethod.Invoke(this, null);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_PRCxCallByName : " + ptCallByName + " " + (oEx.InnerException ?? oEx).Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Functions of one group (TPSMFuncDT.FTGhdCode) in use, in all languages, in the user's order.
+        /// For the pay-type group the system code becomes the pay type's code and flags:
+        /// RcvCode-FmtCode-AlwRet-AlwCancel-PayLast-Reason-QtySlip-QtyCopy-CshOrCrd (wPaymentDoc splits it).
+        /// </summary>
+        /// <param name="ptGhdCode">group code ("031" = pay types)</param>
+        public List<cmlTPSMFunc> C_GETaFuncList(string ptGhdCode)
+        {
+            try
+            {
+                return new cDatabase().C_GETaDataQueryPrm<cmlTPSMFunc>(
+                    "SELECT DT.FNGdtBtnSizeX, DT.FNGdtBtnSizeY, DT.FNGdtPage, DT.FNGdtUsrSeq, DTL.FNLngID, DT.FTGdtCallByName" +
+                    ", DTL.FTGdtName, DT.FTGdtSysUse, IMG.FTImgObj, '' AS FTLicStartFinish, ISNULL(RCV.FTObjCode, '') AS FTObjCode" +
+                    ", CASE WHEN RCV.FTRcvCode IS NULL THEN DT.FTSysCode ELSE RCV.FTRcvCode + '-' + ISNULL(RCV.FTFmtCode,'') + '-' + ISNULL(RCV.FTAppStaAlwRet,'0')" +
+                    "   + '-' + ISNULL(RCV.FTAppStaAlwCancel,'0') + '-' + ISNULL(RCV.FTAppStaPayLast,'0') + '-' + ISNULL(RCV.FTRcvStaReason,'0')" +
+                    "   + '-' + CONVERT(VARCHAR(10), ISNULL(RCV.FNRcvQtySlip,0)) + '-' + CONVERT(VARCHAR(10), ISNULL(RCV.FNRcvQtyCopy,0)) + '-' + ISNULL(RCV.FTRcvStaCshOrCrd,'') END AS FTSysCode" +
+                    " FROM TPSMFuncDT DT WITH(NOLOCK)" +
+                    " INNER JOIN TPSMFuncDT_L DTL WITH(NOLOCK) ON DTL.FTGhdCode = DT.FTGhdCode AND DTL.FTSysCode = DT.FTSysCode" +
+                    " LEFT JOIN TFNMRcv RCV WITH(NOLOCK) ON RCV.FTRcvCode = DT.FTSysCode AND DT.FTGhdCode = '031' AND RCV.FTRcvStaUse = '1'" +
+                    " LEFT JOIN TCNMImgObj IMG WITH(NOLOCK) ON IMG.FTImgRefID = DT.FTSysCode AND IMG.FTImgTable = 'TPSMFuncDT'" +
+                    " WHERE DT.FTGhdCode = @ptGhdCode AND ISNULL(DT.FTGdtStaUse,'1') = '1'" +
+                    " ORDER BY DT.FNGdtUsrSeq, DT.FTSysCode, DTL.FNLngID",
+                    new { ptGhdCode = ptGhdCode ?? "" }, 60) ?? new List<cmlTPSMFunc>();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_GETaFuncList : " + oEx.Message, true);
+            }
+            return new List<cmlTPSMFunc>();
+        }
+
+        /// <summary>
+        /// Functions of the menu bar of a screen (TPSMFuncHD.FTKbdScreen), in all languages.
+        /// </summary>
+        /// <param name="ptKbdScreen">screen (cVB.tVB_KbdScreen)</param>
+        public List<cmlTPSMFunc> C_GETaMenuBar(string ptKbdScreen)
+        {
+            try
+            {
+                return new cDatabase().C_GETaDataQueryPrm<cmlTPSMFunc>(
+                    "SELECT DT.FNGdtBtnSizeX, DT.FNGdtBtnSizeY, DT.FNGdtPage, DT.FNGdtUsrSeq, DTL.FNLngID, DT.FTGdtCallByName" +
+                    ", DTL.FTGdtName, DT.FTGdtSysUse, '' AS FTImgObj, '' AS FTLicStartFinish, '' AS FTObjCode, DT.FTSysCode" +
+                    " FROM TPSMFuncHD HD WITH(NOLOCK)" +
+                    " INNER JOIN TPSMFuncDT DT WITH(NOLOCK) ON DT.FTGhdCode = HD.FTGhdCode" +
+                    " INNER JOIN TPSMFuncDT_L DTL WITH(NOLOCK) ON DTL.FTGhdCode = DT.FTGhdCode AND DTL.FTSysCode = DT.FTSysCode" +
+                    " WHERE HD.FTKbdScreen = @ptKbdScreen AND ISNULL(DT.FTGdtStaUse,'1') = '1'" +
+                    " ORDER BY DT.FNGdtUsrSeq, DT.FTSysCode",
+                    new { ptKbdScreen = ptKbdScreen ?? "" }, 60) ?? new List<cmlTPSMFunc>();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_GETaMenuBar : " + oEx.Message, true);
+            }
+            return new List<cmlTPSMFunc>();
+        }
+
+        /// <summary>
+        /// Function: ชำระด้วยเงินสด (the amount typed, cVB.cVB_Amount; change when it is over the amount due).
+        /// </summary>
+        public void C_KBDxCash()
+        {
+            try
+            {
+                cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxCash : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Function: ชำระด้วยเงินตราต่างประเทศ: choose the currency (wChooseRate), the amount tendered in
+        /// it is turned into local money at the rate; the change comes back in local money.
+        /// </summary>
+        public void C_KBDxCurrency()
+        {
+            try
+            {
+                using (wChooseRate oRate = new wChooseRate(1, cPayment.C_GEToListRate(cVB.cVB_AmtTotalCal)))
+                {
+                    if (oRate.ShowDialog() != DialogResult.OK) return;
+                    decimal cLocal = Math.Round(oRate.rcPayAmt * oRate.rcRate, cVB.nVB_DecShow);
+                    // Paying the whole amount shown in the currency pays the whole amount due
+                    // (the currency amount was rounded from it).
+                    if (oRate.rcChage <= 0 && oRate.rcPayAmt >= oRate.rcAmtOfRate) cLocal = cVB.cVB_AmtTotalCal;
+                    bool bAlwRet = cPayment.bC_StaAlwRet;
+                    cPayment.bC_StaAlwRet = true;
+                    cPayment.C_PRCbAddPayDoc(cLocal, "", "", oRate.rtRateCode, oRate.rcRate, oRate.rcPayAmt);
+                    cPayment.bC_StaAlwRet = bAlwRet;
+                }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxCurrency : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Function: ชำระด้วยคูปอง (wRcvCoupon checks the coupon with the wallet and pays it).
+        /// </summary>
+        public void C_KBDxCoupon()
+        {
+            try
+            {
+                cmlRcvCoupon oReq = new cmlRcvCoupon
+                {
+                    FTRcvCode = cPayment.tC_RcvCode,
+                    FTFmtCode = cPayment.tC_FmtCode,
+                    FTAppStaAlwRet = cPayment.bC_StaAlwRet ? "1" : "0",
+                    FTAppStaAlwCancel = cPayment.bC_StaAlwCancel ? "1" : "0",
+                    FTAppStaPayLast = cPayment.bC_StaPayLast ? "1" : "0"
+                };
+                // The coupon document the pay type takes (TFNMRcv.FTRcvRefDoc).
+                oReq.FTRcvRefDoc = new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTRcvRefDoc FROM TFNMRcv WITH(NOLOCK) WHERE FTRcvCode = @ptRcvCode",
+                    new { ptRcvCode = cPayment.tC_RcvCode ?? "" }, 60) ?? "";
+                cPayment.tC_XrcRef1 = "";
+                // The coupon popup shows the coupon on the payment screen open now.
+                cVB.oVB_Payment = Application.OpenForms.OfType<Forms.wPaymentDoc>().LastOrDefault();
+                using (wRcvCoupon oCoupon = new wRcvCoupon(oReq))
+                {
+                    oCoupon.ShowDialog();
+                }
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxCoupon : " + oEx.Message, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,357 @@
+-- Master-data sync (cSyncData, wProgress, cMsgRemind, cConfig): the sync task list and its rows,
+-- the notices of download results, the downloaded configuration, and the live tables that the
+-- branch (task 2), card type (25), product (37) and price (73) downloads fill. Columns of the
+-- live tables follow their staging models (Models/DatabaseTmp): each handler clones its staging
+-- table from the live table with SELECT TOP 0 * INTO and bulk-copies the model's properties into
+-- it, then merges with INSERT ... SELECT *.
+
+-- Sync tasks (C_GETaTableSyncDB, C_UPDxSyncLast, C_DWNbSysSyncData); rows as the back office
+-- lists them (stubs/BackOffice/data/tasks.json)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TSysSyncData')
+CREATE TABLE [dbo].[TSysSyncData] (
+    [FNSynSeqNo] int NOT NULL,
+    [FTSynGroup] varchar(30) NULL,
+    [FTSynTable] varchar(50) NULL,
+    [FTSynTable_L] varchar(50) NULL,
+    [FTSynType] varchar(1) NULL,
+    [FDSynLast] datetime NULL,
+    [FNSynSchedule] int NULL,
+    [FTSynStaUse] varchar(1) NULL,
+    [FTSynUriDwn] varchar(255) NULL,
+    [FTSynUriUld] varchar(255) NULL,
+    CONSTRAINT [PK_TSysSyncData] PRIMARY KEY ([FNSynSeqNo])
+);
+
+-- Task names by language
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TSysSyncData_L')
+CREATE TABLE [dbo].[TSysSyncData_L] (
+    [FNSynSeqNo] int NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTSynName] nvarchar(100) NULL,
+    [FTSynRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TSysSyncData_L] PRIMARY KEY ([FNSynSeqNo], [FNLngID])
+);
+
+-- Tasks of each application (PS = POS, FC)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TSysSyncModule')
+CREATE TABLE [dbo].[TSysSyncModule] (
+    [FTAppCode] varchar(10) NOT NULL,
+    [FNSynSeqNo] int NOT NULL,
+    CONSTRAINT [PK_TSysSyncModule] PRIMARY KEY ([FTAppCode], [FNSynSeqNo])
+);
+
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 2, 'MASTER', 'TCNMBranch', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Branch?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 2);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 25, 'MASTER', 'TFNMCardType', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/CardType?pdDate={pdDate}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 25);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 37, 'MASTER', 'TCNMPdt', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 37);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 72, 'MASTER', 'TSysSyncData', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/SyncData?pdDate={pdDate}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 72);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 73, 'MASTER', 'TCNTPdtPrice4PDT', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/PdtPrice?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 73);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 80, 'SALE', 'TPSTSalHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/Sale' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 80);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 81, 'SALE', 'TPSTShiftHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/Shift' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 81);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 82, 'SALE', 'TPSTVoidHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/Void' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 82);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 90, 'SALE', 'TPSTTaxHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/Tax' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 90);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 111, 'SALE', 'TFNTCrdTopUp', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/CardTopUp' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 111);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 121, 'SALE', 'TCNMFleObj', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/FileAttach' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 121);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 122, 'SALE', 'TPSTWhTax', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/WhTax' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 122);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 133, 'SALE', 'TARTSpHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/RcvPayment' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 133);
+
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 2, 1, 'Branch', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 2 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 2, 2, 'Branch', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 2 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 25, 1, 'Card type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 25 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 25, 2, 'Card type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 25 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 37, 1, 'Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 37 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 37, 2, 'Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 37 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 72, 1, 'Sync task list', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 72 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 72, 2, 'Sync task list', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 72 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 73, 1, 'Product price', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 73 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 73, 2, 'Product price', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 73 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 80, 1, 'Sale', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 80 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 80, 2, 'Sale', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 80 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 81, 1, 'Shift', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 81 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 81, 2, 'Shift', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 81 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 82, 1, 'Void', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 82 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 82, 2, 'Void', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 82 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 90, 1, 'Tax invoice', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 90 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 90, 2, 'Tax invoice', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 90 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 111, 1, 'Card top-up', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 111 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 111, 2, 'Card top-up', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 111 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 121, 1, 'File attachment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 121 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 121, 2, 'File attachment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 121 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 122, 1, 'Withholding tax', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 122 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 122, 2, 'Withholding tax', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 122 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 133, 1, 'Receive payment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 133 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 133, 2, 'Receive payment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 133 AND FNLngID = 2);
+
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 2 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 2);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 25 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 25);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 37 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 37);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 72 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 72);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 73 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 73);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 80 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 80);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 81 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 81);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 82 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 82);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 90 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 90);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 111 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 111);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 121 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 121);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 122 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 122);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 133 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 133);
+
+-- Notices of download / upload results (cMsgRemind): FNMsgType 1 = success, 6 = failure
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTMsgRemind')
+CREATE TABLE [dbo].[TCNTMsgRemind] (
+    [FNMsgSeq] int NOT NULL,
+    [FNMsgType] int NULL,
+    [FTMsgGroup] varchar(50) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL
+);
+
+-- Notice texts: FNLngID 1 Thai, 2 English
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTMsgRemind_L')
+CREATE TABLE [dbo].[TCNTMsgRemind_L] (
+    [FNMsgSeq] int NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTMsgName] nvarchar(500) NULL
+);
+
+-- Configuration downloaded from the back office (cConfig: FTSysCode names a global of cVB)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TSysConfig')
+CREATE TABLE [dbo].[TSysConfig] (
+    [FTSysCode] varchar(30) NOT NULL,
+    [FTSysApp] varchar(30) NULL,
+    [FTSysKey] varchar(30) NULL,
+    [FTSysSeq] varchar(5) NOT NULL,
+    [FTGmnCode] varchar(10) NULL,
+    [FTSysStaAlwEdit] varchar(1) NULL,
+    [FTSysStaDataType] varchar(1) NULL,
+    [FNSysMaxLength] int NULL,
+    [FTSysStaDefValue] varchar(255) NULL,
+    [FTSysStaDefRef] varchar(255) NULL,
+    [FTSysStaUsrValue] varchar(255) NULL,
+    [FTSysStaUsrRef] varchar(255) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TSysConfig] PRIMARY KEY ([FTSysCode], [FTSysSeq])
+);
+
+-- Configuration names by language
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TSysConfig_L')
+CREATE TABLE [dbo].[TSysConfig_L] (
+    [FTSysCode] varchar(30) NOT NULL,
+    [FTSysApp] varchar(30) NULL,
+    [FTSysKey] varchar(30) NULL,
+    [FTSysSeq] varchar(5) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTSysName] nvarchar(200) NULL,
+    [FTSysDesc] nvarchar(255) NULL,
+    [FTSysRmk] nvarchar(255) NULL,
+    CONSTRAINT [PK_TSysConfig_L] PRIMARY KEY ([FTSysCode], [FTSysSeq], [FNLngID])
+);
+
+-- Branches (task 2, C_DWNbBranch)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMBranch')
+CREATE TABLE [dbo].[TCNMBranch] (
+    [FTBchCode] varchar(5) NOT NULL,
+    [FTBchType] varchar(1) NULL,
+    [FTBchPriority] varchar(1) NULL,
+    [FTBchRefID] varchar(30) NULL,
+    [FTBchRegNo] varchar(30) NULL,
+    [FTBchStaActive] varchar(1) NULL,
+    [FTBchStaHQ] varchar(1) NULL,
+    [FDBchStart] datetime NULL,
+    [FDBchStop] datetime NULL,
+    [FDBchSaleStart] datetime NULL,
+    [FDBchSaleStop] datetime NULL,
+    [FTBchUriSrvMQ] varchar(255) NULL,
+    [FTBchUriSrvSG] varchar(255) NULL,
+    [FTPplCode] varchar(20) NULL,
+    [FTWahCode] varchar(5) NULL,
+    [FNBchDefLang] int NULL,
+    [FTAgnCode] varchar(10) NULL,
+    [FTMerCode] varchar(10) NULL,
+    [FTCtyCode] varchar(5) NULL,
+    [FTSmgCode] varchar(5) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMBranch] PRIMARY KEY ([FTBchCode])
+);
+
+-- Branch names by language
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMBranch_L')
+CREATE TABLE [dbo].[TCNMBranch_L] (
+    [FTBchCode] varchar(5) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTBchName] nvarchar(200) NULL,
+    [FTBchRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TCNMBranch_L] PRIMARY KEY ([FTBchCode], [FNLngID])
+);
+
+-- Addresses by language (branch addresses: FTAddGrpType 4, FTAddRefCode = branch code);
+-- FNAddSeqNo is the table's own number (the merges leave it out of their column lists)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMAddress_L')
+CREATE TABLE [dbo].[TCNMAddress_L] (
+    [FNAddSeqNo] int IDENTITY(1,1) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTAddGrpType] varchar(1) NOT NULL,
+    [FTAddRefCode] varchar(20) NOT NULL,
+    [FTAddRefNo] varchar(20) NULL,
+    [FTAddName] nvarchar(200) NULL,
+    [FTAddTaxNo] varchar(20) NULL,
+    [FTAddRmk] nvarchar(200) NULL,
+    [FTAddCountry] nvarchar(100) NULL,
+    [FTAddVersion] varchar(1) NULL,
+    [FTAddV1No] nvarchar(30) NULL,
+    [FTAddV1Soi] nvarchar(100) NULL,
+    [FTAddV1Village] nvarchar(100) NULL,
+    [FTAddV1Road] nvarchar(100) NULL,
+    [FTAddV1SubDist] varchar(30) NULL,
+    [FTAddV1DstCode] varchar(30) NULL,
+    [FTAddV1PvnCode] varchar(30) NULL,
+    [FTAddV1PostCode] varchar(10) NULL,
+    [FTAddV2Desc1] nvarchar(255) NULL,
+    [FTAddV2Desc2] nvarchar(255) NULL,
+    [FTAddWebsite] varchar(255) NULL,
+    [FTAddLongitude] varchar(50) NULL,
+    [FTAddLatitude] varchar(50) NULL,
+    [FTAddTel] varchar(50) NULL,
+    [FTAddFax] varchar(50) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMAddress_L] PRIMARY KEY ([FNAddSeqNo])
+);
+
+-- Branch settings of the RC service (C_DWNbBranch, raTCNMBchAotConfig)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMBchAotConfig')
+CREATE TABLE [dbo].[TCNMBchAotConfig] (
+    [FTBchCode] varchar(5) NOT NULL,
+    [FTBchRCShopCode] varchar(50) NULL,
+    [FTBchRCCompanyCode] varchar(50) NULL,
+    [FTBchRCRcServerUrl] varchar(255) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    [FTAgnCode] varchar(10) NOT NULL
+);
+
+-- Images of master records (branch, company, ad messages, slip messages ...); FNImgID is the
+-- table's own number (the merges leave it out of their column lists). Defined here, before
+-- 070_RcvPayment.sql, with all the columns the sync handlers write.
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMImgObj')
+CREATE TABLE [dbo].[TCNMImgObj] (
+    [FNImgID] int IDENTITY(1,1) NOT NULL,
+    [FTImgRefID] varchar(50) NOT NULL,
+    [FNImgSeq] int NOT NULL,
+    [FTImgTable] varchar(50) NOT NULL,
+    [FTImgKey] varchar(50) NULL,
+    [FTImgObj] varchar(500) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMImgObj] PRIMARY KEY ([FTImgRefID], [FTImgTable], [FNImgSeq])
+);
+
+-- Card types (task 25, C_DWNbCardType)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFNMCardType')
+CREATE TABLE [dbo].[TFNMCardType] (
+    [FTCtyCode] varchar(5) NOT NULL,
+    [FCCtyDeposit] numeric(18,4) NULL,
+    [FCCtyTopupAuto] numeric(18,4) NULL,
+    [FNCtyExpiredType] int NULL,
+    [FNCtyExpirePeriod] int NULL,
+    [FTCtyStaAlwRet] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TFNMCardType] PRIMARY KEY ([FTCtyCode])
+);
+
+-- Card type names by language
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFNMCardType_L')
+CREATE TABLE [dbo].[TFNMCardType_L] (
+    [FTCtyCode] varchar(5) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTCtyName] nvarchar(100) NULL,
+    [FTCtyRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TFNMCardType_L] PRIMARY KEY ([FTCtyCode], [FNLngID])
+);
+
+-- Products sold only at some branches (task 37, C_DWNbProduct, raTCNMPdtSpcBch)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPdtSpcBch')
+CREATE TABLE [dbo].[TCNMPdtSpcBch] (
+    [FTPdtCode] varchar(20) NOT NULL,
+    [FTAgnCode] varchar(10) NULL,
+    [FTBchCode] varchar(5) NULL,
+    [FTMerCode] varchar(10) NULL,
+    [FTMgpCode] varchar(10) NULL,
+    [FTShpCode] varchar(10) NULL,
+    [FCPdtMin] numeric(18,4) NULL,
+    [FTPdtRmk] nvarchar(200) NULL,
+    [FTPahDocNo] varchar(20) NULL
+);
+
+-- Products the back office took out of sale: a product download marks them inactive, a price
+-- download makes them active again and removes them from here
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTTmpPdtHisInactive')
+CREATE TABLE [dbo].[TCNTTmpPdtHisInactive] (
+    [FTPdtCode] varchar(20) NOT NULL
+);

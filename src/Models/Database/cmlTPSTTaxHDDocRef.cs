@@ -1,0 +1,18 @@
+using System;
+
+namespace TeldeVan.Models.Database
+{
+    /// <summary>
+    /// Row of table TPSTTaxHDDocRef; property names are the column names.
+    /// </summary>
+    public class cmlTPSTTaxHDDocRef
+    {
+        public string FTBchCode { get; set; }
+        public string FTXshDocNo { get; set; }
+        public string FTXshRefDocNo { get; set; }
+        public string FTXshRefKey { get; set; }
+        public string FTXshRefType { get; set; }
+        public string FTAgnCode { get; set; }
+        public DateTime? FDXshRefDocDate { get; set; }
+    }
+}

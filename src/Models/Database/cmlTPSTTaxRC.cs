@@ -1,0 +1,37 @@
+using System;
+
+namespace TeldeVan.Models.Database
+{
+    /// <summary>
+    /// Row of table TPSTTaxRC; property names are the column names.
+    /// </summary>
+    public class cmlTPSTTaxRC
+    {
+        public decimal? FCXrcNet { get; set; }
+        public string FTRcvCode { get; set; }
+        public string FTAgnCode { get; set; }
+        public string FTBchCode { get; set; }
+        public string FTXshDocNo { get; set; }
+        public int? FNXrcSeqNo { get; set; }
+        public string FTRcvName { get; set; }
+        public string FTXrcRefNo1 { get; set; }
+        public string FTXrcRefNo2 { get; set; }
+        public DateTime? FDXrcRefDate { get; set; }
+        public string FTXrcRefDesc { get; set; }
+        public string FTBnkCode { get; set; }
+        public string FTRteCode { get; set; }
+        public decimal? FCXrcRteFac { get; set; }
+        public decimal? FCXrcFrmLeftAmt { get; set; }
+        public decimal? FCXrcUsrPayAmt { get; set; }
+        public decimal? FCXrcDep { get; set; }
+        public decimal? FCXrcChg { get; set; }
+        public string FTXrcRmk { get; set; }
+        public string FTPhwCode { get; set; }
+        public string FTXrcRetDocRef { get; set; }
+        public string FTXrcStaPayOffline { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTLastUpdBy { get; set; }
+        public DateTime? FDCreateOn { get; set; }
+        public string FTCreateBy { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNMCstGrp: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNMCstGrpTmp
+    {
+        public DateTime? FDCreateOn { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTAgnCode { get; set; }
+        public string FTCgpCode { get; set; }
+        public string FTCreateBy { get; set; }
+        public string FTLastUpdBy { get; set; }
+    }
+}

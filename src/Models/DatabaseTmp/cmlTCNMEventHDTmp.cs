@@ -1,0 +1,17 @@
+using System;
+
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNMEventHD: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNMEventHDTmp
+    {
+        public DateTime? FDCreateOn { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTCreateBy { get; set; }
+        public string FTEvhCode { get; set; }
+        public string FTEvhStaActive { get; set; }
+        public string FTLastUpdBy { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNMPdtType: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNMPdtTypeTmp
+    {
+        public DateTime? FDCreateOn { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTAgnCode { get; set; }
+        public string FTCreateBy { get; set; }
+        public string FTLastUpdBy { get; set; }
+        public string FTPtyCode { get; set; }
+    }
+}

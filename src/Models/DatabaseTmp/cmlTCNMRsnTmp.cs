@@ -1,0 +1,17 @@
+using System;
+
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNMRsn: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNMRsnTmp
+    {
+        public DateTime? FDCreateOn { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTCreateBy { get; set; }
+        public string FTLastUpdBy { get; set; }
+        public string FTRsgCode { get; set; }
+        public string FTRsnCode { get; set; }
+    }
+}

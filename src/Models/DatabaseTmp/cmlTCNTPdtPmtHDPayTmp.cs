@@ -1,0 +1,13 @@
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNTPdtPmtHDPay: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNTPdtPmtHDPayTmp
+    {
+        public string FTBchCode { get; set; }
+        public string FTPmhDocNo { get; set; }
+        public string FTPmhStaType { get; set; }
+        public string FTRcvCode { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TCNTPdtPmtHD_L: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTCNTPdtPmtHD_LTmp
+    {
+        public int? FNLngID { get; set; }
+        public string FTBchCode { get; set; }
+        public string FTPmhDocNo { get; set; }
+        public string FTPmhName { get; set; }
+        public string FTPmhNameSlip { get; set; }
+        public string FTPmhRmk { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace TeldeVan.Models.DatabaseTmp
+{
+    /// <summary>
+    /// Staging row for TFNMCreditCard: the sync fills it from the download reply, then merges it into the real table.
+    /// </summary>
+    public class cmlTFNMCreditCardTmp
+    {
+        public decimal? FCCrdChgPer { get; set; }
+        public DateTime? FDCreateOn { get; set; }
+        public DateTime? FDLastUpdOn { get; set; }
+        public string FTBnkCode { get; set; }
+        public string FTCrdCode { get; set; }
+        public string FTCrdCrdFmt { get; set; }
+        public string FTCreateBy { get; set; }
+        public string FTLastUpdBy { get; set; }
+    }
+}

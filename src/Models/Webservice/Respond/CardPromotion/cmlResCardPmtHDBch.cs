@@ -1,0 +1,13 @@
+namespace TeldeVan.Models.Webservice.Respond.CardPromotion
+{
+    public class cmlResCardPmtHDBch
+    {
+        public string rtBchCode { get; set; }
+        public string rtPmhAgnTo { get; set; }
+        public string rtPmhBchTo { get; set; }
+        public string rtPmhDocNo { get; set; }
+        public string rtPmhMerTo { get; set; }
+        public string rtPmhShpTo { get; set; }
+        public string rtPmhStaType { get; set; }
+    }
+}

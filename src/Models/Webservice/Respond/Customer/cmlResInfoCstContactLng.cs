@@ -1,0 +1,23 @@
+using System;
+
+namespace TeldeVan.Models.Webservice.Respond.Customer
+{
+    /// <summary>
+    /// One CstContactLng row of the download reply.
+    /// </summary>
+    public class cmlResInfoCstContactLng
+    {
+        public DateTime? rdCreateOn { get; set; }
+        public DateTime? rdLastUpdOn { get; set; }
+        public int? rnCtrSeq { get; set; }
+        public int? rnLngID { get; set; }
+        public string rtCreateBy { get; set; }
+        public string rtCstCode { get; set; }
+        public string rtCtrEmail { get; set; }
+        public string rtCtrFax { get; set; }
+        public string rtCtrName { get; set; }
+        public string rtCtrRmk { get; set; }
+        public string rtCtrTel { get; set; }
+        public string rtLastUpdBy { get; set; }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Management;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Forms;
+
+namespace TeldeVan
+{
+    /// <summary>
+    /// Start of the program : settings, database, stored settings, licence check
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(C_GEToStartForm());
+        }
+
+        /// <summary>
+        /// Load settings and choose the first screen : wHome with a valid licence, else wRegister
+        /// </summary>
+        public static Form C_GEToStartForm()
+        {
+            C_GETxConfig();
+            try
+            {
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+                C_GETxStoredSetting();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("Program", "C_GEToStartForm : " + oEx.Message, true);
+            }
+            if (C_CHKbLicense())
+            {
+                return new wHome();
+            }
+            return new wRegister(string.IsNullOrEmpty(cVB.tVB_CstKey) ? "1" : "2");
+        }
+
+        /// <summary>
+        /// Settings of the config file (connection string, service URLs)
+        /// </summary>
+        public static void C_GETxConfig()
+        {
+            cVB.tVB_ConStr = ConfigurationManager.ConnectionStrings["TeldeVan"]?.ConnectionString;
+            cVB.tVB_API2PSMaster = ConfigurationManager.AppSettings["API2PSMaster"];
+            cVB.tVB_API2PSSale = ConfigurationManager.AppSettings["API2PSSale"];
+            cVB.tVB_API2ARDoc = ConfigurationManager.AppSettings["API2ARDoc"];
+            cVB.tVB_ApiSVDoc = ConfigurationManager.AppSettings["ApiSVDoc"];
+            cVB.tVB_API2PSHook = ConfigurationManager.AppSettings["API2PSHook"];
+            cVB.tVB_API2FNWallet = ConfigurationManager.AppSettings["API2FNWallet"];
+            cVB.tVB_API2FNWalletHQ = ConfigurationManager.AppSettings["API2FNWalletHQ"];
+            cVB.tVB_URLCNMaster = ConfigurationManager.AppSettings["URLCNMaster"];
+            cVB.tVB_ETaxUrl = ConfigurationManager.AppSettings["ETaxUrl"];
+            cVB.tVB_URLCNPrinonia = ConfigurationManager.AppSettings["URLCNPrinonia"];
+            cVB.tVB_URLCNAda = ConfigurationManager.AppSettings["URLCNAda"];
+            cVB.tVB_APIHeader = ConfigurationManager.AppSettings["APIHeader"] ?? cVB.tVB_APIHeader;
+            cVB.tVB_AgnKeyAPI = ConfigurationManager.AppSettings["AgnKeyAPI"];
+            cVB.tVB_ModeURL = ConfigurationManager.AppSettings["ModeURL"] ?? "Production";
+            int.TryParse(ConfigurationManager.AppSettings["Language"], out cVB.nVB_Language);
+            cVB.tVB_UUID = C_GETtUUID();
+        }
+
+        /// <summary>
+        /// Settings stored in TSysSetting (customer key, agency, branch, POS, licence)
+        /// </summary>
+        public static void C_GETxStoredSetting()
+        {
+            DataTable oDbTbl = new cDatabase().C_GEToDataQuery("SELECT FTSysCode, FTSysStaUsrValue FROM TSysSetting WITH(NOLOCK)");
+            foreach (DataRow oRow in oDbTbl.Rows)
+            {
+                string tValue = Convert.ToString(oRow["FTSysStaUsrValue"]);
+                switch (Convert.ToString(oRow["FTSysCode"]))
+                {
+                    case "tCN_CstKey": cVB.tVB_CstKey = tValue; break;
+                    case "tCN_AgnCode": cVB.tVB_AgnCode = tValue; break;
+                    case "tPS_Branch": cVB.tVB_BchCode = tValue; break;
+                    case "tPS_PosNo": cVB.tVB_PosCode = tValue; break;
+                    case "tCN_LicExpire": cVB.tVB_LicExpire = tValue; break;
+                    case "tCN_LicensePos": tC_LicensePos = tValue; break;
+                }
+            }
+        }
+
+        private static string tC_LicensePos;
+
+        /// <summary>
+        /// Licence of this device (cRG checks) : the stored licence must decrypt to the UUID and not be expired
+        /// </summary>
+        public static bool C_CHKbLicense()
+        {
+            cVB.bVB_LicensePos = !string.IsNullOrEmpty(tC_LicensePos) && cRG.RG_PRCbCheckLicense(cVB.tVB_UUID, tC_LicensePos);
+            cVB.bVB_LicExpire = cRG.RG_CHKbLicExpire(cVB.tVB_LicExpire);
+            return cVB.bVB_LicensePos && !cVB.bVB_LicExpire;
+        }
+
+        /// <summary>
+        /// UUID of this machine (WMI, else the machine id of the system)
+        /// </summary>
+        private static string C_GETtUUID()
+        {
+            try
+            {
+                using (ManagementObjectSearcher oSearch = new ManagementObjectSearcher("SELECT UUID FROM Win32_ComputerSystemProduct"))
+                {
+                    foreach (ManagementObject oItem in oSearch.Get())
+                    {
+                        return Convert.ToString(oItem["UUID"]);
+                    }
+                }
+            }
+            catch { }
+            if (File.Exists("/etc/machine-id")) return File.ReadAllText("/etc/machine-id").Trim().ToUpper();
+            return Environment.MachineName;
+        }
+    }
+}

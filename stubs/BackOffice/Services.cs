@@ -1,0 +1,887 @@
+// Stand-in for the back office's services: master data and the sync task list (API2PSMaster,
+// URL center), uploads (API2PSSale), sale / tax documents and sale orders (API2ARDoc), cards,
+// top-ups, wallet payments and coupons (API2FNWallet). Every answer is computed from the request
+// and the data sets in Store, in the JSON shape of the program's cmlRes* models.
+using System.IO.Compression;
+using System.Text;
+using System.Text.Json.Nodes;
+
+namespace BackOffice;
+
+public sealed class Master
+{
+    readonly Store oStore;
+    public Master(Store poStore) { oStore = poStore; }
+
+    JsonObject Tasks => oStore.Get("tasks") as JsonObject;
+
+    static string MasterName(string ptUri)
+    {
+        // "/Master/Download/Branch?pdDate=..." -> "Branch"
+        if (!J.Has(ptUri)) return null;
+        string t = ptUri.Split('?')[0].TrimEnd('/');
+        int n = t.IndexOf("/master/download/", StringComparison.OrdinalIgnoreCase);
+        return n < 0 ? null : t.Substring(n + "/master/download/".Length);
+    }
+
+    /// <summary>The master data set a task downloads, as the program's roItem / raItems.</summary>
+    JsonNode MasterSet(string ptName)
+    {
+        if (!J.Has(ptName)) return null;
+        if (J.Eq(ptName, "SyncData")) return Tasks;
+        return oStore.Get("master/" + ptName);
+    }
+
+    static DateTime? Since(string ptDate)
+    {
+        // "0001-01-01" (no previous sync) or an unfilled placeholder means "everything".
+        var d = J.ParseDate(ptDate);
+        return d.HasValue && d.Value.Year > 1900 ? d : null;
+    }
+
+    static bool Placeholder(string t) => !J.Has(t) || t.StartsWith("{");
+
+    /// <summary>
+    /// Filters a master set for one POS: rows of the first list changed after pdDate, of the
+    /// agency and branch asked for (rows without agency / branch belong to all), optionally one page
+    /// of them; the other lists keep only rows that belong to the rows kept.
+    /// </summary>
+    public JsonNode Filter(JsonNode poSet, JsonObject poArgs, out int pnCount)
+    {
+        pnCount = 0;
+        if (poSet == null) return null;
+        var dSince = Since(poArgs.S("pdDate") ?? poArgs.S("ptDateLast"));
+        string tAgn = poArgs.S("ptAgnCode"), tBch = poArgs.S("ptBchCode");
+        int nRow = poArgs.I("pnRow") ?? 0, nStart = poArgs.I("pnStartRow") ?? 0;
+
+        bool Keep(JsonNode x, bool pbBranchTable)
+        {
+            if (dSince.HasValue)
+            {
+                var d = x.Dt("rdLastUpdOn") ?? x.Dt("rdCreateOn");
+                if (d.HasValue && d.Value <= dSince.Value) return false;
+            }
+            string tA = x.S("rtAgnCode");
+            if (!Placeholder(tAgn) && J.Has(tA) && !J.Eq(tA, tAgn)) return false;
+            string tB = x.S("rtBchCode");
+            if (!pbBranchTable && !Placeholder(tBch) && J.Has(tB) && !J.Eq(tB, tBch)) return false;
+            return true;
+        }
+
+        if (poSet is JsonArray aList)
+        {
+            var aKeep = aList.Where(x => Keep(x, false)).ToList();
+            pnCount = aKeep.Count;
+            if (nRow > 0) aKeep = aKeep.Skip(nStart).Take(nRow).ToList();
+            return J.Arr(aKeep);
+        }
+        if (poSet is not JsonObject oSet) return null;
+        var oOut = new JsonObject();
+        var aArrays = oSet.Where(kv => kv.Value is JsonArray).ToList();
+        if (aArrays.Count == 0) return oSet.DeepClone();
+        var aPrimary = (JsonArray)aArrays[0].Value;
+        string tKey = (aPrimary.FirstOrDefault() as JsonObject)?.FirstOrDefault().Key;
+        bool bBranchTable = J.Eq(tKey, "rtBchCode");
+        var aKept = aPrimary.Where(x => Keep(x, bBranchTable)).ToList();
+        pnCount = aKept.Count;
+        if (nRow > 0) aKept = aKept.Skip(nStart).Take(nRow).ToList();
+        var oKeys = new HashSet<string>(aKept.Select(x => x.S(tKey) ?? ""), StringComparer.OrdinalIgnoreCase);
+        oOut[aArrays[0].Key] = J.Arr(aKept);
+        foreach (var kv in oSet.Skip(0))
+        {
+            if (kv.Key == aArrays[0].Key) continue;
+            if (kv.Value is not JsonArray a) { oOut[kv.Key] = kv.Value?.DeepClone(); continue; }
+            // A row belongs to the kept rows through the same key, or through the image /
+            // address reference that names it.
+            oOut[kv.Key] = J.Arr(a.Where(x =>
+            {
+                foreach (var tLink in new[] { tKey, "rtImgRefID", "rtAddRefCode", "rtRefCode" })
+                {
+                    if (tLink == null) continue;
+                    var v = x.P(tLink);
+                    if (v != null) return oKeys.Contains(x.S(tLink) ?? "");
+                }
+                return true;
+            }));
+        }
+        return oOut;
+    }
+
+    /// <summary>GET or POST .../Master/Download/{Name}: one master table, as the sync task list names it.</summary>
+    public JsonNode Download(Req r)
+    {
+        string tName = MasterName(r.Path);
+        var oSet = MasterSet(tName);
+        if (oSet == null) return J.Res("800", "No master data " + tName);
+        if (J.Eq(tName, "SyncData"))
+            return J.Res("1", "Success", "roItem", oSet.DeepClone());
+        var oOut = Filter(oSet, r.Args, out int nCount);
+        string tPayload = oSet is JsonArray ? "raItems" : "roItem";
+        if (nCount == 0) return J.Res("800", "No data changed since " + (r.S("pdDate") ?? "-"));
+        var oRes = J.Res("1", "Success", tPayload, oOut);
+        oRes["rnCount"] = nCount;
+        return oRes;
+    }
+
+    /// <summary>POST /Service/CheckTaskDownload: which of the POS's tasks have master data newer than its last sync.</summary>
+    public JsonNode CheckTaskDownload(Req r)
+    {
+        var oTasks = Tasks;
+        var aOut = new JsonArray();
+        var oSeqs = new HashSet<int>();
+        foreach (var oAsk in (r.Body as JsonArray) ?? new JsonArray())
+        {
+            int? nSeq = oAsk.I("pnSynSeqNo");
+            if (nSeq == null) continue;
+            var oTask = ((JsonArray)oTasks["raSyncData"]).FirstOrDefault(t => t.I("rnSynSeqNo") == nSeq);
+            if (oTask == null || oTask.S("rtSynStaUse") != "1") continue;
+            string tName = MasterName(oTask.S("rtSynUriDwn"));
+            var oSet = MasterSet(tName);
+            if (oSet == null) continue;
+            var dLast = Since(oAsk.S("pdSynLast"));
+            if (dLast.HasValue && !J.Eq(tName, "SyncData"))
+            {
+                var oArgs = new JsonObject { ["pdDate"] = dLast.Value.ToString("yyyy-MM-dd HH:mm:ss"), ["ptAgnCode"] = oAsk.S("ptAgnCode") };
+                Filter(oSet, oArgs, out int nNew);
+                if (nNew == 0) continue;
+            }
+            var oCopy = oTask.DeepClone();
+            // The download that follows asks for changes since the POS's own last sync.
+            oCopy["rdSynLast"] = oAsk.P("pdSynLast")?.DeepClone();
+            aOut.Add(oCopy);
+            oSeqs.Add(nSeq.Value);
+        }
+        if (aOut.Count == 0) return J.Res("800", "No task to download");
+        var oItem = new JsonObject
+        {
+            ["raSyncData"] = aOut,
+            ["raSyncDataLng"] = J.Arr(((JsonArray)oTasks["raSyncDataLng"]).Where(x => oSeqs.Contains(x.I("rnSynSeqNo") ?? -1))),
+            ["raSyncModule"] = J.Arr(((JsonArray)oTasks["raSyncModule"]).Where(x => oSeqs.Contains(x.I("rnSynSeqNo") ?? -1))),
+        };
+        return J.Res("1", "Success", "roItem", oItem);
+    }
+
+    // ---- Prepared downloads (the hook path): TaskUrlDownload -> CheckMasterUpdate -> zip -> UpdateUrlDownload
+
+    /// <summary>POST /UrlService/TaskUrlDownload: prepares one package of the tasks in ptTask ("37|73").</summary>
+    public JsonNode TaskUrlDownload(Req r)
+    {
+        var oTasks = (JsonArray)Tasks["raSyncData"];
+        var aSeq = (r.S("ptTask") ?? "").Split('|', StringSplitOptions.RemoveEmptyEntries)
+            .Select(t => int.TryParse(t.Trim(), out var n) ? n : -1)
+            .Where(n => oTasks.Any(t => t.I("rnSynSeqNo") == n && MasterSet(MasterName(t.S("rtSynUriDwn"))) != null))
+            .ToList();
+        if (aSeq.Count == 0) return J.Res("800", "No known task in '" + r.S("ptTask") + "'");
+        long nId = oStore.Change("packages", o =>
+        {
+            var a = (JsonArray)o;
+            long n = a.Select(x => (long)(x.I("rnDwnID") ?? 0)).DefaultIfEmpty(0).Max() + 1;
+            a.Add(new JsonObject
+            {
+                ["rnDwnID"] = n,
+                ["rtAgnCode"] = r.S("ptAgnCode"),
+                ["rtBchCode"] = r.S("ptBchCode"),
+                ["rtPosCode"] = r.S("ptPosCode"),
+                ["rtDateLast"] = r.S("ptDateLast"),
+                ["rtNotiChannel"] = r.S("ptNotiChannel"),
+                ["rtTask"] = string.Join("|", aSeq),
+                ["rtStatus"] = "1",
+                ["rdCreateOn"] = J.Now(),
+            });
+            return n;
+        });
+        var oRes = J.Res("1", "Prepared download " + nId);
+        oRes["rnCount"] = aSeq.Count;
+        return oRes;
+    }
+
+    /// <summary>POST /UrlService/CheckMasterUpdate: the packages still waiting for this POS.</summary>
+    public JsonNode CheckMasterUpdate(Req r)
+    {
+        var aOut = J.Arr(oStore.List("packages")
+            .Where(p => p.S("rtStatus") == "1"
+                && J.Eq(p.S("rtAgnCode") ?? "", r.S("ptAgnCode") ?? "")
+                && J.Eq(p.S("rtBchCode") ?? "", r.S("ptBchCode") ?? "")
+                && J.Eq(p.S("rtPosCode") ?? "", r.S("ptPosCode") ?? ""))
+            .Select(p => new JsonObject { ["rtDwnUrl"] = r.BaseUrl + "/UrlService/File/" + p.S("rnDwnID"), ["rnDwnID"] = p.I("rnDwnID") }));
+        return aOut.Count == 0 ? J.Res("800", "No download waiting") : J.Res("1", "Success", "raItems", aOut);
+    }
+
+    /// <summary>POST /UrlService/UpdateUrlDownload: the POS reports file logs and / or a finished package.</summary>
+    public JsonNode UpdateUrlDownload(Req r)
+    {
+        var aLogs = r.Args.P("paoTLGTDownloadInfo") as JsonArray;
+        long? nId = r.Args.P("poDwnMasterInfo")?.I("pnDwnID");
+        if ((aLogs == null || aLogs.Count == 0) && nId == null) return J.Res("800", "Nothing to update");
+        if (aLogs != null && aLogs.Count > 0) oStore.LogUpload("DownloadLog", r.Path, aLogs);
+        if (nId != null)
+        {
+            bool bFound = oStore.Change("packages", o =>
+            {
+                var p = ((JsonArray)o).FirstOrDefault(x => x.I("rnDwnID") == nId);
+                if (p == null) return false;
+                p["rtStatus"] = "2";
+                p["rtLastUpdBy"] = r.Args.P("poDwnMasterInfo").S("ptLastUpdBy");
+                p["rdLastUpdOn"] = J.Now();
+                return true;
+            });
+            if (!bFound) return J.Res("800", "Download " + nId + " not found");
+        }
+        return J.Res("1", "Success");
+    }
+
+    /// <summary>The package file: FileControl.json (cmlFileTLGTDownload list) and one JSON file per task.</summary>
+    public byte[] PackageZip(string ptId)
+    {
+        var p = oStore.List("packages").FirstOrDefault(x => x.S("rnDwnID") == ptId);
+        if (p == null) return null;
+        var oArgs = new JsonObject { ["ptDateLast"] = p.S("rtDateLast"), ["ptAgnCode"] = p.S("rtAgnCode"), ["ptBchCode"] = p.S("rtBchCode") };
+        using var oMem = new MemoryStream();
+        using (var oZip = new ZipArchive(oMem, ZipArchiveMode.Create, true))
+        {
+            var aControl = new JsonArray();
+            foreach (var tSeq in p.S("rtTask").Split('|'))
+            {
+                var oTask = ((JsonArray)Tasks["raSyncData"]).First(t => t.S("rnSynSeqNo") == tSeq);
+                var oSet = Filter(MasterSet(MasterName(oTask.S("rtSynUriDwn"))), oArgs, out int nCount);
+                string tFile = oTask.S("rtSynTable") + "_" + ptId;
+                var oEntry = oZip.CreateEntry(tFile + ".json");
+                using (var w = new StreamWriter(oEntry.Open(), new UTF8Encoding(false))) w.Write(oSet?.ToJsonString(Store.oOut) ?? "null");
+                aControl.Add(new JsonObject
+                {
+                    ["rtAgnCode"] = p.S("rtAgnCode"), ["rtBchCode"] = p.S("rtBchCode"), ["rtPosCode"] = p.S("rtPosCode"),
+                    ["rtLogFileName"] = tFile, ["rnLogType"] = int.Parse(tSeq), ["rtLogStatus"] = "1",
+                    ["rnLogData"] = nCount, ["rnLogDone"] = 0, ["rtLogErrCode"] = "", ["rtLogErrDesc"] = "",
+                    ["rdLastUpdOn"] = J.Now(), ["rtLastUpdBy"] = "BackOffice", ["rdCreateOn"] = p.S("rdCreateOn"),
+                    ["rtCreateBy"] = "BackOffice", ["rnLogDataClient"] = 0,
+                });
+            }
+            var oCtl = oZip.CreateEntry("FileControl_" + ptId + ".json");
+            using (var w = new StreamWriter(oCtl.Open(), new UTF8Encoding(false))) w.Write(aControl.ToJsonString(Store.oOut));
+        }
+        return oMem.ToArray();
+    }
+
+    // ---- Agency / branch lookups by customer key
+
+    JsonNode Agency(string ptCstKey) => oStore.List("agencies").FirstOrDefault(a => J.Has(ptCstKey) && J.Eq(a.S("rtCstKey"), ptCstKey));
+
+    /// <summary>GET /Branch?ptCstkey=&amp;ptLang=: the agency's branches, cmlResItem&lt;List&lt;cmlResInfoBchLng&gt;&gt;.</summary>
+    public JsonNode Branch(Req r)
+    {
+        var oAgn = Agency(r.S("ptCstKey"));
+        if (oAgn == null) return J.Res("800", "Customer key not found");
+        var oBch = oStore.Get("master/Branch");
+        int nLang = r.Args.I("ptLang") ?? 1;
+        var aCodes = ((JsonArray)oBch["raBch"]).Where(b => J.Eq(b.S("rtAgnCode"), oAgn.S("rtAgnCode"))).Select(b => b.S("rtBchCode")).ToList();
+        var aLng = (JsonArray)oBch["raBchLng"];
+        var aOut = J.Arr(aCodes.Select(c => aLng.FirstOrDefault(l => l.S("rtBchCode") == c && l.I("rnLngID") == nLang)
+                                          ?? aLng.FirstOrDefault(l => l.S("rtBchCode") == c)).Where(x => x != null));
+        return aOut.Count == 0 ? J.Res("800", "No branch") : J.Res("1", "Success", "roItem", aOut);
+    }
+
+    /// <summary>GET /Company/AgencyByCst?ptCstKey=[&amp;ptBchCode=]: cmlResObject&lt;cmlResAgnInfo&gt;.</summary>
+    public JsonNode AgencyByCst(Req r)
+    {
+        var oAgn = Agency(r.S("ptCstKey"));
+        if (oAgn == null) return J.Res("800", "Customer key not found");
+        string tBch = r.S("ptBchCode");
+        if (J.Has(tBch))
+        {
+            bool bOwn = ((JsonArray)oStore.Get("master/Branch")["raBch"]).Any(b => J.Eq(b.S("rtBchCode"), tBch) && J.Eq(b.S("rtAgnCode"), oAgn.S("rtAgnCode")));
+            if (!bOwn) return J.Res("800", "Branch " + tBch + " is not in agency " + oAgn.S("rtAgnCode"));
+        }
+        return J.Res("1", "Success", "roItem", new JsonObject { ["rtAgnCode"] = oAgn.S("rtAgnCode"), ["rtBchCode"] = J.Has(tBch) ? tBch : oAgn.S("rtBchCode") });
+    }
+
+    // ---- Products
+
+    /// <summary>POST /Product/Check: how many products changed since pdDate (cmlResChkPdt).</summary>
+    public JsonNode ProductCheck(Req r)
+    {
+        var oArgs = (JsonObject)r.Args.DeepClone();
+        oArgs.Remove("pnRow");
+        Filter(oStore.Get("master/Product"), oArgs, out int nCount);
+        var oRes = nCount > 0 ? J.Res("1", "Success") : J.Res("800", "No product changed");
+        oRes["rnCount"] = nCount;
+        return oRes;
+    }
+
+    /// <summary>POST /Product/SeachPdt: products by barcode or by name, as cmlResSchPdt (database column names).</summary>
+    public JsonNode SearchProduct(Req r)
+    {
+        var oPdt = oStore.Get("master/Product");
+        string tBar = r.S("ptBarcode"), tName = r.S("ptPdtName");
+        int nLang = r.Args.I("pnLngID") ?? 1;
+        if (!J.Has(tBar) && !J.Has(tName)) return J.Res("800", "Nothing to search");
+        var oCodes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        if (J.Has(tBar))
+            foreach (var b in (JsonArray)oPdt["raPdtBar"]) if (J.Eq(b.S("rtBarCode"), tBar)) oCodes.Add(b.S("rtPdtCode"));
+        if (J.Has(tName))
+            foreach (var l in (JsonArray)oPdt["raPdtLng"])
+                if ((l.S("rtPdtName") ?? "").Contains(tName.Trim(), StringComparison.OrdinalIgnoreCase)) oCodes.Add(l.S("rtPdtCode"));
+        if (oCodes.Count == 0) return J.Res("800", "Product not found");
+        JsonArray Of(string ptList, Func<JsonNode, bool> poMore = null) =>
+            (JsonArray)J.Rename(J.Arr(((oPdt[ptList] as JsonArray) ?? new JsonArray())
+                .Where(x => oCodes.Contains(x.S("rtPdtCode") ?? x.S("rtImgRefID") ?? "") && (poMore == null || poMore(x)))), J.ToDb);
+        var aPrice = (oStore.Get("master/PdtPrice") as JsonArray) ?? new JsonArray();
+        var oItem = new JsonObject
+        {
+            ["raPdtInfo"] = Of("raPdt"),
+            ["raPdtLngInfo"] = Of("raPdtLng", l => l.I("rnLngID") == nLang),
+            ["raPdtBarInfo"] = Of("raPdtBar"),
+            ["raPdtPackInfo"] = Of("raPdtPackSize"),
+            ["raPdtUnitLngInfo"] = new JsonArray(),
+            ["raPdtCostAvgInfo"] = new JsonArray(),
+            ["raPdtTcgInfo"] = new JsonArray(),
+            ["raPdtTcgLngInfo"] = new JsonArray(),
+            ["raPdtPriceInfo"] = J.Rename(J.Arr(aPrice.Where(p => oCodes.Contains(p.S("rtPdtCode") ?? ""))), J.ToDb),
+            ["raPdtImgInfo"] = Of("raImgPdt"),
+        };
+        return J.Res("001", "Found " + oCodes.Count, "roItem", oItem);
+    }
+
+    /// <summary>POST /Product/Upload/AddProduct (cmlReqAddPdt): new products join the product master.</summary>
+    public JsonNode AddProduct(Req r)
+    {
+        oStore.LogUpload("AddProduct", r.Path, r.Body);
+        var aPdt = r.Args.P("paPdt") as JsonArray;
+        if (aPdt == null || aPdt.Count == 0) return J.Res("800", "No product in paPdt");
+        var aNew = (JsonArray)J.Rename(aPdt, J.ToRes);
+        var oCodes = new HashSet<string>(aNew.Select(p => p.S("rtPdtCode") ?? ""), StringComparer.OrdinalIgnoreCase);
+        if (oCodes.Contains("")) return J.Res("800", "Product code missing");
+        var aBar = (JsonArray)J.Rename(r.Args.P("paPdtBar") ?? new JsonArray(), J.ToRes);
+        return oStore.Change("master/Product", o =>
+        {
+            // A barcode already used by another product refuses the whole upload.
+            foreach (var b in aBar)
+            {
+                var oUsed = ((JsonArray)o["raPdtBar"]).FirstOrDefault(x => J.Eq(x.S("rtBarCode"), b.S("rtBarCode")) && !oCodes.Contains(x.S("rtPdtCode") ?? ""));
+                if (oUsed != null) return J.Res("801", "Barcode " + b.S("rtBarCode") + " belongs to product " + oUsed.S("rtPdtCode"));
+            }
+            string tNow = J.Now();
+            void Merge(string ptList, JsonNode paoNew, string ptKey)
+            {
+                if (o[ptList] is not JsonArray a) { a = new JsonArray(); o[ptList] = a; }
+                foreach (var x in a.Where(x => oCodes.Contains(x.S(ptKey) ?? "")).ToList()) a.Remove(x);
+                foreach (var x in ((JsonArray)J.Rename(paoNew ?? new JsonArray(), J.ToRes)).Select(n => n?.DeepClone()).ToList())
+                {
+                    // New rows count as changed now, so the next sync of every POS picks them up.
+                    if (x is JsonObject ox && ox["rdLastUpdOn"] == null) ox["rdLastUpdOn"] = tNow;
+                    a.Add(x);
+                }
+            }
+            Merge("raPdt", aPdt, "rtPdtCode");
+            Merge("raPdtLng", r.Args.P("paPdtLng"), "rtPdtCode");
+            Merge("raPdtBar", r.Args.P("paPdtBar"), "rtPdtCode");
+            Merge("raPdtPackSize", r.Args.P("paPdtPackSize"), "rtPdtCode");
+            Merge("raImgPdt", r.Args.P("paImgPdt"), "rtImgRefID");
+            var aRes = J.Arr(aNew.Select(p => new JsonObject { ["rnPdtID"] = p.I("rnPdtID"), ["rtPdtCode"] = p.S("rtPdtCode"), ["rtStaPrc"] = "1" }));
+            return J.Res("1", "Added " + aNew.Count + " product(s)", "raItems", aRes);
+        });
+    }
+}
+
+public sealed class Documents
+{
+    readonly Store oStore;
+    public Documents(Store poStore) { oStore = poStore; }
+
+    // ---- Uploads (API2PSSale task URIs, /Service/Upload/AOTSaleLog ...)
+
+    /// <summary>
+    /// POST .../Upload/{Name}: kept as received; sale and tax documents (database column names)
+    /// also join the sale / tax document sets under web-service names, so a later /SaleDocRefer/Data
+    /// or /Tax/Download finds them. Answer: cmlResResult with "001".
+    /// </summary>
+    public JsonNode Upload(Req r)
+    {
+        string tName = r.Path.Split('/').Last();
+        if (r.Body == null || (r.Body is JsonArray a0 && a0.Count == 0)) return Res("800", "No data");
+        oStore.LogUpload(tName, r.Path, r.Body);
+        int nDocs = 0;
+        foreach (var oDoc in (r.Body as JsonArray) ?? new JsonArray(r.Body.DeepClone()))
+        {
+            if (oDoc.P("aoTPSTSalHD") is JsonArray) nDocs += Keep("sales", "aoTPSTSalHD", oDoc);
+            else if (oDoc.P("aoTPSTTaxHD") is JsonArray) nDocs += Keep("taxdocs", "aoTPSTTaxHD", oDoc);
+        }
+        return Res("001", "Received " + tName + (nDocs > 0 ? ", " + nDocs + " document(s)" : ""));
+    }
+
+    static JsonObject Res(string ptCode, string ptMsg)
+    {
+        var o = J.Res(ptCode, ptMsg);
+        o["rtMsg"] = ptMsg;
+        return o;
+    }
+
+    int Keep(string ptSet, string ptHD, JsonNode poDoc)
+    {
+        var oDoc = (JsonObject)J.Rename(poDoc, J.ToRes);
+        var oHD = ((JsonArray)oDoc[ptHD]).FirstOrDefault();
+        if (oHD == null) return 0;
+        string tDoc = oHD.S("rtXshDocNo"), tBch = oHD.S("rtBchCode");
+        oStore.Change(ptSet, o =>
+        {
+            var a = (JsonArray)o;
+            foreach (var x in a.Where(x => HD(x, ptHD) is JsonNode h && J.Eq(h.S("rtXshDocNo"), tDoc) && J.Eq(h.S("rtBchCode"), tBch)).ToList()) a.Remove(x);
+            a.Add(oDoc);
+            return 0;
+        });
+        return 1;
+    }
+
+    static JsonNode HD(JsonNode poDoc, string ptHD) => (poDoc.P(ptHD) as JsonArray)?.FirstOrDefault();
+
+    /// <summary>Documents matching a request, newest first, merged list by list into one answer item.</summary>
+    static JsonObject Merge(IEnumerable<JsonNode> paoDocs)
+    {
+        var oOut = new JsonObject();
+        foreach (var oDoc in paoDocs)
+            foreach (var kv in (JsonObject)oDoc)
+            {
+                if (kv.Value is not JsonArray a) continue;
+                if (oOut[kv.Key] is not JsonArray aOut) { aOut = new JsonArray(); oOut[kv.Key] = aOut; }
+                foreach (var x in a) aOut.Add(x?.DeepClone());
+            }
+        return oOut;
+    }
+
+    IEnumerable<JsonNode> FindDocs(string ptSet, string ptHD, string ptDocNo, Req r, string ptDateArg, params string[] patTypeArgs)
+    {
+        string tBch = r.S("ptBchCode"), tCst = r.S("ptCstCode"), tAgn = r.S("ptAgnCode");
+        var dDate = J.ParseDate(r.S(ptDateArg));
+        int? nType = patTypeArgs.Select(t => r.Args.I(t)).FirstOrDefault(n => n != null);
+        var aTypes = (r.Args.P("panDocType") as JsonArray)?.Select(x => (int?)x.GetValue<int>()).ToList();
+        var q = oStore.List(ptSet).Where(d =>
+        {
+            var h = HD(d, ptHD);
+            if (h == null) return false;
+            if (J.Has(ptDocNo) && !J.Eq(h.S("rtXshDocNo"), ptDocNo)) return false;
+            if (J.Has(tBch) && !J.Eq(h.S("rtBchCode"), tBch)) return false;
+            if (J.Has(tCst) && !J.Eq(h.S("rtCstCode"), tCst)) return false;
+            if (J.Has(tAgn) && J.Has(h.S("rtAgnCode")) && !J.Eq(h.S("rtAgnCode"), tAgn)) return false;
+            if (dDate.HasValue && h.Dt("rdXshDocDate")?.Date != dDate.Value.Date) return false;
+            if (nType.HasValue && h.I("rnXshDocType") is int n1 && n1 != nType) return false;
+            if (aTypes != null && aTypes.Count > 0 && h.I("rnXshDocType") is int n2 && !aTypes.Contains(n2)) return false;
+            if (J.Has(r.S("ptStaPaid")) && J.Has(h.S("rtXshStaPaid")) && !J.Eq(h.S("rtXshStaPaid"), r.S("ptStaPaid"))) return false;
+            return true;
+        }).OrderByDescending(d => HD(d, ptHD).Dt("rdXshDocDate") ?? DateTime.MinValue);
+        int nLimit = r.Args.I("pnLimit") ?? 0;
+        return nLimit > 0 ? q.Take(nLimit).ToList() : q.ToList();
+    }
+
+    /// <summary>POST /Tax/Download (cmlReqTax): cmlResItem&lt;cmlResTPSTTaxDwn&gt;, "1" found, "800" not found.</summary>
+    public JsonNode TaxDownload(Req r)
+    {
+        var aDocs = FindDocs("taxdocs", "aoTPSTTaxHD", r.S("ptXshDocNo"), r, "pdDocDate", "pnDocType").ToList();
+        if (aDocs.Count == 0) return J.Res("800", "Tax document not found" + (J.Has(r.S("ptXshDocNo")) ? ": " + r.S("ptXshDocNo") : ""), "roItem", null);
+        return J.Res("1", "Success", "roItem", Merge(aDocs));
+    }
+
+    /// <summary>POST /SaleDocRefer/Data (cmlReqSaleDwn): cmlResItemSaleDwn, "1" found, "800" not found.</summary>
+    public JsonNode SaleDocRefer(Req r)
+    {
+        var aDocs = FindDocs("sales", "aoTPSTSalHD", r.S("ptDocNo"), r, "pdSaleDate", "pnDoctype").ToList();
+        if (aDocs.Count == 0) return J.Res("800", "Sale document not found" + (J.Has(r.S("ptDocNo")) ? ": " + r.S("ptDocNo") : ""), "roItem", null);
+        return J.Res("1", "Success", "roItem", Merge(aDocs));
+    }
+
+    // ---- Sale orders (deposit orders picked at the POS): "001" found, "800" not found
+
+    const string tSO = "aoTARTSoHD";
+    static readonly Dictionary<string, string> oLastByBch = new(StringComparer.OrdinalIgnoreCase);
+
+    IEnumerable<JsonNode> Orders(Req r) => oStore.List("saleorders").Where(d =>
+    {
+        var h = HD(d, tSO);
+        return h != null
+            && (!J.Has(r.S("ptBchCode")) || J.Eq(h.S("rtBchCode"), r.S("ptBchCode")))
+            && (!J.Has(r.S("ptAgnCode")) || !J.Has(h.S("rtAgnCode")) || J.Eq(h.S("rtAgnCode"), r.S("ptAgnCode")));
+    });
+
+    /// <summary>POST /SaleOrder/OrdersByList (cmlReqOrdersByList): open orders of the branch (and customer), raItems of cmlDataOrdersByList.</summary>
+    public JsonNode OrdersByList(Req r)
+    {
+        string tCst = r.S("ptCstCode");
+        var aOut = J.Arr(Orders(r).Select(d => HD(d, tSO))
+            .Where(h => h.S("rtXshStaDoc") == "1" && h.S("rtXshStaPrcDoc") != "7" && (!J.Has(tCst) || J.Eq(h.S("rtCstCode"), tCst)))
+            .Select(h => new JsonObject
+            {
+                ["rtDocNo"] = h.S("rtXshDocNo"),
+                ["rdDocDate"] = h.S("rdXshDocDate"),
+                ["rcGrand"] = h.D("rcXshGrand"),
+                ["rtUsrKey"] = h.S("rtUsrCode"),
+                ["rtUsrApv"] = h.S("rtXshApvCode"),
+                ["rtCshOrCrd"] = h.S("rtXshCshOrCrd"),
+                ["rtCstCode"] = h.S("rtCstCode"),
+                ["rtBchCode"] = h.S("rtBchCode"),
+            }));
+        return aOut.Count == 0 ? J.Res("800", "No open sale order", "raItems", new JsonArray()) : J.Res("001", "Success", "raItems", aOut);
+    }
+
+    /// <summary>POST /SaleOrder/OrdersByDoc (cmlReqOrdersByDoc): the whole order (aoTARTSoHD, aoTARTSoDT ...) as roItem.</summary>
+    public JsonNode OrdersByDoc(Req r)
+    {
+        var oDoc = Orders(r).FirstOrDefault(d => J.Eq(HD(d, tSO).S("rtXshDocNo"), r.S("ptDocNo")));
+        if (oDoc == null) return J.Res("800", "Sale order not found: " + r.S("ptDocNo"), "roItem", null);
+        lock (oLastByBch) oLastByBch[r.S("ptBchCode") ?? ""] = r.S("ptDocNo");
+        return J.Res("001", "Success", "roItem", oDoc.DeepClone());
+    }
+
+    /// <summary>
+    /// POST /SaleOrder/OrdersReserve and /OrdersCancel: marks an order used ("7") or frees it again.
+    /// The program's request names no document, so the order is ptDocNo when sent, else the last
+    /// one the branch read with OrdersByDoc.
+    /// </summary>
+    public JsonNode OrdersSetStatus(Req r, bool pbReserve)
+    {
+        string tDoc = r.S("ptDocNo");
+        if (!J.Has(tDoc)) lock (oLastByBch) oLastByBch.TryGetValue(r.S("ptBchCode") ?? "", out tDoc);
+        if (!J.Has(tDoc)) return J.Res("800", "No sale order named", "raItems", null);
+        return oStore.Change("saleorders", o =>
+        {
+            var oDoc = ((JsonArray)o).FirstOrDefault(d => HD(d, tSO) is JsonNode h && J.Eq(h.S("rtXshDocNo"), tDoc)
+                && (!J.Has(r.S("ptBchCode")) || J.Eq(h.S("rtBchCode"), r.S("ptBchCode"))));
+            if (oDoc == null) return J.Res("800", "Sale order not found: " + tDoc, "raItems", null);
+            var h = (JsonObject)HD(oDoc, tSO);
+            if (pbReserve)
+            {
+                if (h.S("rtXshStaPrcDoc") == "7") return J.Res("800", "Sale order already used: " + tDoc, "raItems", null);
+                h["rtXshStaPrcDocOld"] = h.S("rtXshStaPrcDoc");
+                h["rtXshStaPrcDoc"] = "7";
+            }
+            else
+            {
+                if (h.S("rtXshStaPrcDoc") != "7") return J.Res("800", "Sale order not reserved: " + tDoc, "raItems", null);
+                h["rtXshStaPrcDoc"] = h.S("rtXshStaPrcDocOld") ?? "1";
+                h.Remove("rtXshStaPrcDocOld");
+            }
+            h["rdLastUpdOn"] = J.Now();
+            return J.Res("001", (pbReserve ? "Reserved " : "Cancelled ") + tDoc, "raItems", new JsonArray());
+        });
+    }
+
+    // ---- Cards (value cards: cash part, promotion part, no-refund part)
+
+    JsonNode CardType(string ptCty) => ((JsonArray)oStore.Get("master/CardType")["raCardType"]).FirstOrDefault(t => J.Eq(t.S("rtCtyCode"), ptCty));
+
+    static decimal Bal(JsonNode c) => c.D("rcCrdCash") + c.D("rcCrdPmt") + c.D("rcCrdNoRfn");
+
+    JsonObject CardInfoOf(JsonNode c, int pnLang)
+    {
+        var t = CardType(c.S("rtCtyCode")) ?? new JsonObject();
+        var aLng = (JsonArray)oStore.Get("master/CardType")["raCardTypeLng"];
+        var tl = aLng.FirstOrDefault(l => J.Eq(l.S("rtCtyCode"), c.S("rtCtyCode")) && l.I("rnLngID") == pnLang) ?? aLng.FirstOrDefault(l => J.Eq(l.S("rtCtyCode"), c.S("rtCtyCode")));
+        decimal cDeposit = t.D("rcCtyDeposit");
+        decimal cBal = Bal(c);
+        // Checkout pays back the refundable cash, and the deposit when the card type returns it.
+        decimal cCheckout = c.D("rcCrdCash") + (t.S("rtCtyStaAlwRet") == "1" ? cDeposit : 0m);
+        var aParts = new JsonArray
+        {
+            new JsonObject { ["rnTxnSeq"] = 1, ["rtCrdName"] = "Cash", ["rcCrdValue"] = c.D("rcCrdCash"), ["rtCrdTxnCode"] = "001" },
+            new JsonObject { ["rnTxnSeq"] = 2, ["rtCrdName"] = "Promotion", ["rcCrdValue"] = c.D("rcCrdPmt"), ["rtCrdTxnCode"] = "002" },
+            new JsonObject { ["rnTxnSeq"] = 3, ["rtCrdName"] = "No refund", ["rcCrdValue"] = c.D("rcCrdNoRfn"), ["rtCrdTxnCode"] = "003" },
+        };
+        return new JsonObject
+        {
+            ["rtCrdCode"] = c.S("rtCrdCode"),
+            ["rtCrdName"] = c.S("rtCrdName"),
+            ["rtCtyName"] = tl?.S("rtCtyName"),
+            ["rtCtyCode"] = c.S("rtCtyCode"),
+            ["rdCrdExpireDate"] = c.S("rdCrdExpireDate"),
+            ["rdCrdResetDate"] = c.S("rdCrdResetDate"),
+            ["rcCtyTopUpAuto"] = t.D("rcCtyTopupAuto"),
+            ["rnCtyExpiredType"] = t.I("rnCtyExpiredType"),
+            ["rnCtyExpirePeriod"] = t.I("rnCtyExpirePeriod"),
+            ["rnLngID"] = pnLang,
+            ["rtCrdStaShift"] = c.S("rtCrdStaShift"),
+            ["rtCrdHolderID"] = c.S("rtCrdHolderID"),
+            ["rtCrdStaActive"] = c.S("rtCrdStaActive"),
+            ["rcCtyDeposit"] = cDeposit,
+            ["rtCtyStaAlwRet"] = t.S("rtCtyStaAlwRet"),
+            ["rcCardAmt"] = cBal,
+            ["rcCardTotal"] = cBal + cDeposit,
+            ["rcCardCheckout"] = cCheckout,
+            ["rtCardStaType"] = c.S("rtCardStaType"),
+            ["rtCtyStaPay"] = t.S("rtCtyStaPay"),
+            ["rtCtyStaShift"] = t.S("rtCtyStaShift"),
+            ["raCardType"] = aParts,
+        };
+    }
+
+    JsonNode Card(string ptCode) => oStore.List("cards").FirstOrDefault(c => J.Has(ptCode) && J.Eq(c.S("rtCrdCode"), ptCode));
+
+    /// <summary>POST /Card/CardInfo ({"CardNo","Lang"}): cmlResCrdInfoData; an unknown card gives an empty object (rtCrdCode null).</summary>
+    public JsonNode CardInfo(Req r)
+    {
+        var c = Card(r.S("CardNo") ?? r.S("ptCrdCode"));
+        return c == null ? new JsonObject() : CardInfoOf(c, r.Args.I("Lang") ?? r.Args.I("pnLngID") ?? 1);
+    }
+
+    /// <summary>POST /Card/CardSpotCheck (cmlReqCrdHistory): cmlResCrdHistory; "01" with movements, "02" none yet, "800" unknown card.</summary>
+    public JsonNode CardSpotCheck(Req r)
+    {
+        var c = Card(r.S("ptCrdCode"));
+        if (c == null) return new JsonObject { ["rtResult"] = "0", ["rtCode"] = "800", ["rtDesc"] = "Card not found: " + r.S("ptCrdCode") };
+        int nTop = r.Args.I("pnTop") ?? 0;
+        var aTxn = ((c["aoTxn"] as JsonArray) ?? new JsonArray()).OrderByDescending(x => x.Dt("rdTxnDocDate") ?? DateTime.MinValue).ToList();
+        if (nTop > 0) aTxn = aTxn.Take(nTop).ToList();
+        var aItem = J.Arr(aTxn.Select(x => new JsonObject
+        {
+            ["rdTxnDocDate"] = x.S("rdTxnDocDate"),
+            ["rtTxnName"] = x.S("rtTxnName"),
+            ["rtTxnDocType"] = x.S("rtTxnDocType"),
+            ["rtShpName"] = x.S("rtShpName"),
+            ["rtTxnPosCode"] = x.S("rtTxnPosCode"),
+            ["rcTxnValue"] = x.D("rcTxnValue"),
+            ["rcTxnCrdValue"] = x.D("rcTxnCrdValue"),
+            ["rcTxnPmt"] = x.D("rcTxnPmt"),
+            ["rcTxnNoRfn"] = x.D("rcTxnNoRfn"),
+            ["rtUsrName"] = x.S("rtUsrCode"),
+        }));
+        var oInfo = CardInfoOf(c, r.Args.I("pnLngID") ?? 1);
+        oInfo.Remove("rtCtyCode"); oInfo.Remove("rtCtyStaPay"); oInfo.Remove("rtCtyStaShift");
+        return new JsonObject
+        {
+            ["rtResult"] = "1",
+            ["rtCode"] = aItem.Count > 0 ? "01" : "02",
+            ["rtDesc"] = aItem.Count > 0 ? "Success" : "No movement",
+            ["raItem"] = aItem,
+            ["roInfo"] = oInfo,
+        };
+    }
+
+    /// <summary>Checks a card can take a movement; null when it can, else the reason.</summary>
+    static string CardRefusal(JsonNode c)
+    {
+        if (c == null) return "card not found";
+        if (c.S("rtCrdStaActive") != "1") return "card not active";
+        var dExp = c.Dt("rdCrdExpireDate");
+        if (dExp.HasValue && dExp.Value < DateTime.Now) return "card expired";
+        return null;
+    }
+
+    static long NextTxn(JsonArray paoCards) =>
+        paoCards.SelectMany(c => (c["aoTxn"] as JsonArray) ?? new JsonArray()).Select(x => (long)(x.I("rnTxnID") ?? 0)).DefaultIfEmpty(0).Max() + 1;
+
+    static JsonObject AddTxn(JsonArray paoCards, JsonNode c, string ptType, string ptName, decimal pcValue, decimal pcPmt, decimal pcNoRfn, JsonNode poReq, decimal pcBefore)
+    {
+        if (c["aoTxn"] is not JsonArray a) { a = new JsonArray(); c["aoTxn"] = a; }
+        var x = new JsonObject
+        {
+            ["rnTxnID"] = NextTxn(paoCards),
+            ["rdTxnDocDate"] = J.Now(),
+            ["rtTxnDocType"] = ptType,
+            ["rtTxnName"] = ptName,
+            ["rtBchCode"] = poReq.S("ptBchCode"),
+            ["rtShpName"] = poReq.S("ptShpCode"),
+            ["rtTxnPosCode"] = poReq.S("ptTxnPosCode") ?? poReq.S("ptPosCode"),
+            ["rtTxnDocNoRef"] = poReq.S("ptTxnDocNoRef"),
+            ["rcTxnValue"] = pcValue,
+            ["rcTxnCrdValue"] = pcBefore,
+            ["rcTxnPmt"] = pcPmt,
+            ["rcTxnNoRfn"] = pcNoRfn,
+            ["rtUsrCode"] = poReq.S("ptUsrCode"),
+        };
+        a.Add(x);
+        c["rdLastUpdOn"] = J.Now();
+        return x;
+    }
+
+    static JsonArray Items(Req r)
+    {
+        // The wallet requests carry their list as a JSON string in ptData: {"paItem":[...]}.
+        string tData = r.S("ptData");
+        if (!J.Has(tData)) return null;
+        try { return JsonNode.Parse(tData).P("paItem") as JsonArray; } catch { return null; }
+    }
+
+    static JsonNode Wallet(string ptCode, string ptDesc, JsonArray paoItems) =>
+        new JsonObject { ["rtCode"] = ptCode, ["rtDesc"] = ptDesc, ["rtData"] = new JsonObject { ["raItem"] = paoItems ?? new JsonArray() }.ToJsonString(Store.oOut) };
+
+    /// <summary>
+    /// POST /TopUp/CardTopUp ("1"), /TopUp/VoidTopUp ("2"), /TopUp/Checkout ("5"): cmlResCrdTopUp with
+    /// rtData = {"raItem":[{rtCrdCode, rtStaPrc}]}; rtStaPrc "1" done, "2" refused. A movement already
+    /// booked for the same document, card and type is not booked twice.
+    /// </summary>
+    public JsonNode TopUp(Req r, string ptType)
+    {
+        var aReq = Items(r);
+        if (aReq == null || aReq.Count == 0) return Wallet("800", "No item in ptData", null);
+        return oStore.Change("cards", o =>
+        {
+            var aCards = (JsonArray)o;
+            var aOut = new JsonArray();
+            foreach (var q in aReq)
+            {
+                var c = aCards.FirstOrDefault(x => J.Eq(x.S("rtCrdCode"), q.S("ptCrdCode")));
+                string tWhy = CardRefusal(c);
+                decimal cVal = q.D("pcTxnValue"), cPmt = q.D("pcTxnPmt"), cNoRfn = q.D("pcTxnNoRfn");
+                if (tWhy == null && ((c["aoTxn"] as JsonArray) ?? new JsonArray()).Any(x => x.S("rtTxnDocType") == ptType && J.Has(q.S("ptTxnDocNoRef")) && J.Eq(x.S("rtTxnDocNoRef"), q.S("ptTxnDocNoRef"))))
+                {
+                    aOut.Add(new JsonObject { ["rtCrdCode"] = q.S("ptCrdCode"), ["rtStaPrc"] = "1", ["rtDesc"] = "already booked" });
+                    continue;
+                }
+                if (tWhy == null)
+                {
+                    decimal cBefore = Bal(c);
+                    switch (ptType)
+                    {
+                        case "1":
+                            if (cVal <= 0) { tWhy = "top-up value must be positive"; break; }
+                            c["rcCrdCash"] = c.D("rcCrdCash") + cVal - cNoRfn;
+                            c["rcCrdNoRfn"] = c.D("rcCrdNoRfn") + cNoRfn;
+                            c["rcCrdPmt"] = c.D("rcCrdPmt") + cPmt;
+                            AddTxn(aCards, c, "1", "Top up", cVal, cPmt, cNoRfn, q, cBefore);
+                            break;
+                        case "2":
+                            if (c.D("rcCrdCash") < cVal - cNoRfn || c.D("rcCrdNoRfn") < cNoRfn || c.D("rcCrdPmt") < cPmt) { tWhy = "balance lower than the top-up to void"; break; }
+                            c["rcCrdCash"] = c.D("rcCrdCash") - (cVal - cNoRfn);
+                            c["rcCrdNoRfn"] = c.D("rcCrdNoRfn") - cNoRfn;
+                            c["rcCrdPmt"] = c.D("rcCrdPmt") - cPmt;
+                            AddTxn(aCards, c, "2", "Void top up", cVal, cPmt, cNoRfn, q, cBefore);
+                            break;
+                        default:
+                            decimal cCash = c.D("rcCrdCash");
+                            c["rcCrdCash"] = 0m; c["rcCrdNoRfn"] = 0m; c["rcCrdPmt"] = 0m;
+                            c["rtCrdStaActive"] = "2";
+                            AddTxn(aCards, c, "5", "Checkout", cCash, 0m, 0m, q, cBefore);
+                            break;
+                    }
+                }
+                aOut.Add(new JsonObject { ["rtCrdCode"] = q.S("ptCrdCode"), ["rtStaPrc"] = tWhy == null ? "1" : "2", ["rtDesc"] = tWhy ?? "Success" });
+            }
+            return Wallet("1", "Processed " + aOut.Count + " item(s)", aOut);
+        });
+    }
+
+    /// <summary>POST /Pay/PayTxn: pays from cards (promotion first, then no-refund, then cash); rtData raItem rtCrdCode, rtStaPrc, rtTxnID.</summary>
+    public JsonNode PayTxn(Req r)
+    {
+        var aReq = Items(r);
+        if (aReq == null || aReq.Count == 0) return Wallet("800", "No item in ptData", null);
+        return oStore.Change("cards", o =>
+        {
+            var aCards = (JsonArray)o;
+            var aOut = new JsonArray();
+            foreach (var q in aReq)
+            {
+                var c = aCards.FirstOrDefault(x => J.Eq(x.S("rtCrdCode"), q.S("ptCrdCode")));
+                string tWhy = CardRefusal(c);
+                decimal cVal = q.D("pcTxnValue");
+                if (tWhy == null && cVal <= 0) tWhy = "value must be positive";
+                if (tWhy == null && Bal(c) < cVal) tWhy = "balance too low";
+                string tTxn = "";
+                if (tWhy == null)
+                {
+                    decimal cBefore = Bal(c), cLeft = cVal;
+                    foreach (var tPart in new[] { "rcCrdPmt", "rcCrdNoRfn", "rcCrdCash" })
+                    {
+                        decimal cTake = Math.Min(cLeft, c.D(tPart));
+                        c[tPart] = c.D(tPart) - cTake;
+                        cLeft -= cTake;
+                    }
+                    tTxn = AddTxn(aCards, c, "3", "Payment", cVal, 0m, 0m, q, cBefore).S("rnTxnID");
+                }
+                aOut.Add(new JsonObject { ["rtCrdCode"] = q.S("ptCrdCode"), ["rtStaPrc"] = tWhy == null ? "1" : "2", ["rtTxnID"] = tTxn, ["rtDesc"] = tWhy ?? "Success" });
+            }
+            return Wallet("1", "Processed " + aOut.Count + " item(s)", aOut);
+        });
+    }
+
+    /// <summary>POST /Pay/VoidPayTxn: gives back (part of) a payment named by pnTxnRef; rtData raItem rtCrdCode, rtStaPrc, rtTxnID.</summary>
+    public JsonNode VoidPayTxn(Req r)
+    {
+        var aReq = Items(r);
+        if (aReq == null || aReq.Count == 0) return Wallet("800", "No item in ptData", null);
+        return oStore.Change("cards", o =>
+        {
+            var aCards = (JsonArray)o;
+            var aOut = new JsonArray();
+            foreach (var q in aReq)
+            {
+                var c = aCards.FirstOrDefault(x => J.Eq(x.S("rtCrdCode"), q.S("ptCrdCode")));
+                string tWhy = c == null ? "card not found" : null;
+                var oPay = tWhy == null ? ((c["aoTxn"] as JsonArray) ?? new JsonArray()).FirstOrDefault(x => x.S("rtTxnDocType") == "3" && x.I("rnTxnID") == q.I("pnTxnRef")) : null;
+                decimal cVal = q.D("pcTxnValue");
+                if (tWhy == null && oPay == null) tWhy = "payment " + q.S("pnTxnRef") + " not found on the card";
+                if (tWhy == null && oPay.D("rcTxnVoided") + cVal > oPay.D("rcTxnValue")) tWhy = "more than the payment left to void";
+                string tTxn = "";
+                if (tWhy == null)
+                {
+                    decimal cBefore = Bal(c);
+                    c["rcCrdCash"] = c.D("rcCrdCash") + cVal;
+                    oPay["rcTxnVoided"] = oPay.D("rcTxnVoided") + cVal;
+                    tTxn = AddTxn(aCards, c, "4", "Void payment", cVal, 0m, 0m, q, cBefore).S("rnTxnID");
+                }
+                aOut.Add(new JsonObject { ["rtCrdCode"] = q.S("ptCrdCode"), ["rtStaPrc"] = tWhy == null ? "1" : "2", ["rtTxnID"] = tTxn, ["rtDesc"] = tWhy ?? "Success" });
+            }
+            return Wallet("1", "Processed " + aOut.Count + " item(s)", aOut);
+        });
+    }
+
+    // ---- Coupons
+
+    static (JsonNode hd, JsonNode bar) FindCoupon(JsonArray paoCoupons, string ptDocNo, string ptBar)
+    {
+        foreach (var hd in paoCoupons)
+        {
+            if (J.Has(ptDocNo) && !J.Eq(hd.S("rtCphDocNo"), ptDocNo)) continue;
+            var bar = ((hd["aoBar"] as JsonArray) ?? new JsonArray()).FirstOrDefault(b => J.Eq(b.S("rtCpdBarSolvenix"), ptBar));
+            if (bar != null) return (hd, bar);
+        }
+        return (null, null);
+    }
+
+    static string CouponRefusal(JsonNode hd, JsonNode bar, string ptBch)
+    {
+        if (hd.S("rtCphStaActive") != "1") return "802:coupon not active";
+        var dNow = DateTime.Now;
+        if (hd.Dt("rdCphDateStart") is DateTime d1 && dNow < d1) return "802:coupon not started yet";
+        if (hd.Dt("rdCphDateStop") is DateTime d2 && dNow > d2.Date.AddDays(1)) return "802:coupon expired";
+        var aBch = hd["raBchCode"] as JsonArray;
+        if (J.Has(ptBch) && aBch != null && aBch.Count > 0 && !aBch.Any(b => J.Eq(b?.ToString(), ptBch))) return "803:coupon not for branch " + ptBch;
+        int nMax = bar.I("rnCpdAlwMaxUse") ?? 0;
+        int nUsed = ((bar["aoUse"] as JsonArray) ?? new JsonArray()).Count;
+        if (nMax > 0 && nUsed >= nMax) return "801:coupon used up";
+        return null;
+    }
+
+    /// <summary>POST /Coupon/CheckCouponHD (cmlReqCoupon): "1" with raoCoupon (one coupon), "800" unknown, "801"-"803" refused.</summary>
+    public JsonNode CheckCoupon(Req r)
+    {
+        var (hd, bar) = FindCoupon(oStore.List("coupons"), r.S("ptSolvenixDocNo"), r.S("ptBarSolvenix"));
+        if (hd == null) return J.Res("800", "Coupon not found: " + r.S("ptBarSolvenix"), "raoCoupon", new JsonArray());
+        string tWhy = CouponRefusal(hd, bar, r.S("ptBranch"));
+        if (tWhy != null) return J.Res(tWhy.Split(':')[0], tWhy.Split(':')[1], "raoCoupon", new JsonArray());
+        var o = new JsonObject();
+        foreach (var kv in (JsonObject)hd) if (kv.Value is not JsonArray) o[kv.Key] = kv.Value?.DeepClone();
+        o["rtCpdBarSolvenix"] = bar.S("rtCpdBarSolvenix");
+        o["rnCpdSeqNo"] = bar.I("rnCpdSeqNo");
+        o["rnCpdAlwMaxUse"] = bar.I("rnCpdAlwMaxUse");
+        o["rnCpdUsed"] = ((bar["aoUse"] as JsonArray) ?? new JsonArray()).Count;
+        return J.Res("1", "Success", "raoCoupon", new JsonArray(o));
+    }
+
+    /// <summary>POST /Coupon/PayCoupon (cmlReqData): books one use; "200" done (or already booked for that sale), "800" unknown, "801"-"803" refused.</summary>
+    public JsonNode PayCoupon(Req r)
+    {
+        return oStore.Change("coupons", o =>
+        {
+            var (hd, bar) = FindCoupon((JsonArray)o, r.S("ptCphDocNo"), r.S("ptCpdBarSolvenix"));
+            if (hd == null) return J.Res("800", "Coupon not found: " + r.S("ptCpdBarSolvenix"));
+            if (bar["aoUse"] is not JsonArray aUse) { aUse = new JsonArray(); bar["aoUse"] = aUse; }
+            if (J.Has(r.S("ptSaleDocNo")) && aUse.Any(u => J.Eq(u.S("rtSaleDocNo"), r.S("ptSaleDocNo"))))
+                return J.Res("200", "Already used by " + r.S("ptSaleDocNo"));
+            string tWhy = CouponRefusal(hd, bar, r.S("ptCpbFrmBch"));
+            if (tWhy != null) return J.Res(tWhy.Split(':')[0], tWhy.Split(':')[1]);
+            aUse.Add(new JsonObject
+            {
+                ["rtSaleDocNo"] = r.S("ptSaleDocNo"), ["rtBchCode"] = r.S("ptCpbFrmBch"), ["rtPosCode"] = r.S("ptCpbFrmPos"),
+                ["rtAgnCode"] = r.S("ptCpbFrmAgn"), ["rdUse"] = J.Now(),
+            });
+            return J.Res("200", "Success");
+        });
+    }
+}

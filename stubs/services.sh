@@ -1,0 +1,43 @@
+#!/usr/bin/env bash
+# Starts what the program talks to, on this machine only (127.0.0.1):
+# PostgreSQL (a cluster of the run's own in .run/pgdata, port 5433), the SQL Server stand-in
+# (stubs/SqlServer, TDS on 1433, schema from src/Database/*.sql), the back-office / licence
+# stand-in (stubs/BackOffice, port 5080) and RabbitMQ (Debian's rabbitmq-server).
+set -euo pipefail
+top=$(cd "$(dirname "$0")/.." && pwd)
+run="$top/.run"
+mkdir -p "$run"
+chmod 777 "$run"
+pgbin=/usr/lib/postgresql/15/bin
+
+if [ ! -f "$run/pgdata/PG_VERSION" ]; then
+  su postgres -c "$pgbin/initdb -D '$run/pgdata' -A trust -U postgres -E UTF8" > "$run/initdb.log"
+fi
+if ! "$pgbin/pg_isready" -q -h 127.0.0.1 -p 5433; then
+  su postgres -c "$pgbin/pg_ctl -D '$run/pgdata' -l '$run/pg.log' -w -o \"-p 5433 -k /tmp -c listen_addresses=127.0.0.1\" start" > /dev/null
+fi
+psql -h 127.0.0.1 -p 5433 -U postgres -tc "SELECT 1 FROM pg_database WHERE datname='teldevan'" | grep -q 1 \
+  || psql -h 127.0.0.1 -p 5433 -U postgres -c "CREATE DATABASE teldevan" > /dev/null
+
+if ! pgrep -f "rabbitmq_server\|beam.smp" > /dev/null; then
+  (rabbitmq-server > "$run/rabbitmq.log" 2>&1 &)
+fi
+
+dotnet build "$top/stubs/SqlServer" -c Release -v q -nologo > "$run/build-sqlserver.log"
+dotnet build "$top/stubs/BackOffice" -c Release -v q -nologo > "$run/build-backoffice.log"
+pkill -f "SqlServer.dll" || true
+pkill -f "BackOffice.dll" || true
+sleep 1
+(dotnet "$top/stubs/SqlServer/bin/Release/net10.0/SqlServer.dll" --port 1433 \
+  --pg "Host=127.0.0.1;Port=5433;Username=postgres;Database=teldevan" "$top"/src/Database/*.sql > "$run/sqlserver.log" 2>&1 &)
+(cd "$top/stubs/BackOffice" && dotnet bin/Release/net10.0/BackOffice.dll --urls http://127.0.0.1:5080 --reset > "$run/backoffice.log" 2>&1 &)
+
+for i in $(seq 1 120); do
+  if grep -q "listening" "$run/sqlserver.log" 2>/dev/null && curl -s -o /dev/null http://127.0.0.1:5080/CheckOnline/IsOnline \
+     && rabbitmqctl -q await_startup > /dev/null 2>&1; then
+    echo "services up"; exit 0
+  fi
+  sleep 1
+done
+echo "services did not start; see $run/*.log" >&2
+exit 1

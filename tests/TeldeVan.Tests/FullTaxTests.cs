@@ -1,0 +1,168 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Resources;
+using TeldeVan.Class;
+using TeldeVan.Models.Database;
+using TeldeVan.Popup.wFullTax;
+using TeldeVan.Popup.wSaleInternal;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Full tax invoice from short receipts (JOBS 5), its cancel (JOBS 6) and browsing the saved
+    /// invoices (JOBS 7), through cTax as wFullTax / wCancelFullTax run it.
+    /// </summary>
+    public class FullTaxTests
+    {
+        public FullTaxTests()
+        {
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                Program.C_GETxConfig();
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.tVB_PosCode = "T7";
+            cVB.tVB_BchCode = "B07";
+            cVB.tVB_AgnCode = "A07";
+            cVB.tVB_ShfCode = "SHF7";
+            cVB.tVB_UsrCode = "tester";
+            cVB.tVB_API2ARDoc = "";
+        }
+
+        /// <summary>A posted short receipt: header of 107.00 (7.00 VAT), two lines, one payment.</summary>
+        private static string C_INSxSale()
+        {
+            string tDocNo = "S7" + DateTime.Now.ToString("HHmmssfff") + new Random().Next(100, 999);
+            new cDatabase().C_SETnDataQueryPrm(
+                "INSERT INTO TPSTSalHD (FTAgnCode, FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate, FTCstCode, FTXshStaDoc, FCXshTotal, FCXshVat, FCXshVatable, FCXshAmtV, FCXshAmtNV, FCXshGrand, FCXshRnd, FCXshDis, FCXshChg)" +
+                " VALUES ('A07', 'B07', @ptDoc, 1, GETDATE(), 'C07', '1', 107, 7, 100, 107, 0, 107, 0, 0, 0) " +
+                "INSERT INTO TPSTSalDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FCXsdQty, FCXsdSalePrice, FCXsdNet, FCXsdVat, FCXsdVatable, FCXsdVatRate, FCXsdDis, FCXsdChg)" +
+                " VALUES ('A07', 'B07', @ptDoc, 1, 'P1', 'Water', 2, 21.4, 42.8, 2.8, 40, 7, 0, 0) " +
+                "INSERT INTO TPSTSalDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FCXsdQty, FCXsdSalePrice, FCXsdNet, FCXsdVat, FCXsdVatable, FCXsdVatRate, FCXsdDis, FCXsdChg)" +
+                " VALUES ('A07', 'B07', @ptDoc, 2, 'P2', 'Bread', 1, 64.2, 64.2, 4.2, 60, 7, 0, 0) " +
+                "INSERT INTO TPSTSalRC (FTAgnCode, FTBchCode, FTXshDocNo, FNXrcSeqNo, FTRcvCode, FTRcvName, FCXrcNet) VALUES ('A07', 'B07', @ptDoc, 1, '001', 'Cash', 107)",
+                new { ptDoc = tDocNo });
+            return tDocNo;
+        }
+
+        /// <summary>
+        /// Save and approve as wFullTax.ocmApprove_Click does: receipt found, copied, summed, the
+        /// tax address saved, moved to TPSTTaxHD, approved, the receipt marked.
+        /// </summary>
+        private static cTax C_PRCxApproveFullTax(string ptSaleDocNo)
+        {
+            cTax oTax = new cTax();
+            oTax.C_PRCxClearGenNewDoc(4);
+            Assert.Equal(1, cTax.C_GEToSalDoc(ptSaleDocNo).Rows.Count);
+            Assert.True(oTax.C_PRCbSaleDoc2ABBTemp(ptSaleDocNo));
+            Assert.True(oTax.C_PRCbSummaryABBtoTax());
+            Assert.True(oTax.C_PRCbLoadTaxTemp());
+            Assert.True(oTax.C_PRCbSaveTaxAddress(new cmlTCNMTaxAddress
+            {
+                FTAddTaxNo = "0105551234567", FTCstCode = "C07", FTAddName = "Buyer Co.", FTAddVersion = "2",
+                FTAddV2Desc1 = "1 Main Road", FTAddV2Desc2 = "Bangkok", FTAddStaBusiness = "1", FTAddStaHQ = "1", FTAddStaBchCode = "00000", FTAddTel = "021234567"
+            }));
+            Assert.True(cTax.C_PRCbMoveDataTaxTable("TSTaxHD", "TPSTTaxHD", oTax.tC_TaxDocNo));
+            Assert.True(oTax.C_PRCbApproveTaxHD(oTax.tC_TaxDocNo, "C07", "", ""));
+            Assert.True(oTax.C_PRCbUpdateTaxDoc2ABB(oTax.tC_TaxDocNo));
+            return oTax;
+        }
+
+        /// <summary>
+        /// JOBS 5: the invoice is numbered FT + branch, its header carries the receipt's amounts,
+        /// its lines, payment and address rows are posted, and the receipt names the invoice.
+        /// </summary>
+        [Fact]
+        public void Job5_SaveFullTax_PostsHeaderLinesAddressAndMarksReceipt()
+        {
+            string tSale = C_INSxSale();
+            cTax oTax = C_PRCxApproveFullTax(tSale);
+            cDatabase oDB = new cDatabase();
+
+            Assert.StartsWith("FTB07", oTax.tC_TaxDocNo);
+            Assert.Equal(107m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXshGrand FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal(2, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTTaxDT WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTTaxRC WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal("0105551234567", oDB.C_GEToDataQueryPrm<string>("SELECT FTAddTaxNo FROM TPSTTaxHDAddress WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal(tSale, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefDocNo FROM TPSTTaxHDDocRef WHERE FTXshDocNo = @d AND FTXshRefKey = 'ABB'", new { d = oTax.tC_TaxDocNo }));
+            Assert.Equal(oTax.tC_TaxDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshDocVatFull FROM TPSTSalHD WHERE FTXshDocNo = @d", new { d = tSale }));
+        }
+
+        /// <summary>
+        /// JOBS 5 rule: the next number follows the highest posted one of the same prefix; a credit
+        /// note has its own prefix.
+        /// </summary>
+        [Fact]
+        public void Job5_DocNo_FollowsHighestPostedNumber()
+        {
+            cTax oTax = new cTax();
+            string tFirst = oTax.C_GENtDocNo(4);
+            new cDatabase().C_SETnDataQueryPrm("INSERT INTO TPSTTaxHD (FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate) VALUES ('B07', @d, 4, GETDATE())", new { d = tFirst });
+            string tNext = oTax.C_GENtDocNo(4);
+            Assert.Equal(int.Parse(tFirst.Substring(tFirst.Length - 5)) + 1, int.Parse(tNext.Substring(tNext.Length - 5)));
+            Assert.StartsWith("FCB07", oTax.C_GENtDocNo(5));
+        }
+
+        /// <summary>
+        /// JOBS 6: cancelling through wCancelFullTax's own status update marks the approved
+        /// invoice "5", and the reissue under a new number is posted with status "4" and an
+        /// ABBFULLTAX reference to the old number.
+        /// </summary>
+        [Fact]
+        public void Job6_CancelFullTax_OldCancelledNewReissued()
+        {
+            cTax oTax = C_PRCxApproveFullTax(C_INSxSale());
+            string tOld = oTax.tC_TaxDocNo;
+            cDatabase oDB = new cDatabase();
+
+            using (wCancelFullTax oCancel = new wCancelFullTax(tOld, "C07"))
+            {
+                MethodInfo oUpdate = typeof(wCancelFullTax).GetMethod("W_PRCbUpdateTaxHD", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.True((bool)oUpdate.Invoke(oCancel, new object[] { tOld, "1" }));
+            }
+            Assert.Equal("5", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tOld }));
+
+            cTax oNew = new cTax();
+            string tNew = oNew.C_GENtDocNo(4);
+            Assert.True(oNew.C_PRCbChangeDocNo(tOld, tNew, "R01", "wrong address"));
+            Assert.True(oNew.C_PRCbLoadTaxTemp());
+            Assert.True(cTax.C_DATxInsertHDDocRef(new cmlTPSTTaxHDDocRef { FTBchCode = "B07", FTXshDocNo = tNew, FTXshRefType = "1", FTXshRefKey = "ABBFULLTAX", FTXshRefDocNo = tOld }, "TSTaxHD"));
+            Assert.True(cTax.C_PRCbMoveDataTaxTable("TSTaxHD", "TPSTTaxHD", tNew));
+
+            Assert.Equal("4", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tNew }));
+            Assert.Equal(107m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXshGrand FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tNew }));
+            Assert.Equal(tOld, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefDocNo FROM TPSTTaxHDDocRef WHERE FTXshDocNo = @d AND FTXshRefKey = 'ABBFULLTAX'", new { d = tNew }));
+            Assert.True(cTaxCn.W_PRCbCheckDocRefABBFullTax(tNew));
+        }
+
+        /// <summary>
+        /// JOBS 7: a browsed invoice is copied to the back-office copy tables and back to the
+        /// working tables, and loading it gives the saved document (as wFullTax.ocmSchDoc_Click).
+        /// </summary>
+        [Fact]
+        public void Job7_BrowseSavedFullTax_LoadsTheDocument()
+        {
+            cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            using (wBwsDoc oBws = new wBwsDoc("TPSTTaxHD", "3", ""))
+            {
+                Assert.True(cTax.C_PRCbMoveDataTaxTable("TPSTTaxHD", "TPSTTaxHDTmp", oSaved.tC_TaxDocNo));
+            }
+            cTax oTax = new cTax();
+            oTax.C_PRCbSetClearTaxTmp("TSTaxHD");
+            Assert.True(cTax.C_PRCbMoveDataTaxTable("TPSTTaxHDTmp", "TSTaxHD", oSaved.tC_TaxDocNo));
+            Assert.True(oTax.C_PRCbLoadTaxTemp());
+            Assert.Equal(oSaved.tC_TaxDocNo, oTax.tC_TaxDocNo);
+            Assert.Equal("1", oTax.oC_TaxHD.FTXshStaDoc);
+            Assert.Equal(2, oTax.aoC_TaxDT.Count);
+            Assert.Single(oTax.aoC_TaxHDDocRef);
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Models.Database;
+using TeldeVan.Popup.wPayment;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Receive payment (JOBS 9) and payment of a document (JOBS 10): receipt numbering, the pay
+    /// lines and their change, the currency rate of wChooseRate.
+    /// </summary>
+    public class RcvPaymentTests
+    {
+        public RcvPaymentTests()
+        {
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                Program.C_GETxConfig();
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.nVB_DecSaveRate = 4;
+            cVB.tVB_PosCode = "T9";
+            cVB.tVB_BchCode = "B09";
+            cVB.tVB_AgnCode = "A09";
+            cVB.tVB_ShpCode = "";
+            cVB.tVB_UsrCode = "tester";
+            cVB.tVB_BchName = "Branch 9";
+            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// A receipt with its work tables (TSPHDT9, TSPRCT9) and one header of 100.00 due.
+        /// </summary>
+        private static cRcvPayment C_GEToReceipt(string ptDocNo)
+        {
+            cRcvPayment oRcv = new cRcvPayment();
+            cDatabase oDB = new cDatabase();
+            oDB.C_PRCxCreateDatabaseTmp("TARTSpHD", cRcvPayment.tC_TblSpHD);
+            oDB.C_PRCxCreateDatabaseTmp("TARTSpRC", cRcvPayment.tC_TblSpRC);
+            oDB.C_SETnDataQueryPrm("INSERT INTO " + cRcvPayment.tC_TblSpHD + " (FTAgnCode, FTBchCode, FTXshDocNo, FCXshTotal, FCXshAmt) VALUES ('A09', 'B09', @ptDoc, 100, 100)",
+                new { ptDoc = ptDocNo });
+            oRcv.oC_SpHD = new cmlTARTSpHD { FTAgnCode = "A09", FTBchCode = "B09", FTXshDocNo = ptDocNo, FCXshTotal = 100, FCXshAmt = 100 };
+            cRcvPayment.tC_DocNo = ptDocNo;
+            cRcvPayment.bC_SetComplete = false;
+            cVB.oVB_RcvPayment = oRcv;
+            cVB.cVB_AmtTotalCal = 100m;
+            return oRcv;
+        }
+
+        /// <summary>
+        /// JOBS 9: the receipt number is the TCNTAuto prefix, the POS and the next running number
+        /// after the highest one of the posted receipts (TARTSpHD) and the work table.
+        /// </summary>
+        [Fact]
+        public void C_GENtDocNo_FollowsHighestReceipt()
+        {
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TARTSpHD'", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear, FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)"
+                + " VALUES ('TARTSpHD', '1', '1', 'RP', '0', '0', '0', '0', '0', '0', '00000')", null);
+            oDB.C_SETnDataQueryPrm("DELETE FROM TARTSpHD WHERE FTBchCode = 'B09'", null);
+            cRcvPayment oRcv = C_GEToReceipt("X");
+            oDB.C_SETnDataQueryPrm("DELETE FROM " + cRcvPayment.tC_TblSpHD, null);
+
+            Assert.Equal("RPT900001", oRcv.C_GENtDocNo(1));
+
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSpHD (FTAgnCode, FTBchCode, FTXshDocNo) VALUES ('A09', 'B09', 'RPT900041')", null);
+            Assert.Equal("RPT900042", oRcv.C_GENtDocNo(1));
+        }
+
+        /// <summary>
+        /// JOBS 10: paying 150.00 cash on 100.00 due writes a line of 100.00 net with 50.00 change
+        /// and completes the receipt; a pay type that gives no change pays at most what is due.
+        /// </summary>
+        [Fact]
+        public void C_KBDxCash_ComputesChangeAndCompletes()
+        {
+            C_GEToReceipt("RPT9CASH1");
+            new cDatabase().C_SETnDataQueryPrm("DELETE FROM " + cRcvPayment.tC_TblSpRC, null);
+            cPayment.tC_RcvCode = "001";
+            cPayment.tC_FmtCode = "001";
+            cPayment.tC_RcvName = "Cash";
+            cPayment.bC_StaAlwRet = true;
+            cVB.cVB_Amount = 150m;
+
+            new cFunctionKeyboard().C_PRCxCallByName("C_KBDxCash");
+
+            Assert.True(cVB.bVB_PaySuccess);
+            Assert.Equal(50m, cVB.cVB_Change);
+            Assert.True(cRcvPayment.bC_SetComplete);
+            DataTable oRC = new cDatabase().C_GEToDataQuery("SELECT FCXrcAmt, FCXrcNet, FCXrcChg FROM " + cRcvPayment.tC_TblSpRC + " WHERE FTXshDocNo = 'RPT9CASH1'");
+            Assert.Single(oRC.Rows);
+            Assert.Equal(100m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+            Assert.Equal(50m, Convert.ToDecimal(oRC.Rows[0]["FCXrcChg"]));
+
+            C_GEToReceipt("RPT9CASH2");
+            cPayment.bC_StaAlwRet = false;
+            cVB.cVB_Amount = 150m;
+            Assert.True(cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount));
+            Assert.Equal(100m, cVB.cVB_Amount);
+            Assert.Equal(0m, cVB.cVB_Change);
+        }
+
+        /// <summary>
+        /// JOBS 10, rate rule: wChooseRate (mode 2) shows the amount due in the currency
+        /// (1000.00 at 33.5 = 29.8507), and tendering 40 in it gives the change in that currency.
+        /// </summary>
+        [Fact]
+        public void wChooseRate_ConvertsAmountAndChange()
+        {
+            DataTable oList = new DataTable();
+            oList.Columns.Add("FTRteCode", typeof(string));
+            oList.Columns.Add("FTRteType", typeof(string));
+            oList.Columns.Add("FTRteName", typeof(string));
+            oList.Columns.Add("FCRteRate", typeof(decimal));
+            oList.Columns.Add("FCRteFraction", typeof(decimal));
+            oList.Columns.Add("FTImgObj", typeof(string));
+            oList.Columns.Add("cAmt", typeof(decimal));
+            oList.Columns.Add("cMaxChg", typeof(decimal));
+            oList.Columns.Add("cRteMed", typeof(decimal));
+            oList.Rows.Add("ZZT", "3", "Test dollar", 33.5m, 0m, null, 1000m, 1000m, 0m);
+            cPayment.bC_StaPayLast = false;
+
+            using (wChooseRate oRate = new wChooseRate(2, oList))
+            {
+                Assert.Equal(29.8507m, oRate.rcAmtOfRate);
+                TextBox otbAmt = (TextBox)oRate.Controls.Find("otbAmt", true).First();
+                otbAmt.Text = "40";
+                typeof(wChooseRate).GetMethod("ocmAccept_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(oRate, new object[] { oRate, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, oRate.DialogResult);
+                Assert.Equal(40m, oRate.rcPayAmt);
+                Assert.Equal(10.15m, oRate.rcChage);
+            }
+        }
+
+        /// <summary>
+        /// JOBS 9 and 10 from wHome: the receive-payment screen opens on a new receipt, and the
+        /// payment screen opens on it with the amount due.
+        /// </summary>
+        [Fact]
+        public void wRcvPayment_OpensAndPaysThroughPaymentDoc()
+        {
+            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
+            {
+                oRcv.Show();
+                Assert.True(oRcv.Visible);
+                C_GEToReceipt("RPT9FORM1");
+                cVB.cVB_Amount = 100m;
+                using (Forms.wPaymentDoc oPay = new Forms.wPaymentDoc())
+                {
+                    oPay.Show();
+                    TextBox otbAmount = (TextBox)oPay.Controls.Find("otbAmount", true).First();
+                    Assert.Equal(100m, Convert.ToDecimal(otbAmount.Text));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Forms;
+using TeldeVan.Models.Database;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Withholding-tax certificate (JOBS 8): made from a quotation, saved, cancelled; the amounts
+    /// the screen computes
+    /// </summary>
+    public class WhTaxTests
+    {
+        private const string tC_Bch = "T08";
+
+        public WhTaxTests()
+        {
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                Program.C_GETxConfig();
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.tVB_BchCode = tC_Bch;
+            cVB.tVB_PosCode = "01";
+            cVB.tVB_UsrCode = "U1";
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.nVB_DecSave = 4;
+            cVB.cVB_WhTaxValue = 3;
+            cVB.tVB_API2ARDoc = "";
+        }
+
+        /// <summary>
+        /// Quotation T08SQ0001 of branch T08: one VAT line of 107.00 (VAT 7 %, included) of a
+        /// product that may be withheld
+        /// </summary>
+        private static void C_SETxQuotation()
+        {
+            cDatabase oDB = new cDatabase();
+            foreach (string tTbl in new[] { "TARTSqHD", "TARTSqHDCst", "TARTSqDT", "TPSTWhTaxHD", "TPSTWhTaxHDCst", "TPSTWhTaxDT", "TPSTWhTaxHDDocRef" })
+            {
+                oDB.C_SETnDataQueryPrm("DELETE FROM " + tTbl + " WHERE FTBchCode = @ptBch", new { ptBch = tC_Bch });
+            }
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMPdt WHERE FTPdtCode = 'WHT01'", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('WHT01', '1')", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSqHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTXshVATInOrEx, FTXshCshOrCrd, FCXshGrand) VALUES (@ptBch, 'T08SQ0001', @pdDate, '1', '1', 107)",
+                new { ptBch = tC_Bch, pdDate = new DateTime(2001, 2, 3) });
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSqDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FTXsdBarCode, FTXsdVatType, FCXsdVatRate, FCXsdNetAfHD, FCXsdQty, FCXsdSetPrice)"
+                + " VALUES (@ptBch, 'T08SQ0001', 1, 'WHT01', 'Service', 'WHT01', '1', 7, 107, 1, 107)", new { ptBch = tC_Bch });
+        }
+
+        private static object C_GEToField(wWhTax poForm, string ptName)
+        {
+            return typeof(wWhTax).GetField(ptName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(poForm);
+        }
+
+        /// <summary>
+        /// Create: the quotation's line comes onto the screen with the default 3 %; the WHT is
+        /// taken from the amount without VAT (107 incl. 7 % => 100 => 3.00) and the grand total is
+        /// 107 - 3 = 104.00
+        /// </summary>
+        [Fact]
+        public void W_DATxLoadQuotation_ComputesWhtOnVatableAmount()
+        {
+            C_SETxQuotation();
+            using (wWhTax oForm = new wWhTax())
+            {
+                Assert.True(oForm.W_DATxLoadQuotation("T08SQ0001"));
+                C1.Win.C1FlexGrid.C1FlexGrid oGrid = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oForm, "ogdDataPdt");
+                Assert.Equal(1, oGrid.Rows.Count - oGrid.Rows.Fixed);
+                Assert.Equal("3.00", oGrid.GetData(oGrid.Rows.Fixed, "otbColPdtWhtAmt").ToString());
+                Assert.Equal("100.00", ((TextBox)C_GEToField(oForm, "otbTotalVatable")).Text);
+                Assert.Equal("3.00", ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text);
+                Assert.Equal("104.00", ((Label)C_GEToField(oForm, "olaGrand")).Text);
+            }
+        }
+
+        /// <summary>A line removed from the grid leaves no WHT: totals go back to zero.</summary>
+        [Fact]
+        public void W_DATxDeletePdt_TotalsAgain()
+        {
+            C_SETxQuotation();
+            using (wWhTax oForm = new wWhTax())
+            {
+                Assert.True(oForm.W_DATxLoadQuotation("T08SQ0001"));
+                C1.Win.C1FlexGrid.C1FlexGrid oGrid = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oForm, "ogdDataPdt");
+                oForm.W_DATxDeletePdt(oGrid.Rows.Fixed);
+                Assert.Equal(0, oGrid.Rows.Count - oGrid.Rows.Fixed);
+                Assert.Equal("0.00", ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text);
+            }
+        }
+
+        private static cmlTPSTWhTax C_GEToDoc(string ptDocNo)
+        {
+            return new cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FDXshDocDate = DateTime.Now, FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshDocPrint = 0, FCXshTotal = 107, FCXshVat = 7, FCXshVatable = 100, FCXshWpTax = 3, FCXshGrand = 107 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTXshCstName = "Customer", FTXshAddrTax = "1234567890123" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FNXsdSeqNo = 1, FTPdtCode = "WHT01", FCXsdNet = 107, FCXsdWhtRate = 3, FCXsdWhtAmt = 3, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef> { new cmlTPSTWhTaxHDDocRef { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTXshRefDocNo = "T08SQ0001", FTXshRefType = "1", FTXshRefKey = "QUOTATION", FDXshRefDocDate = DateTime.Now } }
+            };
+        }
+
+        /// <summary>Save: the number is the next of the branch and header, lines, customer and reference are written.</summary>
+        [Fact]
+        public void C_DATbInsertWht_SavesNumberedDocument()
+        {
+            C_SETxQuotation();
+            cWhTax oWhTax = new cWhTax();
+            oWhTax.C_PRCbSetClearTmp();
+            string tDocNo = oWhTax.C_GENtWhTaxDocNo();
+            Assert.False(string.IsNullOrEmpty(tDocNo));
+            Assert.True(oWhTax.C_DATbInsertWht(C_GEToDoc(tDocNo)));
+
+            cDatabase oDB = new cDatabase();
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTWhTaxHD WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            Assert.Equal(3m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXsdWhtAmt FROM TPSTWhTaxDT WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTWhTaxHDCst WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTWhTaxHDDocRef WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            // the next number follows the saved one
+            Assert.NotEqual(tDocNo, oWhTax.C_GENtWhTaxDocNo());
+
+            // printing raises the print count
+            oWhTax.tC_DocNo = tDocNo;
+            oWhTax.C_PRCxIncreasePrnCount();
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT FNXshDocPrint FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+        }
+
+        /// <summary>Cancel: an approved certificate ('1') becomes cancelled ('3'); another branch's is not touched.</summary>
+        [Fact]
+        public void W_PRCbCancelWhTax_CancelsApprovedDocumentOfBranch()
+        {
+            C_SETxQuotation();
+            cWhTax oWhTax = new cWhTax();
+            oWhTax.C_PRCbSetClearTmp();
+            Assert.True(oWhTax.C_DATbInsertWht(C_GEToDoc("T08WHT0001")));
+            cDatabase oDB = new cDatabase();
+
+            Assert.True(oWhTax.W_PRCbCancelWhTax("XXX", "T08WHT0001"));
+            Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTWhTaxHD WHERE FTXshDocNo = 'T08WHT0001'", null));
+
+            Assert.True(oWhTax.W_PRCbCancelWhTax(tC_Bch, "T08WHT0001"));
+            Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTWhTaxHD WHERE FTXshDocNo = 'T08WHT0001'", null));
+        }
+    }
+}
