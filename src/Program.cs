@@ -20,7 +20,23 @@ namespace TeldeVan
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(C_GEToStartForm());
+            Application.Run(new cAppContext(C_GEToStartForm()));
+        }
+
+        /// <summary>
+        /// Runs until the last open form is closed : the screens go back with new wHome().Show() and close themselves
+        /// </summary>
+        private class cAppContext : ApplicationContext
+        {
+            private Timer oC_Timer;
+
+            public cAppContext(Form poForm)
+            {
+                poForm.Show();
+                oC_Timer = new Timer { Interval = 500 };
+                oC_Timer.Tick += (s, e) => { if (Application.OpenForms.Count == 0) ExitThread(); };
+                oC_Timer.Start();
+            }
         }
 
         /// <summary>
@@ -33,7 +49,12 @@ namespace TeldeVan
             {
                 cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
                 cVB.oVB_ConnDB.Open();
-                C_GETxStoredSetting();
+                // stored settings, POS, company, config and slip messages, as after a master download
+                new cSetting().C_GETxCfgSetting();
+                new cPos();
+                new cCompany().C_GETxCompany();
+                new cConfig().C_GETxConfig();
+                cSlipMsg.C_GETxSlipMsg();
             }
             catch (Exception oEx)
             {

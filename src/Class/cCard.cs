@@ -652,6 +652,9 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
 
+                oSql.AppendLine("DELETE FROM " + tC_TblTopUpPD + " WITH(ROWLOCK)");
+                oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
+
                 oSql.AppendLine("DELETE FROM " + tC_TblTopUp + " WITH(ROWLOCK)");
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTTxnDocNoRef = '" + cVB.tVB_DocNo + "' ");

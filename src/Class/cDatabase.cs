@@ -14,6 +14,12 @@ namespace TeldeVan.Class
     public class cDatabase
     {
         /// <summary>
+        /// One command at a time on the shared connection: the subscription, read-mark and sync
+        /// threads use it too, and a SqlConnection runs one command at a time.
+        /// </summary>
+        private static readonly object oC_Lock = new object();
+
+        /// <summary>
         /// Open connection of the program when it is closed
         /// </summary>
         private SqlConnection C_GEToConn()
@@ -45,7 +51,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
+                lock (oC_Lock) using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
                 {
                     oCmd.ExecuteNonQuery();
                 }
@@ -66,7 +72,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
+                lock (oC_Lock) using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
                 {
                     return oCmd.ExecuteNonQuery();
                 }
@@ -86,7 +92,7 @@ namespace TeldeVan.Class
             DataTable oDbTbl = new DataTable();
             try
             {
-                using (SqlDataAdapter oAdapter = new SqlDataAdapter(new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut }))
+                lock (oC_Lock) using (SqlDataAdapter oAdapter = new SqlDataAdapter(new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut }))
                 {
                     oAdapter.Fill(oDbTbl);
                 }
@@ -106,7 +112,7 @@ namespace TeldeVan.Class
             DataSet oDbSet = new DataSet();
             try
             {
-                using (SqlDataAdapter oAdapter = new SqlDataAdapter(new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut }))
+                lock (oC_Lock) using (SqlDataAdapter oAdapter = new SqlDataAdapter(new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut }))
                 {
                     oAdapter.Fill(oDbSet);
                 }
@@ -129,9 +135,9 @@ namespace TeldeVan.Class
                 // any other type is the first value of the first row.
                 if (typeof(T).IsClass && typeof(T) != typeof(string) && !typeof(T).IsArray)
                 {
-                    return C_GEToConn().QueryFirstOrDefault<T>(ptSql, commandTimeout: pnTimeOut);
+                    lock (oC_Lock) return C_GEToConn().QueryFirstOrDefault<T>(ptSql, commandTimeout: pnTimeOut);
                 }
-                return C_GEToConn().ExecuteScalar<T>(ptSql, commandTimeout: pnTimeOut);
+                lock (oC_Lock) return C_GEToConn().ExecuteScalar<T>(ptSql, commandTimeout: pnTimeOut);
             }
             catch (Exception oEx)
             {
@@ -147,7 +153,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                return C_GEToConn().Query<T>(ptSql, commandTimeout: pnTimeOut).ToList();
+                lock (oC_Lock) return C_GEToConn().Query<T>(ptSql, commandTimeout: pnTimeOut).ToList();
             }
             catch (Exception oEx)
             {
@@ -184,7 +190,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE " + ptTableTmp);
-                C_GEToConn().Execute(oSql.ToString(), new { ptTableName, ptTableTmp }, commandTimeout: cVB.nVB_CmdTimeout);
+                lock (oC_Lock) C_GEToConn().Execute(oSql.ToString(), new { ptTableName, ptTableTmp }, commandTimeout: cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -208,7 +214,7 @@ namespace TeldeVan.Class
                 {
                     if (!C_CHKbTableName(tTableTmp))
                         throw new ArgumentException("table name " + tTableTmp);
-                    C_GEToConn().Execute("IF EXISTS(SELECT name FROM sys.tables WHERE OBJECT_ID = object_id(@tTableTmp)) DROP TABLE " + tTableTmp,
+                    lock (oC_Lock) C_GEToConn().Execute("IF EXISTS(SELECT name FROM sys.tables WHERE OBJECT_ID = object_id(@tTableTmp)) DROP TABLE " + tTableTmp,
                         new { tTableTmp }, commandTimeout: cVB.nVB_CmdTimeout);
                 }
                 catch (Exception oEx)
@@ -247,7 +253,7 @@ namespace TeldeVan.Class
             ptMsgErr = "";
             try
             {
-                return C_GEToConn().ExecuteScalar<T>(ptSql, commandTimeout: pnTimeOut);
+                lock (oC_Lock) return C_GEToConn().ExecuteScalar<T>(ptSql, commandTimeout: pnTimeOut);
             }
             catch (Exception oEx)
             {
@@ -298,7 +304,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                return C_GEToConn().Execute(ptSql, poParam, commandTimeout: pnTimeOut);
+                lock (oC_Lock) return C_GEToConn().Execute(ptSql, poParam, commandTimeout: pnTimeOut);
             }
             catch (Exception oEx)
             {
@@ -314,7 +320,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                return C_GEToConn().ExecuteScalar<T>(ptSql, poParam, commandTimeout: pnTimeOut);
+                lock (oC_Lock) return C_GEToConn().ExecuteScalar<T>(ptSql, poParam, commandTimeout: pnTimeOut);
             }
             catch (Exception oEx)
             {
@@ -330,7 +336,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                return C_GEToConn().Query<T>(ptSql, poParam, commandTimeout: pnTimeOut).ToList();
+                lock (oC_Lock) return C_GEToConn().Query<T>(ptSql, poParam, commandTimeout: pnTimeOut).ToList();
             }
             catch (Exception oEx)
             {
@@ -348,7 +354,7 @@ namespace TeldeVan.Class
             DataTable oDbTbl = new DataTable();
             try
             {
-                using (IDataReader oReader = C_GEToConn().ExecuteReader(ptSql, poParam, commandTimeout: pnTimeOut))
+                lock (oC_Lock) using (IDataReader oReader = C_GEToConn().ExecuteReader(ptSql, poParam, commandTimeout: pnTimeOut))
                 {
                     oDbTbl.Load(oReader);
                 }
@@ -368,7 +374,7 @@ namespace TeldeVan.Class
             ptErrCode = "";
             try
             {
-                using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
+                lock (oC_Lock) using (SqlCommand oCmd = new SqlCommand(ptSql, C_GEToConn()) { CommandTimeout = pnTimeOut })
                 {
                     oCmd.ExecuteNonQuery();
                 }

@@ -120,6 +120,8 @@ namespace TeldeVan.Class
             {
                 using (wChooseRate oRate = new wChooseRate(1, cPayment.C_GEToListRate(cVB.cVB_AmtTotalCal)))
                 {
+                    // The currency tiles (uExchangeRate) hand the choice to the popup open now.
+                    cVB.oVB_ChooseRate = oRate;
                     if (oRate.ShowDialog() != DialogResult.OK) return;
                     decimal cLocal = Math.Round(oRate.rcPayAmt * oRate.rcRate, cVB.nVB_DecShow);
                     // Paying the whole amount shown in the currency pays the whole amount due
@@ -166,6 +168,34 @@ namespace TeldeVan.Class
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxCoupon : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Function: ชำระด้วยบัตรเงินสด (wStoreDebit reads the card and pays with the wallet,
+        /// /Pay/PayTxn); when the wallet took the payment the pay line refers to the card and to
+        /// the wallet's transaction.
+        /// </summary>
+        public void C_KBDxStoreDebit()
+        {
+            try
+            {
+                cPayment.tC_XrcRef1 = "";
+                cPayment.tC_XrcRef2 = "";
+                cPayment.tC_XrcRmk = "";
+                // The popup shows its pay lines on the payment screen open now.
+                cVB.oVB_Payment = Application.OpenForms.OfType<Forms.wPaymentDoc>().LastOrDefault();
+                using (wStoreDebit oStoreDebit = new wStoreDebit())
+                {
+                    oStoreDebit.ShowDialog();
+                }
+                // wStoreDebit leaves the card in reference 1, or "Fail" when the wallet refused.
+                if (string.IsNullOrEmpty(cPayment.tC_XrcRef1) || cPayment.tC_XrcRef1 == "Fail") return;
+                cPayment.C_PRCxPaymentStoreDebit();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxStoreDebit : " + oEx.Message, true);
             }
         }
     }

@@ -598,7 +598,7 @@ namespace TeldeVan.Class
         {
             // A null or empty list is returned unchanged, which leaves only the blank-role entry
             // in the IN list.
-            if (string.IsNullOrEmpty(ptCodes)) return ptCodes;
+            if (string.IsNullOrEmpty(ptCodes)) return "''";
             string[] aCodes = ptCodes.Split(',');
             for (int n = 0; n < aCodes.Length; n++)
             {

@@ -355,3 +355,62 @@ IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTTmpPdtHisInactive')
 CREATE TABLE [dbo].[TCNTTmpPdtHisInactive] (
     [FTPdtCode] varchar(20) NOT NULL
 );
+
+-- Page size of the product and price-adjustment downloads (cConfig sets cVB.nVB_PdtRow from it;
+-- the back office's configuration download replaces it)
+INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq], [FTSysStaDataType], [FTSysStaDefValue], [FTSysStaUsrValue], [FDCreateOn], [FTCreateBy])
+SELECT 'nVB_PdtRow', 'PS', 'Download', '1', '1', '500', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'nVB_PdtRow');
+
+-- Product sets: the products of a set product (task 37, raPdtSet)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTPdtSet')
+CREATE TABLE [dbo].[TCNTPdtSet] (
+    [FTPdtCode] varchar(20) NOT NULL,
+    [FTPdtCodeSet] varchar(20) NOT NULL,
+    [FTPunCode] varchar(5) NULL,
+    [FCPstQty] numeric(18,4) NULL,
+    [FCXsdFactor] numeric(18,4) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNTPdtSet] PRIMARY KEY ([FTPdtCode], [FTPdtCodeSet])
+);
+
+-- Fashion data of a product (task 37, raPdtFhn)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFHMPdtFhn')
+CREATE TABLE [dbo].[TFHMPdtFhn] (
+    [FTPdtCode] varchar(20) NOT NULL,
+    [FTDepCode] varchar(10) NULL,
+    [FTClsCode] varchar(10) NULL,
+    [FTSclCode] varchar(10) NULL,
+    [FTPgpCode] varchar(10) NULL,
+    [FTCmlCode] varchar(10) NULL,
+    [FTFhnModNo] varchar(50) NULL,
+    [FTFhnGender] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TFHMPdtFhn] PRIMARY KEY ([FTPdtCode])
+);
+
+-- Colour / size variants of a fashion product (task 37, raPdtColorSize)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFHMPdtColorSize')
+CREATE TABLE [dbo].[TFHMPdtColorSize] (
+    [FTPdtCode] varchar(20) NOT NULL,
+    [FTFhnRefCode] varchar(50) NOT NULL,
+    [FNFhnSeq] bigint NULL,
+    [FTSeaCode] varchar(10) NULL,
+    [FTFabCode] varchar(10) NULL,
+    [FTClrCode] varchar(10) NULL,
+    [FTPszCode] varchar(10) NULL,
+    [FCFhnCostStd] numeric(18,4) NULL,
+    [FCFhnCostOth] numeric(18,4) NULL,
+    [FDFhnStart] datetime NULL,
+    [FTFhnStaActive] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TFHMPdtColorSize] PRIMARY KEY ([FTPdtCode], [FTFhnRefCode])
+);

@@ -1,6 +1,8 @@
 -- Withholding-tax certificate (JOBS row 8): the certificate, its lines, customer, references
 -- and address; the quotations it is made from; the tax addresses it saves; VAT rates and
--- price changes of the product search. Their *Tmp copies are made by cDatabase.C_PRCxCreateDatabaseTmp.
+-- price changes of the product search. The certificate's *Tmp copies are made here, since the
+-- withholding-tax download fills only the copies that exist; the others are made by
+-- cDatabase.C_PRCxCreateDatabaseTmp.
 
 -- Withholding-tax certificate
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHD')
@@ -36,6 +38,8 @@ CREATE TABLE [dbo].[TPSTWhTaxHD] (
     [FTCreateBy] nvarchar(255) NULL,
     [FCXshWpTax] numeric(18,4) NULL,
     [FCXshGrand] numeric(18,4) NULL,
+    [FCXshPaid] numeric(18,4) NULL,
+    [FCXshLeft] numeric(18,4) NULL,
     CONSTRAINT [PK_TPSTWhTaxHD] PRIMARY KEY ([FTBchCode], [FTXshDocNo])
 );
 
@@ -103,6 +107,107 @@ CREATE TABLE [dbo].[TPSTWhTaxHDDocRef] (
     [FTXshRefKey] nvarchar(255) NULL,
     [FDXshRefDocDate] datetime NULL,
     CONSTRAINT [PK_TPSTWhTaxHDDocRef] PRIMARY KEY ([FTBchCode], [FTXshDocNo], [FTXshRefType], [FTXshRefDocNo])
+);
+
+-- Working copies of a certificate (same columns as the tables above, no key, as
+-- cDatabase.C_PRCxCreateDatabaseTmp makes them): /WhTax/Download lands here (cSyncDoc.C_DWNtWhTax,
+-- C_DWNtDoc fill the TPSTWhTax%Tmp tables that exist); wBwsDoc, wChooseDoc and cRcvPayment read
+-- them, and cWhTax.C_PRCbMoveDataWhTaxTable copies a document from here to the tables above.
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDTmp')
+CREATE TABLE [dbo].[TPSTWhTaxHDTmp] (
+    [FTBchCode] varchar(50) NOT NULL,
+    [FTXshDocNo] varchar(50) NOT NULL,
+    [FDXshDocDate] datetime NULL,
+    [FTXshCshOrCrd] nvarchar(255) NULL,
+    [FTXshVATInOrEx] nvarchar(255) NULL,
+    [FTPosCode] nvarchar(255) NULL,
+    [FTShfCode] nvarchar(255) NULL,
+    [FTUsrCode] nvarchar(255) NULL,
+    [FTXshApvCode] nvarchar(255) NULL,
+    [FTCstCode] nvarchar(255) NULL,
+    [FTXshRefExt] nvarchar(255) NULL,
+    [FDXshRefExtDate] datetime NULL,
+    [FTXshRefInt] nvarchar(255) NULL,
+    [FDXshRefIntDate] datetime NULL,
+    [FNXshDocPrint] int NULL,
+    [FTRteCode] nvarchar(255) NULL,
+    [FCXshTotal] numeric(18,4) NULL,
+    [FCXshVat] numeric(18,4) NULL,
+    [FCXshVatable] numeric(18,4) NULL,
+    [FTXshGndText] nvarchar(255) NULL,
+    [FTXshRmk] nvarchar(255) NULL,
+    [FTXshStaDoc] nvarchar(255) NULL,
+    [FTXshStaApv] nvarchar(255) NULL,
+    [FNXshStaDocAct] int NULL,
+    [FNXshStaRef] int NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] nvarchar(255) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] nvarchar(255) NULL,
+    [FCXshWpTax] numeric(18,4) NULL,
+    [FCXshGrand] numeric(18,4) NULL,
+    [FCXshPaid] numeric(18,4) NULL,
+    [FCXshLeft] numeric(18,4) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDCstTmp')
+CREATE TABLE [dbo].[TPSTWhTaxHDCstTmp] (
+    [FTBchCode] varchar(50) NOT NULL,
+    [FTXshDocNo] varchar(50) NOT NULL,
+    [FTXshCardID] nvarchar(255) NULL,
+    [FTXshCstTel] nvarchar(255) NULL,
+    [FTXshCstName] nvarchar(255) NULL,
+    [FTXshCardNo] nvarchar(255) NULL,
+    [FNXshCrTerm] int NULL,
+    [FDXshDueDate] datetime NULL,
+    [FDXshBillDue] datetime NULL,
+    [FTXshCtrName] nvarchar(255) NULL,
+    [FDXshTnfDate] datetime NULL,
+    [FTXshRefTnfID] nvarchar(255) NULL,
+    [FTXshAddrShip] nvarchar(255) NULL,
+    [FTXshAddrTax] nvarchar(255) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxDTTmp')
+CREATE TABLE [dbo].[TPSTWhTaxDTTmp] (
+    [FTBchCode] varchar(50) NOT NULL,
+    [FTXshDocNo] varchar(50) NOT NULL,
+    [FNXsdSeqNo] int NOT NULL,
+    [FTPdtCode] nvarchar(255) NULL,
+    [FTXsdPdtName] nvarchar(255) NULL,
+    [FTXsdWhType] nvarchar(255) NULL,
+    [FCXsdNet] numeric(18,4) NULL,
+    [FTXsdWhtCode] nvarchar(255) NULL,
+    [FCXsdWhtRate] numeric(18,4) NULL,
+    [FCXsdWhtAmt] numeric(18,4) NULL,
+    [FTXsdRmk] nvarchar(255) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] nvarchar(255) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] nvarchar(255) NULL,
+    [FTXsdBarCode] nvarchar(255) NULL,
+    [FTPunCode] nvarchar(255) NULL,
+    [FTPunName] nvarchar(255) NULL,
+    [FCXsdFactor] numeric(18,4) NULL,
+    [FCXsdQty] numeric(18,4) NULL,
+    [FCXsdQtyAll] numeric(18,4) NULL,
+    [FTXsdVatType] nvarchar(255) NULL,
+    [FTVatCode] nvarchar(255) NULL,
+    [FCXsdVatRate] numeric(18,4) NULL,
+    [FTXsdSaleType] nvarchar(255) NULL,
+    [FCXsdSetPrice] numeric(18,4) NULL,
+    [FCXsdVat] numeric(18,4) NULL,
+    [FCXsdVatable] numeric(18,4) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDDocRefTmp')
+CREATE TABLE [dbo].[TPSTWhTaxHDDocRefTmp] (
+    [FTBchCode] varchar(50) NOT NULL,
+    [FTXshDocNo] varchar(50) NOT NULL,
+    [FTXshRefDocNo] varchar(50) NOT NULL,
+    [FTXshRefType] varchar(50) NOT NULL,
+    [FTXshRefKey] nvarchar(255) NULL,
+    [FDXshRefDocDate] datetime NULL
 );
 
 -- Tax addresses used on certificates
@@ -246,6 +351,28 @@ CREATE TABLE [dbo].[TARTSqHD] (
     [FTLastUpdBy] nvarchar(255) NULL,
     [FDCreateOn] datetime NULL,
     [FTCreateBy] nvarchar(255) NULL,
+    [FTXshDocTime] nvarchar(255) NULL,
+    [FDXshDueDate] datetime NULL,
+    [FTSplCode] nvarchar(255) NULL,
+    [FTPrdCode] nvarchar(255) NULL,
+    [FTXshCtrName] nvarchar(255) NULL,
+    [FCXshWht] numeric(18,4) NULL,
+    [FCXshAfWht] numeric(18,4) NULL,
+    [FCXshInterest] numeric(18,4) NULL,
+    [FCXshDisc] numeric(18,4) NULL,
+    [FCXshAfDisc] numeric(18,4) NULL,
+    [FCXshAmt] numeric(18,4) NULL,
+    [FCXshPay] numeric(18,4) NULL,
+    [FCXshChgCredit] numeric(18,4) NULL,
+    [FCXshGnd] numeric(18,4) NULL,
+    [FCXshMnyCsh] numeric(18,4) NULL,
+    [FCXshMnyChq] numeric(18,4) NULL,
+    [FCXshMnyCrd] numeric(18,4) NULL,
+    [FCXshMnyCtf] numeric(18,4) NULL,
+    [FCXshMnySolvenix] numeric(18,4) NULL,
+    [FCXshMnyCls] numeric(18,4) NULL,
+    [FCXshMnyCxx] numeric(18,4) NULL,
+    [FTXshCond] nvarchar(255) NULL,
     CONSTRAINT [PK_TARTSqHD] PRIMARY KEY ([FTBchCode], [FTXshDocNo])
 );
 
@@ -265,6 +392,7 @@ CREATE TABLE [dbo].[TARTSqHDCst] (
     [FTXshRefTnfID] nvarchar(255) NULL,
     [FNXshAddrShip] int NULL,
     [FTXshAddrTax] nvarchar(255) NULL,
+    [FTXshCardNo] nvarchar(255) NULL,
     CONSTRAINT [PK_TARTSqHDCst] PRIMARY KEY ([FTBchCode], [FTXshDocNo])
 );
 
@@ -332,6 +460,7 @@ CREATE TABLE [dbo].[TARTSqDT] (
     [FTLastUpdBy] nvarchar(255) NULL,
     [FDCreateOn] datetime NULL,
     [FTCreateBy] nvarchar(255) NULL,
+    [FTXsdStaFollow] nvarchar(255) NULL,
     CONSTRAINT [PK_TARTSqDT] PRIMARY KEY ([FTBchCode], [FTXshDocNo], [FNXsdSeqNo])
 );
 
@@ -348,6 +477,7 @@ CREATE TABLE [dbo].[TARTSqDTDis] (
     [FTXddDisChgType] nvarchar(255) NULL,
     [FCXddNet] numeric(18,4) NULL,
     [FCXddValue] numeric(18,4) NULL,
+    [FTXddRefCode] nvarchar(255) NULL,
     CONSTRAINT [PK_TARTSqDTDis] PRIMARY KEY ([FTBchCode], [FTXshDocNo], [FNXsdSeqNo], [FDXddDateIns])
 );
 
@@ -381,3 +511,68 @@ CREATE TABLE [dbo].[TCNTPdtPriceOff] (
     CONSTRAINT [PK_TCNTPdtPriceOff] PRIMARY KEY ([FTSpePdtCode], [FTUnitCode])
 );
 
+-- Columns added after the tables above were first made: databases made before get them here.
+-- Quotations: every property of the download models (cmlResInfoTARTSq*), which
+-- cSyncDoc.C_INSxTmp inserts into the TARTSq*Tmp copies (made from these tables by
+-- C_PRCxCreateDatabaseTmp, which makes them again when the column count differs).
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXshDocTime' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FTXshDocTime] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FDXshDueDate' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FDXshDueDate] datetime NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTSplCode' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FTSplCode] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTPrdCode' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FTPrdCode] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXshCtrName' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FTXshCtrName] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshWht' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshWht] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshAfWht' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshAfWht] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshInterest' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshInterest] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshDisc' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshDisc] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshAfDisc' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshAfDisc] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshAmt' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshAmt] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshPay' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshPay] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshChgCredit' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshChgCredit] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshGnd' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshGnd] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyCsh' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyCsh] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyChq' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyChq] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyCrd' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyCrd] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyCtf' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyCtf] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnySolvenix' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnySolvenix] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyCls' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyCls] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshMnyCxx' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FCXshMnyCxx] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXshCond' AND object_id = OBJECT_ID('TARTSqHD'))
+ALTER TABLE [dbo].[TARTSqHD] ADD [FTXshCond] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXshCardNo' AND object_id = OBJECT_ID('TARTSqHDCst'))
+ALTER TABLE [dbo].[TARTSqHDCst] ADD [FTXshCardNo] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXsdStaFollow' AND object_id = OBJECT_ID('TARTSqDT'))
+ALTER TABLE [dbo].[TARTSqDT] ADD [FTXsdStaFollow] nvarchar(255) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTXddRefCode' AND object_id = OBJECT_ID('TARTSqDTDis'))
+ALTER TABLE [dbo].[TARTSqDTDis] ADD [FTXddRefCode] nvarchar(255) NULL;
+
+-- Certificate header: paid and left amounts, which cRcvPayment.C_GEToWHTaxFrmTrans and
+-- C_GEToWHTaxFrmAPI read from TPSTWhTaxHD and TPSTWhTaxHDTmp.
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshPaid' AND object_id = OBJECT_ID('TPSTWhTaxHD'))
+ALTER TABLE [dbo].[TPSTWhTaxHD] ADD [FCXshPaid] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshLeft' AND object_id = OBJECT_ID('TPSTWhTaxHD'))
+ALTER TABLE [dbo].[TPSTWhTaxHD] ADD [FCXshLeft] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshPaid' AND object_id = OBJECT_ID('TPSTWhTaxHDTmp'))
+ALTER TABLE [dbo].[TPSTWhTaxHDTmp] ADD [FCXshPaid] numeric(18,4) NULL;
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FCXshLeft' AND object_id = OBJECT_ID('TPSTWhTaxHDTmp'))
+ALTER TABLE [dbo].[TPSTWhTaxHDTmp] ADD [FCXshLeft] numeric(18,4) NULL;

@@ -219,15 +219,6 @@ CREATE TABLE [dbo].[TFNMBankNote] (
     CONSTRAINT [PK_TFNMBankNote] PRIMARY KEY ([FTBntCode])
 );
 
-IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMImgObj')
-CREATE TABLE [dbo].[TCNMImgObj] (
-    [FTImgRefID] VARCHAR(50) NOT NULL,
-    [FTImgTable] VARCHAR(50) NOT NULL,
-    [FNImgSeq] INT NOT NULL,
-    [FTImgObj] VARCHAR(500) NULL,
-    CONSTRAINT [PK_TCNMImgObj] PRIMARY KEY ([FTImgRefID], [FTImgTable], [FNImgSeq])
-);
-
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTAuto')
 CREATE TABLE [dbo].[TCNTAuto] (
     [FTSatTblName] VARCHAR(50) NOT NULL,

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Control;
+using TeldeVan.Popup.All;
+using TeldeVan.Popup.wSaleInternal;
 
 namespace TeldeVan.Forms
 {
@@ -14,7 +16,9 @@ namespace TeldeVan.Forms
         private FlowLayoutPanel opnMenu;
         private uNotiButton ouNoti;
         private cNotification oW_Noti;
-        private cRabbitMQNoti oW_RabbitMQ;
+        //one subscription for the program, the home screen shown last gets the new messages
+        private static cRabbitMQNoti oW_RabbitMQ;
+        private static wHome oW_Current;
 
         public wHome()
         {
@@ -29,8 +33,30 @@ namespace TeldeVan.Forms
             this.Controls.Add(olaTitle);
             ouNoti = new uNotiButton { Dock = DockStyle.Right };
             olaTitle.Controls.Add(ouNoti);
+            W_ADDxMenu("Register / Profile", () => new wRegister("2", "1"));
+            W_ADDxMenu("Download master", () => new wProgress(1, true));
+            W_ADDxMenu("Full Tax", () => new wFullTax());
+            W_ADDxMenu("Browse Full Tax", () => new wBwsDoc("TPSTTaxHD", "3", ""));
+            W_ADDxMenu("Choose Document", () => new wChooseDoc("RcvPayment", "2"));
+            W_ADDxMenu("Withholding Tax", () => new wWhTax());
+            W_ADDxMenu("Withholding Tax List", () => new wShowTable("WHTAX"));
+            W_ADDxMenu("Receive Payment", () => new wRcvPayment());
+            W_ADDxMenu("Top Up", () => new wTopUp());
+            W_ADDxMenu("Products", () => new wAddPdt());
+            W_ADDxMenu("Sales Dashboard", W_GEToDashboard);
+            W_ADDxMenu("Upgrade", () => new wAutoUpgrade(1));
             this.Load += wHome_Load;
-            this.FormClosed += (s, e) => oW_RabbitMQ?.C_DISxDisConnect();
+        }
+
+        /// <summary>
+        /// Sales dashboard in a window of its own, back to home when it closes
+        /// </summary>
+        private Form W_GEToDashboard()
+        {
+            Form oForm = new Form { Text = "Sales Dashboard", Size = new Size(1000, 680), StartPosition = FormStartPosition.CenterScreen };
+            oForm.Controls.Add(new uDashboardSale { Dock = DockStyle.Fill });
+            oForm.FormClosed += (s, e) => new wHome().Show();
+            return oForm;
         }
 
         /// <summary>
@@ -41,8 +67,16 @@ namespace TeldeVan.Forms
             try
             {
                 oW_Noti = new cNotification(ouNoti);
-                oW_RabbitMQ = new cRabbitMQNoti();
-                oW_RabbitMQ.oEv_Jump += (s, ev) => this.BeginInvoke((MethodInvoker)(() => oW_Noti.C_GETxCountNotify()));
+                oW_Current = this;
+                if (oW_RabbitMQ == null)
+                {
+                    oW_RabbitMQ = new cRabbitMQNoti();
+                    oW_RabbitMQ.oEv_Jump += (s, ev) =>
+                    {
+                        wHome oHome = oW_Current;
+                        if (oHome != null && !oHome.IsDisposed) oHome.BeginInvoke((MethodInvoker)(() => oHome.oW_Noti.C_GETxCountNotify()));
+                    };
+                }
             }
             catch (Exception oEx)
             {
@@ -60,7 +94,10 @@ namespace TeldeVan.Forms
             {
                 try
                 {
-                    poOpen().Show();
+                    // A screen closes itself in its constructor when it has nothing to show
+                    Form oForm = poOpen();
+                    if (oForm.IsDisposed) return;
+                    oForm.Show();
                     this.Close();
                 }
                 catch (Exception oEx)

@@ -3,6 +3,7 @@
 // licence / registration server (tVB_URLCNAda, tVB_URLCNPrinonia), which here refuses every request.
 // Routes match on the end of the path, case-insensitive, so any base path in front is accepted.
 // Start: dotnet run --project stubs/BackOffice -- --urls http://127.0.0.1:5080 [--data DIR] [--reset]
+//        [--mq amqp://guest:guest@127.0.0.1:5672/] (the RabbitMQ the back office replies to the POS on)
 using System.Text;
 using System.Text.Json.Nodes;
 using BackOffice;
@@ -11,7 +12,9 @@ var oArgs = args.ToList();
 string tDataDir = ArgValue(oArgs, "--data") ?? FindDataDir();
 bool bReset = oArgs.Contains("--reset");
 string tPort = ArgValue(oArgs, "--port");
+string tMq = ArgValue(oArgs, "--mq") ?? "amqp://guest:guest@127.0.0.1:5672/";
 var oBuilder = WebApplication.CreateBuilder(args.Where(a => a != "--reset").ToArray());
+oBuilder.WebHost.ConfigureKestrel(o => o.Limits.MaxRequestBodySize = 64 * 1024 * 1024);
 // Only the loopback address: with no --urls, 127.0.0.1 and the --port given (5080 by default).
 if (ArgValue(oArgs, "--urls") == null && oBuilder.Configuration["urls"] == null)
     oBuilder.WebHost.UseUrls("http://127.0.0.1:" + (tPort ?? "5080"));
@@ -20,7 +23,7 @@ var app = oBuilder.Build();
 
 var oStore = new Store(tDataDir, bReset);
 var oDocs = new Documents(oStore);
-var oMaster = new Master(oStore);
+var oMaster = new Master(oStore, new MqReply(tMq));
 Console.WriteLine("BackOffice stand-in: data " + tDataDir);
 
 // Exact path endings; the longest matching ending wins.
@@ -43,9 +46,15 @@ var oRoutes = new Dictionary<string, Func<Req, JsonNode>>(StringComparer.Ordinal
     ["/Product/Check"] = oMaster.ProductCheck,
     ["/Product/SeachPdt"] = oMaster.SearchProduct,
     ["/Product/Upload/AddProduct"] = oMaster.AddProduct,
+    ["/Product/Unit/AddUnit"] = oMaster.AddUnit,
+    ["/Service/Upload/File"] = oDocs.UploadFile,
     // Documents, cards, coupons, wallet payments.
     ["/Tax/Download"] = oDocs.TaxDownload,
     ["/SaleDocRefer/Data"] = oDocs.SaleDocRefer,
+    ["/Quotation/Download"] = oDocs.QuotationDownload,
+    ["/WhTax/Download"] = oDocs.WhTaxDownload,
+    ["/RcvPayment/Download"] = oDocs.RcvPaymentDownload,
+    ["/RcvDeposit/Download"] = oDocs.RcvDepositDownload,
     ["/SaleOrder/OrdersByList"] = oDocs.OrdersByList,
     ["/SaleOrder/OrdersByDoc"] = oDocs.OrdersByDoc,
     ["/SaleOrder/OrdersReserve"] = r => oDocs.OrdersSetStatus(r, true),
@@ -71,7 +80,18 @@ app.Run(async ctx =>
         using (var oRd = new StreamReader(ctx.Request.Body, Encoding.UTF8)) tBody = await oRd.ReadToEndAsync();
     var oReq = new Req(ctx, tPath, tBody);
 
-    // The zip of a prepared master download is the only answer that is not JSON.
+    // The zip of a prepared master download and the uploaded files are the only answers that are not JSON.
+    int nUp = tLow.IndexOf("/files/");
+    if (nUp >= 0 && HttpMethods.IsGet(ctx.Request.Method))
+    {
+        var atPart = tPath.Substring(nUp + "/files/".Length).Split('/');
+        string tFile = atPart.Length == 2 ? oDocs.UploadedFile(atPart[0], atPart[1]) : null;
+        Console.WriteLine($"GET {tPath} -> {(tFile == null ? "404" : "file")}");
+        if (tFile == null) { ctx.Response.StatusCode = 404; return; }
+        ctx.Response.ContentType = new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(tFile, out var tType) ? tType : "application/octet-stream";
+        await ctx.Response.SendFileAsync(tFile);
+        return;
+    }
     int nFile = tLow.IndexOf("/urlservice/file/");
     if (nFile >= 0)
     {

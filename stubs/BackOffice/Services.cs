@@ -1,17 +1,22 @@
 // Stand-in for the back office's services: master data and the sync task list (API2PSMaster,
-// URL center), uploads (API2PSSale), sale / tax documents and sale orders (API2ARDoc), cards,
-// top-ups, wallet payments and coupons (API2FNWallet). Every answer is computed from the request
-// and the data sets in Store, in the JSON shape of the program's cmlRes* models.
+// URL center), products and units made at the till (with the RabbitMQ reply the back office sends),
+// uploads and files (API2PSSale), sale / tax documents, quotations, withholding tax, receipts of
+// payment, deposits and sale orders (API2ARDoc), cards, top-ups, wallet payments and coupons
+// (API2FNWallet). Every answer is computed from the request and the data sets in Store, in the
+// JSON shape of the program's cmlRes* models.
 using System.IO.Compression;
 using System.Text;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using RabbitMQ.Client;
 
 namespace BackOffice;
 
 public sealed class Master
 {
     readonly Store oStore;
-    public Master(Store poStore) { oStore = poStore; }
+    readonly MqReply oMq;
+    public Master(Store poStore, MqReply poMq) { oStore = poStore; oMq = poMq; }
 
     JsonObject Tasks => oStore.Get("tasks") as JsonObject;
 
@@ -341,45 +346,167 @@ public sealed class Master
         return J.Res("001", "Found " + oCodes.Count, "roItem", oItem);
     }
 
-    /// <summary>POST /Product/Upload/AddProduct (cmlReqAddPdt): new products join the product master.</summary>
+    /// <summary>The code after the highest code that ends in digits, its prefix and width kept (P0003 -> P0004); ptFirst when there is none.</summary>
+    static string NextCode(IEnumerable<string> patCodes, string ptFirst)
+    {
+        var oUsed = new HashSet<string>(patCodes.Where(J.Has), StringComparer.OrdinalIgnoreCase);
+        var m = oUsed.Select(c => Regex.Match(c, @"^(.*?)(\d+)$")).Where(x => x.Success)
+            .OrderBy(x => long.Parse(x.Groups[2].Value)).LastOrDefault();
+        if (m == null) return ptFirst;
+        long n = long.Parse(m.Groups[2].Value);
+        string tCode;
+        do tCode = m.Groups[1].Value + (++n).ToString().PadLeft(m.Groups[2].Length, '0'); while (oUsed.Contains(tCode));
+        return tCode;
+    }
+
+    /// <summary>
+    /// POST /Product/Upload/AddProduct (cmlReqAddPdt): the products join the product master. A
+    /// product made at the till comes without a code (FTPdtCode ""): it gets the next free code, and
+    /// the rows of the other lists that name it by FNPdtID (images by FTImgRefID) get it too. A
+    /// product whose barcode belongs to another product is refused (rtStaPrc "2"); a pack size with
+    /// a retail price gives the product its price (task 73). Answer "1" with raItems
+    /// [{rnPdtID, rtPdtCode, rtStaPrc}]; the same list then goes, as the back office sends it, to
+    /// the POS's RabbitMQ queue RESADDPDT_{ptAgnCode}_{ptBchCode}_{ptPosCode} as {"ptData":"[...]"}.
+    /// </summary>
     public JsonNode AddProduct(Req r)
     {
         oStore.LogUpload("AddProduct", r.Path, r.Body);
-        var aPdt = r.Args.P("paPdt") as JsonArray;
-        if (aPdt == null || aPdt.Count == 0) return J.Res("800", "No product in paPdt");
-        var aNew = (JsonArray)J.Rename(aPdt, J.ToRes);
-        var oCodes = new HashSet<string>(aNew.Select(p => p.S("rtPdtCode") ?? ""), StringComparer.OrdinalIgnoreCase);
-        if (oCodes.Contains("")) return J.Res("800", "Product code missing");
-        var aBar = (JsonArray)J.Rename(r.Args.P("paPdtBar") ?? new JsonArray(), J.ToRes);
-        return oStore.Change("master/Product", o =>
+        if (r.Args.P("paPdt") is not JsonArray { Count: > 0 }) return J.Res("800", "No product in paPdt");
+        JsonArray Rows(string ptList) => (JsonArray)J.Rename(r.Args.P(ptList) ?? new JsonArray(), J.ToRes);
+        var aNew = Rows("paPdt");
+        var oLists = new Dictionary<string, JsonArray> { ["raPdtLng"] = Rows("paPdtLng"), ["raPdtBar"] = Rows("paPdtBar"), ["raPdtPackSize"] = Rows("paPdtPackSize") };
+        var aImg = Rows("paImgPdt");
+        string tNow = J.Now();
+        var aRes = oStore.Change("master/Product", o =>
         {
-            // A barcode already used by another product refuses the whole upload.
-            foreach (var b in aBar)
+            var aPdt = (JsonArray)o["raPdt"];
+            // Refused first (a barcode of another product), so a refused product takes no code.
+            var oWhy = new Dictionary<JsonNode, JsonNode>();
+            foreach (var p in aNew)
             {
-                var oUsed = ((JsonArray)o["raPdtBar"]).FirstOrDefault(x => J.Eq(x.S("rtBarCode"), b.S("rtBarCode")) && !oCodes.Contains(x.S("rtPdtCode") ?? ""));
-                if (oUsed != null) return J.Res("801", "Barcode " + b.S("rtBarCode") + " belongs to product " + oUsed.S("rtPdtCode"));
+                bool Mine(JsonNode x) => J.Has(p.S("rtPdtCode")) ? J.Eq(x.S("rtPdtCode"), p.S("rtPdtCode")) : !J.Has(x.S("rtPdtCode")) && x.S("rnPdtID") == p.S("rnPdtID");
+                var oTaken = oLists["raPdtBar"].Where(Mine)
+                    .Select(b => ((JsonArray)o["raPdtBar"]).FirstOrDefault(x => J.Eq(x.S("rtBarCode"), b.S("rtBarCode")) && !J.Eq(x.S("rtPdtCode"), p.S("rtPdtCode"))))
+                    .FirstOrDefault(x => x != null);
+                if (oTaken != null) oWhy[p] = oTaken;
             }
-            string tNow = J.Now();
-            void Merge(string ptList, JsonNode paoNew, string ptKey)
+            var oCodeOf = new Dictionary<string, string>();
+            foreach (var p in aNew.Where(p => !oWhy.ContainsKey(p)))
+            {
+                if (!J.Has(p.S("rtPdtCode"))) p["rtPdtCode"] = NextCode(aPdt.Concat(aNew).Select(x => x.S("rtPdtCode")), "P0001");
+                if (J.Has(p.S("rnPdtID"))) oCodeOf[p.S("rnPdtID")] = p.S("rtPdtCode");
+            }
+            foreach (var x in oLists.Values.SelectMany(a => a))
+                if (!J.Has(x.S("rtPdtCode")) && oCodeOf.TryGetValue(x.S("rnPdtID") ?? "", out var tCode)) x["rtPdtCode"] = tCode;
+            foreach (var x in aImg)
+                if (oCodeOf.TryGetValue(x.S("rtImgRefID") ?? "", out var tCode)) x["rtImgRefID"] = tCode;
+            var oOk = new HashSet<string>(aNew.Where(p => !oWhy.ContainsKey(p)).Select(p => p.S("rtPdtCode")), StringComparer.OrdinalIgnoreCase);
+            var aOut = J.Arr(aNew.Select(p => new JsonObject
+            {
+                ["rnPdtID"] = p.I("rnPdtID"), ["rtPdtCode"] = p.S("rtPdtCode") ?? "", ["rtStaPrc"] = oWhy.ContainsKey(p) ? "2" : "1",
+                ["rtDesc"] = oWhy.TryGetValue(p, out var w) ? "Barcode " + w.S("rtBarCode") + " belongs to product " + w.S("rtPdtCode") : "Success",
+            }));
+            void Merge(string ptList, JsonArray paoNew, string ptKey)
             {
                 if (o[ptList] is not JsonArray a) { a = new JsonArray(); o[ptList] = a; }
-                foreach (var x in a.Where(x => oCodes.Contains(x.S(ptKey) ?? "")).ToList()) a.Remove(x);
-                foreach (var x in ((JsonArray)J.Rename(paoNew ?? new JsonArray(), J.ToRes)).Select(n => n?.DeepClone()).ToList())
+                // A list the upload brings rows of, for a product, replaces that product's rows.
+                var oIn = new HashSet<string>(paoNew.Select(x => x.S(ptKey) ?? "").Where(oOk.Contains), StringComparer.OrdinalIgnoreCase);
+                foreach (var x in a.Where(x => oIn.Contains(x.S(ptKey) ?? "")).ToList()) a.Remove(x);
+                // New rows count as changed now, so the next sync of every POS picks them up.
+                foreach (var x in paoNew.Where(x => oIn.Contains(x.S(ptKey) ?? "")).Select(x => x.DeepClone()).OfType<JsonObject>().ToList())
                 {
-                    // New rows count as changed now, so the next sync of every POS picks them up.
-                    if (x is JsonObject ox && ox["rdLastUpdOn"] == null) ox["rdLastUpdOn"] = tNow;
+                    x["rdLastUpdOn"] = tNow;
                     a.Add(x);
                 }
             }
-            Merge("raPdt", aPdt, "rtPdtCode");
-            Merge("raPdtLng", r.Args.P("paPdtLng"), "rtPdtCode");
-            Merge("raPdtBar", r.Args.P("paPdtBar"), "rtPdtCode");
-            Merge("raPdtPackSize", r.Args.P("paPdtPackSize"), "rtPdtCode");
-            Merge("raImgPdt", r.Args.P("paImgPdt"), "rtImgRefID");
-            var aRes = J.Arr(aNew.Select(p => new JsonObject { ["rnPdtID"] = p.I("rnPdtID"), ["rtPdtCode"] = p.S("rtPdtCode"), ["rtStaPrc"] = "1" }));
-            return J.Res("1", "Added " + aNew.Count + " product(s)", "raItems", aRes);
+            Merge("raPdt", aNew, "rtPdtCode");
+            foreach (var kv in oLists) Merge(kv.Key, kv.Value, "rtPdtCode");
+            Merge("raImgPdt", aImg, "rtImgRefID");
+            return aOut;
+        });
+        var aPrice = oLists["raPdtPackSize"].Where(x => x.D("rcPdtPriceRET") > 0 && aRes.Any(p => p.S("rtStaPrc") == "1" && J.Eq(p.S("rtPdtCode"), x.S("rtPdtCode")))).ToList();
+        if (aPrice.Count > 0)
+            oStore.Change("master/PdtPrice", o =>
+            {
+                var a = (JsonArray)o;
+                foreach (var x in aPrice)
+                {
+                    foreach (var y in a.Where(y => J.Eq(y.S("rtPdtCode"), x.S("rtPdtCode")) && J.Eq(y.S("rtPunCode"), x.S("rtPunCode"))).ToList()) a.Remove(y);
+                    a.Add(new JsonObject
+                    {
+                        ["rtPdtCode"] = x.S("rtPdtCode"), ["rtPunCode"] = x.S("rtPunCode"), ["rtPplCode"] = "", ["rtPghDocNo"] = "PGPOS" + DateTime.Now.ToString("yyMMdd"),
+                        ["rtPghDocType"] = "1", ["rtPghStaAdj"] = "1", ["rdPghDStart"] = DateTime.Today.ToString("yyyy-MM-ddTHH:mm:ss"), ["rdPghDStop"] = "2099-12-31T00:00:00",
+                        ["rtPghTStart"] = "00:00", ["rtPghTStop"] = "23:59", ["rcPgdPriceRet"] = x.D("rcPdtPriceRET"),
+                        ["rdLastUpdOn"] = tNow, ["rtLastUpdBy"] = "BackOffice", ["rdCreateOn"] = tNow, ["rtCreateBy"] = "BackOffice",
+                    });
+                }
+                return 0;
+            });
+        oMq.Publish("RESADDPDT_" + r.S("ptAgnCode") + "_" + r.S("ptBchCode") + "_" + r.S("ptPosCode"), new JsonObject
+        {
+            ["ptFunction"] = "AddProduct", ["ptSource"] = "BackOffice", ["ptDest"] = "POS", ["ptData"] = aRes.ToJsonString(Store.oOut),
+        }.ToJsonString(Store.oOut));
+        return J.Res("1", "Processed " + aRes.Count + " product(s)", "raItems", aRes);
+    }
+
+    /// <summary>
+    /// POST /Product/Unit/AddUnit ([cmlReqPdtUnitInfIns]): each unit name gets a code, that of the unit
+    /// of that name and language when there is one, else the next free code; "1" with roItem
+    /// [{rtPunCode, rtPunName}], "800" when no name is given.
+    /// </summary>
+    public JsonNode AddUnit(Req r)
+    {
+        var aReq = ((r.Body as JsonArray) ?? new JsonArray(r.Body?.DeepClone())).Where(u => J.Has(u?.S("ptPunName"))).ToList();
+        if (aReq.Count == 0) return J.Res("800", "No unit name");
+        oStore.LogUpload("AddUnit", r.Path, r.Body);
+        return oStore.Change("master/PdtUnit", o =>
+        {
+            var aUnit = (JsonArray)o["raPdtUnit"];
+            var aLng = (JsonArray)o["raPdtUnitLng"];
+            var aOut = new JsonArray();
+            foreach (var u in aReq)
+            {
+                string tName = u.S("ptPunName").Trim();
+                int nLng = u.I("pnLngID") ?? 1;
+                string tCode = aLng.FirstOrDefault(l => l.I("rnLngID") == nLng && J.Eq(l.S("rtPunName"), tName))?.S("rtPunCode");
+                if (tCode == null)
+                {
+                    tCode = NextCode(aUnit.Select(x => x.S("rtPunCode")), "00001");
+                    string tBy = u.S("ptWhoUpd") ?? "BackOffice", tNow = J.Now();
+                    aUnit.Add(new JsonObject { ["rtPunCode"] = tCode, ["rtAgnCode"] = u.S("ptAgnCode"), ["rdLastUpdOn"] = tNow, ["rtLastUpdBy"] = tBy, ["rdCreateOn"] = tNow, ["rtCreateBy"] = tBy });
+                    aLng.Add(new JsonObject { ["rtPunCode"] = tCode, ["rnLngID"] = nLng, ["rtPunName"] = tName });
+                }
+                aOut.Add(new JsonObject { ["rtPunCode"] = tCode, ["rtPunName"] = tName });
+            }
+            return J.Res("1", "Success", "roItem", aOut);
         });
     }
+}
+
+/// <summary>
+/// What the back office sends a POS through RabbitMQ: one message on the default exchange to a
+/// queue the POS names (and consumes), declared as the POS declares it (not durable, not
+/// exclusive, not auto-deleted) so a reply sent before the POS listens is kept.
+/// </summary>
+public sealed class MqReply
+{
+    readonly ConnectionFactory oFactory;
+    public MqReply(string ptUri) { oFactory = new ConnectionFactory { Uri = new Uri(ptUri) }; }
+
+    /// <summary>Publishes after a short pause, so the HTTP answer reaches the POS first, as with the real back office.</summary>
+    public void Publish(string ptQueue, string ptBody) => Task.Run(async () =>
+    {
+        await Task.Delay(300);
+        try
+        {
+            using var oConn = oFactory.CreateConnection("BackOffice stand-in");
+            using var oModel = oConn.CreateModel();
+            oModel.QueueDeclare(ptQueue, false, false, false, null);
+            oModel.BasicPublish("", ptQueue, null, Encoding.UTF8.GetBytes(ptBody));
+            Console.WriteLine("MQ " + ptQueue + " <- " + ptBody);
+        }
+        catch (Exception oEx) { Console.WriteLine("MQ " + ptQueue + " not sent: " + oEx.Message); }
+    });
 }
 
 public sealed class Documents
@@ -390,9 +517,10 @@ public sealed class Documents
     // ---- Uploads (API2PSSale task URIs, /Service/Upload/AOTSaleLog ...)
 
     /// <summary>
-    /// POST .../Upload/{Name}: kept as received; sale and tax documents (database column names)
-    /// also join the sale / tax document sets under web-service names, so a later /SaleDocRefer/Data
-    /// or /Tax/Download finds them. Answer: cmlResResult with "001".
+    /// POST .../Upload/{Name}: kept as received; sale, tax, withholding-tax documents and receipts
+    /// of payment (database column names) also join their document sets under web-service names,
+    /// so a later /SaleDocRefer/Data, /Tax/Download, /WhTax/Download, /RcvPayment/Download (and the
+    /// deposits and quotations they refer to) see them. Answer: cmlResResult with "001".
     /// </summary>
     public JsonNode Upload(Req r)
     {
@@ -404,8 +532,43 @@ public sealed class Documents
         {
             if (oDoc.P("aoTPSTSalHD") is JsonArray) nDocs += Keep("sales", "aoTPSTSalHD", oDoc);
             else if (oDoc.P("aoTPSTTaxHD") is JsonArray) nDocs += Keep("taxdocs", "aoTPSTTaxHD", oDoc);
+            else if (oDoc.P("aoTPSTWhTaxHD") is JsonArray) nDocs += Keep("whtaxdocs", "aoTPSTWhTaxHD", oDoc);
+            else if (oDoc.P("aoTARTSpHD") is JsonArray) nDocs += Keep("rcvpayments", "aoTARTSpHD", oDoc);
         }
         return Res("001", "Received " + tName + (nDocs > 0 ? ", " + nDocs + " document(s)" : ""));
+    }
+
+    /// <summary>
+    /// POST /Service/Upload/File ({ptAgnCode, ptRefID, ptFileName, ptFileData as base64}): the file is
+    /// kept under data/uploads/files/{agency}/ and served at /Files/{agency}/{refid_name};
+    /// cmlResString "1" with that URL in rtData, "800" when the name or the data is missing or not base64.
+    /// </summary>
+    public JsonNode UploadFile(Req r)
+    {
+        string tName = SafeName(r.S("ptFileName")), tAgn = SafeName(r.S("ptAgnCode"));
+        byte[] aData = null;
+        try { aData = Convert.FromBase64String(r.S("ptFileData") ?? ""); } catch (FormatException) { }
+        if (tName == "_" || aData == null || aData.Length == 0) return J.Res("800", "File name or data missing");
+        if (J.Has(r.S("ptRefID"))) tName = SafeName(r.S("ptRefID") + "_" + tName);
+        Directory.CreateDirectory(Path.Combine(oStore.StateDir, "files", tAgn));
+        File.WriteAllBytes(Path.Combine(oStore.StateDir, "files", tAgn, tName), aData);
+        var oRes = J.Res("1", "Saved " + aData.Length + " bytes");
+        oRes["rtData"] = r.BaseUrl + "/Files/" + Uri.EscapeDataString(tAgn) + "/" + Uri.EscapeDataString(tName);
+        return oRes;
+    }
+
+    /// <summary>An uploaded file (GET /Files/{agency}/{name}), or null.</summary>
+    public string UploadedFile(string ptAgn, string ptName)
+    {
+        string tFile = Path.Combine(oStore.StateDir, "files", SafeName(ptAgn), SafeName(ptName));
+        return File.Exists(tFile) ? tFile : null;
+    }
+
+    /// <summary>One file-name part, no folder in it ("_" when empty).</summary>
+    static string SafeName(string ptName)
+    {
+        string t = Path.GetFileName((ptName ?? "").Replace('\\', '/')).Trim();
+        return t.Length == 0 || t == "." || t == ".." ? "_" : t;
     }
 
     static JsonObject Res(string ptCode, string ptMsg)
@@ -447,44 +610,106 @@ public sealed class Documents
         return oOut;
     }
 
-    IEnumerable<JsonNode> FindDocs(string ptSet, string ptHD, string ptDocNo, Req r, string ptDateArg, params string[] patTypeArgs)
+    /// <summary>
+    /// The documents of a set that match a request, newest first: the document number in
+    /// ptDocArg, branch, customer, agency (where the header has one), document type(s), paid status,
+    /// and the date in ptDateArg as the last day wanted (documents dated on or before it, as the
+    /// POS's date picker means "up to"); at most pnLimit / pnLimitItems of them.
+    /// </summary>
+    List<JsonNode> FindDocs(string ptSet, string ptHD, Req r, string ptDocArg, string ptDateArg, Func<JsonNode, bool> poMore = null)
     {
-        string tBch = r.S("ptBchCode"), tCst = r.S("ptCstCode"), tAgn = r.S("ptAgnCode");
+        string tDoc = r.S(ptDocArg), tBch = r.S("ptBchCode"), tCst = r.S("ptCstCode"), tAgn = r.S("ptAgnCode");
         var dDate = J.ParseDate(r.S(ptDateArg));
-        int? nType = patTypeArgs.Select(t => r.Args.I(t)).FirstOrDefault(n => n != null);
-        var aTypes = (r.Args.P("panDocType") as JsonArray)?.Select(x => (int?)x.GetValue<int>()).ToList();
+        int? nType = r.Args.I("pnDocType");
+        var aTypes = (r.Args.P("panDocType") as JsonArray)?.Select(x => x?.GetValue<int>()).ToList();
         var q = oStore.List(ptSet).Where(d =>
         {
             var h = HD(d, ptHD);
             if (h == null) return false;
-            if (J.Has(ptDocNo) && !J.Eq(h.S("rtXshDocNo"), ptDocNo)) return false;
+            if (J.Has(tDoc) && !J.Eq(h.S("rtXshDocNo"), tDoc)) return false;
             if (J.Has(tBch) && !J.Eq(h.S("rtBchCode"), tBch)) return false;
             if (J.Has(tCst) && !J.Eq(h.S("rtCstCode"), tCst)) return false;
             if (J.Has(tAgn) && J.Has(h.S("rtAgnCode")) && !J.Eq(h.S("rtAgnCode"), tAgn)) return false;
-            if (dDate.HasValue && h.Dt("rdXshDocDate")?.Date != dDate.Value.Date) return false;
+            if (dDate.HasValue && h.Dt("rdXshDocDate")?.Date > dDate.Value.Date) return false;
             if (nType.HasValue && h.I("rnXshDocType") is int n1 && n1 != nType) return false;
             if (aTypes != null && aTypes.Count > 0 && h.I("rnXshDocType") is int n2 && !aTypes.Contains(n2)) return false;
             if (J.Has(r.S("ptStaPaid")) && J.Has(h.S("rtXshStaPaid")) && !J.Eq(h.S("rtXshStaPaid"), r.S("ptStaPaid"))) return false;
-            return true;
+            return poMore == null || poMore(d);
         }).OrderByDescending(d => HD(d, ptHD).Dt("rdXshDocDate") ?? DateTime.MinValue);
-        int nLimit = r.Args.I("pnLimit") ?? 0;
+        int nLimit = r.Args.I("pnLimit") ?? r.Args.I("pnLimitItems") ?? 0;
         return nLimit > 0 ? q.Take(nLimit).ToList() : q.ToList();
     }
 
-    /// <summary>POST /Tax/Download (cmlReqTax): cmlResItem&lt;cmlResTPSTTaxDwn&gt;, "1" found, "800" not found.</summary>
-    public JsonNode TaxDownload(Req r)
+    /// <summary>The download answer: "1" with the documents merged into roItem, "800" with roItem null when none match.</summary>
+    static JsonNode DocsRes(List<JsonNode> paoDocs, string ptWhat, string ptDocNo) =>
+        paoDocs.Count == 0
+            ? J.Res("800", ptWhat + " not found" + (J.Has(ptDocNo) ? ": " + ptDocNo : ""), "roItem", null)
+            : J.Res("1", "Success", "roItem", Merge(paoDocs));
+
+    /// <summary>POST /Tax/Download (cmlReqTax): cmlResItem&lt;cmlResTPSTTaxDwn&gt;; tax invoices, credit notes (5, 10), debit notes (6, 11).</summary>
+    public JsonNode TaxDownload(Req r) =>
+        DocsRes(FindDocs("taxdocs", "aoTPSTTaxHD", r, "ptXshDocNo", "pdDocDate"), "Tax document", r.S("ptXshDocNo"));
+
+    /// <summary>POST /SaleDocRefer/Data (cmlReqSaleDwn): cmlResItemSaleDwn.</summary>
+    public JsonNode SaleDocRefer(Req r) =>
+        DocsRes(FindDocs("sales", "aoTPSTSalHD", r, "ptDocNo", "pdSaleDate"), "Sale document", r.S("ptDocNo"));
+
+    // ---- AR documents the POS picks (API2ARDoc): quotations, withholding tax, receipts of payment, deposits
+
+    /// <summary>
+    /// POST /Quotation/Download (cmlReqQuotation): cmlResItem&lt;cmlResTARTSqDwn&gt;. ptStaNoRefWhTax "1"
+    /// leaves out the quotations that a live withholding-tax certificate already refers to.
+    /// </summary>
+    public JsonNode QuotationDownload(Req r)
     {
-        var aDocs = FindDocs("taxdocs", "aoTPSTTaxHD", r.S("ptXshDocNo"), r, "pdDocDate", "pnDocType").ToList();
-        if (aDocs.Count == 0) return J.Res("800", "Tax document not found" + (J.Has(r.S("ptXshDocNo")) ? ": " + r.S("ptXshDocNo") : ""), "roItem", null);
-        return J.Res("1", "Success", "roItem", Merge(aDocs));
+        var oUsed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        if (r.S("ptStaNoRefWhTax") == "1")
+            foreach (var w in oStore.List("whtaxdocs").Where(w => HD(w, "aoTPSTWhTaxHD")?.S("rtXshStaDoc") != "3"))
+                foreach (var x in (w.P("aoTPSTWhTaxHDDocRef") as JsonArray) ?? new JsonArray())
+                    if (J.Eq(x.S("rtXshRefKey"), "QUOTATION")) oUsed.Add(x.S("rtXshRefDocNo") ?? "");
+        var aDocs = FindDocs("quotations", "aoTARTSqHD", r, "ptDocNo", "pdDocDate", d => !oUsed.Contains(HD(d, "aoTARTSqHD").S("rtXshDocNo")));
+        return DocsRes(aDocs, "Quotation", r.S("ptDocNo"));
     }
 
-    /// <summary>POST /SaleDocRefer/Data (cmlReqSaleDwn): cmlResItemSaleDwn, "1" found, "800" not found.</summary>
-    public JsonNode SaleDocRefer(Req r)
+    /// <summary>
+    /// POST /WhTax/Download (cmlReqWhTax): the certificates' lists under the POS table names
+    /// (aoTPSTWhTaxHD ..., which the POS copies into TPSTWhTax*Tmp) and again under the names of
+    /// cmlResTPSTWhTaxDwn (aoWhTaxHD ...).
+    /// </summary>
+    public JsonNode WhTaxDownload(Req r)
     {
-        var aDocs = FindDocs("sales", "aoTPSTSalHD", r.S("ptDocNo"), r, "pdSaleDate", "pnDoctype").ToList();
-        if (aDocs.Count == 0) return J.Res("800", "Sale document not found" + (J.Has(r.S("ptDocNo")) ? ": " + r.S("ptDocNo") : ""), "roItem", null);
-        return J.Res("1", "Success", "roItem", Merge(aDocs));
+        var oRes = DocsRes(FindDocs("whtaxdocs", "aoTPSTWhTaxHD", r, "ptXshDocNo", "pdDocDate"), "Withholding tax certificate", r.S("ptXshDocNo"));
+        if (oRes["roItem"] is JsonObject o)
+            foreach (var kv in o.ToList()) if (kv.Key.StartsWith("aoTPSTWhTax")) o["aoWhTax" + kv.Key.Substring(11)] = kv.Value?.DeepClone();
+        return oRes;
+    }
+
+    /// <summary>POST /RcvPayment/Download (cmlReqRcvPayment): cmlResItem&lt;cmlResRcvPaymentDwn&gt;.</summary>
+    public JsonNode RcvPaymentDownload(Req r) =>
+        DocsRes(FindDocs("rcvpayments", "aoTARTSpHD", r, "ptDocNo", "pdDocDate"), "Receipt of payment", r.S("ptDocNo"));
+
+    /// <summary>
+    /// POST /RcvDeposit/Download (cmlReqRcvDeposit): cmlResItem&lt;cmlResTARTRcvDepositDwn&gt;. What is left
+    /// of a deposit (rcXshLeft) is lowered by the uploaded receipts of payment that take it
+    /// (aoTARTSpDT rows with rnXsdInvType 2); one used up counts as referred (rnXshStaRef 1).
+    /// </summary>
+    public JsonNode RcvDepositDownload(Req r)
+    {
+        var aTaken = oStore.List("rcvpayments").Where(p => HD(p, "aoTARTSpHD")?.S("rtXshStaDoc") != "3")
+            .SelectMany(p => (p.P("aoTARTSpDT") as JsonArray) ?? new JsonArray()).Where(x => x.I("rnXsdInvType") == 2).ToList();
+        var aDocs = FindDocs("deposits", "aoTARTRcvDepositHD", r, "ptDocNo", "pdDocDate").Select(d =>
+        {
+            var oCopy = d.DeepClone();
+            var h = HD(oCopy, "aoTARTRcvDepositHD");
+            decimal cTaken = aTaken.Where(x => J.Eq(x.S("rtXsdInvNo"), h.S("rtXshDocNo"))).Sum(x => x.D("rcXsdInvPay"));
+            if (cTaken > 0)
+            {
+                h["rcXshLeft"] = Math.Max(0m, h.D("rcXshLeft") - cTaken);
+                if (h.D("rcXshLeft") == 0m) h["rnXshStaRef"] = 1;
+            }
+            return oCopy;
+        }).ToList();
+        return DocsRes(aDocs, "Deposit", r.S("ptDocNo"));
     }
 
     // ---- Sale orders (deposit orders picked at the POS): "001" found, "800" not found

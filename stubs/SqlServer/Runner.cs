@@ -74,6 +74,19 @@ CREATE OR REPLACE VIEW sys.columns AS
 CREATE OR REPLACE FUNCTION sys.scope_identity() RETURNS numeric LANGUAGE plpgsql AS $$
 BEGIN RETURN lastval(); EXCEPTION WHEN others THEN RETURN NULL; END $$;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'int4'::regtype AND casttarget = 'bool'::regtype;
+CREATE OR REPLACE VIEW sys.filegroups AS SELECT 'PRIMARY'::text AS name, 1 AS data_space_id, 'FG'::text AS type;
+CREATE OR REPLACE VIEW sys.database_files AS SELECT 1 AS file_id, 1 AS data_space_id, current_database()::text AS name,
+  current_setting('data_directory') || '/' || current_database() || '.mdf' AS physical_name, 'ROWS'::text AS type_desc;
+-- SQL Server converts a string on INSERT/UPDATE into a number, date or bit column: assignment casts do the same
+DO $$ DECLARE s text; d text; BEGIN
+  FOREACH s IN ARRAY ARRAY['text','varchar','bpchar'] LOOP
+    FOREACH d IN ARRAY ARRAY['int2','int4','int8','numeric','float4','float8','timestamp','date','bool','uuid'] LOOP
+      IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = s::regtype AND casttarget = d::regtype) THEN
+        EXECUTE format('CREATE CAST (%s AS %s) WITH INOUT AS ASSIGNMENT', s, d);
+      END IF;
+    END LOOP;
+  END LOOP;
+END $$;
 ";
         using (var cmd = new NpgsqlCommand(sql, c)) cmd.ExecuteNonQuery();
         Names.Refresh(c);
@@ -305,8 +318,8 @@ UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'int4'::regtype AND cast
                     }
                 return;
             case SetTransactionIsolationLevelStatement: case UseStatement: case SetOnOffStatement:
-            case LabelStatement:
-                return;
+            case LabelStatement: case DbccStatement: case AlterDatabaseStatement:
+                return; // nothing to do on PostgreSQL (identity columns take given values; no filegroups or DBCC)
             case ExecuteStatement ex: ExecDynamic(ex); return;
             case WaitForStatement wf:
                 if (wf.WaitForOption == WaitForOption.Delay && TimeSpan.TryParse(ToText(Eval(wf.Parameter)), CultureInfo.InvariantCulture, out var delay)) Thread.Sleep(delay);
@@ -600,6 +613,16 @@ UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'int4'::regtype AND cast
         using (var r = cmd.ExecuteReader()) while (r.Read()) set.Add(r.GetString(0));
         intColsAt = DateTime.UtcNow;
         return intCols = set;
+    }
+
+    /// <summary>Lower-case column names of a table (a #temp one too); empty if there is no such table.</summary>
+    public HashSet<string> TableColumns(string table)
+    {
+        var set = new HashSet<string>();
+        using var cmd = new NpgsqlCommand("select lower(attname) from pg_attribute where attrelid = sys.object_id(@t) and attnum > 0 and not attisdropped", pg);
+        cmd.Parameters.AddWithValue("t", table);
+        using (var r = cmd.ExecuteReader()) while (r.Read()) set.Add(r.GetString(0));
+        return set;
     }
 
     public string VarLiteral(string name) => Literal(VarValue(name));

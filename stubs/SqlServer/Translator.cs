@@ -1,6 +1,6 @@
 // Stands in for SQL Server: turns one T-SQL statement, expression or predicate (a ScriptDom
 // tree) into PostgreSQL text. It walks the tree to find the shapes that differ (TOP, hints,
-// ISNULL, CONVERT, string +, UPDATE/DELETE ... FROM, MERGE, SELECT INTO, DDL, ...) and
+// ISNULL, CONVERT, string +, UPDATE/DELETE ... FROM and TOP (n), EXISTS, MERGE, SELECT INTO, DDL, ...) and
 // rewrites those; every other token is copied, with names resolved case-insensitively
 // against the PostgreSQL catalog (tables and columns keep the case they were declared with)
 // and variables inlined as literals.
@@ -106,7 +106,8 @@ public class Translator : TSqlFragmentVisitor
             case TSqlTokenType.SingleLineComment: return "\n";
             case TSqlTokenType.MultilineComment: return " ";
             case TSqlTokenType.Semicolon: return " ";
-            case TSqlTokenType.UnicodeStringLiteral: return t.Text.Substring(1);
+            case TSqlTokenType.UnicodeStringLiteral: return DateMs(t.Text.Substring(1));
+            case TSqlTokenType.AsciiStringLiteral: return DateMs(t.Text);
             case TSqlTokenType.QuotedIdentifier: return Name(Unquote(t.Text));
             case TSqlTokenType.Identifier:
                 if (funcTok.Contains(i)) return t.Text.ToLowerInvariant();
@@ -116,6 +117,10 @@ public class Translator : TSqlFragmentVisitor
             default: return t.Text;
         }
     }
+
+    // SQL Server also reads 'yyyy-MM-dd HH:mm:ss:fff' (a colon before the milliseconds); PostgreSQL wants a dot
+    static string DateMs(string lit) =>
+        System.Text.RegularExpressions.Regex.Replace(lit, @"^('\d{4}-\d{2}-\d{2} \d{2}:\d{2}:\d{2}):(\d{1,3}')$", "$1.$2");
 
     public static string Unquote(string s) =>
         s.Length >= 2 && (s[0] == '[' || s[0] == '"') ? s.Substring(1, s.Length - 2).Replace("]]", "]").Replace("\"\"", "\"") : s;
@@ -672,10 +677,20 @@ public class Translator : TSqlFragmentVisitor
         {
             if (v is VariableReference vr && R.VarKind(vr.Name) == 'n' && KindOf(other) == 's')
                 Rw_(v, () => Runner.Literal(Runner.ToText(R.VarValue(vr.Name))));
-            if (v is IntegerLiteral il && KindOf(other) == 's') Rw_(v, () => "'" + il.Value + "'");
+            // also against a column of no known kind (a derived or CTE column): a quoted number suits text and numbers alike
+            if (v is IntegerLiteral il && (KindOf(other) == 's' || other is ColumnReferenceExpression && KindOf(other) == 'u')) Rw_(v, () => "'" + il.Value + "'");
         }
         Fix(node.FirstExpression, node.SecondExpression);
         Fix(node.SecondExpression, node.FirstExpression);
+    }
+
+    public override void Visit(InPredicate node)
+    {
+        // string_column IN (1, 2): SQL Server converts; PostgreSQL gets the numbers as strings
+        if (node.Subquery != null || KindOf(node.Expression) != 's') return;
+        foreach (var v in node.Values)
+            if (v is IntegerLiteral il) Rw_(v, () => "'" + il.Value + "'");
+            else if (v is VariableReference vr && R.VarKind(vr.Name) == 'n') Rw_(v, () => Runner.Literal(Runner.ToText(R.VarValue(vr.Name))));
     }
 
     public override void Visit(UnqualifiedJoin node)
@@ -753,16 +768,48 @@ public class Translator : TSqlFragmentVisitor
         return found;
     }
 
+    // In UPDATE/DELETE ... FROM the target stands twice in PostgreSQL (as "__t" and in the FROM list), so a
+    // bare column of the target table would be ambiguous: it is qualified with the target's FROM alias
+    void QualifyTarget(TableReference target, FromClause from, IEnumerable<TSqlFragment> scope)
+    {
+        var real = FindTarget(target, from, out var alias);
+        if (real == null) return;
+        var cols = R.TableColumns(real.SchemaObject.BaseIdentifier.Value);
+        var bare = new BareColumns();
+        foreach (var f in scope) f?.Accept(bare);
+        foreach (var c in bare.Found)
+        {
+            var n = c.MultiPartIdentifier.Identifiers[0].Value;
+            if (cols.Contains(n.ToLowerInvariant())) Rw_(c, () => Name(alias) + "." + Name(n));
+        }
+    }
+
+    class BareColumns : TSqlFragmentVisitor
+    {
+        public readonly List<ColumnReferenceExpression> Found = new();
+        public override void Visit(ColumnReferenceExpression c) { if (c.ColumnType == ColumnType.Regular && c.MultiPartIdentifier?.Identifiers.Count == 1) Found.Add(c); }
+        public override void ExplicitVisit(ScalarSubquery n) { }
+        public override void ExplicitVisit(QueryDerivedTable n) { }
+    }
+
     public override void Visit(UpdateSpecification node)
     {
-        if (node.FromClause == null) return;
+        if (node.FromClause == null && node.TopRowFilter == null) return;
+        if (node.FromClause != null)
+            QualifyTarget(node.Target, node.FromClause, node.SetClauses.Select(c => c is AssignmentSetClause a ? a.NewValue : (TSqlFragment)c)
+                .Append(node.FromClause).Append(node.WhereClause));
         Rw_(node, () =>
         {
-            var real = FindTarget(node.Target, node.FromClause, out var alias);
-            if (real == null) return "UPDATE " + Emit(node.Target) + " SET " + string.Join(", ", node.SetClauses.Select(Emit)) + " " + Emit(node.FromClause) + (node.WhereClause != null ? " " + Emit(node.WhereClause) : "");
             var sets = string.Join(", ", node.SetClauses.Select(Emit));
+            var cond = node.WhereClause?.SearchCondition != null ? " WHERE " + Emit(node.WhereClause.SearchCondition) : "";
+            var lim = node.TopRowFilter != null ? " LIMIT " + Emit(node.TopRowFilter.Expression) : "";
+            // UPDATE TOP (n): the first n rows that qualify, picked by ctid
+            if (node.FromClause == null) { var t = Emit(node.Target); return $"UPDATE {t} SET {sets} WHERE ctid IN (SELECT ctid FROM {t}{cond}{lim})"; }
+            var real = FindTarget(node.Target, node.FromClause, out var alias);
+            if (real == null) return "UPDATE " + Emit(node.Target) + " SET " + sets + " " + Emit(node.FromClause) + cond;
             var where = node.WhereClause?.SearchCondition != null ? " AND (" + Emit(node.WhereClause.SearchCondition) + ")" : "";
-            return $"UPDATE {ObjName(real.SchemaObject)} AS \"__t\" SET {sets} {Emit(node.FromClause)} WHERE \"__t\".ctid = {Name(alias)}.ctid{where}";
+            var top = lim != "" ? $" AND \"__t\".ctid IN (SELECT {Name(alias)}.ctid {Emit(node.FromClause)}{cond}{lim})" : "";
+            return $"UPDATE {ObjName(real.SchemaObject)} AS \"__t\" SET {sets} {Emit(node.FromClause)} WHERE \"__t\".ctid = {Name(alias)}.ctid{where}{top}";
         });
     }
 
@@ -770,10 +817,16 @@ public class Translator : TSqlFragmentVisitor
     {
         if (node.FromClause == null)
         {
-            // DELETE x WHERE ... (no FROM keyword) is T-SQL only
-            Rw_(node, () => "DELETE FROM " + Emit(node.Target) + (node.WhereClause != null ? " " + Emit(node.WhereClause) : ""));
+            // DELETE x WHERE ... (no FROM keyword) is T-SQL only; DELETE TOP (n) takes the first n by ctid
+            Rw_(node, () =>
+            {
+                var t = Emit(node.Target); var w = node.WhereClause != null ? " " + Emit(node.WhereClause) : "";
+                return node.TopRowFilter == null ? "DELETE FROM " + t + w
+                    : $"DELETE FROM {t} WHERE ctid IN (SELECT ctid FROM {t}{w} LIMIT {Emit(node.TopRowFilter.Expression)})";
+            });
             return;
         }
+        QualifyTarget(node.Target, node.FromClause, new TSqlFragment[] { node.FromClause, node.WhereClause });
         Rw_(node, () =>
         {
             var real = FindTarget(node.Target, node.FromClause, out var alias);

@@ -82,50 +82,6 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Runs an action; any message box it opens is closed, and the texts of the message
-        /// boxes shown meanwhile are returned (cSP logs each one as "SP_SHWoMsg : text")
-        /// </summary>
-        private static List<string> C_RUNaCloseMsg(Action poAction)
-        {
-            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyyMMdd") + ".txt");
-            long nStart = System.IO.File.Exists(tLog) ? new System.IO.FileInfo(tLog).Length : 0;
-            Timer oTimer = new Timer { Interval = 200 };
-            oTimer.Tick += (s, e) =>
-            {
-                foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (oForm.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
-                    {
-                        oForm.Close();
-                    }
-                }
-            };
-            oTimer.Start();
-            try
-            {
-                poAction();
-            }
-            finally
-            {
-                oTimer.Stop();
-                oTimer.Dispose();
-            }
-            List<string> atMsg = new List<string>();
-            if (!System.IO.File.Exists(tLog)) return atMsg;
-            using (System.IO.FileStream oStream = new System.IO.FileStream(tLog, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
-            {
-                oStream.Seek(nStart, System.IO.SeekOrigin.Begin);
-                string tNew = new System.IO.StreamReader(oStream).ReadToEnd();
-                foreach (string tLine in tNew.Split('\n'))
-                {
-                    int nAt = tLine.IndexOf("cSP : SP_SHWoMsg : ", StringComparison.Ordinal);
-                    if (nAt >= 0) atMsg.Add(tLine.Substring(nAt + 19).TrimEnd('\r'));
-                }
-            }
-            return atMsg;
-        }
-
-        /// <summary>
         /// Scan of a barcode that is nowhere yet (waiting list, local master, back office):
         /// the popup opens a new product with it and a colour picked at random
         /// </summary>
@@ -133,7 +89,7 @@ namespace TeldeVan.Tests
         {
             C_GEToField<ComboBox>(poNew, "ocbSearchBy").SelectedIndex = 0;
             C_GEToField<TextBox>(poNew, "otbScan").Text = ptBar;
-            return C_RUNaCloseMsg(() => C_CALxMethod(poNew, "ocmScan_Click"));
+            return cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poNew, "ocmScan_Click"));
         }
 
         /// <summary>
@@ -147,7 +103,7 @@ namespace TeldeVan.Tests
             C_GEToField<TextBox>(poNew, "otbFactor").Text = ptFactor;
             C_GEToField<TextBox>(poNew, "otbCostPrice").Text = ptCost;
             C_GEToField<TextBox>(poNew, "otbPrice").Text = ptPrice;
-            return C_RUNaCloseMsg(() => C_CALxMethod(poNew, "ocmAdd_Click"));
+            return cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poNew, "ocmAdd_Click"));
         }
 
         private static List<string> C_GETaGridNames(C1FlexGrid poGrid, string ptCol)
@@ -185,7 +141,7 @@ namespace TeldeVan.Tests
                     C1FlexGrid ogdBar = C_GEToField<C1FlexGrid>(oNew, "ogdBar");
                     Assert.Equal(new[] { tBar1, tBar2 }, C_GETaGridNames(ogdBar, "otbColBarcode"));
 
-                    Assert.Empty(C_RUNaCloseMsg(() => C_CALxMethod(oNew, "ocmAccept_Click")));
+                    Assert.Empty(cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oNew, "ocmAccept_Click")));
                     Assert.Equal(DialogResult.OK, oNew.DialogResult);
                 }
 
@@ -219,7 +175,7 @@ namespace TeldeVan.Tests
                     Assert.Equal("P11 Green tea", C_GEToField<TextBox>(oEdit, "otbPdtName").Text);
                     Assert.Equal(2, C_GETaGridNames(C_GEToField<C1FlexGrid>(oEdit, "ogdBar"), "otbColBarcode").Count);
                     C_GEToField<TextBox>(oEdit, "otbPdtName").Text = "P11 Jasmine tea";
-                    Assert.Empty(C_RUNaCloseMsg(() => C_CALxMethod(oEdit, "ocmAccept_Click")));
+                    Assert.Empty(cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oEdit, "ocmAccept_Click")));
                     Assert.Equal(DialogResult.OK, oEdit.DialogResult);
                 }
                 oAdd.W_GETxLoadData();
@@ -240,7 +196,7 @@ namespace TeldeVan.Tests
             {
                 Assert.Empty(C_SCNxNewBarcode(oNew, "P11EMPTY1"));
                 Assert.Empty(C_ADDxBarcode(oNew, "P11EMPTY1", "P11PC", "P11 Piece", "1", "1", "2"));
-                List<string> atMsg = C_RUNaCloseMsg(() => C_CALxMethod(oNew, "ocmAccept_Click"));
+                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oNew, "ocmAccept_Click"));
                 Assert.Single(atMsg);
                 Assert.Contains(cVB.oVB_GBResource.GetString("tMsgReqPdtName"), atMsg[0]);
                 Assert.NotEqual(DialogResult.OK, oNew.DialogResult);

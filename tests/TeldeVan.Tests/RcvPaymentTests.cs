@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -163,6 +164,181 @@ namespace TeldeVan.Tests
                     TextBox otbAmount = (TextBox)oPay.Controls.Find("otbAmount", true).First();
                     Assert.Equal(100m, Convert.ToDecimal(otbAmount.Text));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Call a private handler (button click ...) of a screen.
+        /// </summary>
+        private static void C_CALxMethod(object poObj, string ptName, object poSender = null)
+        {
+            poObj.GetType().GetMethod(ptName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .Invoke(poObj, new object[] { poSender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The pay-type button of wPaymentDoc for a pay function of the seeded list (cVB.oVB_PayType):
+        /// named "ocm-" + its code and flags, as W_GETxPaymentType names it.
+        /// </summary>
+        private static Button C_GEToPayButton(string ptCallByName)
+        {
+            cmlTPSMFunc oFunc = cVB.oVB_PayType.First(oPay => oPay.FTGdtCallByName == ptCallByName && oPay.FNLngID == cVB.nVB_Language);
+            return new Button { Name = "ocm-" + oFunc.FTSysCode, Tag = oFunc.FTGdtCallByName, Text = oFunc.FTGdtName };
+        }
+
+        /// <summary><c>nW_Step</c> Pay steps done on the payment screen (0 none, 1 currency, 2 cash).</summary>
+        private int nW_Step;
+        /// <summary><c>bW_Rate</c> The currency popup was answered.</summary>
+        private bool bW_Rate;
+
+        /// <summary>
+        /// Once wPaymentDoc is open: pay in the currency, then 500.00 in cash.
+        /// </summary>
+        private void C_PRCxPayTick()
+        {
+            Forms.wPaymentDoc oPay = Application.OpenForms.OfType<Forms.wPaymentDoc>().FirstOrDefault(oForm => oForm.Visible);
+            if (oPay == null || nW_Step != 0) return;
+            nW_Step = 1;
+            C_CALxMethod(oPay, "ocmPaymentType_Click", C_GEToPayButton("C_KBDxCurrency"));
+            Assert.Equal(330m, cVB.cVB_AmtTotalCal);
+            oPay.Controls.Find("otbAmount", true).First().Text = "500.00";
+            C_CALxMethod(oPay, "ocmPaymentType_Click", C_GEToPayButton("C_KBDxCash"));
+            nW_Step = 2;
+        }
+
+        /// <summary>
+        /// Answer the currency popup (wChooseRate) with 20 US dollars; a timer of its own, as the
+        /// pay step that opened it waits for it.
+        /// </summary>
+        private void C_PRCxRateTick()
+        {
+            wChooseRate oRate = Application.OpenForms.OfType<wChooseRate>().FirstOrDefault(oForm => oForm.Visible);
+            if (oRate != null && !bW_Rate)
+            {
+                bW_Rate = true;
+                // three currencies a page: the next page until US dollar shows
+                System.Windows.Forms.Control oTile = null;
+                for (int nPage = 0; nPage < 10 && oTile == null; nPage++)
+                {
+                    oTile = oRate.Controls.Find("olaRteCode", true).FirstOrDefault(oLa => oLa.Text == "USD");
+                    if (oTile == null) C_CALxMethod(oRate, "ocmNext_Click");
+                }
+                while (!(oTile is TeldeVan.Control.uExchangeRate)) oTile = oTile.Parent;
+                C_CALxMethod(oTile, "uExchangeRate_Click");
+                oRate.Controls.Find("otbAmt", true).First().Text = "20";
+                C_CALxMethod(oRate, "ocmAccept_Click");
+            }
+        }
+
+        /// <summary>
+        /// A step that failed leaves no popup waiting: the payment popups are cancelled.
+        /// </summary>
+        private static void C_PRCxCancelPopups()
+        {
+            foreach (Form oForm in Application.OpenForms.Cast<Form>().Where(oForm => oForm is wChooseRate || oForm is Forms.wPaymentDoc).ToList())
+            {
+                oForm.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>
+        /// JOBS 9 and 10 end to end: Receive Payment numbers a new receipt; Payment opens wPaymentDoc on
+        /// 1,000.00 due; 20 US dollars from wChooseRate (33.50) pay 670.00, then 500.00 cash pays the
+        /// remaining 330.00 with 170.00 change; the receipt is written to TARTSpHD paid in full with
+        /// both pay lines, and printed.
+        /// </summary>
+        [Fact]
+        public void ocmPayment_PaysInCurrencyAndCashAndWritesReceipt()
+        {
+            cDatabase oDB = new cDatabase();
+            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
+            {
+                oRcv.Show();
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.Matches("^RPT9[0-9]{5}$", tDocNo);
+                // the documents gathered come to 1,000.00, all of it paid now
+                ((Label)oRcv.Controls.Find("olaNetTotalAmt", true).First()).Text = "1,000.00";
+                ((TextBox)oRcv.Controls.Find("otbPayAmt", true).First()).Text = "1,000.00";
+
+                nW_Step = 0;
+                bW_Rate = false;
+                Exception oTickEx = null;
+                Timer oRateTimer = new Timer { Interval = 200 };
+                oRateTimer.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        C_PRCxRateTick();
+                    }
+                    catch (Exception oEx)
+                    {
+                        oTickEx = oTickEx ?? oEx;
+                        C_PRCxCancelPopups();
+                    }
+                };
+                Timer oTimer = new Timer { Interval = 200 };
+                oTimer.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        C_PRCxPayTick();
+                    }
+                    catch (Exception oEx)
+                    {
+                        oTickEx = oTickEx ?? oEx;
+                        C_PRCxCancelPopups();
+                    }
+                };
+                oRateTimer.Start();
+                oTimer.Start();
+                List<string> atMsg;
+                try
+                {
+                    atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmPayment_Click"));
+                }
+                finally
+                {
+                    oTimer.Stop();
+                    oTimer.Dispose();
+                    oRateTimer.Stop();
+                    oRateTimer.Dispose();
+                }
+
+                Assert.Null(oTickEx);
+                Assert.True(bW_Rate);
+                Assert.Equal(2, nW_Step);
+                Assert.Empty(atMsg);
+                Assert.Equal(170m, cVB.cVB_Change);
+                DataTable oHD = oDB.C_GEToDataTablePrm("SELECT FTXshStaDoc, FTXshStaPaid, FCXshMnyCsh, FCXshPay FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
+                Assert.Single(oHD.Rows);
+                Assert.Equal("1", oHD.Rows[0]["FTXshStaDoc"]);
+                Assert.Equal("3", oHD.Rows[0]["FTXshStaPaid"]);
+                Assert.Equal(1000m, Convert.ToDecimal(oHD.Rows[0]["FCXshPay"]));
+                DataTable oRC = oDB.C_GEToDataTablePrm("SELECT FTRcvCode, FTRteCode, FCXrcFAmt, FCXrcNet, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc ORDER BY FNXrcSeqNo", new { ptDoc = tDocNo });
+                Assert.Equal(2, oRC.Rows.Count);
+                Assert.Equal("USD", oRC.Rows[0]["FTRteCode"]);
+                Assert.Equal(20m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));
+                Assert.Equal(670m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(330m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
+                Assert.Equal(170m, Convert.ToDecimal(oRC.Rows[1]["FCXrcChg"]));
+            }
+        }
+
+        /// <summary>
+        /// JOBS 9 cancel: cancelling the receipt on the screen writes it to TARTSpHD with state 3.
+        /// </summary>
+        [Fact]
+        public void ocmCancel_WritesReceiptCancelled()
+        {
+            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
+            {
+                oRcv.Show();
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.False(string.IsNullOrEmpty(tDocNo));
+
+                cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmCancel_Click"));
+
+                Assert.Equal("3", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }
         }
     }

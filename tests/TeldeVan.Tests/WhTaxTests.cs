@@ -85,6 +85,31 @@ namespace TeldeVan.Tests
             }
         }
 
+        /// <summary>
+        /// Create from a quotation only the back office holds (/Quotation/Download of the
+        /// stand-in): the download lands in the TARTSq*Tmp tables with every field of its models
+        /// and its two lines come onto the screen
+        /// </summary>
+        [Fact]
+        public void W_DATxLoadQuotation_FromBackOffice()
+        {
+            cVB.tVB_API2ARDoc = System.Configuration.ConfigurationManager.AppSettings["API2ARDoc"];
+            cVB.tVB_AgnCode = "00001";
+            cVB.tVB_BchCode = "00001";
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("UPDATE TCNMPdt SET FTPdtStaAlwWHTax = '1' WHERE FTPdtCode IN ('P0001', 'P0002')", null);
+            using (wWhTax oForm = new wWhTax())
+            {
+                bool bLoaded = false;
+                cTestUI.C_RUNaCloseMsg(() => bLoaded = oForm.W_DATxLoadQuotation("SQ0000124000001"));
+                Assert.True(bLoaded);
+                Assert.Equal("09:30", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshDocTime FROM TARTSqHDTmp WHERE FTXshDocNo = 'SQ0000124000001'", null));
+                Assert.Equal(2, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TARTSqDTTmp WHERE FTXshDocNo = 'SQ0000124000001'", null));
+                C1.Win.C1FlexGrid.C1FlexGrid oGrid = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oForm, "ogdDataPdt");
+                Assert.Equal(2, oGrid.Rows.Count - oGrid.Rows.Fixed);
+            }
+        }
+
         /// <summary>A line removed from the grid leaves no WHT: totals go back to zero.</summary>
         [Fact]
         public void W_DATxDeletePdt_TotalsAgain()

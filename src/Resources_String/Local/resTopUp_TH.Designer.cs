@@ -51,7 +51,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Available.
+        ///   Looks up a localized string similar to ยอดคงเหลือ.
         /// </summary>
         internal static string tAvailable {
             get {
@@ -60,7 +60,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Balance :.
+        ///   Looks up a localized string similar to ยอดคงเหลือ :.
         /// </summary>
         internal static string tBalance {
             get {
@@ -69,7 +69,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cancel.
+        ///   Looks up a localized string similar to ยกเลิก.
         /// </summary>
         internal static string tCancel {
             get {
@@ -78,7 +78,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cancel Amt :.
+        ///   Looks up a localized string similar to ยอดยกเลิก :.
         /// </summary>
         internal static string tCancelAmt {
             get {
@@ -87,7 +87,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card Name :.
+        ///   Looks up a localized string similar to ชื่อบัตร :.
         /// </summary>
         internal static string tCardName {
             get {
@@ -96,7 +96,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card No. Help.
+        ///   Looks up a localized string similar to หมายเลขบัตร.
         /// </summary>
         internal static string tCardNo {
             get {
@@ -105,7 +105,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card Type :.
+        ///   Looks up a localized string similar to ประเภทบัตร :.
         /// </summary>
         internal static string tCardType {
             get {
@@ -114,7 +114,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No.
+        ///   Looks up a localized string similar to ไม่ใช่.
         /// </summary>
         internal static string tCmdCancel {
             get {
@@ -123,7 +123,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Yes.
+        ///   Looks up a localized string similar to ใช่.
         /// </summary>
         internal static string tCmdConfirm {
             get {
@@ -132,7 +132,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No.
+        ///   Looks up a localized string similar to ไม่ใช่.
         /// </summary>
         internal static string tCmdNo {
             get {
@@ -141,7 +141,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Amount.
+        ///   Looks up a localized string similar to จำนวนเงิน.
         /// </summary>
         internal static string tColAmt {
             get {
@@ -150,7 +150,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Balance.
+        ///   Looks up a localized string similar to ยอดคงเหลือ.
         /// </summary>
         internal static string tColBalan {
             get {
@@ -159,7 +159,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Detail.
+        ///   Looks up a localized string similar to รายละเอียด.
         /// </summary>
         internal static string tColDetail {
             get {
@@ -168,7 +168,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Sales Deposit.
+        ///   Looks up a localized string similar to เงินมัดจำ.
         /// </summary>
         internal static string tDeposit {
             get {
@@ -177,7 +177,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Exp Date :.
+        ///   Looks up a localized string similar to วันหมดอายุ :.
         /// </summary>
         internal static string tExp {
             get {
@@ -186,7 +186,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to History.
+        ///   Looks up a localized string similar to ประวัติ.
         /// </summary>
         internal static string tHistory {
             get {
@@ -195,8 +195,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot Cancel Transfer.
-        ///กรุณาติดต่อ cashier.
+        ///   Looks up a localized string similar to ไม่สามารถยกเลิกการโอนได้ กรุณาติดต่อ cashier.
         /// </summary>
         internal static string tMsgCantBack {
             get {
@@ -205,7 +204,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card has been Discard.
+        ///   Looks up a localized string similar to บัตรถูกยกเลิกแล้ว.
         /// </summary>
         internal static string tMsgCrdCancel {
             get {
@@ -214,8 +213,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to This card is expired.
-        ///Please contact cashier.
+        ///   Looks up a localized string similar to บัตรหมดอายุ กรุณาติดต่อ cashier.
         /// </summary>
         internal static string tMsgCrdExp {
             get {
@@ -224,7 +222,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card Inactive.
+        ///   Looks up a localized string similar to บัตรไม่พร้อมใช้งาน.
         /// </summary>
         internal static string tMsgCrdInactive {
             get {
@@ -233,8 +231,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to This card has expired value.
-        ///Please contact cashier.
+        ///   Looks up a localized string similar to มูลค่าในบัตรหมดอายุ กรุณาติดต่อ cashier.
         /// </summary>
         internal static string tMsgCrdValueExp {
             get {
@@ -243,7 +240,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card holder name :.
+        ///   Looks up a localized string similar to ชื่อผู้ถือบัตร :.
         /// </summary>
         internal static string tName {
             get {
@@ -252,7 +249,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No.
+        ///   Looks up a localized string similar to ไม่ใช่.
         /// </summary>
         internal static string tNo {
             get {
@@ -261,7 +258,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Net Payment :.
+        ///   Looks up a localized string similar to ยอดชำระสุทธิ :.
         /// </summary>
         internal static string tPayment {
             get {
@@ -270,7 +267,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Promotion Deposit.
+        ///   Looks up a localized string similar to มัดจำโปรโมชั่น.
         /// </summary>
         internal static string tPdtDeposit {
             get {
@@ -279,7 +276,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Qty.
+        ///   Looks up a localized string similar to จำนวน.
         /// </summary>
         internal static string tQty {
             get {
@@ -288,7 +285,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Total Qty.
+        ///   Looks up a localized string similar to จำนวนรวม.
         /// </summary>
         internal static string tQtyUnit {
             get {
@@ -297,7 +294,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Amount.
+        ///   Looks up a localized string similar to จำนวนเงิน.
         /// </summary>
         internal static string tQuick {
             get {
@@ -306,7 +303,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Receive.
+        ///   Looks up a localized string similar to รับเงิน.
         /// </summary>
         internal static string tReceived {
             get {
@@ -315,7 +312,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card Type :.
+        ///   Looks up a localized string similar to ประเภทบัตร :.
         /// </summary>
         internal static string tStaCrdType {
             get {
@@ -324,7 +321,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Total balance.
+        ///   Looks up a localized string similar to ยอดคงเหลือรวม.
         /// </summary>
         internal static string tTitleColBalance {
             get {
@@ -333,7 +330,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Balance.
+        ///   Looks up a localized string similar to ยอดคงเหลือ.
         /// </summary>
         internal static string tTitleColBeforeBal {
             get {
@@ -342,7 +339,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Pay.
+        ///   Looks up a localized string similar to ชำระ.
         /// </summary>
         internal static string tTitleColBeforePay {
             get {
@@ -351,7 +348,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Card No.
+        ///   Looks up a localized string similar to หมายเลขบัตร.
         /// </summary>
         internal static string tTitleColCardNo {
             get {
@@ -360,7 +357,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to By.
+        ///   Looks up a localized string similar to โดย.
         /// </summary>
         internal static string tTitleColCashier {
             get {
@@ -369,7 +366,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Date.
+        ///   Looks up a localized string similar to วันที่.
         /// </summary>
         internal static string tTitleColDate {
             get {
@@ -378,7 +375,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Pay.
+        ///   Looks up a localized string similar to ชำระ.
         /// </summary>
         internal static string tTitleColPay {
             get {
@@ -387,7 +384,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Promotion.
+        ///   Looks up a localized string similar to โปรโมชั่น.
         /// </summary>
         internal static string tTitleColPromo {
             get {
@@ -396,7 +393,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Return.
+        ///   Looks up a localized string similar to คืน.
         /// </summary>
         internal static string tTitleColReturn {
             get {
@@ -405,7 +402,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No.
+        ///   Looks up a localized string similar to ลำดับ.
         /// </summary>
         internal static string tTitleColSeq {
             get {
@@ -414,7 +411,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Shop.
+        ///   Looks up a localized string similar to ร้านค้า.
         /// </summary>
         internal static string tTitleColShop {
             get {
@@ -423,7 +420,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Topup.
+        ///   Looks up a localized string similar to เติมเงิน.
         /// </summary>
         internal static string tTitleColTopup {
             get {
@@ -432,7 +429,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Total.
+        ///   Looks up a localized string similar to รวม.
         /// </summary>
         internal static string tTitleColTotal {
             get {
@@ -441,7 +438,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Total Balance.
+        ///   Looks up a localized string similar to ยอดคงเหลือรวม.
         /// </summary>
         internal static string tTitleColTotalBalance {
             get {
@@ -450,7 +447,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Type.
+        ///   Looks up a localized string similar to ประเภท.
         /// </summary>
         internal static string tTitleColType {
             get {
@@ -459,7 +456,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Value.
+        ///   Looks up a localized string similar to มูลค่า.
         /// </summary>
         internal static string tTitleColValue {
             get {
@@ -468,7 +465,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Void Promotion.
+        ///   Looks up a localized string similar to ยกเลิกโปรโมชั่น.
         /// </summary>
         internal static string tTitleColVoidPromo {
             get {
@@ -477,7 +474,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Void Topup.
+        ///   Looks up a localized string similar to ยกเลิกการเติมเงิน.
         /// </summary>
         internal static string tTitleColVoidTopup {
             get {
@@ -486,7 +483,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Void Topup Transfer ?.
+        ///   Looks up a localized string similar to ยกเลิกการเติมเงิน ?.
         /// </summary>
         internal static string tTitleVoidTopupL {
             get {
@@ -495,7 +492,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Topup.
+        ///   Looks up a localized string similar to เติมเงิน.
         /// </summary>
         internal static string tTopup {
             get {
@@ -504,7 +501,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Total :.
+        ///   Looks up a localized string similar to รวม :.
         /// </summary>
         internal static string tTotal {
             get {
@@ -513,7 +510,7 @@ namespace TeldeVan.Resources_String.Local {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Value :.
+        ///   Looks up a localized string similar to มูลค่า :.
         /// </summary>
         internal static string tValue {
             get {

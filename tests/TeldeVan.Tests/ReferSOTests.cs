@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Resources;
+using TeldeVan.Class;
+using TeldeVan.Models.Webservice.Respond.SaleOrder;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Sale-order reference (JOBS 14): open orders of the branch from the back office, one order
+    /// loaded by its number, reserved and freed again
+    /// </summary>
+    public class ReferSOTests
+    {
+        private const string tC_SO = "SO0000124000002";
+
+        public ReferSOTests()
+        {
+            cTestMQ.C_OPNxDB();
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.tVB_API2ARDoc = System.Configuration.ConfigurationManager.AppSettings["API2ARDoc"];
+            cVB.tVB_AgnCode = "00001";
+            cVB.tVB_BchCode = "00001";
+        }
+
+        private static List<string> C_GETaOpenOrders(string ptCst)
+        {
+            List<cmlDataOrdersByList> aoList = null;
+            cTestUI.C_RUNaCloseMsg(() => aoList = new cReferSO().C_GETaOrdersByList(ptCst));
+            return aoList.Select(oItem => oItem.rtDocNo).ToList();
+        }
+
+        /// <summary>
+        /// JOBS 14: the order is listed, loaded by its number, reserved (no longer listed) and
+        /// cancelled (listed again)
+        /// </summary>
+        [Fact]
+        public void Orders_ListLoadReserveCancel()
+        {
+            Assert.Contains(tC_SO, C_GETaOpenOrders(""));
+
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc(tC_SO);
+            Assert.Equal(tC_SO, cVB.tVB_RefDocNo);
+            Assert.Equal(tC_SO, cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshDocNo);
+            Assert.Equal("1", cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshStaPrcDoc);
+
+            try
+            {
+                Assert.True(oRefer.C_PRCbOrdersReserve(tC_SO));
+                Assert.DoesNotContain(tC_SO, C_GETaOpenOrders(""));
+            }
+            finally
+            {
+                Assert.True(oRefer.C_PRCbOrdersCancel(tC_SO));
+            }
+            Assert.Contains(tC_SO, C_GETaOpenOrders(""));
+        }
+
+        /// <summary>
+        /// An order already reserved cannot be reserved again: the cashier is told it failed
+        /// </summary>
+        [Fact]
+        public void OrdersReserve_AlreadyReserved_IsRefusedWithMessage()
+        {
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc(tC_SO);
+            Assert.True(oRefer.C_PRCbOrdersReserve(tC_SO));
+            try
+            {
+                bool bAgain = true;
+                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => bAgain = oRefer.C_PRCbOrdersReserve(tC_SO));
+                Assert.False(bAgain);
+                Assert.Equal(new[] { "Failure" }, atMsg);
+            }
+            finally
+            {
+                oRefer.C_PRCbOrdersCancel(tC_SO);
+            }
+        }
+
+        /// <summary>
+        /// Cancelling an order that is not reserved fails without a message
+        /// </summary>
+        [Fact]
+        public void OrdersCancel_NotReserved_FailsSilently()
+        {
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc(tC_SO);
+            bool bCancel = true;
+            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => bCancel = oRefer.C_PRCbOrdersCancel(tC_SO)));
+            Assert.False(bCancel);
+        }
+
+        /// <summary>
+        /// A customer with no open order: "No data" and an empty list
+        /// </summary>
+        [Fact]
+        public void OrdersByList_CustomerWithoutOrders_NoDataMessage()
+        {
+            List<cmlDataOrdersByList> aoList = null;
+            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => aoList = new cReferSO().C_GETaOrdersByList("NOSUCHCST"));
+            Assert.Empty(aoList);
+            Assert.Equal(new[] { "No data" }, atMsg);
+        }
+
+        /// <summary>
+        /// An unknown order number: "No data" and the order loaded before stays
+        /// </summary>
+        [Fact]
+        public void OrdersByDoc_Unknown_NoDataAndPreviousOrderKept()
+        {
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc(tC_SO);
+            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => oRefer.C_GETxOrdersByDoc("SO-NONE"));
+            Assert.Equal(new[] { "No data" }, atMsg);
+            Assert.Equal(tC_SO, cVB.tVB_RefDocNo);
+        }
+
+        /// <summary>
+        /// Back office not reachable: "Connect fail." and no list
+        /// </summary>
+        [Fact]
+        public void OrdersByList_BackOfficeOffline_ConnectFailAndNull()
+        {
+            cVB.tVB_API2ARDoc = "http://127.0.0.1:5999";
+            List<cmlDataOrdersByList> aoList = new List<cmlDataOrdersByList>();
+            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => aoList = new cReferSO().C_GETaOrdersByList(""));
+            Assert.Null(aoList);
+            Assert.Equal(new[] { "Connect fail." }, atMsg);
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using TeldeVan.Class;
+using TeldeVan.Models.Database;
+using TeldeVan.Models.Webservice.Respond.CardType;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Master-data download (JOBS 3): the task list from the back office (stubs/BackOffice,
+    /// data/tasks.json), each task's table loaded through the SQL Server stand-in
+    /// </summary>
+    public class SyncDataTests
+    {
+        public SyncDataTests()
+        {
+            // settings as the start loads them, then the downloaded configuration (page size ...)
+            Program.C_GETxConfig();
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+            Program.C_GETxStoredSetting();
+            new cConfig().C_GETxConfig();
+        }
+
+        #region Helpers
+
+        /// <summary>
+        /// Runs the download as wProgress does: the download tasks of TSysSyncData, the ones the
+        /// back office says to run, C_PRCxSyncDwn; waits for the run to complete
+        /// </summary>
+        private static List<cmlTSysSyncData> C_PRCaRunDownload()
+        {
+            // this POS: branch 00001 of agency 00001 (stubs/BackOffice/data/master/Branch.json); set
+            // before each run, since a run reloads the stored settings at its end
+            cVB.tVB_AgnCode = "00001";
+            cVB.tVB_BchCode = "00001";
+            cVB.tVB_UsrCode = "SYNCTEST";
+            cVB.bVB_StaDeleteSync = false;
+            cSyncData oSync = new cSyncData();
+            List<cmlTSysSyncData> aoTable = oSync.C_GETaTableSyncDB(1).Where(oItem => oItem.FTSynTable_L == "API2PSMaster").ToList();
+            List<cmlTSysSyncData> aoSync = aoTable.Count > 0 ? oSync.C_GETaTableSync(aoTable) : new List<cmlTSysSyncData>();
+            if (aoSync.Count == 0) return aoSync;
+
+            using (ManualResetEvent oDone = new ManualResetEvent(false))
+            {
+                cVB.nVB_SyncSuccess = 0;
+                cVB.nVB_SyncMax = aoSync.Count;
+                oSync.C_PRCxSyncDwn(aoSync, "", (s, e) => { }, (s, e) => oDone.Set());
+                Assert.True(oDone.WaitOne(TimeSpan.FromMinutes(3)), "download not complete in 3 minutes");
+            }
+            return aoSync;
+        }
+
+        /// <summary>
+        /// Rows of a query as text, one line a row (for comparing two runs)
+        /// </summary>
+        private static List<string> C_GETaRows(string ptSql)
+        {
+            DataTable oTbl = new cDatabase().C_GEToDataQuery(ptSql);
+            Assert.NotNull(oTbl);
+            return oTbl.Rows.Cast<DataRow>().Select(oRow => string.Join("|", oRow.ItemArray.Select(oVal => Convert.ToString(oVal)))).ToList();
+        }
+
+        private const string tC_Branch = "SELECT B.FTBchCode, B.FTAgnCode, B.FTBchStaHQ, B.FDLastUpdOn, L.FNLngID, L.FTBchName FROM TCNMBranch B INNER JOIN TCNMBranch_L L ON L.FTBchCode = B.FTBchCode WHERE B.FTBchCode IN ('00001','00002') ORDER BY B.FTBchCode, L.FNLngID";
+        private const string tC_CardType = "SELECT C.FTCtyCode, C.FCCtyDeposit, C.FNCtyExpirePeriod, C.FDLastUpdOn, L.FNLngID, L.FTCtyName FROM TFNMCardType C INNER JOIN TFNMCardType_L L ON L.FTCtyCode = C.FTCtyCode WHERE C.FTCtyCode IN ('001','002') ORDER BY C.FTCtyCode, L.FNLngID";
+        private const string tC_Product = "SELECT P.FTPdtCode, P.FTPdtStaActive, P.FDLastUpdOn, L.FNLngID, L.FTPdtName FROM TCNMPdt P INNER JOIN TCNMPdt_L L ON L.FTPdtCode = P.FTPdtCode WHERE P.FTPdtCode IN ('P0001','P0002','P0003') ORDER BY P.FTPdtCode, L.FNLngID";
+        private const string tC_Barcode = "SELECT FTPdtCode, FTBarCode, FTPunCode FROM TCNMPdtBar WHERE FTPdtCode IN ('P0001','P0002','P0003') ORDER BY FTPdtCode, FTBarCode";
+        private const string tC_Price = "SELECT FTPdtCode, FTPunCode, FCPgdPriceRet FROM TCNTPdtPrice4PDT WHERE FTPghDocNo = 'PG2024000001' ORDER BY FTPdtCode";
+
+        #endregion
+
+        [Fact]
+        public void SyncDwn_TasksOfBackOffice_LoadBranchCardTypeProduct_SecondRunLeavesThem()
+        {
+            // a POS that never synced: none of the rows of the data files, no last-sync date
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETxDataQuery("DELETE FROM TCNMBranch_L WHERE FTBchCode IN ('00001','00002')");
+            oDB.C_SETxDataQuery("DELETE FROM TCNMBranch WHERE FTBchCode IN ('00001','00002')");
+            oDB.C_SETxDataQuery("DELETE FROM TFNMCardType_L WHERE FTCtyCode IN ('001','002')");
+            oDB.C_SETxDataQuery("DELETE FROM TFNMCardType WHERE FTCtyCode IN ('001','002')");
+            oDB.C_SETxDataQuery("DELETE FROM TCNMPdtBar WHERE FTPdtCode IN ('P0001','P0002','P0003')");
+            oDB.C_SETxDataQuery("DELETE FROM TCNMPdt_L WHERE FTPdtCode IN ('P0001','P0002','P0003')");
+            oDB.C_SETxDataQuery("DELETE FROM TCNMPdt WHERE FTPdtCode IN ('P0001','P0002','P0003')");
+            oDB.C_SETxDataQuery("DELETE FROM TCNTPdtPrice4PDT WHERE FTPghDocNo = 'PG2024000001'");
+            oDB.C_SETxDataQuery("UPDATE TSysSyncData SET FDSynLast = NULL WHERE FNSynSeqNo IN (2, 25, 37, 72, 73)");
+
+            // first run: every download task of the back office's list
+            List<cmlTSysSyncData> aoRun1 = C_PRCaRunDownload();
+            foreach (int nSeq in new[] { 2, 25, 37, 73 }) Assert.Contains(aoRun1, oItem => oItem.FNSynSeqNo == nSeq);
+
+            List<string> atBranch = C_GETaRows(tC_Branch);
+            Assert.Equal(4, atBranch.Count);
+            Assert.Contains(atBranch, t => t.StartsWith("00001|00001|1|") && t.EndsWith("|2|Head Office"));
+            Assert.Contains(atBranch, t => t.StartsWith("00002|00001|2|") && t.EndsWith("|2|Siam Branch"));
+
+            List<string> atCardType = C_GETaRows(tC_CardType);
+            Assert.Equal(4, atCardType.Count);
+            Assert.Contains(atCardType, t => t.StartsWith("001|50") && t.EndsWith("|2|Cash card"));
+            Assert.Contains(atCardType, t => t.StartsWith("002|0") && t.EndsWith("|2|Staff card"));
+
+            List<string> atProduct = C_GETaRows(tC_Product);
+            Assert.Equal(6, atProduct.Count);
+            Assert.Contains(atProduct, t => t.StartsWith("P0001|1|") && t.EndsWith("|1|Drinking water 600 ml"));
+            List<string> atBarcode = C_GETaRows(tC_Barcode);
+            Assert.Contains("P0001|8850000000011|00001", atBarcode);
+            List<string> atPrice = C_GETaRows(tC_Price);
+            Assert.Equal(3, atPrice.Count);
+            Assert.StartsWith("P0002|00001|189", atPrice[1]);
+
+            // each task keeps the date it synced to
+            Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (2, 25, 37, 73) AND FDSynLast IS NULL"));
+
+            // second run, no change at the back office: the branch and card type tasks are not
+            // listed again (products may be, when another test adds one there), rows as they were
+            List<cmlTSysSyncData> aoRun2 = C_PRCaRunDownload();
+            Assert.DoesNotContain(aoRun2, oItem => oItem.FNSynSeqNo == 2 || oItem.FNSynSeqNo == 25);
+            Assert.Equal(atBranch, C_GETaRows(tC_Branch));
+            Assert.Equal(atCardType, C_GETaRows(tC_CardType));
+            Assert.Equal(atProduct, C_GETaRows(tC_Product));
+            Assert.Equal(atBarcode, C_GETaRows(tC_Barcode));
+            Assert.Equal(atPrice, C_GETaRows(tC_Price));
+        }
+
+        [Fact]
+        public void DwnCardType_RecordTheTableCannotTake_ReturnsFalseAndLeavesTable()
+        {
+            List<string> atBefore = C_GETaRows("SELECT FTCtyCode, FTCtyName FROM TFNMCardType_L ORDER BY FTCtyCode, FNLngID");
+            cmlResItemOfcmlResCardTypeDwn oDwn = new cmlResItemOfcmlResCardTypeDwn
+            {
+                rtCode = "1",
+                roItem = new cmlResCardTypeDwn
+                {
+                    // a card type code longer than the table's code column
+                    raCardType = new List<cmlResInfoCardType> { new cmlResInfoCardType { rtCtyCode = "CARD-TYPE-CODE-TOO-LONG", rdLastUpdOn = DateTime.Now } },
+                    raCardTypeLng = new List<cmlResInfoCardTypeLng> { new cmlResInfoCardTypeLng { rtCtyCode = "CARD-TYPE-CODE-TOO-LONG", rnLngID = 1, rtCtyName = "Too long" } },
+                }
+            };
+            MethodInfo oMethod = typeof(cSyncData).GetMethod("C_DWNbCardType", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool bResult = (bool)oMethod.Invoke(new cSyncData(), new object[] { oDwn });
+
+            Assert.False(bResult);
+            Assert.Equal(atBefore, C_GETaRows("SELECT FTCtyCode, FTCtyName FROM TFNMCardType_L ORDER BY FTCtyCode, FNLngID"));
+        }
+    }
+}

@@ -1,0 +1,231 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Net.Http;
+using System.Resources;
+using System.Threading;
+using Newtonsoft.Json.Linq;
+using TeldeVan.Class;
+using TeldeVan.Forms;
+using TeldeVan.Models.Webservice.Respond.Card;
+using TeldeVan.Popup.wTopUpPop;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Card top-up (JOBS 11): card info, top-up, void, history and slip (wTopUp, wTopUpPop, cCard)
+    /// against the wallet of the back-office stand-in (card C000000011) and the SQL Server stand-in.
+    /// </summary>
+    public class TopUpTests
+    {
+        private const string tC_Card = "C000000011";
+
+        public TopUpTests()
+        {
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                Program.C_GETxConfig();
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.tVB_PosCode = "T11";
+            cVB.tVB_BchCode = "B11";
+            cVB.tVB_ShpCode = "";
+            cVB.tVB_UsrCode = "tester";
+            cVB.tVB_PosRegNo = "REG11";
+            cVB.nVB_PrnSlipMaster = 0;
+            cVB.nVB_PrnSlipCopy = 0;
+            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TFNTCrdTopUpHD'", null);
+            foreach (string tType in new[] { "3", "4" })
+            {
+                oDB.C_SETnDataQueryPrm("INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear, FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)"
+                    + " VALUES ('TFNTCrdTopUpHD', @ptType, '1', @ptChar, '1', '1', '0', '0', '0', '1', '00000')", new { ptType = tType, ptChar = tType == "3" ? "TU" : "TV" });
+            }
+            oDB.C_SETnDataQueryPrm("DELETE FROM TFNTCrdPmtColTmp WHERE FTCtyCode IN ('001', 'T11')", null);
+        }
+
+        /// <summary>Balance of the card in the wallet (/Card/CardInfo).</summary>
+        private static decimal C_GETcWalletBalance()
+        {
+            using (HttpClient oHttp = new HttpClient())
+            {
+                string tJson = oHttp.PostAsync(cVB.tVB_API2FNWallet + "/Card/CardInfo", new StringContent("{\"ptCrdCode\":\"" + tC_Card + "\",\"pnLngID\":2}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+                return JObject.Parse(tJson).Value<decimal>("rcCardAmt");
+            }
+        }
+
+        /// <summary>
+        /// JOBS 11 card info: a card the wallet knows comes back with its balance; an unknown card
+        /// comes back without a code, which wTopUp and wStoreDebit take as "not found".
+        /// </summary>
+        [Fact]
+        public void C_GETxCardInfo_KnownCardHasBalance_UnknownHasNoCode()
+        {
+            cmlResCrdInfoData oInfo = new cCard().C_GETxCardInfo(tC_Card);
+            Assert.Equal(tC_Card, oInfo.rtCrdCode);
+            Assert.Equal("001", oInfo.rtCtyCode);
+            Assert.Equal(C_GETcWalletBalance(), oInfo.rcCardAmt);
+            Assert.Equal("1", cCard.tC_CheckStatus);
+
+            Assert.Null(new cCard().C_GETxCardInfo("NO-SUCH-CARD").rtCrdCode);
+        }
+
+        /// <summary>
+        /// JOBS 11 top-up, history and void through wTopUp: the document is numbered from TCNTAuto,
+        /// moved to TFNTCrdTopUpHD complete, the wallet's balance grows by value + promotion, the
+        /// history lists it, and its void takes it back.
+        /// </summary>
+        [Fact]
+        public void W_PRCbTopUp_NumbersWritesBooksListsAndVoids()
+        {
+            cDatabase oDB = new cDatabase();
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                decimal cBefore = cVB.oVB_CardInfo.rcCardAmt;
+
+                Assert.True(oW.W_PRCbTopUp(100m, 10m, 0m, "PMT11", ""));
+                string tDocNo = cVB.tVB_DocNoPrn;
+                Assert.Matches("^TUB11T11-[0-9]{5}$", tDocNo);
+                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = 'B11' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                Assert.Equal(0, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + cCard.tC_TblTopUpHD + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                Assert.Equal(100m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCTxnValue FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc AND FTTxnDocType = '1'", new { ptDoc = tDocNo }));
+                // The next document follows the one completed.
+                Assert.Equal(int.Parse(tDocNo.Substring(tDocNo.Length - 5)) + 1, int.Parse(cVB.tVB_DocNo.Substring(cVB.tVB_DocNo.Length - 5)));
+
+                // As the background upload of C_PRCbSetComplete (booked once per document).
+                new cCard().C_PRCxSyncUldTopUp();
+                Assert.Equal(cBefore + 110m, C_GETcWalletBalance());
+                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = 'B11' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+
+                // History: the newest movement is the top-up of this document.
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                new cCard().C_GETxCardHistory(tC_Card, 10);
+                using (wTopUpPop oHis = new wTopUpPop("C_KBDxCardHistory", "History"))
+                {
+                    var oGrid = (C1.Win.C1FlexGrid.C1FlexGrid)oHis.Controls.Find("ogdCardHis", true).Single();
+                    Assert.True(oGrid.Rows.Count > 1);
+                    Assert.Equal(100m, Convert.ToDecimal(oGrid.GetData(1, oGrid.Cols["otbColAmt"].Index)));
+                    Assert.Equal(10m, Convert.ToDecimal(oGrid.GetData(1, oGrid.Cols["otbColPmt"].Index)));
+                }
+
+                // Void: the popup allows it (last movement is a top-up) with its value and promotion.
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                oW.W_GETxHistory();
+                using (wTopUpPop oVoid = new wTopUpPop("C_KBDxVoidCardTopUp", "Void"))
+                {
+                    Assert.Equal("1", oVoid.tW_TypeDoc);
+                    Assert.Equal(100m, oVoid.cW_VoidTopup);
+                    Assert.Equal(10m, oVoid.cW_VoidPmt);
+                    Assert.True(oW.W_PRCbVoid(oVoid.cW_VoidTopup, oVoid.cW_VoidPmt, oVoid.cW_NoRefund));
+                }
+                Assert.Matches("^TVB11T11-[0-9]{5}$", cVB.tVB_DocNoPrn);
+                new cCard().C_PRCxSyncUldTopUp();
+                Assert.Equal(cBefore, C_GETcWalletBalance());
+                oW.Hide();
+            }
+        }
+
+        /// <summary>
+        /// JOBS 11 slip: a top-up document printed through a print controller gives a page with its
+        /// number, its line and a Code 128 barcode of the number.
+        /// </summary>
+        [Fact]
+        public void C_PRNxSlip_PrintsNumberLinesAndBarcode()
+        {
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                oW.W_PRCxNewDoc(3);
+                oW.W_SETxDoc(100m, 10m, "PMT11", "", 100m, "");
+                cVB.tVB_DocNoPrn = cVB.tVB_DocNo;
+                cVB.oVB_CardType = new DataTable();
+                cVB.oVB_CardType.Columns.Add("FTDesc");
+                cVB.oVB_CardType.Columns.Add("FTAmount");
+                cVB.oVB_CardType.Rows.Add(tC_Card, "");
+                cVB.nVB_ChkShowBarQR = 1;
+
+                // The data the slip draws (header, the card line, pay lines).
+                cCard.C_GETxDataPrint();
+                Assert.Equal(1, cCard.oDbSetPri.Tables[1].Rows.Count);
+                Assert.Equal(tC_Card, cCard.oDbSetPri.Tables[1].Rows[0]["FTCrdCode"]);
+
+                Bitmap oPage = null;
+                using (PrintDocument oPD = new PrintDocument())
+                {
+                    PreviewPrintController oCtl = new PreviewPrintController();
+                    oPD.PrintController = oCtl;
+                    oPD.DefaultPageSettings.PaperSize = new PaperSize("Slip", 300, 900);
+                    oPD.PrintPage += (s, e) => cCard.C_PRNxSlip(e.Graphics);
+                    try
+                    {
+                        oPD.Print();
+                        oPage = new Bitmap(oCtl.GetPreviewPageInfo()[0].Image);
+                    }
+                    catch (InvalidPrinterException)
+                    {
+                        // No printer known to the system: the page is drawn on a bitmap of its size.
+                        oPage = new Bitmap(300, 900);
+                        using (Graphics oG = Graphics.FromImage(oPage))
+                        {
+                            oG.Clear(Color.White);
+                            cCard.C_PRNxSlip(Graphics.FromImage(oPage));
+                        }
+                    }
+                }
+
+                var oReader = new ZXing.BarcodeReader { Options = new ZXing.Common.DecodingOptions { PossibleFormats = new[] { ZXing.BarcodeFormat.CODE_128 }, TryHarder = true } };
+                ZXing.Result oBar = oReader.Decode(oPage);
+                Assert.NotNull(oBar);
+                Assert.Equal(cVB.tVB_DocNoPrn, oBar.Text);
+                oW.Hide();
+            }
+        }
+
+        /// <summary>
+        /// Promotion rule: FCPmcAmtGet per whole FCPmcAmtPay paid; the flags "2" make the paid steps
+        /// and the bonus not refundable; no promotion of the card type gives 0.
+        /// </summary>
+        [Fact]
+        public void C_PRCcPromotion_BonusPerWholeStepAndNoRefund()
+        {
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("INSERT INTO TFNTCrdPmtColTmp (FTBchCode, FTPmhDocNo, FDPmhDocDate, FTPmhDocType, FDPmhDStart, FDPmhDStop, FTPmhTStart, FTPmhTStop, FTPmhStaAlwRetMnyPay, FTPmhStaAlwRetMnyGet, FTCtyCode, FCPmcAmtPay, FCPmcAmtGet, FTPmhName, FTPmcRefIn)"
+                + " VALUES ('B11', 'PMT11', @pdNow, '1', @pdStart, @pdStop, '00:00:00', '23:59:59', '2', '2', 'T11', 100, 10, 'Ten per hundred', 'CPN11')",
+                new { pdNow = DateTime.Now, pdStart = DateTime.Now.AddDays(-1), pdStop = DateTime.Now.AddDays(1) });
+
+            decimal cBonus = new cCard().C_PRCcPromotion("T11", 250m, out string tPmtDocNo, out decimal cNoRfn, out string tCoupon, out string tDocType);
+            Assert.Equal(20m, cBonus);
+            Assert.Equal("PMT11", tPmtDocNo);
+            Assert.Equal(220m, cNoRfn);
+            Assert.Equal("CPN11", tCoupon);
+            Assert.Equal("1", tDocType);
+
+            Assert.Equal(0m, new cCard().C_PRCcPromotion("NONE", 250m, out tPmtDocNo, out cNoRfn, out tCoupon, out tDocType));
+            Assert.Equal("", tPmtDocNo);
+            Assert.Equal(0m, cNoRfn);
+        }
+
+        /// <summary>
+        /// Pre-/post-paid rule: both are the checkout value of the card read last, whatever is paid.
+        /// </summary>
+        [Fact]
+        public void C_GETxPrePaidPostPaid_AreCardCheckout()
+        {
+            cmlResCrdInfoData oInfo = new cCard().C_GETxCardInfo(tC_Card);
+            Assert.True(oInfo.rcCardCheckout > 0);
+            Assert.Equal(oInfo.rcCardCheckout, new cCard().C_GETxPrePaid(100m, oInfo.rcCardAmt, 10m, 0m));
+            Assert.Equal(oInfo.rcCardCheckout, new cCard().C_GETxPostPaid(100m, oInfo.rcCardAmt + 110m, 10m, 0m));
+        }
+    }
+}
