@@ -87,6 +87,19 @@ namespace TeldeVan
             cVB.tVB_APIHeader = ConfigurationManager.AppSettings["APIHeader"] ?? cVB.tVB_APIHeader;
             cVB.tVB_AgnKeyAPI = ConfigurationManager.AppSettings["AgnKeyAPI"];
             cVB.tVB_ModeURL = ConfigurationManager.AppSettings["ModeURL"] ?? "Production";
+            //RabbitMQ of the head office, the branch and the master data
+            cVB.tVB_HQMQHost = ConfigurationManager.AppSettings["HQMQHost"];
+            cVB.tVB_HQMQUsr = ConfigurationManager.AppSettings["HQMQUsr"];
+            cVB.tVB_HQMQPwd = ConfigurationManager.AppSettings["HQMQPwd"];
+            cVB.tVB_HQMQVirtual = ConfigurationManager.AppSettings["HQMQVirtual"];
+            cVB.tVB_BCHMQHost = ConfigurationManager.AppSettings["BCHMQHost"];
+            cVB.tVB_BCHMQUsr = ConfigurationManager.AppSettings["BCHMQUsr"];
+            cVB.tVB_BCHMQPwd = ConfigurationManager.AppSettings["BCHMQPwd"];
+            cVB.tVB_BCHMQVirtual = ConfigurationManager.AppSettings["BCHMQVirtual"];
+            cVB.tVB_MasterMQHost = ConfigurationManager.AppSettings["MasterMQHost"];
+            cVB.tVB_MasterMQUsr = ConfigurationManager.AppSettings["MasterMQUsr"];
+            cVB.tVB_MasterMQPwd = ConfigurationManager.AppSettings["MasterMQPwd"];
+            cVB.tVB_MasterMQVirtual = ConfigurationManager.AppSettings["MasterMQVirtual"];
             int.TryParse(ConfigurationManager.AppSettings["Language"], out cVB.nVB_Language);
             cVB.tVB_UUID = C_GETtUUID();
         }
