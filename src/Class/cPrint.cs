@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -30,43 +31,57 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Draw the receipt of documents: branch, number and date, customer, the documents paid,
-        /// the totals and the pay lines.
+        /// Lines of the receipt of documents, top to bottom: branch, number and date, customer,
+        /// the documents paid, the totals and the pay lines. Each line is { left text, right text,
+        /// "B" when bold }.
+        /// </summary>
+        public static List<string[]> C_GETaRcvPaymentSlip(cRcvPayment poRcv)
+        {
+            List<string[]> atLine = new List<string[]>();
+            cSP oSP = new cSP();
+            Func<decimal?, string> C_FMTtAmt = pcAmt => oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(pcAmt), cVB.nVB_DecShow);
+            atLine.Add(new[] { cVB.tVB_BchName ?? cVB.tVB_BchCode, "", "B" });
+            atLine.Add(new[] { cRcvPayment.tC_DocNo, cRcvPayment.dC_DocDate.ToString("dd/MM/yyyy HH:mm"), "" });
+            atLine.Add(new[] { poRcv.oC_SpHDCst == null ? "" : (poRcv.oC_SpHD.FTCstCode + " " + poRcv.oC_SpHDCst.FTXshCtrName), "", "" });
+            atLine.Add(new[] { new string('-', 60), "", "" });
+            foreach (var oDT in (poRcv.aoC_SpDT ?? new List<Models.Database.cmlTARTSpDT>()).OrderBy(oItem => oItem.FNXsdSeqNo))
+            {
+                atLine.Add(new[] { oDT.FTXsdInvNo, C_FMTtAmt(oDT.FCXsdInvPay), "" });
+            }
+            atLine.Add(new[] { new string('-', 60), "", "" });
+            atLine.Add(new[] { "Total", C_FMTtAmt(poRcv.oC_SpHD.FCXshTotal), "" });
+            atLine.Add(new[] { "WHT", C_FMTtAmt(poRcv.oC_SpHD.FCXshWht), "" });
+            atLine.Add(new[] { "Amount", C_FMTtAmt(poRcv.oC_SpHD.FCXshAmt), "B" });
+            foreach (var oRC in (poRcv.aoC_SpRC ?? new List<Models.Database.cmlTARTSpRC>()).OrderBy(oItem => oItem.FNXrcSeqNo))
+            {
+                atLine.Add(new[] { oRC.FTRcvName + " " + oRC.FTXrcRefNo1, C_FMTtAmt(oRC.FCXrcAmt), "" });
+                if (Convert.ToDecimal(oRC.FCXrcChg) > 0) atLine.Add(new[] { "Change", C_FMTtAmt(oRC.FCXrcChg), "" });
+            }
+            return atLine;
+        }
+
+        /// <summary>
+        /// Draw the receipt of documents (the lines of C_GETaRcvPaymentSlip) on a printed page.
         /// </summary>
         public static void C_PRNxRcvPaymentSlip(Graphics poGraphic, cRcvPayment poRcv)
         {
             try
             {
-                cSP oSP = new cSP();
-                Font oFont = new Font("Tahoma", 8F);
-                Font oBold = new Font("Tahoma", 9F, FontStyle.Bold);
-                int nY = 10, nW = 270;
-                Action<string, string, Font> C_DRWxLine = (ptLeft, ptRight, poFont) =>
+                using (Font oFont = new Font("Tahoma", 8F))
+                using (Font oBold = new Font("Tahoma", 9F, FontStyle.Bold))
                 {
-                    poGraphic.DrawString(ptLeft ?? "", poFont, Brushes.Black, 5, nY);
-                    if (!string.IsNullOrEmpty(ptRight))
+                    int nY = 10, nW = 270;
+                    foreach (string[] atLine in C_GETaRcvPaymentSlip(poRcv))
                     {
-                        SizeF oSize = poGraphic.MeasureString(ptRight, poFont);
-                        poGraphic.DrawString(ptRight, poFont, Brushes.Black, nW - oSize.Width, nY);
+                        Font oLineFont = atLine[2] == "B" ? oBold : oFont;
+                        poGraphic.DrawString(atLine[0] ?? "", oLineFont, Brushes.Black, 5, nY);
+                        if (!string.IsNullOrEmpty(atLine[1]))
+                        {
+                            SizeF oSize = poGraphic.MeasureString(atLine[1], oLineFont);
+                            poGraphic.DrawString(atLine[1], oLineFont, Brushes.Black, nW - oSize.Width, nY);
+                        }
+                        nY += (int)oLineFont.GetHeight(poGraphic) + 2;
                     }
-                    nY += (int)poFont.GetHeight(poGraphic) + 2;
-                };
-                C_DRWxLine(cVB.tVB_BchName ?? cVB.tVB_BchCode, "", oBold);
-                C_DRWxLine(cRcvPayment.tC_DocNo, cRcvPayment.dC_DocDate.ToString("dd/MM/yyyy HH:mm"), oFont);
-                C_DRWxLine(poRcv.oC_SpHDCst == null ? "" : (poRcv.oC_SpHD.FTCstCode + " " + poRcv.oC_SpHDCst.FTXshCtrName), "", oFont);
-                C_DRWxLine(new string('-', 60), "", oFont);
-                foreach (var oDT in (poRcv.aoC_SpDT ?? new System.Collections.Generic.List<Models.Database.cmlTARTSpDT>()).OrderBy(oItem => oItem.FNXsdSeqNo))
-                {
-                    C_DRWxLine(oDT.FTXsdInvNo, oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(oDT.FCXsdInvPay), cVB.nVB_DecShow), oFont);
-                }
-                C_DRWxLine(new string('-', 60), "", oFont);
-                C_DRWxLine("Total", oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(poRcv.oC_SpHD.FCXshTotal), cVB.nVB_DecShow), oFont);
-                C_DRWxLine("WHT", oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(poRcv.oC_SpHD.FCXshWht), cVB.nVB_DecShow), oFont);
-                C_DRWxLine("Amount", oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(poRcv.oC_SpHD.FCXshAmt), cVB.nVB_DecShow), oBold);
-                foreach (var oRC in (poRcv.aoC_SpRC ?? new System.Collections.Generic.List<Models.Database.cmlTARTSpRC>()).OrderBy(oItem => oItem.FNXrcSeqNo))
-                {
-                    C_DRWxLine(oRC.FTRcvName + " " + oRC.FTXrcRefNo1, oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(oRC.FCXrcAmt), cVB.nVB_DecShow), oFont);
-                    if (Convert.ToDecimal(oRC.FCXrcChg) > 0) C_DRWxLine("Change", oSP.SP_SETtDecShwSve(1, Convert.ToDecimal(oRC.FCXrcChg), cVB.nVB_DecShow), oFont);
                 }
             }
             catch (Exception oEx)

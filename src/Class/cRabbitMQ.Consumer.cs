@@ -18,6 +18,7 @@ namespace TeldeVan.Class
         private IConnection oC_Conn;
         private IModel oC_Model;
         private string tC_Queue;
+        private volatile bool bC_Closed;
 
         /// <summary>
         /// Start consuming a queue on the MQ of cVB.oVB_RabbitMQConfig (the branch MQ when none is set).
@@ -50,6 +51,7 @@ namespace TeldeVan.Class
                 EventingBasicConsumer oConsumer = new EventingBasicConsumer(oC_Model);
                 oConsumer.Received += (oSender, oArgs) =>
                 {
+                    if (bC_Closed) return;
                     cVB.tVB_MsgResponse = Encoding.UTF8.GetString(oArgs.Body.ToArray());
                     oEv_Jump?.Invoke(this, EventArgs.Empty);
                 };
@@ -66,17 +68,25 @@ namespace TeldeVan.Class
         /// </summary>
         public void C_DISxDisConnect()
         {
-            try
-            {
-                if (oC_Model != null && oC_Model.IsOpen) oC_Model.Close();
-                if (oC_Conn != null && oC_Conn.IsOpen) oC_Conn.Close();
-            }
-            catch (Exception oEx)
-            {
-                new cLog().C_WRTxLog("cRabbitMQ", "C_DISxDisConnect(" + tC_Queue + ") : " + oEx.Message, true);
-            }
+            // Callers disconnect from inside oEv_Jump; RabbitMQ.Client 6 blocks when a channel is
+            // closed on its own consumer thread, so the close runs on another thread.
+            bC_Closed = true;
+            IModel oModel = oC_Model;
+            IConnection oConn = oC_Conn;
             oC_Model = null;
             oC_Conn = null;
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                try
+                {
+                    if (oModel != null && oModel.IsOpen) oModel.Close();
+                    if (oConn != null && oConn.IsOpen) oConn.Close();
+                }
+                catch (Exception oEx)
+                {
+                    new cLog().C_WRTxLog("cRabbitMQ", "C_DISxDisConnect(" + tC_Queue + ") : " + oEx.Message, true);
+                }
+            });
         }
     }
 }

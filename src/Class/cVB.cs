@@ -202,7 +202,7 @@ namespace TeldeVan.Class
         public static int nVB_OptionSyncLog;
         public static int nVB_PaperSize;
         public static int nVB_PdtPerPage;
-        public static int nVB_PdtRow;
+        public static int nVB_PdtRow = 500;
         public static int nVB_PrnRefundCopy;
         public static int nVB_PrnRefundMaster;
         public static int nVB_PrnSNPdt;

@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Stimulsoft.Report;
+using Stimulsoft.Report.Dictionary;
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Popup.All;
@@ -107,29 +111,58 @@ namespace TeldeVan.Forms
         }
 
         /// <summary>
-        /// Print the saved document: the slip drawn by W_PRNxDrawTax is shown in a print preview,
-        /// from which it is printed; the print count of the document goes up by one.
+        /// Print the saved document through the report preview (wReportPreview, mode 1 full tax,
+        /// 2 credit note): the report carries the document's header, lines, payments and address
+        /// as data and the variables the preview reads (SP_tDocNo, SP_tDocBch, SP_tGrdStr,
+        /// SP_tStaPrn = earlier prints + 1, so 1 is the original). Printing from the preview
+        /// raises the document's print count (cVB.tVB_DocNoResetPrint) as wReportPreview does.
+        /// The report stand-in has no templates: the report's template is written to a temporary
+        /// file and loaded from there, so the preview can load its copies from the same file.
         /// </summary>
         private void ocmPrint_Click(object sender, EventArgs e)
         {
             try
             {
-                using (PrintDocument oDoc = new PrintDocument())
+                W_GETxDataTax();
+                cVB.tVB_DocNoResetPrint = oW_TaxHD.FTXshDocNo;
+
+                string tRptFile = Path.Combine(Path.GetTempPath(), "TeldeVan_FullTax.mrt");
+                using (StiReport oTemplate = new StiReport { ReportName = "FullTax" })
                 {
-                    oDoc.DocumentName = oW_Tax.tC_TaxDocNo;
-                    oDoc.PrintPage += (s, ePage) =>
+                    oTemplate.Dictionary.Databases.Add(new StiSqlDatabase("SaleInv", cVB.tVB_ConStr));
+                    oTemplate.Save(tRptFile);
+                }
+
+                using (StiReport oReport = new StiReport())
+                {
+                    oReport.Load(tRptFile);
+                    oReport.Dictionary.Variables["SP_nLang"].ValueObject = cVB.nVB_Language;
+                    oReport.Dictionary.Variables["nLanguage"].ValueObject = cVB.nVB_Language;
+                    oReport.Dictionary.Variables["SP_tCompCode"].ValueObject = cVB.tVB_CmpCode;
+                    oReport.Dictionary.Variables["SP_tCmpBch"].ValueObject = cVB.tVB_HQBchCode;
+                    oReport.Dictionary.Variables["SP_nAddSeq"].ValueObject = "1";
+                    oReport.Dictionary.Variables["SP_tDocNo"].ValueObject = oW_TaxHD.FTXshDocNo;
+                    oReport.Dictionary.Variables["SP_tDocBch"].ValueObject = oW_TaxHD.FTBchCode;
+                    oReport.Dictionary.Variables["SP_tGrdStr"].ValueObject = otbGrandTxt.Text;
+                    oReport.Dictionary.Variables["SP_tStaPrn"].ValueObject = ((oW_TaxHD.FNXshDocPrint ?? 0) + 1).ToString();
+
+                    cDatabase oDatabase = new cDatabase();
+                    var oPrm = new { ptDocNo = oW_TaxHD.FTXshDocNo };
+                    foreach (string tTable in new[] { "TPSTTaxHD", "TPSTTaxDT", "TPSTTaxRC", "TPSTTaxHDAddress" })
                     {
-                        W_PRNxDrawTax(ePage.Graphics);
-                        ePage.HasMorePages = false;
-                    };
-                    using (PrintPreviewDialog oPreview = new PrintPreviewDialog())
+                        DataTable oTbl = oDatabase.C_GEToDataTablePrm("SELECT * FROM " + tTable + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
+                        if (oTbl == null) continue;
+                        oTbl.TableName = tTable;
+                        oReport.RegData(oTbl);
+                    }
+
+                    PrinterSettings oPrnSetting = new PrinterSettings();
+                    if (!string.IsNullOrEmpty(cVB.tVB_PrinterName)) oPrnSetting.PrinterName = cVB.tVB_PrinterName;
+                    using (wReportPreview oPreview = new wReportPreview(oW_TaxHD.FNXshDocType == 5 ? 2 : 1, oReport, oPrnSetting))
                     {
-                        oPreview.Document = oDoc;
                         oPreview.ShowDialog();
                     }
                 }
-                cVB.tVB_DocNoResetPrint = oW_Tax.tC_TaxDocNo;
-                oW_Tax.C_PRCxIncreasePrnCount();
             }
             catch (Exception oEx)
             {

@@ -400,6 +400,12 @@ public sealed class Master
                 if (!J.Has(x.S("rtPdtCode")) && oCodeOf.TryGetValue(x.S("rnPdtID") ?? "", out var tCode)) x["rtPdtCode"] = tCode;
             foreach (var x in aImg)
                 if (oCodeOf.TryGetValue(x.S("rtImgRefID") ?? "", out var tCode)) x["rtImgRefID"] = tCode;
+            // The back office numbers a product's barcodes (FNBarRefSeq) when the POS sends none
+            foreach (var g in oLists["raPdtBar"].GroupBy(x => x.S("rtPdtCode") ?? ""))
+            {
+                int nSeq = 0;
+                foreach (var x in g) { nSeq++; if (!J.Has(x.S("rnBarRefSeq"))) x["rnBarRefSeq"] = nSeq; }
+            }
             var oOk = new HashSet<string>(aNew.Where(p => !oWhy.ContainsKey(p)).Select(p => p.S("rtPdtCode")), StringComparer.OrdinalIgnoreCase);
             var aOut = J.Arr(aNew.Select(p => new JsonObject
             {

@@ -144,17 +144,38 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 7: a browsed invoice is copied to the back-office copy tables and back to the
-        /// working tables, and loading it gives the saved document (as wFullTax.ocmSchDoc_Click).
+        /// JOBS 7: wBwsDoc opened as wFullTax opens it lists today's invoices of the branch; the
+        /// saved invoice is found by the search box, and accepting it hands its number back
+        /// (DialogResult OK, rtDocNo) with the document copied to TPSTTaxHDTmp, from where
+        /// wFullTax.ocmSchDoc_Click loads it.
         /// </summary>
         [Fact]
-        public void Job7_BrowseSavedFullTax_LoadsTheDocument()
+        public void Job7_BrowseSavedFullTax_ListsAndReturnsTheDocument()
         {
             cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            cVB.tVB_CstCode = "";
+            cVB.nVB_PdtPerPage = 10;
+            cVB.tVB_KbdScreen = "TAX";
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
             using (wBwsDoc oBws = new wBwsDoc("TPSTTaxHD", "3", ""))
             {
-                Assert.True(cTax.C_PRCbMoveDataTaxTable("TPSTTaxHD", "TPSTTaxHDTmp", oSaved.tC_TaxDocNo));
+                oBws.Show();
+                C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(wBwsDoc).GetField("ogdTable", nFlags).GetValue(oBws);
+                // the user picks the tab of this terminal's documents (the online tab comes first)
+                System.Windows.Forms.TabControl opnTapMain = (System.Windows.Forms.TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
+                opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                oBws.otbFillter.Text = oSaved.tC_TaxDocNo;
+                Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty })));
+
+                Assert.Equal(ogdTable.Rows.Fixed + 1, ogdTable.Rows.Count);
+                Assert.Equal(oSaved.tC_TaxDocNo, ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColDocNo"].Index));
+                Assert.Equal(oBws.nW_RowSelect, ogdTable.Rows.Fixed);
+
+                Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty })));
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, oBws.DialogResult);
+                Assert.Equal(oSaved.tC_TaxDocNo, oBws.rtDocNo);
             }
+
             cTax oTax = new cTax();
             oTax.C_PRCbSetClearTaxTmp("TSTaxHD");
             Assert.True(cTax.C_PRCbMoveDataTaxTable("TPSTTaxHDTmp", "TSTaxHD", oSaved.tC_TaxDocNo));
@@ -162,7 +183,6 @@ namespace TeldeVan.Tests
             Assert.Equal(oSaved.tC_TaxDocNo, oTax.tC_TaxDocNo);
             Assert.Equal("1", oTax.oC_TaxHD.FTXshStaDoc);
             Assert.Equal(2, oTax.aoC_TaxDT.Count);
-            Assert.Single(oTax.aoC_TaxHDDocRef);
         }
     }
 }

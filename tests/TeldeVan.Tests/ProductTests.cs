@@ -185,6 +185,61 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// JOBS 12: the product list's send uploads a new product to the back office; on its reply
+        /// (RabbitMQ) the waiting rows go and the product comes back from the back office with its
+        /// code, barcode and price
+        /// </summary>
+        [Fact]
+        public void AddPdt_Submit_UploadsAndSyncsBack()
+        {
+            C_SETxProducts();
+            // The back office sends today's earlier uploads again, their barcodes without
+            // FNBarRefSeq, which the download's replace cannot match: those go first
+            new cDatabase().C_SETnDataQueryPrm("DELETE FROM TCNMPdtBar WHERE FTBarCode LIKE 'P11U%'", null);
+            string tBar = "P11U" + DateTime.Now.ToString("HHmmssfff");
+            using (wAddPdt oAdd = new wAddPdt())
+            {
+                using (wNewPdt oNew = new wNewPdt(oAdd, 0))
+                {
+                    Assert.Empty(C_SCNxNewBarcode(oNew, tBar));
+                    C_GEToField<TextBox>(oNew, "otbPdtName").Text = "P11 Oolong tea";
+                    Assert.Empty(C_ADDxBarcode(oNew, tBar, "P11PC", "P11 Piece", "1", "20", "35"));
+                    Assert.Empty(cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oNew, "ocmAccept_Click")));
+                }
+                oAdd.Show();
+                oAdd.W_GETxLoadData();
+                C1FlexGrid ogdList = C_GEToField<C1FlexGrid>(oAdd, "ogdBar");
+                // Only this product is sent
+                for (int nRow = ogdList.Rows.Fixed; nRow < ogdList.Rows.Count; nRow++)
+                {
+                    ogdList.SetData(nRow, ogdList.Cols["ockColSel"].Index, Convert.ToString(ogdList.GetData(nRow, ogdList.Cols["otbColPdtName"].Index)) == "P11 Oolong tea");
+                }
+                cDatabase oDB = new cDatabase();
+                string tSqlBar = "SELECT P.FTPdtCode FROM TCNMPdtBar B INNER JOIN TCNMPdt P ON P.FTPdtCode = B.FTPdtCode WHERE B.FTBarCode = @ptBar";
+                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() =>
+                {
+                    C_CALxMethod(oAdd, "ocmSubmit_Click");
+                    DateTime dEnd = DateTime.Now.AddSeconds(20);
+                    while (DateTime.Now < dEnd && (C_GEToField<ProgressBar>(oAdd, "opgWait").Value < 100 || string.IsNullOrEmpty(oDB.C_GEToDataQueryPrm<string>(tSqlBar, new { ptBar = tBar }))))
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                });
+                // The reply came through the queue and was taken as a success
+                Assert.Equal(100, C_GEToField<ProgressBar>(oAdd, "opgWait").Value);
+                Assert.Contains(C_GEToField<ResourceManager>(oAdd, "oW_ResourceSync").GetString("tSuccess"), atMsg);
+                Assert.Equal(0, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TMPMPdt WHERE FTCreateBy = @ptUsr", new { ptUsr = tC_Usr }));
+                Assert.DoesNotContain("P11 Oolong tea", C_GETaGridNames(ogdList, "otbColPdtName"));
+                string tCode = oDB.C_GEToDataQueryPrm<string>(tSqlBar, new { ptBar = tBar });
+                // The back office's code came back with the synced product, its name and price
+                Assert.Matches("^P[0-9]+$", tCode);
+                Assert.Equal("P11 Oolong tea", oDB.C_GEToDataQueryPrm<string>("SELECT FTPdtName FROM TCNMPdt_L WHERE FTPdtCode = @ptCode", new { ptCode = tCode }));
+                Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCPgdPriceRet FROM TCNTPdtPrice4PDT WHERE FTPdtCode = @ptCode AND FTPunCode = 'P11PC'", new { ptCode = tCode }));
+            }
+        }
+
+        /// <summary>
         /// A product without a name is refused with the code's own message and nothing is saved
         /// </summary>
         [Fact]

@@ -325,6 +325,41 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// JOBS 9 print: the receipt slip printed on a page (cRcvPayment prints it through
+        /// System.Drawing.Printing) carries the number, customer, the documents paid, the total
+        /// and the pay line with its change.
+        /// </summary>
+        [Fact]
+        public void C_PRNxRcvPaymentSlip_PrintsReceiptData()
+        {
+            cRcvPayment oRcv = C_GEToReceipt("RPT9PRN1");
+            oRcv.oC_SpHD.FTCstCode = "C09";
+            oRcv.oC_SpHDCst = new cmlTARTSpHDCst { FTXshCtrName = "Somchai" };
+            oRcv.aoC_SpDT = new List<cmlTARTSpDT>
+            {
+                new cmlTARTSpDT { FNXsdSeqNo = 2, FTXsdInvNo = "CN9-0001", FCXsdInvPay = -20m },
+                new cmlTARTSpDT { FNXsdSeqNo = 1, FTXsdInvNo = "SL9-0001", FCXsdInvPay = 120m },
+            };
+            oRcv.aoC_SpRC = new List<cmlTARTSpRC> { new cmlTARTSpRC { FNXrcSeqNo = 1, FTRcvName = "Cash", FCXrcAmt = 150m, FCXrcChg = 50m } };
+
+            List<string> atLine = cPrint.C_GETaRcvPaymentSlip(oRcv).Select(atCol => (atCol[0] + "|" + atCol[1]).Trim()).ToList();
+            Assert.StartsWith("RPT9PRN1|", atLine[1]);
+            Assert.Equal("C09 Somchai|", atLine[2]);
+            Assert.True(atLine.IndexOf("SL9-0001|120.00") < atLine.IndexOf("CN9-0001|-20.00"));
+            Assert.Contains("Total|100.00", atLine);
+            Assert.True(atLine.IndexOf("Change|50.00") == atLine.IndexOf("Cash |150.00") + 1);
+
+            // The page the print handler draws is not blank.
+            using (System.Drawing.Bitmap oPage = new System.Drawing.Bitmap(300, 400))
+            using (System.Drawing.Graphics oG = System.Drawing.Graphics.FromImage(oPage))
+            {
+                oG.Clear(System.Drawing.Color.White);
+                cPrint.C_PRNxRcvPaymentSlip(oG, oRcv);
+                Assert.NotEqual(System.Drawing.Color.White.ToArgb(), Enumerable.Range(0, 300 * 60).Select(n => oPage.GetPixel(n % 300, n / 300).ToArgb()).Min());
+            }
+        }
+
+        /// <summary>
         /// JOBS 9 cancel: cancelling the receipt on the screen writes it to TARTSpHD with state 3.
         /// </summary>
         [Fact]
