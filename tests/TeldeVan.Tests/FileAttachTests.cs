@@ -13,7 +13,7 @@ namespace TeldeVan.Tests
 
         public FileAttachTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cVB.tVB_UsrCode = "T22USR";
             new cDatabase().C_SETnDataQueryPrm("DELETE FROM TCNMFleObj WHERE FTFleRefID2 = @ptBch", new { ptBch = tC_Bch });
         }

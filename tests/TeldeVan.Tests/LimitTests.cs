@@ -17,7 +17,7 @@ namespace TeldeVan.Tests
 
         public LimitTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.tVB_BchCode = "T21";
             cVB.tVB_PosCode = "T21";

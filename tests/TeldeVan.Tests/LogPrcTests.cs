@@ -18,7 +18,7 @@ namespace TeldeVan.Tests
 
         public LogPrcTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cTestMQ.C_SETxHQAndBranch();
             cVB.tVB_AgnCode = "00001";
             cVB.tVB_BchCode = "T04";

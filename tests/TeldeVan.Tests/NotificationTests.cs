@@ -28,7 +28,7 @@ namespace TeldeVan.Tests
 
         public NotificationTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.nVB_Language = 2;
             cVB.tVB_UsrCode = tC_Usr;

@@ -30,12 +30,7 @@ namespace TeldeVan.Tests
 
         public ProductTests()
         {
-            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
-            {
-                Program.C_GETxConfig();
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
-            }
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.nVB_Language = 2;
             cVB.nVB_LanguageLocal = 2;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
@@ -20,12 +19,7 @@ namespace TeldeVan.Tests
     {
         public RcvPaymentTests()
         {
-            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
-            {
-                Program.C_GETxConfig();
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
-            }
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.nVB_Language = 2;
             cVB.nVB_DecShow = 2;

@@ -17,7 +17,7 @@ namespace TeldeVan.Tests
 
         public ReferSOTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.tVB_API2ARDoc = System.Configuration.ConfigurationManager.AppSettings["API2ARDoc"];
             cVB.tVB_AgnCode = "00001";

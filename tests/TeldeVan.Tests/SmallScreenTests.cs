@@ -31,7 +31,7 @@ namespace TeldeVan.Tests
 
         public SmallScreenTests()
         {
-            cTestMQ.C_OPNxDB();
+            cTestUI.C_OPNxDB();
             cTestMQ.C_SETxHQAndBranch();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.nVB_Language = 2;

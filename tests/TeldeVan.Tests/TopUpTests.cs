@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
@@ -26,12 +25,7 @@ namespace TeldeVan.Tests
 
         public TopUpTests()
         {
-            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
-            {
-                Program.C_GETxConfig();
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
-            }
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.nVB_Language = 2;
             cVB.nVB_DecShow = 2;

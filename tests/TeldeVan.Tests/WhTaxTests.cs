@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -23,12 +21,7 @@ namespace TeldeVan.Tests
 
         public WhTaxTests()
         {
-            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
-            {
-                Program.C_GETxConfig();
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
-            }
+            cTestUI.C_OPNxDB();
             cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
             cVB.tVB_BchCode = tC_Bch;
             cVB.tVB_PosCode = "01";

@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Text;
 using System.Threading;
@@ -19,19 +17,6 @@ namespace TeldeVan.Tests
         internal const string tC_Usr = "guest";
         internal const string tC_Pwd = "guest";
         internal const string tC_VHost = "/";
-
-        /// <summary>
-        /// The program's connection (settings of the config file), opened once
-        /// </summary>
-        internal static void C_OPNxDB()
-        {
-            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
-            {
-                Program.C_GETxConfig();
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
-            }
-        }
 
         /// <summary>
         /// Head office and branch queues of cRabbitMQ both at the local server

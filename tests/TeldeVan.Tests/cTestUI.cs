@@ -1,15 +1,31 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using TeldeVan.Class;
 
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Message boxes of the screens in the tests
+    /// The program's connection and the message boxes of the screens in the tests
     /// </summary>
     internal static class cTestUI
     {
+        /// <summary>
+        /// The program's connection (settings of the config file), opened once
+        /// </summary>
+        internal static void C_OPNxDB()
+        {
+            if (cVB.oVB_ConnDB == null || cVB.oVB_ConnDB.State != ConnectionState.Open)
+            {
+                Program.C_GETxConfig();
+                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
+                cVB.oVB_ConnDB.Open();
+            }
+        }
+
         /// <summary>
         /// Runs an action; any message box it opens is closed, and the texts of the message
         /// boxes shown meanwhile are returned (cSP logs each one as "SP_SHWoMsg : text")
