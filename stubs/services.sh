@@ -1,20 +1,21 @@
 #!/usr/bin/env bash
 # Starts what the program talks to, on this machine only (127.0.0.1):
-# PostgreSQL (a cluster of the run's own in .run/pgdata, port 5433), the SQL Server stand-in
+# PostgreSQL (a cluster of the run's own in /tmp/teldevan-pgdata, port 5433), the SQL Server stand-in
 # (stubs/SqlServer, TDS on 1433, schema from src/Database/*.sql), the back-office / licence
 # stand-in (stubs/BackOffice, port 5080) and RabbitMQ (Debian's rabbitmq-server).
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
 run="$top/.run"
 mkdir -p "$run"
-chmod 777 "$run"
 pgbin=/usr/lib/postgresql/15/bin
+# under /tmp, so the postgres user reaches it wherever the checkout lies
+pgdata=/tmp/teldevan-pgdata
 
-if [ ! -f "$run/pgdata/PG_VERSION" ]; then
-  su postgres -c "$pgbin/initdb -D '$run/pgdata' -A trust -U postgres -E UTF8" > "$run/initdb.log"
+if [ ! -f "$pgdata/PG_VERSION" ]; then
+  su postgres -c "$pgbin/initdb -D '$pgdata' -A trust -U postgres -E UTF8" > "$run/initdb.log"
 fi
 if ! "$pgbin/pg_isready" -q -h 127.0.0.1 -p 5433; then
-  su postgres -c "$pgbin/pg_ctl -D '$run/pgdata' -l '$run/pg.log' -w -o \"-p 5433 -k /tmp -c listen_addresses=127.0.0.1\" start" > /dev/null
+  su postgres -c "$pgbin/pg_ctl -D '$pgdata' -l '$pgdata/pg.log' -w -o \"-p 5433 -k /tmp -c listen_addresses=127.0.0.1\" start" > /dev/null
 fi
 psql -h 127.0.0.1 -p 5433 -U postgres -tc "SELECT 1 FROM pg_database WHERE datname='teldevan'" | grep -q 1 \
   || psql -h 127.0.0.1 -p 5433 -U postgres -c "CREATE DATABASE teldevan" > /dev/null
