@@ -206,36 +206,6 @@ CREATE TABLE [dbo].[TFNTCouponHD_L] (
     CONSTRAINT [PK_TFNTCouponHD_L] PRIMARY KEY ([FTBchCode], [FTCphDocNo], [FNLngID])
 );
 
--- Branches (master download, task Branch) and the slip message of the branch (TCNMBranch.FTSmgCode): header (FTSmgType 1) and footer (2) lines
-IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMBranch')
-CREATE TABLE [dbo].[TCNMBranch] (
-    [FTBchCode] varchar(5) NOT NULL,
-    [FTAgnCode] varchar(10) NULL,
-    [FTMerCode] varchar(10) NULL,
-    [FTBchType] varchar(1) NULL,
-    [FTBchPriority] varchar(1) NULL,
-    [FTBchRegNo] varchar(30) NULL,
-    [FTBchRefID] varchar(30) NULL,
-    [FDBchStart] datetime NULL,
-    [FDBchStop] datetime NULL,
-    [FDBchSaleStart] datetime NULL,
-    [FDBchSaleStop] datetime NULL,
-    [FTBchStaActive] varchar(1) NULL,
-    [FTBchStaHQ] varchar(1) NULL,
-    [FTBchUriSrvMQ] varchar(255) NULL,
-    [FTBchUriSrvSG] varchar(255) NULL,
-    [FNBchDefLang] int NULL,
-    [FTCtyCode] varchar(5) NULL,
-    [FTPplCode] varchar(20) NULL,
-    [FTWahCode] varchar(5) NULL,
-    [FTSmgCode] varchar(5) NULL,
-    [FDLastUpdOn] datetime NULL,
-    [FTLastUpdBy] varchar(20) NULL,
-    [FDCreateOn] datetime NULL,
-    [FTCreateBy] varchar(20) NULL,
-    CONSTRAINT [PK_TCNMBranch] PRIMARY KEY ([FTBchCode])
-);
-
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMSlipMsgDT_L')
 CREATE TABLE [dbo].[TCNMSlipMsgDT_L] (
     [FTSmgCode] varchar(5) NOT NULL,
