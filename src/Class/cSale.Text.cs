@@ -112,9 +112,19 @@ namespace TeldeVan.Class
         /// <summary>Thai words of a whole number (groups of a million).</summary>
         private static string C_GETtThNumber(long pnValue)
         {
+            return C_GETtDigitWords(pnValue, atC_ThNum, atC_ThPos, "ล้าน", "สิบ", "ยี่สิบ", "เอ็ด");
+        }
+
+        /// <summary>
+        /// Words of a whole number, digit by digit with its position word, in groups of a million
+        /// (Thai and Lao: ten, twenty and a last one have words of their own).
+        /// </summary>
+        private static string C_GETtDigitWords(long pnValue, string[] patNum, string[] patPos, string ptMillion, string ptTen, string ptTwenty, string ptOneEnd)
+        {
             if (pnValue >= 1000000)
             {
-                return C_GETtThNumber(pnValue / 1000000) + "ล้าน" + C_GETtThNumber(pnValue % 1000000);
+                return C_GETtDigitWords(pnValue / 1000000, patNum, patPos, ptMillion, ptTen, ptTwenty, ptOneEnd) + ptMillion
+                    + C_GETtDigitWords(pnValue % 1000000, patNum, patPos, ptMillion, ptTen, ptTwenty, ptOneEnd);
             }
             StringBuilder oText = new StringBuilder();
             string tDigits = pnValue.ToString(CultureInfo.InvariantCulture);
@@ -124,10 +134,10 @@ namespace TeldeVan.Class
                 int nDigit = tDigits[nI] - '0';
                 int nPos = nLen - nI - 1;
                 if (nDigit == 0) continue;
-                if (nPos == 1 && nDigit == 1) oText.Append("สิบ");
-                else if (nPos == 1 && nDigit == 2) oText.Append("ยี่สิบ");
-                else if (nPos == 0 && nDigit == 1 && nLen > 1) oText.Append("เอ็ด");
-                else oText.Append(atC_ThNum[nDigit] + atC_ThPos[nPos]);
+                if (nPos == 1 && nDigit == 1) oText.Append(ptTen);
+                else if (nPos == 1 && nDigit == 2) oText.Append(ptTwenty);
+                else if (nPos == 0 && nDigit == 1 && nLen > 1) oText.Append(ptOneEnd);
+                else oText.Append(patNum[nDigit] + patPos[nPos]);
             }
             return oText.ToString();
         }
@@ -179,24 +189,7 @@ namespace TeldeVan.Class
         /// <summary>Lao words of a whole number (groups of a million).</summary>
         private static string C_GETtLaoNumber(long pnValue)
         {
-            if (pnValue >= 1000000)
-            {
-                return C_GETtLaoNumber(pnValue / 1000000) + "ລ້ານ" + C_GETtLaoNumber(pnValue % 1000000);
-            }
-            StringBuilder oText = new StringBuilder();
-            string tDigits = pnValue.ToString(CultureInfo.InvariantCulture);
-            int nLen = tDigits.Length;
-            for (int nI = 0; nI < nLen; nI++)
-            {
-                int nDigit = tDigits[nI] - '0';
-                int nPos = nLen - nI - 1;
-                if (nDigit == 0) continue;
-                if (nPos == 1 && nDigit == 1) oText.Append("ສິບ");
-                else if (nPos == 1 && nDigit == 2) oText.Append("ຊາວ");
-                else if (nPos == 0 && nDigit == 1 && nLen > 1) oText.Append("ເອັດ");
-                else oText.Append(atC_LaoNum[nDigit] + atC_LaoPos[nPos]);
-            }
-            return oText.ToString();
+            return C_GETtDigitWords(pnValue, atC_LaoNum, atC_LaoPos, "ລ້ານ", "ສິບ", "ຊາວ", "ເອັດ");
         }
 
         private static readonly string[] atC_VieNum = { "không", "một", "hai", "ba", "bốn", "năm", "sáu", "bảy", "tám", "chín" };
