@@ -3058,7 +3058,7 @@ namespace TeldeVan.Resources_String.Global {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Page pay.
+        ///   Looks up a localized string similar to Page pay {0}/{1}.
         /// </summary>
         internal static string tPagePay {
             get {
