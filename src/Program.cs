@@ -4,9 +4,11 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Management;
+using System.Text;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
+using TeldeVan.Popup.wLogin;
 
 namespace TeldeVan
 {
@@ -21,6 +23,8 @@ namespace TeldeVan
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new cAppContext(C_GEToStartForm()));
+            // the subscription of the notifications keeps the process alive
+            wHome.W_DISxNoti();
         }
 
         /// <summary>
@@ -40,7 +44,7 @@ namespace TeldeVan
         }
 
         /// <summary>
-        /// Load settings and choose the first screen : wHome with a valid licence, else wRegister
+        /// Load settings and choose the first screen : the login (then wHome) with a valid licence, else wRegister
         /// </summary>
         public static Form C_GEToStartForm()
         {
@@ -55,6 +59,7 @@ namespace TeldeVan
                 new cCompany().C_GETxCompany();
                 new cConfig().C_GETxConfig();
                 cSlipMsg.C_GETxSlipMsg();
+                C_PRCxCreateTblSalPos();
             }
             catch (Exception oEx)
             {
@@ -62,9 +67,23 @@ namespace TeldeVan
             }
             if (C_CHKbLicense())
             {
-                return new wHome();
+                return new wLogin();
             }
             return new wRegister(string.IsNullOrEmpty(cVB.tVB_CstKey) ? "1" : "2");
+        }
+
+        /// <summary>
+        /// Working tables of the bill of this POS (TSHD, TSHDCst, TSHDDoc + POS code), created when missing
+        /// as copies of the columns of TPSTSalHD, TPSTSalHDCst, TPSTSalHDDocRef
+        /// </summary>
+        private static void C_PRCxCreateTblSalPos()
+        {
+            StringBuilder oSql = new StringBuilder();
+            if (string.IsNullOrEmpty(cVB.tVB_PosCode)) return;
+            oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHD + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHD + " FROM [dbo].[TPSTSalHD] WITH(NOLOCK)");
+            oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHDCst + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHDCst + " FROM [dbo].[TPSTSalHDCst] WITH(NOLOCK)");
+            oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHDDocRef + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHDDocRef + " FROM [dbo].[TPSTSalHDDocRef] WITH(NOLOCK)");
+            new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using TeldeVan.Class;
@@ -49,14 +50,21 @@ namespace TeldeVan.Forms
         }
 
         /// <summary>
-        /// Sales dashboard in a window of its own, back to home when it closes
+        /// Sales dashboard in a window of its own
         /// </summary>
         private Form W_GEToDashboard()
         {
             Form oForm = new Form { Text = "Sales Dashboard", Size = new Size(1000, 680), StartPosition = FormStartPosition.CenterScreen };
             oForm.Controls.Add(new uDashboardSale { Dock = DockStyle.Fill });
-            oForm.FormClosed += (s, e) => new wHome().Show();
             return oForm;
+        }
+
+        /// <summary>
+        /// End of the program : the subscription of the notifications is closed
+        /// </summary>
+        public static void W_DISxNoti()
+        {
+            oW_RabbitMQ?.C_DISxDisConnect();
         }
 
         /// <summary>
@@ -85,7 +93,8 @@ namespace TeldeVan.Forms
         }
 
         /// <summary>
-        /// Add a button that opens a screen, home closes when the screen is shown
+        /// Add a button that opens a screen, home closes when the screen is shown and comes back when
+        /// it closes (unless the screen went back itself with new wHome().Show())
         /// </summary>
         private void W_ADDxMenu(string ptText, Func<Form> poOpen)
         {
@@ -97,6 +106,7 @@ namespace TeldeVan.Forms
                     // A screen closes itself in its constructor when it has nothing to show
                     Form oForm = poOpen();
                     if (oForm.IsDisposed) return;
+                    oForm.FormClosed += (so, eo) => { if (!Application.OpenForms.OfType<wHome>().Any()) new wHome().Show(); };
                     oForm.Show();
                     this.Close();
                 }

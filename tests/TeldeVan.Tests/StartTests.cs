@@ -1,17 +1,25 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
+using TeldeVan.Models.Database;
+using TeldeVan.Models.RabbitMQ;
+using TeldeVan.Popup.wLogin;
+using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// The start : settings, database, licence check, register / activate, home screen
+    /// The start : settings, database, licence check, register / activate, the login, home screen and
+    /// what the start sets for the jobs
     /// </summary>
-    public class StartTests
+    public class StartTests : IDisposable
     {
         [Fact]
         public void Start_WithoutValidLicence_OpensRegister()
@@ -52,26 +60,188 @@ namespace TeldeVan.Tests
             Assert.Equal(0, new cDatabase().C_GEToDataQuery<int>("SELECT COUNT(*) FROM TSysSetting WHERE FTSysCode = 'tCN_LicensePos'"));
         }
 
+        /// <summary>
+        /// Behind the licence: the login of a user of the master data shows wHome and sets the user,
+        /// today as the sale date and one shift; the settings of TSysConfig are loaded by the start
+        /// </summary>
         [Fact]
-        public void Home_EachButtonOpensItsScreenAndCloses()
+        public void Login_UserOfMasterData_ShowsHomeWithUserSaleDateAndShift()
         {
-            Program.C_GEToStartForm().Dispose();
-            int nMenu = new wHome().Controls.OfType<FlowLayoutPanel>().Single().Controls.Count;
+            wHome oHome = cTestUI.C_PRCoLogin();
+            Assert.True(oHome.Visible);
+            Assert.Empty(Application.OpenForms.OfType<wLogin>());
+            Assert.Equal(cTestUI.tC_UsrCode, cVB.tVB_UsrCode);
+            Assert.Equal("Cashier 17", cVB.tVB_UsrName);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), cVB.tVB_SaleDate);
+            Assert.StartsWith("S" + cTestUI.tC_Pos, cVB.tVB_ShfCode);
+            Assert.True(cVB.nVB_PdtPerPage > 0);
+            Assert.True(cVB.nVB_PrnSlipMaster > 0);
+            Assert.False(string.IsNullOrEmpty(cVB.tVB_QueueLog));
+        }
+
+        /// <summary>
+        /// A wrong password keeps the login open with its message, no home and no user
+        /// </summary>
+        [Fact]
+        public void Login_WrongPassword_StaysOnLogin()
+        {
+            cTestUI.C_PRCoLogin();
+            cTestUI.C_DELxLogin();
+            cVB.tVB_UsrCode = "";
+            using (wLogin oLogin = new wLogin())
+            {
+                oLogin.Show();
+                oLogin.Controls.Find("otbUsrLogin", true)[0].Text = cTestUI.tC_UsrLogin;
+                oLogin.Controls.Find("otbUsrPwd", true)[0].Text = "not-" + cTestUI.tC_UsrPwd;
+                var atMsg = cTestUI.C_RUNaCloseMsg(() => ((Button)oLogin.Controls.Find("ocmLogin", true)[0]).PerformClick());
+                Assert.Equal(new[] { "Please input username or password" }, atMsg);
+                Assert.False(oLogin.IsDisposed);
+            }
+            Assert.Empty(Application.OpenForms.OfType<wHome>());
+            Assert.Equal("", cVB.tVB_UsrCode);
+        }
+
+        /// <summary>
+        /// From wHome every button opens its screen and closes home; closing the screen brings one
+        /// home back
+        /// </summary>
+        [Fact]
+        public void Home_EachButtonOpensItsScreen_ClosingItBringsHomeBack()
+        {
+            wHome oHome = cTestUI.C_PRCoLogin();
+            int nMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.Count;
             Assert.True(nMenu >= 10);
             for (int nIdx = 0; nIdx < nMenu; nIdx++)
             {
-                wHome oHome = new wHome();
-                oHome.Show();
+                oHome = Application.OpenForms.OfType<wHome>().Single();
                 Button ocmMenu = (Button)oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls[nIdx];
                 // the withholding-tax list closes itself when there is no document (SmallScreenTests)
-                if (ocmMenu.Text == "Withholding Tax List") { oHome.Dispose(); continue; }
+                if (ocmMenu.Text == "Withholding Tax List") continue;
                 Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
                 cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
                 Form[] aoNew = Application.OpenForms.Cast<Form>().Except(aoBefore).ToArray();
                 Assert.True(aoNew.Length > 0, ocmMenu.Text);
                 Assert.True(oHome.IsDisposed, ocmMenu.Text);
-                foreach (Form oForm in aoNew) oForm.Dispose();
+                cTestUI.C_RUNaCloseMsg(() => { foreach (Form oForm in aoNew) oForm.Close(); });
+                Assert.True(Application.OpenForms.OfType<wHome>().Count() == 1, ocmMenu.Text);
             }
+        }
+
+        /// <summary>
+        /// Receive Payment opened from home shows the sale date of the login (today)
+        /// </summary>
+        [Fact]
+        public void Home_ReceivePayment_ShowsTodaysDate()
+        {
+            wHome oHome = cTestUI.C_PRCoLogin();
+            var atMsg = cTestUI.C_RUNaCloseMsg(() => C_GEToMenu(oHome, "Receive Payment").PerformClick());
+            using (wRcvPayment oRcv = Application.OpenForms.OfType<wRcvPayment>().Single())
+            {
+                Assert.Equal(DateTime.Now.ToString("dd/MM/yyyy", new CultureInfo("en-US")), C_GEToControl(oRcv, "otbDocDate").Text);
+            }
+        }
+
+        /// <summary>
+        /// A full tax invoice saved after the login is listed by Browse Full Tax from home (its
+        /// page size is the start's)
+        /// </summary>
+        [Fact]
+        public void Home_BrowseFullTax_ListsTheSavedInvoice()
+        {
+            wHome oHome = cTestUI.C_PRCoLogin();
+            string tTaxDoc = C_PRCtSaveFullTax();
+            cTestUI.C_RUNaCloseMsg(() => C_GEToMenu(oHome, "Browse Full Tax").PerformClick());
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            using (wBwsDoc oBws = Application.OpenForms.OfType<wBwsDoc>().Single())
+            {
+                TabControl opnTapMain = (TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
+                opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                oBws.otbFillter.Text = tTaxDoc;
+                Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty })));
+                C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(wBwsDoc).GetField("ogdTable", nFlags).GetValue(oBws);
+                Assert.Equal(ogdTable.Rows.Fixed + 1, ogdTable.Rows.Count);
+                Assert.Equal(tTaxDoc, ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColDocNo"].Index));
+            }
+        }
+
+        /// <summary>
+        /// A full tax invoice and a certificate saved after the login carry the login's shift, as
+        /// do their change-log rows, so the upload sends both to the back office (its upload log)
+        /// </summary>
+        [Fact]
+        public void Upload_FullTaxAndCertificateOfTheLogin_ReachTheBackOffice()
+        {
+            cTestUI.C_PRCoLogin();
+            string tTaxDoc = C_PRCtSaveFullTax();
+            // queued as wFullTax.ocmApprove_Click queues it
+            cSale.C_PRCxAdd2TmpLogChg(90, tTaxDoc, false);
+
+            // the certificate as wWhTax's approval builds its header (shift, POS, user of the
+            // session) and queues it
+            cWhTax oWhTax = new cWhTax();
+            oWhTax.C_PRCbSetClearTmp();
+            string tWhDoc = oWhTax.C_GENtWhTaxDocNo();
+            Assert.True(oWhTax.C_DATbInsertWht(new cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhDoc, FDXshDocDate = DateTime.Now, FTPosCode = cVB.tVB_PosCode, FTShfCode = cVB.tVB_ShfCode, FTUsrCode = cVB.tVB_UsrCode, FTXshVATInOrEx = "1", FTXshCshOrCrd = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshStaDocAct = 1, FCXshTotal = 107, FCXshVat = 7, FCXshVatable = 100, FCXshWpTax = 3, FCXshGrand = 107 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhDoc, FTXshCstName = "Customer", FTXshAddrTax = "1234567890123" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhDoc, FNXsdSeqNo = 1, FTPdtCode = "P1", FCXsdNet = 107, FCXsdWhtRate = 3, FCXsdWhtAmt = 3, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
+            }));
+            cSale.C_PRCxAdd2TmpLogChg(122, tWhDoc, false);
+
+            new cSyncData().C_PRCxSyncUld(false);
+            string tUploads = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads");
+            Func<string, string> C_GETtLog = ptName => File.Exists(Path.Combine(tUploads, ptName)) ? File.ReadAllText(Path.Combine(tUploads, ptName)) : "";
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETtLog("log_Tax.json").Contains(tTaxDoc) && C_GETtLog("log_WhTax.json").Contains(tWhDoc), 60000), tTaxDoc + " / " + tWhDoc);
+        }
+
+        /// <summary>
+        /// A process log written through cLogPrc after the start is published to the log queue of
+        /// the start's settings on the local RabbitMQ
+        /// </summary>
+        [Fact]
+        public void LogPrc_AfterTheStart_IsPublishedToItsQueue()
+        {
+            cTestUI.C_PRCoLogin();
+            cTestMQ.C_DELxQueue(cVB.tVB_QueueLog);
+            Assert.True(new cLogPrc().C_PRCbSyncLog(new cmlReqLogPrc { ptMnuCodeRef = "SAL001", ptMnuName = "Sale", ptPrcCodeRef = "C_PRCxVoid", ptPrcName = "Void bill", ptLogType = "INFO", ptLogLevel = "1", pnLogRefCode = 7, ptLogDescription = "Start 17" }));
+            string tMsg = cTestMQ.C_GETtMessage(cVB.tVB_QueueLog);
+            Assert.NotNull(tMsg);
+            Assert.Contains("Start 17", tMsg);
+            Assert.Contains(cVB.tVB_ShfCode, tMsg);
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
+        }
+
+        /// <summary>A receipt of the branch saved as a full tax invoice, as wFullTax.ocmApprove_Click does it.</summary>
+        private static string C_PRCtSaveFullTax()
+        {
+            string tDocNo = "S17" + DateTime.Now.ToString("HHmmssfff");
+            new cDatabase().C_SETnDataQueryPrm(
+                "INSERT INTO TPSTSalHD (FTAgnCode, FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate, FTCstCode, FTXshStaDoc, FCXshTotal, FCXshVat, FCXshVatable, FCXshAmtV, FCXshAmtNV, FCXshGrand, FCXshRnd, FCXshDis, FCXshChg)" +
+                " VALUES (@ptAgn, @ptBch, @ptDoc, 1, GETDATE(), 'C17', '1', 107, 7, 100, 107, 0, 107, 0, 0, 0) " +
+                "INSERT INTO TPSTSalDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FCXsdQty, FCXsdSalePrice, FCXsdNet, FCXsdVat, FCXsdVatable, FCXsdVatRate, FCXsdDis, FCXsdChg)" +
+                " VALUES (@ptAgn, @ptBch, @ptDoc, 1, 'P1', 'Water', 1, 107, 107, 7, 100, 7, 0, 0) " +
+                "INSERT INTO TPSTSalRC (FTAgnCode, FTBchCode, FTXshDocNo, FNXrcSeqNo, FTRcvCode, FTRcvName, FCXrcNet) VALUES (@ptAgn, @ptBch, @ptDoc, 1, '001', 'Cash', 107)",
+                new { ptAgn = cTestUI.tC_Agn, ptBch = cTestUI.tC_Bch, ptDoc = tDocNo });
+            cTax oTax = new cTax();
+            oTax.C_PRCxClearGenNewDoc(4);
+            Assert.True(oTax.C_PRCbSaleDoc2ABBTemp(tDocNo));
+            Assert.True(oTax.C_PRCbSummaryABBtoTax());
+            Assert.True(oTax.C_PRCbLoadTaxTemp());
+            Assert.True(oTax.C_PRCbSaveTaxAddress(new cmlTCNMTaxAddress { FTAddTaxNo = "0105551234567", FTCstCode = "C17", FTAddName = "Buyer Co.", FTAddVersion = "2", FTAddV2Desc1 = "1 Main Road", FTAddV2Desc2 = "Bangkok", FTAddStaBusiness = "1", FTAddStaHQ = "1", FTAddStaBchCode = "00000" }));
+            Assert.True(cTax.C_PRCbMoveDataTaxTable("TSTaxHD", "TPSTTaxHD", oTax.tC_TaxDocNo));
+            Assert.True(oTax.C_PRCbApproveTaxHD(oTax.tC_TaxDocNo, "C17", "", ""));
+            return oTax.tC_TaxDocNo;
+        }
+
+        private static Button C_GEToMenu(wHome poHome, string ptText)
+        {
+            return poHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(ocmMenu => ocmMenu.Text == ptText);
         }
 
         private static System.Windows.Forms.Control C_GEToControl(Form poForm, string ptName)

@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using TeldeVan.Class;
+using TeldeVan.Forms;
+using TeldeVan.Popup.wLogin;
 
 namespace TeldeVan.Tests
 {
@@ -24,6 +26,52 @@ namespace TeldeVan.Tests
                 cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
                 cVB.oVB_ConnDB.Open();
             }
+        }
+
+        /// <summary>
+        /// This POS as an activation stores it (TSysSetting: branch, POS, agency; never a licence)
+        /// and a user of the master data who logs in
+        /// </summary>
+        internal const string tC_Bch = "00001", tC_Pos = "T17", tC_Agn = "00001";
+        internal const string tC_UsrCode = "T17USR", tC_UsrLogin = "cashier17", tC_UsrPwd = "pw-17";
+
+        /// <summary>
+        /// Begins behind the licence check: the stored settings of an activation and a user, the
+        /// program's own start (it ends at wRegister: the licence stays refused), then the login;
+        /// returns the home screen that the login shows
+        /// </summary>
+        internal static wHome C_PRCoLogin()
+        {
+            C_OPNxDB();
+            cDatabase oDB = new cDatabase();
+            foreach (var oSet in new[] { new { tCode = "tPS_Branch", tValue = tC_Bch }, new { tCode = "tPS_PosNo", tValue = tC_Pos }, new { tCode = "tCN_AgnCode", tValue = tC_Agn } })
+            {
+                oDB.C_SETnDataQueryPrm("DELETE FROM TSysSetting WHERE FTSysCode = @tCode INSERT INTO TSysSetting (FTSysCode, FTSysApp, FTSysKey, FTSysSeq, FTSysStaUsrValue, FDCreateOn, FTCreateBy) VALUES (@tCode, 'TeldeVan', 'wSetting', '1', @tValue, GETDATE(), 'Test')", oSet);
+            }
+            // the user as the master download loads it (TCNMUser, TCNMUser_L, TCNMUsrLogin) until
+            // the back office's user set is served
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMUser WHERE FTUsrCode = @tUsr DELETE FROM TCNMUser_L WHERE FTUsrCode = @tUsr DELETE FROM TCNMUsrLogin WHERE FTUsrCode = @tUsr " +
+                "INSERT INTO TCNMUser (FTUsrCode, FDCreateOn) VALUES (@tUsr, GETDATE()) " +
+                "INSERT INTO TCNMUser_L (FTUsrCode, FNLngID, FTUsrName) VALUES (@tUsr, 2, 'Cashier 17') " +
+                "INSERT INTO TCNMUsrLogin (FTUsrCode, FTUsrLogType, FDUsrPwdStart, FTUsrLogin, FTUsrLoginPwd, FTUsrStaActive) VALUES (@tUsr, '1', '2020-01-01', @tLogin, @tPwd, '1')",
+                new { tUsr = tC_UsrCode, tLogin = tC_UsrLogin, tPwd = tC_UsrPwd });
+
+            Program.C_GEToStartForm().Dispose();
+            wLogin oLogin = new wLogin();
+            oLogin.Show();
+            oLogin.Controls.Find("otbUsrLogin", true)[0].Text = tC_UsrLogin;
+            oLogin.Controls.Find("otbUsrPwd", true)[0].Text = tC_UsrPwd;
+            C_RUNaCloseMsg(() => ((Button)oLogin.Controls.Find("ocmLogin", true)[0]).PerformClick());
+            return Application.OpenForms.OfType<wHome>().Single();
+        }
+
+        /// <summary>
+        /// The stored settings of C_PRCoLogin out again (the other tests set their own POS)
+        /// </summary>
+        internal static void C_DELxLogin()
+        {
+            foreach (wHome oHome in Application.OpenForms.OfType<wHome>().ToList()) oHome.Dispose();
+            new cDatabase().C_SETnDataQueryPrm("DELETE FROM TSysSetting WHERE FTSysCode IN ('tPS_Branch', 'tPS_PosNo', 'tCN_AgnCode')", null);
         }
 
         /// <summary>
