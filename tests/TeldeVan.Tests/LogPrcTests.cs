@@ -13,7 +13,8 @@ namespace TeldeVan.Tests
     /// </summary>
     public class LogPrcTests : IDisposable
     {
-        private const string tC_Queue = "T04_LogQueue";
+        // the log queue of the start's settings (TSysConfig)
+        private static string tC_Queue => cVB.tVB_QueueLog;
         private readonly string tC_Shf = "T04S" + DateTime.Now.ToString("HHmmssfff");
 
         public LogPrcTests()
@@ -25,10 +26,8 @@ namespace TeldeVan.Tests
             cVB.tVB_PosCode = "01";
             cVB.tVB_UsrCode = "T04USR";
             cVB.tVB_ShfCode = tC_Shf;
-            cVB.tVB_QueueLog = tC_Queue;
-            // 1 = each log is published as it is written
-            cVB.nVB_NotRealtimeLog = 1;
-            cVB.nVB_OptionSyncLog = 1;
+            // the log settings as the start loads them: 1 = each log is published as it is written
+            new cConfig().C_GETxConfig();
             cTestMQ.C_DELxQueue(tC_Queue);
         }
 
