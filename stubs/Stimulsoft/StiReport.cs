@@ -215,7 +215,13 @@ namespace Stimulsoft.Report
                 doc.PrintController = new StandardPrintController();
                 doc.PrintPage += (s, e) =>
                 {
-                    line = StiDocumentPainter.Paint(e.Graphics, RenderedPages, e.MarginBounds, line, SystemFonts.DefaultFont, out bool more);
+                    // Mono's print graphics place a text given in 1/100 inch (the page's Display unit)
+                    // as if in points, so a text drawn into a cell falls outside it and is clipped away;
+                    // drawn in points, texts and lines meet. The margins (1/100 inch) become points.
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    var m = e.MarginBounds;
+                    var bounds = Rectangle.FromLTRB(m.Left * 72 / 100, m.Top * 72 / 100, m.Right * 72 / 100, m.Bottom * 72 / 100);
+                    line = StiDocumentPainter.Paint(e.Graphics, RenderedPages, bounds, line, SystemFonts.DefaultFont, out bool more);
                     e.HasMorePages = more;
                 };
                 doc.Print();
