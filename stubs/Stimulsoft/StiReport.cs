@@ -297,62 +297,93 @@ namespace Stimulsoft.Report
     /// <summary>Draws rendered tables line by line; shared by the viewer and printing.</summary>
     internal static class StiDocumentPainter
     {
+        /// <summary>One line of the document: a table's title, or the cells of its header or of a
+        /// row with their widths; neither is the blank line after a table.</summary>
+        private sealed class Line
+        {
+            public string Title;
+            public string[] Cells;
+            public int[] Widths;
+            public bool Header;
+        }
+
+        /// <summary>Lays the tables out line by line. A table wider than <paramref name="maxWidth"/>
+        /// is cut into bands of the columns that fit, one under the other, each with the title
+        /// and its header, so every cell lands on the page.</summary>
+        private static List<Line> Layout(Graphics g, IList<StiRenderedTable> doc, Font font, int maxWidth)
+        {
+            var lines = new List<Line>();
+            foreach (var t in doc)
+            {
+                int[] widths = ColumnWidths(g, t, font, maxWidth);
+                int first = 0;
+                do
+                {
+                    int last = first, sum = widths[first];
+                    while (last + 1 < widths.Length && sum + widths[last + 1] <= maxWidth) sum += widths[++last];
+                    int from = first, n = t.Columns.Count == 0 ? 0 : last - first + 1;
+                    Func<IList<string>, string[]> band = r => Enumerable.Range(from, n).Select(c => c < r.Count ? r[c] ?? "" : "").ToArray();
+                    var w = widths.Skip(from).Take(n).ToArray();
+                    lines.Add(new Line { Title = t.Title ?? "" });
+                    lines.Add(new Line { Cells = band(t.Columns), Widths = w, Header = true });
+                    foreach (var r in t.Rows) lines.Add(new Line { Cells = band(r), Widths = w });
+                    lines.Add(new Line());
+                    first = last + 1;
+                } while (first < widths.Length);
+            }
+            return lines;
+        }
+
         /// <summary>Paints from <paramref name="startLine"/> until <paramref name="bounds"/> is full;
         /// returns the next line to paint.</summary>
         internal static int Paint(Graphics g, IList<StiRenderedTable> doc, Rectangle bounds, int startLine, Font font, out bool more)
         {
             int lineH = font.Height + 4;
             int y = bounds.Top;
-            int line = 0;
             more = false;
+            var lines = Layout(g, doc, font, bounds.Width);
             using (var bold = new Font(font, FontStyle.Bold))
             using (var grid = new Pen(Color.Silver))
+            using (var sf = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
             {
-                foreach (var t in doc)
+                for (int line = startLine; line < lines.Count; line++)
                 {
-                    int[] widths = ColumnWidths(g, t, font, bounds.Width);
-                    var lines = new List<string[]> { null, t.Columns.ToArray() };
-                    lines.AddRange(t.Rows);
-                    lines.Add(new string[0]);
-                    for (int i = 0; i < lines.Count; i++, line++)
+                    if (y + lineH > bounds.Bottom) { more = true; return line; }
+                    var l = lines[line];
+                    if (l.Title != null) g.DrawString(l.Title, bold, Brushes.Black, bounds.Left, y + 2);
+                    else if (l.Cells != null)
                     {
-                        if (line < startLine) continue;
-                        if (y + lineH > bounds.Bottom) { more = true; return line; }
-                        var l = lines[i];
-                        if (l == null) g.DrawString(t.Title ?? "", bold, Brushes.Black, bounds.Left, y + 2);
-                        else if (l.Length > 0)
+                        int x = bounds.Left;
+                        for (int c = 0; c < l.Cells.Length; c++)
                         {
-                            int x = bounds.Left;
-                            for (int c = 0; c < widths.Length; c++)
-                            {
-                                var rc = new Rectangle(x, y, widths[c], lineH);
-                                if (i == 1) g.FillRectangle(Brushes.Gainsboro, rc);
-                                g.DrawRectangle(grid, rc);
-                                string s = c < l.Length ? l[c] : "";
-                                using (var sf = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter, LineAlignment = StringAlignment.Center })
-                                    g.DrawString(s, i == 1 ? bold : font, Brushes.Black, Rectangle.Inflate(rc, -3, 0), sf);
-                                x += widths[c];
-                            }
+                            var rc = new Rectangle(x, y, l.Widths[c], lineH);
+                            if (l.Header) g.FillRectangle(Brushes.Gainsboro, rc);
+                            g.DrawRectangle(grid, rc);
+                            g.DrawString(l.Cells[c], l.Header ? bold : font, Brushes.Black, Rectangle.Inflate(rc, -3, 0), sf);
+                            x += l.Widths[c];
                         }
-                        y += lineH;
                     }
+                    y += lineH;
                 }
             }
-            return line;
+            return lines.Count;
         }
 
-        internal static int LineCount(IList<StiRenderedTable> doc) => doc.Sum(t => t.Rows.Count + 3);
+        /// <summary>Lines the document takes at <paramref name="maxWidth"/>.</summary>
+        internal static int LineCount(Graphics g, IList<StiRenderedTable> doc, Font font, int maxWidth) => Layout(g, doc, font, maxWidth).Count;
 
         internal static int[] ColumnWidths(Graphics g, StiRenderedTable t, Font font, int maxWidth)
         {
             int n = Math.Max(1, t.Columns.Count);
             var w = new int[n];
-            for (int c = 0; c < t.Columns.Count; c++)
-            {
-                float m = g.MeasureString(t.Columns[c] ?? "", font).Width;
-                foreach (var r in t.Rows.Take(200)) if (c < r.Length) m = Math.Max(m, g.MeasureString(r[c] ?? "", font).Width);
-                w[c] = Math.Min(300, (int)m + 10);
-            }
+            // the header is drawn bold
+            using (var bold = new Font(font, FontStyle.Bold))
+                for (int c = 0; c < t.Columns.Count; c++)
+                {
+                    float m = g.MeasureString(t.Columns[c] ?? "", bold).Width;
+                    foreach (var r in t.Rows.Take(200)) if (c < r.Length) m = Math.Max(m, g.MeasureString(r[c] ?? "", font).Width);
+                    w[c] = Math.Min(300, (int)m + 10);
+                }
             if (t.Columns.Count == 0) w[0] = 100;
             return w;
         }
