@@ -3,7 +3,8 @@
 # PostgreSQL (a cluster of the run's own in /tmp/teldevan-pgdata, port 5433), the SQL Server stand-in
 # (stubs/SqlServer, TDS on 1433, schema from src/Database/*.sql), the back-office / licence
 # stand-in (stubs/BackOffice, port 5080), RabbitMQ (Debian's rabbitmq-server) and CUPS with the
-# cups-pdf printer "PDF" as the default printer (each job lands as a PDF in /var/spool/cups-pdf/ANONYMOUS).
+# cups-pdf printer "PDF" as the default printer (each job lands as a PDF in ~/PDF of the user who
+# printed, or in /var/spool/cups-pdf/ANONYMOUS for a user the machine does not know).
 # TV_SQL_PORT, TV_BO_PORT and TV_PGDB give another checkout ports and a database of its own.
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
