@@ -36,12 +36,13 @@ namespace TeldeVan.Tests
 
         /// <summary>
         /// Text of the first PDF written since pdStart whose text holds ptText: cups-pdf writes a
-        /// job of a local user to ~/PDF, of any other to /var/spool/cups-pdf/ANONYMOUS. The
-        /// printer may be slow, so it waits up to a minute.
+        /// job of a local user to PDF/ in the home of /etc/passwd, of any other to
+        /// /var/spool/cups-pdf/ANONYMOUS. The printer may be slow, so it waits up to a minute.
         /// </summary>
         private static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
         {
-            string[] atDir = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
+            string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
+            string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
             for (int nTry = 0; nTry < 120; nTry++)
             {
                 foreach (string tFile in atDir.Where(Directory.Exists).SelectMany(tDir => Directory.GetFiles(tDir, "*.pdf")))
