@@ -33,29 +33,6 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Prepare the product set data of this branch again from the product set tables
-        /// (stored procedure STP_PRCxPreparePdtSet, result in @FNResult, -1 = error)
-        /// </summary>
-        public void C_PRCxPreparePdtSet()
-        {
-            SqlParameter[] aoPara;
-            try
-            {
-                aoPara = new SqlParameter[]
-                {
-                    new SqlParameter("@ptBchCode", SqlDbType.VarChar, 5){ Value = cVB.tVB_BchCode ?? string.Empty },
-                    new SqlParameter("@FNResult", SqlDbType.Int){ Direction = ParameterDirection.Output },
-                };
-                bool bResult = new cDatabase().C_DATbExecuteStoreProcedure(cVB.oVB_Config, "STP_PRCxPreparePdtSet", ref aoPara, "@FNResult");
-                new cLog().C_WRTxLog("cPdt", "C_PRCxPreparePdtSet : STP_PRCxPreparePdtSet Result = " + bResult, !bResult || cVB.bVB_AlwPrnLog);
-            }
-            catch (Exception oEx)
-            {
-                new cLog().C_WRTxLog("cPdt", "C_PRCxPreparePdtSet : " + oEx.Message, true);
-            }
-        }
-
-        /// <summary>
         /// Products whose code (ptPdtGrpType "1") or barcode ("2"; empty: either) is ptValue,
         /// one per barcode, with name and unit in the current language and the VAT rate of
         /// their VAT code.

@@ -19,7 +19,7 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Prepare the price data of this branch again from the price tables
+        /// Make the prices on sale (TPSTPdtPrice) again from the downloaded prices
         /// (stored procedure STP_PRCxPreparePdtPrice, result in @FNResult, -1 = error)
         /// </summary>
         public void C_PRCxPdtPrice()

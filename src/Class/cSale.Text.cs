@@ -35,7 +35,8 @@ namespace TeldeVan.Class
         /// <summary>
         /// Queue a document for the upload sync: a row of TCNTTmpLogChg (type, code, document)
         /// with status '' that cSyncData.C_PRCxSyncUld picks up. Type 121 (attached files) is
-        /// keyed by the document (FTLogCode), every other type by the shift and the document.
+        /// keyed as its TCNMFleObj rows (document in FTLogCode, branch in FTLogDocNo), every
+        /// other type by the shift and the document.
         /// </summary>
         /// <param name="pnLogType">90 tax document, 121 its files, 111 top-up ...</param>
         /// <param name="ptDocNo">document number</param>
@@ -45,7 +46,7 @@ namespace TeldeVan.Class
             try
             {
                 string tLogCode = pnLogType == 121 ? ptDocNo : cVB.tVB_ShfCode;
-                string tLogDocNo = pnLogType == 121 ? "" : ptDocNo;
+                string tLogDocNo = pnLogType == 121 ? cVB.tVB_BchCode : ptDocNo;
                 StringBuilder oSql = new StringBuilder();
                 if (!pbAlwDup)
                 {

@@ -364,3 +364,35 @@ CREATE TABLE [dbo].[TPSTSalDTFhn] (
     [FCXsdQty] numeric(18,4) NULL,
     [FCXsdQtyLef] numeric(18,4) NULL
 );
+GO
+
+-- Prices on sale at this POS (TPSTPdtPrice, which wAddPdt and wNewPdt read) made again from the
+-- downloaded price documents (TCNTPdtPrice4PDT; cPdtPmt.C_PRCxPdtPrice after a price download and
+-- after products are sent): per product, unit, price list and price type (FTPghDocType), the
+-- price of the latest document in force today. @FNResult 0, -1 on error.
+CREATE OR ALTER PROCEDURE [dbo].[STP_PRCxPreparePdtPrice]
+    @ptBchCode varchar(5),
+    @FNResult int OUTPUT
+AS
+BEGIN
+    SET NOCOUNT ON;
+    BEGIN TRY
+        BEGIN TRANSACTION;
+        DELETE FROM TPSTPdtPrice;
+        INSERT INTO TPSTPdtPrice (FTPdtCode, FTPunCode, FTPplCode, FTPriType, FCPdtPrice, FDLastUpdOn)
+        SELECT PRI.FTPdtCode, PRI.FTPunCode, PRI.FTPplCode, PRI.FTPghDocType, PRI.FCPgdPriceRet, GETDATE()
+        FROM (SELECT FTPdtCode, FTPunCode, ISNULL(FTPplCode, '') AS FTPplCode, FTPghDocType, FCPgdPriceRet,
+                     ROW_NUMBER() OVER (PARTITION BY FTPdtCode, FTPunCode, ISNULL(FTPplCode, ''), FTPghDocType
+                                        ORDER BY FDPghDStart DESC, FTPghDocNo DESC) AS FNRowNo
+              FROM TCNTPdtPrice4PDT
+              WHERE CONVERT(date, FDPghDStart) <= CONVERT(date, GETDATE())
+                AND CONVERT(date, ISNULL(FDPghDStop, GETDATE())) >= CONVERT(date, GETDATE())) PRI
+        WHERE PRI.FNRowNo = 1;
+        COMMIT TRANSACTION;
+        SET @FNResult = 0;
+    END TRY
+    BEGIN CATCH
+        IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION;
+        SET @FNResult = -1;
+    END CATCH
+END

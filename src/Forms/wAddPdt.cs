@@ -1122,21 +1122,9 @@ namespace TeldeVan.Forms
                     {
                         new cLog().C_WRTxLog("wAddPdt", "W_PRCxRecceive : " + opgWait.Value.ToString() + "% prepair data price", true);
                     }
-                    // Price data is prepared before sale products and product sets, the same order
-                    // used in this step.
+                    // The prices on sale (TPSTPdtPrice) are made again from the prices synced
+                    // above.
                     new cPdtPmt().C_PRCxPdtPrice();
-
-                    if (cVB.bVB_AlwPrnLog)
-                    {
-                        new cLog().C_WRTxLog("wAddPdt", "W_PRCxRecceive : " + opgWait.Value.ToString() + "% prepair data product", true);
-                    }
-                    new cPdt().C_PRCxPreparePdtSale();
-
-                    if (cVB.bVB_AlwPrnLog)
-                    {
-                        new cLog().C_WRTxLog("wAddPdt", "W_PRCxRecceive : " + opgWait.Value.ToString() + "% prepair data product set", true);
-                    }
-                    new cPdt().C_PRCxPreparePdtSet();
 
                     opgWait.Value = 100;
                     olaStatus.Text = oW_ResourceSync.GetString("tStatus") + ": " + oW_ResourceSync.GetString("tSuccess") + " (" + opgWait.Value + "%)";

@@ -731,12 +731,16 @@ public sealed class Documents
             && (!J.Has(r.S("ptAgnCode")) || !J.Has(h.S("rtAgnCode")) || J.Eq(h.S("rtAgnCode"), r.S("ptAgnCode")));
     });
 
-    /// <summary>POST /SaleOrder/OrdersByList (cmlReqOrdersByList): open orders of the branch (and customer), raItems of cmlDataOrdersByList.</summary>
+    /// <summary>
+    /// POST /SaleOrder/OrdersByList (cmlReqOrdersByList): the orders of the branch (and customer) that
+    /// a sale can take: open, ready for pick-up (rtXshStaPrcDoc "7", the only state the POS's pick
+    /// accepts) and not reserved by a sale (rnXshStaRef 2); raItems of cmlDataOrdersByList.
+    /// </summary>
     public JsonNode OrdersByList(Req r)
     {
         string tCst = r.S("ptCstCode");
         var aOut = J.Arr(Orders(r).Select(d => HD(d, tSO))
-            .Where(h => h.S("rtXshStaDoc") == "1" && h.S("rtXshStaPrcDoc") != "7" && (!J.Has(tCst) || J.Eq(h.S("rtCstCode"), tCst)))
+            .Where(h => h.S("rtXshStaDoc") == "1" && h.S("rtXshStaPrcDoc") == "7" && h.I("rnXshStaRef") != 2 && (!J.Has(tCst) || J.Eq(h.S("rtCstCode"), tCst)))
             .Select(h => new JsonObject
             {
                 ["rtDocNo"] = h.S("rtXshDocNo"),
@@ -761,7 +765,8 @@ public sealed class Documents
     }
 
     /// <summary>
-    /// POST /SaleOrder/OrdersReserve and /OrdersCancel: marks an order used ("7") or frees it again.
+    /// POST /SaleOrder/OrdersReserve and /OrdersCancel: marks an order taken by a sale (rnXshStaRef 2)
+    /// or frees it again.
     /// The program's request names no document, so the order is ptDocNo when sent, else the last
     /// one the branch read with OrdersByDoc.
     /// </summary>
@@ -778,15 +783,13 @@ public sealed class Documents
             var h = (JsonObject)HD(oDoc, tSO);
             if (pbReserve)
             {
-                if (h.S("rtXshStaPrcDoc") == "7") return J.Res("800", "Sale order already used: " + tDoc, "raItems", null);
-                h["rtXshStaPrcDocOld"] = h.S("rtXshStaPrcDoc");
-                h["rtXshStaPrcDoc"] = "7";
+                if (h.I("rnXshStaRef") == 2) return J.Res("800", "Sale order already used: " + tDoc, "raItems", null);
+                h["rnXshStaRef"] = 2;
             }
             else
             {
-                if (h.S("rtXshStaPrcDoc") != "7") return J.Res("800", "Sale order not reserved: " + tDoc, "raItems", null);
-                h["rtXshStaPrcDoc"] = h.S("rtXshStaPrcDocOld") ?? "1";
-                h.Remove("rtXshStaPrcDocOld");
+                if (h.I("rnXshStaRef") != 2) return J.Res("800", "Sale order not reserved: " + tDoc, "raItems", null);
+                h["rnXshStaRef"] = 0;
             }
             h["rdLastUpdOn"] = J.Now();
             return J.Res("001", (pbReserve ? "Reserved " : "Cancelled ") + tDoc, "raItems", new JsonArray());

@@ -1,11 +1,15 @@
+using System;
 using System.Data;
+using System.IO;
+using System.Net;
 using TeldeVan.Class;
 using Xunit;
 
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// File attachment (JOBS 22): a file attached to a document is recorded in TCNMFleObj
+    /// File attachment (JOBS 22): a file attached to a document is recorded in TCNMFleObj and
+    /// uploaded to the back office by the upload sync
     /// </summary>
     public class FileAttachTests
     {
@@ -59,6 +63,51 @@ namespace TeldeVan.Tests
             Assert.Equal(new[] { 1, 2 }, new[] { System.Convert.ToInt32(oDoc2.Rows[0]["FNFleSeq"]), System.Convert.ToInt32(oDoc2.Rows[1]["FNFleSeq"]) });
             Assert.Equal("png", oDoc2.Rows[1]["FTFleType"]);
             Assert.Equal(1, System.Convert.ToInt32(C_GEToFiles("T22DOC3").Rows[0]["FNFleSeq"]));
+        }
+
+        /// <summary>
+        /// JOBS 22: two files attached to a withholding-tax certificate, as wWhTax saves them
+        /// (files, then the change log of its files, then the upload sync): both are uploaded, the
+        /// back office holds them and their rows keep its address
+        /// </summary>
+        [Fact]
+        public void Attach_TwoFiles_UploadedAndHeldByBackOffice()
+        {
+            cVB.tVB_BchCode = tC_Bch;
+            cVB.tVB_AgnCode = "00001";
+            string tDocNo = "T22UP" + DateTime.Now.ToString("HHmmssfff");
+            string tDir = Path.Combine(Path.GetTempPath(), tDocNo);
+            Directory.CreateDirectory(tDir);
+            string[] atFile = { Path.Combine(tDir, "scan1.pdf"), Path.Combine(tDir, "photo2.jpg") };
+            File.WriteAllText(atFile[0], "certificate scan " + tDocNo);
+            File.WriteAllText(atFile[1], "photo " + tDocNo);
+
+            foreach (string tFile in atFile)
+            {
+                Assert.True(new cFileAttach().C_INSbFileAttach("TPSTTaxHD", tDocNo, cVB.tVB_BchCode, tFile));
+            }
+            cSale.C_PRCxAdd2TmpLogChg((int)eTable.TCNMFleObj, tDocNo, false);
+            new cSyncData().C_PRCxSyncUld(false);
+
+            string tSqlSta = "SELECT ISNULL(MAX(FTLogStaPrc),'') FROM TCNTTmpLogChg WHERE FNLogType = 121 AND FTLogCode = @ptDoc";
+            DateTime dEnd = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < dEnd && new cDatabase().C_GEToDataQueryPrm<string>(tSqlSta, new { ptDoc = tDocNo }) != "2")
+            {
+                System.Threading.Thread.Sleep(200);
+            }
+            Assert.Equal("2", new cDatabase().C_GEToDataQueryPrm<string>(tSqlSta, new { ptDoc = tDocNo }));
+
+            DataTable oRows = C_GEToFiles(tDocNo);
+            Assert.Equal(2, oRows.Rows.Count);
+            using (WebClient oWeb = new WebClient())
+            {
+                for (int nRow = 0; nRow < 2; nRow++)
+                {
+                    string tUrl = Convert.ToString(oRows.Rows[nRow]["FTFleObj"]);
+                    Assert.StartsWith("http", tUrl);
+                    Assert.Equal(File.ReadAllText(atFile[nRow]), oWeb.DownloadString(tUrl));
+                }
+            }
         }
 
         /// <summary>

@@ -182,7 +182,7 @@ namespace TeldeVan.Tests
         /// <summary>
         /// JOBS 12: the product list's send uploads a new product to the back office; on its reply
         /// (RabbitMQ) the waiting rows go and the product comes back from the back office with its
-        /// code, barcode and price
+        /// code, barcode and price, put on sale (TPSTPdtPrice) with no database error logged
         /// </summary>
         [Fact]
         public void AddPdt_Submit_UploadsAndSyncsBack()
@@ -211,7 +211,8 @@ namespace TeldeVan.Tests
                 }
                 cDatabase oDB = new cDatabase();
                 string tSqlBar = "SELECT P.FTPdtCode FROM TCNMPdtBar B INNER JOIN TCNMPdt P ON P.FTPdtCode = B.FTPdtCode WHERE B.FTBarCode = @ptBar";
-                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() =>
+                List<string> atMsg = null;
+                List<string> atErr = cTestLog.C_RUNaErrors(() => atMsg = cTestUI.C_RUNaCloseMsg(() =>
                 {
                     C_CALxMethod(oAdd, "ocmSubmit_Click");
                     DateTime dEnd = DateTime.Now.AddSeconds(20);
@@ -220,7 +221,9 @@ namespace TeldeVan.Tests
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(50);
                     }
-                });
+                }));
+                // no database call failed (the prices are prepared by a procedure that exists)
+                Assert.DoesNotContain(atErr, tErr => tErr.Contains("[ERR] cDatabase") || tErr.Contains("[ERR] cPdt"));
                 // The reply came through the queue and was taken as a success
                 Assert.Equal(100, C_GEToField<ProgressBar>(oAdd, "opgWait").Value);
                 Assert.Contains(C_GEToField<ResourceManager>(oAdd, "oW_ResourceSync").GetString("tSuccess"), atMsg);
@@ -231,6 +234,8 @@ namespace TeldeVan.Tests
                 Assert.Matches("^P[0-9]+$", tCode);
                 Assert.Equal("P11 Oolong tea", oDB.C_GEToDataQueryPrm<string>("SELECT FTPdtName FROM TCNMPdt_L WHERE FTPdtCode = @ptCode", new { ptCode = tCode }));
                 Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCPgdPriceRet FROM TCNTPdtPrice4PDT WHERE FTPdtCode = @ptCode AND FTPunCode = 'P11PC'", new { ptCode = tCode }));
+                // and its price is on sale at this POS
+                Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCPdtPrice FROM TPSTPdtPrice WHERE FTPdtCode = @ptCode AND FTPunCode = 'P11PC' AND FTPriType = '1'", new { ptCode = tCode }));
             }
         }
 

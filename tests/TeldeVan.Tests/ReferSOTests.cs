@@ -1,8 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
 using TeldeVan.Class;
 using TeldeVan.Models.Webservice.Respond.SaleOrder;
+using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 
 namespace TeldeVan.Tests
@@ -44,7 +49,7 @@ namespace TeldeVan.Tests
             oRefer.C_GETxOrdersByDoc(tC_SO);
             Assert.Equal(tC_SO, cVB.tVB_RefDocNo);
             Assert.Equal(tC_SO, cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshDocNo);
-            Assert.Equal("1", cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshStaPrcDoc);
+            Assert.Equal("7", cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshStaPrcDoc);
 
             try
             {
@@ -56,6 +61,41 @@ namespace TeldeVan.Tests
                 Assert.True(oRefer.C_PRCbOrdersCancel(tC_SO));
             }
             Assert.Contains(tC_SO, C_GETaOpenOrders(""));
+        }
+
+        /// <summary>
+        /// JOBS 14: the picker opened as the sale screen opens it (wBwsDoc("TARTSoHD", "1", ""))
+        /// lists the orders of the branch ready for pick-up, and the one chosen is taken
+        /// </summary>
+        [Fact]
+        public void BwsDoc_SaleOrder_ListedAndPicked()
+        {
+            cVB.tVB_KbdScreen = "SALESTD";
+            cVB.tVB_CstCode = "";
+            cVB.tVB_CstName = "";
+            List<string> atErr = cTestLog.C_RUNaErrors(() =>
+            {
+                using (wBwsDoc oForm = new wBwsDoc("TARTSoHD", "1", ""))
+                {
+                    C1FlexGrid ogdDocOnline = (C1FlexGrid)oForm.Controls.Find("ogdDocOnline", true).Single();
+                    Assert.Empty(cTestUI.C_RUNaCloseMsg(() => C_CALxHandler(oForm, "ocmSchDoc_Click")));
+                    Assert.Equal(ogdDocOnline.Rows.Fixed + 1, ogdDocOnline.Rows.Count);
+                    Assert.Equal(tC_SO, ogdDocOnline.GetData(ogdDocOnline.Rows.Fixed, ogdDocOnline.Cols["otbColDocNo"].Index));
+
+                    oForm.nW_RowSelOnline = ogdDocOnline.Rows.Fixed;
+                    Assert.Empty(cTestUI.C_RUNaCloseMsg(() => C_CALxHandler(oForm, "ocmAccept_Click")));
+                    Assert.Equal(DialogResult.OK, oForm.DialogResult);
+                    Assert.Equal(tC_SO, oForm.rtDocNo);
+                    Assert.Equal(tC_SO, cVB.oVB_ReferSO.aoTARTSoHD[0].rtXshDocNo);
+                }
+            });
+            // no query of the picker failed (TARTSoHD of its local list exists)
+            Assert.DoesNotContain(atErr, tErr => tErr.Contains("[ERR] cDatabase"));
+        }
+
+        private static void C_CALxHandler(Form poForm, string ptName)
+        {
+            typeof(wBwsDoc).GetMethod(ptName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(poForm, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>
