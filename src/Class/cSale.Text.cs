@@ -35,8 +35,9 @@ namespace TeldeVan.Class
         /// <summary>
         /// Queue a document for the upload sync: a row of TCNTTmpLogChg (type, code, document)
         /// with status '' that cSyncData.C_PRCxSyncUld picks up. Type 121 (attached files) is
-        /// keyed as its TCNMFleObj rows (document in FTLogCode, branch in FTLogDocNo), every
-        /// other type by the shift and the document.
+        /// keyed as the document's TCNMFleObj rows that C_SYNbFileAttach joins (document in
+        /// FTLogCode, its FTFleRefID2 in FTLogDocNo), one row per such pair, none for a document
+        /// without files; every other type by the shift and the document.
         /// </summary>
         /// <param name="pnLogType">90 tax document, 121 its files, 111 top-up ...</param>
         /// <param name="ptDocNo">document number</param>
@@ -46,13 +47,25 @@ namespace TeldeVan.Class
             try
             {
                 string tLogCode = pnLogType == 121 ? ptDocNo : cVB.tVB_ShfCode;
-                string tLogDocNo = pnLogType == 121 ? cVB.tVB_BchCode : ptDocNo;
+                string tLogDocNo = pnLogType == 121 ? "" : ptDocNo;
                 StringBuilder oSql = new StringBuilder();
-                if (!pbAlwDup)
+                if (pnLogType == 121)
                 {
-                    oSql.AppendLine("IF NOT EXISTS (SELECT FNLogType FROM TCNTTmpLogChg WHERE FNLogType = @pnLogType AND FTLogCode = @ptLogCode AND ISNULL(FTLogDocNo,'') = @ptLogDocNo AND ISNULL(FTLogStaPrc,'') = '')");
+                    oSql.AppendLine("INSERT INTO TCNTTmpLogChg (FNLogType, FTLogCode, FTLogDocNo, FTLogStaPrc, FDLastUpdOn, FDCreateOn)");
+                    oSql.AppendLine("SELECT DISTINCT 121, FLE.FTFleRefID1, FLE.FTFleRefID2, '', GETDATE(), GETDATE() FROM TCNMFleObj FLE WHERE FLE.FTFleRefID1 = @ptLogCode");
+                    if (!pbAlwDup)
+                    {
+                        oSql.AppendLine("AND NOT EXISTS (SELECT FNLogType FROM TCNTTmpLogChg WHERE FNLogType = 121 AND FTLogCode = FLE.FTFleRefID1 AND ISNULL(FTLogDocNo,'') = ISNULL(FLE.FTFleRefID2,'') AND ISNULL(FTLogStaPrc,'') = '')");
+                    }
                 }
-                oSql.AppendLine("INSERT INTO TCNTTmpLogChg (FNLogType, FTLogCode, FTLogDocNo, FTLogStaPrc, FDLastUpdOn, FDCreateOn) VALUES (@pnLogType, @ptLogCode, @ptLogDocNo, '', GETDATE(), GETDATE())");
+                else
+                {
+                    if (!pbAlwDup)
+                    {
+                        oSql.AppendLine("IF NOT EXISTS (SELECT FNLogType FROM TCNTTmpLogChg WHERE FNLogType = @pnLogType AND FTLogCode = @ptLogCode AND ISNULL(FTLogDocNo,'') = @ptLogDocNo AND ISNULL(FTLogStaPrc,'') = '')");
+                    }
+                    oSql.AppendLine("INSERT INTO TCNTTmpLogChg (FNLogType, FTLogCode, FTLogDocNo, FTLogStaPrc, FDLastUpdOn, FDCreateOn) VALUES (@pnLogType, @ptLogCode, @ptLogDocNo, '', GETDATE(), GETDATE())");
+                }
                 new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { pnLogType, ptLogCode = tLogCode ?? "", ptLogDocNo = tLogDocNo ?? "" }, 60);
             }
             catch (Exception oEx)

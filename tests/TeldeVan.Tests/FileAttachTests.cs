@@ -111,6 +111,17 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// A document without files (a full tax invoice queues its files whether it has any)
+        /// queues no upload of files, so none waits for ever for files that are not there
+        /// </summary>
+        [Fact]
+        public void LogChg_DocumentWithoutFiles_QueuesNothing()
+        {
+            cSale.C_PRCxAdd2TmpLogChg((int)eTable.TCNMFleObj, "T22NOFILE", false);
+            Assert.Equal(0, new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNTTmpLogChg WHERE FNLogType = 121 AND FTLogCode = 'T22NOFILE'", null));
+        }
+
+        /// <summary>
         /// No file path: nothing is recorded and the call fails
         /// </summary>
         [Fact]
