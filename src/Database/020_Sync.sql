@@ -1,6 +1,7 @@
 -- Master-data sync (cSyncData, wProgress, cMsgRemind, cConfig): the sync task list and its rows,
 -- the notices of download results, the downloaded configuration, and the live tables that the
--- branch (task 2), card type (25), product (37) and price (73) downloads fill. Columns of the
+-- branch (task 2), card type (25), product (37) and price (73) downloads fill (the tables of the
+-- other served sets: 100_Master.sql). Columns of the
 -- live tables follow their staging models (Models/DatabaseTmp): each handler clones its staging
 -- table from the live table with SELECT TOP 0 * INTO and bulk-copies the model's properties into
 -- it, then merges with INSERT ... SELECT *.
@@ -41,6 +42,32 @@ CREATE TABLE [dbo].[TSysSyncModule] (
 );
 
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 1, 'MASTER', 'TCNMComp', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Company?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 1);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 8, 'MASTER', 'TCNMProvince', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Province?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 8);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 9, 'MASTER', 'TCNMDistrict', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/District?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 9);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 10, 'MASTER', 'TCNMSubDistrict', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/SubDistrict?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 10);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 11, 'MASTER', 'TCNMUser', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/User?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 11);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 12, 'MASTER', 'TCNTUsrFuncRpt', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Role?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 12);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 16, 'MASTER', 'TCNMRsn', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Reason?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 16);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 17, 'MASTER', 'TFNMRcv', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Receive?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 17);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 22, 'MASTER', 'TFNMRate', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Rate?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 22);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 29, 'MASTER', 'TPSMFuncHD', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Function?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 29);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 31, 'MASTER', 'TCNMCst', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Customer?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 31);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 38, 'MASTER', 'TCNMPdtUnit', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/PdtUnit?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 38);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 109, 'MASTER', 'TCNTUrlObject', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/UrlObject?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 109);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 2, 'MASTER', 'TCNMBranch', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Branch?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 2);
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 25, 'MASTER', 'TFNMCardType', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/CardType?pdDate={pdDate}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 25);
@@ -67,6 +94,58 @@ SELECT 122, 'SALE', 'TPSTWhTax', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/W
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 133, 'SALE', 'TARTSpHD', 'API2PSSale', '2', NULL, 0, '1', '', '/Upload/RcvPayment' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 133);
 
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 1, 1, 'Company', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 1 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 1, 2, 'Company', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 1 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 8, 1, 'Province', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 8 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 8, 2, 'Province', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 8 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 9, 1, 'District', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 9 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 9, 2, 'District', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 9 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 10, 1, 'Sub-district', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 10 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 10, 2, 'Sub-district', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 10 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 11, 1, 'User', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 11 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 11, 2, 'User', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 11 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 12, 1, 'Role rights', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 12 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 12, 2, 'Role rights', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 12 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 16, 1, 'Reason', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 16 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 16, 2, 'Reason', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 16 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 17, 1, 'Pay type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 17 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 17, 2, 'Pay type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 17 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 22, 1, 'Currency rate', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 22 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 22, 2, 'Currency rate', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 22 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 29, 1, 'Function', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 29 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 29, 2, 'Function', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 29 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 31, 1, 'Customer', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 31 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 31, 2, 'Customer', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 31 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 38, 1, 'Product unit', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 38 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 38, 2, 'Product unit', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 38 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 109, 1, 'URL object', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 109 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 109, 2, 'URL object', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 109 AND FNLngID = 2);
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 2, 1, 'Branch', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 2 AND FNLngID = 1);
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
@@ -120,6 +199,32 @@ SELECT 133, 1, 'Receive payment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [d
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 133, 2, 'Receive payment', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 133 AND FNLngID = 2);
 
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 1 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 1);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 8 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 8);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 9 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 9);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 10 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 10);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 11 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 11);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 12 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 12);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 16 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 16);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 17 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 17);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 22 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 22);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 29 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 29);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 31 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 31);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 38 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 38);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 109 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 109);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 2 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 2);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])

@@ -87,9 +87,9 @@ namespace TeldeVan.Forms
                 this.Refresh();
                 oSync = new cSyncData();
 
-                // download tasks of this app (TSysSyncData); with a date to sync from, every task asks
-                // from that date
-                aoTable = oSync.C_GETaTableSyncDB().Where(oItem => oItem.FTSynTable_L == "API2PSMaster").ToList();
+                // download tasks of this app (TSysSyncData), in mode 1 with the tasks of the hook
+                // (products, prices ...) first; with a date to sync from, every task asks from that date
+                aoTable = oSync.C_GETaTableSyncDB(nW_Mode).Where(oItem => oItem.FTSynTable_L == "API2PSMaster").ToList();
                 if (!string.IsNullOrEmpty(tW_DateSync) && DateTime.TryParse(tW_DateSync, out dDateSync))
                 {
                     foreach (cmlTSysSyncData oItem in aoTable) oItem.FDSynLast = dDateSync;

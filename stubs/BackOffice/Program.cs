@@ -23,7 +23,7 @@ var app = oBuilder.Build();
 
 var oStore = new Store(tDataDir, bReset);
 var oDocs = new Documents(oStore);
-var oMaster = new Master(oStore, new MqReply(tMq));
+var oMaster = new Master(oStore, new MqReply(tMq), tMq);
 Console.WriteLine("BackOffice stand-in: data " + tDataDir);
 
 // Exact path endings; the longest matching ending wins.

@@ -16,7 +16,8 @@ public sealed class Master
 {
     readonly Store oStore;
     readonly MqReply oMq;
-    public Master(Store poStore, MqReply poMq) { oStore = poStore; oMq = poMq; }
+    readonly Uri oMqUri;
+    public Master(Store poStore, MqReply poMq, string ptMq) { oStore = poStore; oMq = poMq; oMqUri = new Uri(ptMq); }
 
     JsonObject Tasks => oStore.Get("tasks") as JsonObject;
 
@@ -34,7 +35,23 @@ public sealed class Master
     {
         if (!J.Has(ptName)) return null;
         if (J.Eq(ptName, "SyncData")) return Tasks;
-        return oStore.Get("master/" + ptName);
+        var oSet = oStore.Get("master/" + ptName);
+        return oSet == null ? null : JsonNode.Parse(Local(oSet.ToJsonString()));
+    }
+
+    /// <summary>
+    /// The RabbitMQ of a set ({mqhost}, {mqport}, {mqvhost}, {mquser}, {mqpass}, e.g. the broker
+    /// of the notifications in UrlObject) is the one this stand-in is given (--mq).
+    /// </summary>
+    string Local(string ptJson)
+    {
+        string[] atUser = Uri.UnescapeDataString(oMqUri.UserInfo).Split(':');
+        string tVhost = Uri.UnescapeDataString(oMqUri.AbsolutePath.TrimStart('/'));
+        return ptJson.Replace("{mqhost}", oMqUri.Host)
+            .Replace("{mqport}", (oMqUri.IsDefaultPort || oMqUri.Port < 0 ? 5672 : oMqUri.Port).ToString())
+            .Replace("{mqvhost}", tVhost == "" ? "/" : tVhost)
+            .Replace("{mquser}", atUser[0] == "" ? "guest" : atUser[0])
+            .Replace("{mqpass}", atUser.Length > 1 ? atUser[1] : "guest");
     }
 
     static DateTime? Since(string ptDate)

@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using TeldeVan.Forms;
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Models.Webservice.Respond.CardType;
@@ -58,6 +60,48 @@ namespace TeldeVan.Tests
                 Assert.True(oDone.WaitOne(TimeSpan.FromMinutes(3)), "download not complete in 3 minutes");
             }
             return aoSync;
+        }
+
+
+        /// <summary>
+        /// "Download master" as wHome's button runs it (wProgress(1, true)), waiting until the window
+        /// closes; the tasks that it ran
+        /// </summary>
+        private static List<cmlTSysSyncData> C_PRCaDownloadMaster()
+        {
+            // behind the licence: the branch, POS and agency that an activation stores
+            foreach (string[] atSet in new[] { new[] { "tCN_AgnCode", "00001" }, new[] { "tPS_Branch", "00001" }, new[] { "tPS_PosNo", "00001" } })
+            {
+                new cDatabase().C_SETnDataQueryPrm("IF NOT EXISTS (SELECT FTSysCode FROM TSysSetting WHERE FTSysCode = @ptCode) INSERT INTO TSysSetting (FTSysCode, FTSysSeq, FTSysStaUsrValue) VALUES (@ptCode, '001', @ptValue)", new { ptCode = atSet[0], ptValue = atSet[1] }, 60);
+            }
+            Program.C_GEToStartForm().Dispose();
+            wHome oHome = new wHome();
+            oHome.Show();
+            Button ocmMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oCmd => oCmd.Text == "Download master");
+            Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
+            ocmMenu.PerformClick();
+            wProgress oProgress = Application.OpenForms.OfType<wProgress>().Except(aoBefore.OfType<wProgress>()).Single();
+            DateTime dEnd = DateTime.Now.AddMinutes(3);
+            while (!oProgress.IsDisposed && oProgress.Visible && DateTime.Now < dEnd) { Application.DoEvents(); Thread.Sleep(20); }
+            Assert.False(oProgress.Visible, "download not complete in 3 minutes");
+            var aoRun = (List<cmlTSysSyncData>)typeof(wProgress).GetField("aoW_Sync", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oProgress);
+            foreach (Form oForm in Application.OpenForms.Cast<Form>().Except(aoBefore).ToArray()) oForm.Dispose();
+            return aoRun;
+        }
+
+        /// <summary>
+        /// A POS that never synced the served sets: none of their rows, no last-sync date
+        /// </summary>
+        private static void C_CLRxServedSets()
+        {
+            cDatabase oDB = new cDatabase();
+            foreach (string tTable in new[] { "TCNMComp", "TCNMComp_L", "TCNMProvince", "TCNMProvince_L", "TCNMDistrict", "TCNMDistrict_L", "TCNMSubDistrict", "TCNMSubDistrict_L",
+                "TCNMUser", "TCNMUser_L", "TCNMUsrLogin", "TCNMUsrActRole", "TCNTUsrFuncRpt", "TCNMRsn", "TCNMRsn_L", "TFNMRcv", "TFNMRcv_L", "TFNMRate", "TFNMRate_L",
+                "TPSMFuncHD", "TPSMFuncDT", "TPSMFuncDT_L", "TCNMCst", "TCNMCst_L", "TCNMPdtUnit", "TCNMPdtUnit_L", "TCNTUrlObject", "TCNTUrlObjectLogin" })
+            {
+                oDB.C_SETxDataQuery("DELETE FROM " + tTable);
+            }
+            oDB.C_SETxDataQuery("UPDATE TSysSyncData SET FDSynLast = NULL");
         }
 
         /// <summary>
@@ -149,6 +193,42 @@ namespace TeldeVan.Tests
 
             Assert.False(bResult);
             Assert.Equal(atBefore, C_GETaRows("SELECT FTCtyCode, FTCtyName FROM TFNMCardType_L ORDER BY FTCtyCode, FNLngID"));
+        }
+
+        [Fact]
+        public void DownloadMaster_FromHome_RunsEveryServedTaskAndLoadsItsTable()
+        {
+            C_CLRxServedSets();
+
+            List<cmlTSysSyncData> aoRun = C_PRCaDownloadMaster();
+
+            // the tasks of the back office's list, products and prices (the hook's) among them
+            Assert.Equal(new[] { 1, 2, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 37, 38, 72, 73, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            cDatabase oDB = new cDatabase();
+            foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMPdtUnit_L", "TCNTUrlObject" })
+            {
+                Assert.True(oDB.C_GEToDataQuery<int>("SELECT COUNT(*) FROM " + tTable) > 0, tTable);
+            }
+            Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (1, 11, 29, 109) AND FDSynLast IS NULL"));
+        }
+
+        [Fact]
+        public void DownloadMaster_UsersFunctionsBroker_AsTheJobsReadThem()
+        {
+            C_CLRxServedSets();
+
+            C_PRCaDownloadMaster();
+
+            // the user set: its login, and its role's rights pass the checks of the jobs
+            Assert.Equal(new[] { "00001|1234|1" }, C_GETaRows("SELECT FTUsrCode, FTUsrLoginPwd, FTUsrStaActive FROM TCNMUsrLogin WHERE FTUsrLogin = 'admin'"));
+            Assert.True(new cFunctionKeyboard().C_CHKbAllowFunction("TAX", "C_KBDxAlwTaxInvDiffDate", "00001"));
+            Assert.False(new cFunctionKeyboard().C_CHKbAllowFunction("ROLE", "C_KBDxAlwResetDocPrint", "00002"));
+            // the function set: Full Tax's menu, and the pay types of group 031 with their TFNMRcv flags
+            Assert.Contains(new cFunctionKeyboard().C_GETaMenuBar("TAX"), oBar => oBar.FTGdtCallByName == "C_KBDxBack" && oBar.FNLngID == 2 && oBar.FTGdtName == "Back");
+            Assert.Contains(new cFunctionKeyboard().C_GETaFuncList("031"), oFunc => oFunc.FTGdtCallByName == "C_KBDxCash" && oFunc.FTSysCode == "001-001-1-1-1-0-1-0-");
+            // the URL objects: the notification broker is this machine's RabbitMQ
+            cRabbitMQNoti.cmlRabbitMQConfig oMQ = cRabbitMQNoti.C_GEToNotiRabbitMQConfig();
+            Assert.Equal("127.0.0.1|5672|/|guest", oMQ.FTUrlAddress + "|" + oMQ.FTUrlPort + "|" + oMQ.FTUolVhost + "|" + oMQ.FTUolUser);
         }
     }
 }
