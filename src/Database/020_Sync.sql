@@ -72,6 +72,8 @@ SELECT 2, 'MASTER', 'TCNMBranch', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Do
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 25, 'MASTER', 'TFNMCardType', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/CardType?pdDate={pdDate}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 25);
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 35, 'MASTER', 'TCNMCstAddress_L', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/CstAddress?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 35);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 37, 'MASTER', 'TCNMPdt', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 37);
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 72, 'MASTER', 'TSysSyncData', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/SyncData?pdDate={pdDate}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 72);
@@ -155,6 +157,10 @@ SELECT 25, 1, 'Card type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TS
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 25, 2, 'Card type', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 25 AND FNLngID = 2);
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 35, 1, 'Customer address', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 35 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 35, 2, 'Customer address', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 35 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 37, 1, 'Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 37 AND FNLngID = 1);
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 37, 2, 'Product', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 37 AND FNLngID = 2);
@@ -229,6 +235,8 @@ INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 2 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 2);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 25 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 25);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 35 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 35);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 37 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 37);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])

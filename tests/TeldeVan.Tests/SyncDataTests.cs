@@ -97,7 +97,7 @@ namespace TeldeVan.Tests
             cDatabase oDB = new cDatabase();
             foreach (string tTable in new[] { "TCNMComp", "TCNMComp_L", "TCNMProvince", "TCNMProvince_L", "TCNMDistrict", "TCNMDistrict_L", "TCNMSubDistrict", "TCNMSubDistrict_L",
                 "TCNMUser", "TCNMUser_L", "TCNMUsrLogin", "TCNMUsrActRole", "TCNTUsrFuncRpt", "TCNMRsn", "TCNMRsn_L", "TFNMRcv", "TFNMRcv_L", "TFNMRate", "TFNMRate_L",
-                "TPSMFuncHD", "TPSMFuncDT", "TPSMFuncDT_L", "TCNMCst", "TCNMCst_L", "TCNMPdtUnit", "TCNMPdtUnit_L", "TCNTUrlObject", "TCNTUrlObjectLogin" })
+                "TPSMFuncHD", "TPSMFuncDT", "TPSMFuncDT_L", "TCNMCst", "TCNMCst_L", "TCNMCstAddress_L", "TCNMPdtUnit", "TCNMPdtUnit_L", "TCNTUrlObject", "TCNTUrlObjectLogin" })
             {
                 oDB.C_SETxDataQuery("DELETE FROM " + tTable);
             }
@@ -203,9 +203,9 @@ namespace TeldeVan.Tests
             List<cmlTSysSyncData> aoRun = C_PRCaDownloadMaster();
 
             // the tasks of the back office's list, products and prices (the hook's) among them
-            Assert.Equal(new[] { 1, 2, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 37, 38, 72, 73, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            Assert.Equal(new[] { 1, 2, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 35, 37, 38, 72, 73, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
             cDatabase oDB = new cDatabase();
-            foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMPdtUnit_L", "TCNTUrlObject" })
+            foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMCstAddress_L", "TCNMPdtUnit_L", "TCNTUrlObject" })
             {
                 Assert.True(oDB.C_GEToDataQuery<int>("SELECT COUNT(*) FROM " + tTable) > 0, tTable);
             }
