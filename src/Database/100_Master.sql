@@ -10,7 +10,7 @@ CREATE TABLE [dbo].[TCNMComp] (
     [FDCreateOn] datetime NULL,
     [FDLastUpdOn] datetime NULL,
     [FTBchcode] nvarchar(255) NULL,
-    [FTCmpCode] nvarchar(255) NULL,
+    [FTCmpCode] nvarchar(255) NOT NULL,
     [FTCmpEmail] nvarchar(255) NULL,
     [FTCmpFax] nvarchar(255) NULL,
     [FTCmpRetInOrEx] nvarchar(255) NULL,
@@ -20,17 +20,19 @@ CREATE TABLE [dbo].[TCNMComp] (
     [FTCtyCode] nvarchar(255) NULL,
     [FTLastUpdBy] nvarchar(255) NULL,
     [FTRteCode] nvarchar(255) NULL,
-    [FTVatCode] nvarchar(255) NULL
+    [FTVatCode] nvarchar(255) NULL,
+    CONSTRAINT [PK_TCNMComp] PRIMARY KEY ([FTCmpCode])
 );
 
 -- TCNMComp_L: the columns of cmlTCNMCompTmp_L (C_DWNbCompany)
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMComp_L')
 CREATE TABLE [dbo].[TCNMComp_L] (
-    [FNLngID] int NULL,
-    [FTCmpCode] nvarchar(255) NULL,
+    [FNLngID] int NOT NULL,
+    [FTCmpCode] nvarchar(255) NOT NULL,
     [FTCmpDirector] nvarchar(255) NULL,
     [FTCmpName] nvarchar(255) NULL,
-    [FTCmpShop] nvarchar(255) NULL
+    [FTCmpShop] nvarchar(255) NULL,
+    CONSTRAINT [PK_TCNMComp_L] PRIMARY KEY ([FTCmpCode], [FNLngID])
 );
 
 -- TCNMProvince (040_FullTax.sql): the columns of cmlTCNMProvinceTmp that C_DWNbProvince stages
