@@ -204,12 +204,13 @@ namespace TeldeVan.Tests
 
             // the tasks of the back office's list, products and prices (the hook's) among them
             Assert.Equal(new[] { 1, 2, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 35, 37, 38, 72, 73, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            // each task keeps the date it synced to
+            Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (8, 11, 29, 109) AND FDSynLast IS NULL"));
             cDatabase oDB = new cDatabase();
             foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMCstAddress_L", "TCNMPdtUnit_L", "TCNTUrlObject" })
             {
                 Assert.True(oDB.C_GEToDataQuery<int>("SELECT COUNT(*) FROM " + tTable) > 0, tTable);
             }
-            Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (1, 11, 29, 109) AND FDSynLast IS NULL"));
         }
 
         [Fact]
