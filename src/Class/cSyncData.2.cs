@@ -479,7 +479,7 @@ namespace TeldeVan.Class {
                 laList = paoResComp.Select(oItem => new cmlTCNMCompTmp {
                     FDCreateOn = oItem.rdCreateOn,
                     FDLastUpdOn = oItem.rdLastUpdOn,
-                    FTBchcode = oItem.rtBchcode,
+                    FTBchCode = oItem.rtBchcode,
                     FTCmpCode = oItem.rtCmpCode,
                     FTCmpEmail = oItem.rtCmpEmail,
                     FTCmpFax = oItem.rtCmpFax,

@@ -9,7 +9,7 @@ namespace TeldeVan.Models.DatabaseTmp
     {
         public DateTime? FDCreateOn { get; set; }
         public DateTime? FDLastUpdOn { get; set; }
-        public string FTBchcode { get; set; }
+        public string FTBchCode { get; set; }
         public string FTCmpCode { get; set; }
         public string FTCmpEmail { get; set; }
         public string FTCmpFax { get; set; }
