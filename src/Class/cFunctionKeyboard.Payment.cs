@@ -40,7 +40,8 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Functions of one group (TPSMFuncDT.FTGhdCode) in use, in all languages, in the user's order.
+        /// Functions of one group (TPSMFuncDT.FTGhdCode) in use and licensed, in all languages, in the user's
+        /// order; the licence's dates (TRGSFuncDTLic by FTLicPdtCode, "...;...;start;finish") come with each.
         /// For the pay-type group the system code becomes the pay type's code and flags:
         /// RcvCode-FmtCode-AlwRet-AlwCancel-PayLast-Reason-QtySlip-QtyCopy-CshOrCrd (wPaymentDoc splits it).
         /// </summary>
@@ -51,12 +52,13 @@ namespace TeldeVan.Class
             {
                 return new cDatabase().C_GETaDataQueryPrm<cmlTPSMFunc>(
                     "SELECT DT.FNGdtBtnSizeX, DT.FNGdtBtnSizeY, DT.FNGdtPage, DT.FNGdtUsrSeq, DTL.FNLngID, DT.FTGdtCallByName" +
-                    ", DTL.FTGdtName, DT.FTGdtSysUse, IMG.FTImgObj, '' AS FTLicStartFinish, ISNULL(RCV.FTObjCode, '') AS FTObjCode" +
+                    ", DTL.FTGdtName, DT.FTGdtSysUse, IMG.FTImgObj, LIC.FTLicStartFinish, ISNULL(RCV.FTObjCode, '') AS FTObjCode" +
                     ", CASE WHEN RCV.FTRcvCode IS NULL THEN DT.FTSysCode ELSE RCV.FTRcvCode + '-' + ISNULL(RCV.FTFmtCode,'') + '-' + ISNULL(RCV.FTAppStaAlwRet,'0')" +
                     "   + '-' + ISNULL(RCV.FTAppStaAlwCancel,'0') + '-' + ISNULL(RCV.FTAppStaPayLast,'0') + '-' + ISNULL(RCV.FTRcvStaReason,'0')" +
                     "   + '-' + CONVERT(VARCHAR(10), ISNULL(RCV.FNRcvQtySlip,0)) + '-' + CONVERT(VARCHAR(10), ISNULL(RCV.FNRcvQtyCopy,0)) + '-' + ISNULL(RCV.FTRcvStaCshOrCrd,'') END AS FTSysCode" +
                     " FROM TPSMFuncDT DT WITH(NOLOCK)" +
                     " INNER JOIN TPSMFuncDT_L DTL WITH(NOLOCK) ON DTL.FTGhdCode = DT.FTGhdCode AND DTL.FTSysCode = DT.FTSysCode" +
+                    " INNER JOIN TRGSFuncDTLic LIC WITH(NOLOCK) ON LIC.FTLicPdtCode = DT.FTLicPdtCode" +
                     " LEFT JOIN TFNMRcv RCV WITH(NOLOCK) ON RCV.FTRcvCode = DT.FTSysCode AND DT.FTGhdCode = '031' AND RCV.FTRcvStaUse = '1'" +
                     " LEFT JOIN TCNMImgObj IMG WITH(NOLOCK) ON IMG.FTImgRefID = DT.FTSysCode AND IMG.FTImgTable = 'TPSMFuncDT'" +
                     " WHERE DT.FTGhdCode = @ptGhdCode AND ISNULL(DT.FTGdtStaUse,'1') = '1'" +
@@ -168,6 +170,27 @@ namespace TeldeVan.Class
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxCoupon : " + oEx.Message, true);
+            }
+        }
+
+        /// <summary>
+        /// Function: ชำระด้วยหนังสือรับรองหัก ณ ที่จ่าย: the certificate chosen in the list (wShowTable "WHTAX")
+        /// is the pay line's reference and pays its amount.
+        /// </summary>
+        public void C_KBDxWhTax()
+        {
+            try
+            {
+                cPayment.tC_XrcRef1 = "";
+                using (Popup.All.wShowTable oWhTax = new Popup.All.wShowTable("WHTAX"))
+                {
+                    if (oWhTax.ShowDialog() != DialogResult.OK) return;
+                }
+                cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount, cPayment.tC_XrcRef1);
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("cFunctionKeyboard", "C_KBDxWhTax : " + oEx.Message, true);
             }
         }
 

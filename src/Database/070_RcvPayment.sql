@@ -199,6 +199,9 @@ CREATE TABLE [dbo].[TPSMFuncDT] (
     [FTGdtStaUse] VARCHAR(1) NULL,
     CONSTRAINT [PK_TPSMFuncDT] PRIMARY KEY ([FTGhdCode], [FTSysCode])
 );
+-- The licensed product of a function (cSyncData.C_PRCaListFuncDT): its dates are in TRGSFuncDTLic.
+IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTLicPdtCode' AND object_id = OBJECT_ID('TPSMFuncDT'))
+ALTER TABLE [dbo].[TPSMFuncDT] ADD [FTLicPdtCode] VARCHAR(50) NULL;
 
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSMFuncDT_L')
 CREATE TABLE [dbo].[TPSMFuncDT_L] (

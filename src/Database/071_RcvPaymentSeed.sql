@@ -1,5 +1,5 @@
 -- Receive payment (JOBS 9, 10): the rows the payment screen needs to pay from the screen.
--- Pay types (TFNMRcv: cash, foreign currency, coupon, store debit card), the pay functions of
+-- Pay types (TFNMRcv: cash, foreign currency, coupon, store debit card, withholding-tax certificate), the pay functions of
 -- group '031' that call them (TPSMFuncDT / _L, FTSysCode = the pay type's code), the number
 -- format of the receipt (TCNTAuto for TARTSpHD: RP + POS + 5-digit running number), the local
 -- currency and one foreign currency with its rate (TFNMRate / _L), and the quick amounts
@@ -27,22 +27,32 @@ INSERT INTO TFNMRcv (FTRcvCode, FTAgnCode, FTFmtCode, FTRcvStaUse, FTAppStaAlwRe
 SELECT '011', '', '011', '1', '0', '1', '1', '0', 1, 0, '', NULL, '', GETDATE(), 'seed', GETDATE(), 'seed'
 WHERE NOT EXISTS (SELECT 1 FROM TFNMRcv WHERE FTRcvCode = '011');
 
--- Pay functions of the payment screen (group '031'): one button of 1 x 1 each, in use.
-INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse)
-SELECT '031', '001', 'C_KBDxCash', 1, 1, 1, 1, '1', '1'
+INSERT INTO TFNMRcv (FTRcvCode, FTAgnCode, FTFmtCode, FTRcvStaUse, FTAppStaAlwRet, FTAppStaAlwCancel, FTAppStaPayLast, FTRcvStaReason,
+    FNRcvQtySlip, FNRcvQtyCopy, FTRcvStaCshOrCrd, FTRcvRefDoc, FTObjCode, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)
+SELECT '016', '', '016', '1', '0', '1', '1', '0', 1, 0, '', NULL, '', GETDATE(), 'seed', GETDATE(), 'seed'
+WHERE NOT EXISTS (SELECT 1 FROM TFNMRcv WHERE FTRcvCode = '016');
+
+-- Pay functions of the payment screen (group '031'): one button of 1 x 1 each, in use, each
+-- its own licensed product (PS031 + the pay type's code; its dates come with the licences).
+INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse, FTLicPdtCode)
+SELECT '031', '001', 'C_KBDxCash', 1, 1, 1, 1, '1', '1', 'PS031001'
 WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT WHERE FTGhdCode = '031' AND FTSysCode = '001');
 
-INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse)
-SELECT '031', '007', 'C_KBDxCurrency', 1, 2, 1, 1, '1', '1'
+INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse, FTLicPdtCode)
+SELECT '031', '007', 'C_KBDxCurrency', 1, 2, 1, 1, '1', '1', 'PS031007'
 WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT WHERE FTGhdCode = '031' AND FTSysCode = '007');
 
-INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse)
-SELECT '031', '004', 'C_KBDxCoupon', 1, 3, 1, 1, '1', '1'
+INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse, FTLicPdtCode)
+SELECT '031', '004', 'C_KBDxCoupon', 1, 3, 1, 1, '1', '1', 'PS031004'
 WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT WHERE FTGhdCode = '031' AND FTSysCode = '004');
 
-INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse)
-SELECT '031', '011', 'C_KBDxStoreDebit', 1, 4, 1, 1, '1', '1'
+INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse, FTLicPdtCode)
+SELECT '031', '011', 'C_KBDxStoreDebit', 1, 4, 1, 1, '1', '1', 'PS031011'
 WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT WHERE FTGhdCode = '031' AND FTSysCode = '011');
+
+INSERT INTO TPSMFuncDT (FTGhdCode, FTSysCode, FTGdtCallByName, FNGdtPage, FNGdtUsrSeq, FNGdtBtnSizeX, FNGdtBtnSizeY, FTGdtSysUse, FTGdtStaUse, FTLicPdtCode)
+SELECT '031', '016', 'C_KBDxWhTax', 1, 5, 1, 1, '1', '1', 'PS031016'
+WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT WHERE FTGhdCode = '031' AND FTSysCode = '016');
 
 -- Names of the pay functions: 1 = Thai, 2 = English (ePOS_Lang).
 INSERT INTO TPSMFuncDT_L (FTGhdCode, FTSysCode, FNLngID, FTGdtName)
@@ -61,6 +71,10 @@ INSERT INTO TPSMFuncDT_L (FTGhdCode, FTSysCode, FNLngID, FTGdtName)
 SELECT '031', '011', 1, N'บัตรเงินสด' WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT_L WHERE FTGhdCode = '031' AND FTSysCode = '011' AND FNLngID = 1);
 INSERT INTO TPSMFuncDT_L (FTGhdCode, FTSysCode, FNLngID, FTGdtName)
 SELECT '031', '011', 2, 'Store debit card' WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT_L WHERE FTGhdCode = '031' AND FTSysCode = '011' AND FNLngID = 2);
+INSERT INTO TPSMFuncDT_L (FTGhdCode, FTSysCode, FNLngID, FTGdtName)
+SELECT '031', '016', 1, N'หนังสือรับรองหัก ณ ที่จ่าย' WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT_L WHERE FTGhdCode = '031' AND FTSysCode = '016' AND FNLngID = 1);
+INSERT INTO TPSMFuncDT_L (FTGhdCode, FTSysCode, FNLngID, FTGdtName)
+SELECT '031', '016', 2, 'Withholding tax certificate' WHERE NOT EXISTS (SELECT 1 FROM TPSMFuncDT_L WHERE FTGhdCode = '031' AND FTSysCode = '016' AND FNLngID = 2);
 
 -- Number of the receipt: RP, the POS code, a running number of 5 digits (RPT900001).
 INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear,

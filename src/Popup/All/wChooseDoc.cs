@@ -595,6 +595,7 @@ namespace TeldeVan.Popup.All
                                 loStr.AppendLine(", 3 AS otbColTitleDocType, HD.FTXshDocNo AS otbColDocNo, CONVERT(VARCHAR(19),HD.FDXshDocDate,121) AS otbColDocDate ");
                                 loStr.AppendLine(", ISNULL(HDCst.FTXshCstName, '') AS otbColCstName, ISNULL(HD.FTXshDocVatFull, '') AS otbColRefDoc ");
                                 loStr.AppendLine(", ISNULL(HD.FTXshRmk, '') AS otbColRmk ");
+                                loStr.AppendLine(", ISNULL(HD.FCXshGrand, 0.0) AS otbColTotalAmt ");
                                 // The raw date is selected only so ORDER BY can sort on the true
                                 // datetime and not the text. It is dropped right after the query.
                                 loStr.AppendLine(", HD.FDXshDocDate ");
@@ -820,8 +821,10 @@ namespace TeldeVan.Popup.All
                                 loStr.Clear();
                                 loStr.AppendLine("SELECT DISTINCT 0 AS ockColSelect ");
                                 loStr.AppendLine(", 4 AS otbColTitleDocType, HD.FTXshDocNo AS otbColDocNo, CONVERT(VARCHAR(19),HD.FDXshDocDate,121) AS otbColDocDate ");
-                                loStr.AppendLine(", ISNULL(HDCst.FTXshCstName, '') AS otbColCstName, ISNULL(HD.FTXshDocVatFull, '') AS otbColRefDoc ");
+                                loStr.AppendLine(", ISNULL(HDCst.FTXshCstName, '') AS otbColCstName, '' AS otbColDueDate, ISNULL(HD.FTXshDocVatFull, '') AS otbColRefDoc ");
                                 loStr.AppendLine(", ISNULL(HD.FTXshRmk, '') AS otbColRmk ");
+                                loStr.AppendLine(", ISNULL(HD.FCXshGrand, 0.0) AS otbColTotalAmt, ISNULL(HD.FCXshPaid, 0.0) AS otbColPaidAmt ");
+                                loStr.AppendLine(", ISNULL(HD.FCXshLeft, HD.FCXshGrand-ISNULL(HD.FCXshPaid,0.0)) AS otbColLefAmt, 0.00 AS otbColAmt  ");
                                 loStr.AppendLine(", HD.FDXshDocDate ");
                                 loStr.AppendLine(", 4 AS otbColDocType ");
                                 loStr.AppendLine("FROM TPSTTaxHDTmp HD WITH(NOLOCK) ");
