@@ -184,7 +184,8 @@ namespace TeldeVan.Class
                 cPayment.tC_XrcRef1 = "";
                 using (Popup.All.wShowTable oWhTax = new Popup.All.wShowTable("WHTAX"))
                 {
-                    if (oWhTax.ShowDialog() != DialogResult.OK) return;
+                    // The list closes itself when the customer has no certificate.
+                    if (oWhTax.IsDisposed || oWhTax.ShowDialog() != DialogResult.OK) return;
                 }
                 cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount, cPayment.tC_XrcRef1);
             }

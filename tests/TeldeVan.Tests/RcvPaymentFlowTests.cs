@@ -1,0 +1,309 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Resources;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Receive payment end to end (JOBS 9, 10, 20) on the back office's documents of branch 00001:
+    /// customer, documents gathered through wChooseDoc, each pay type through wPaymentDoc's own
+    /// buttons, the receipt written, uploaded and cancelled.
+    /// </summary>
+    public class RcvPaymentFlowTests
+    {
+        public RcvPaymentFlowTests()
+        {
+            cTestUI.C_OPNxDB();
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.nVB_DecSaveRate = 4;
+            cVB.tVB_PosCode = "T8";
+            cVB.tVB_BchCode = "00001";
+            cVB.tVB_AgnCode = "00001";
+            cVB.tVB_ShpCode = "";
+            cVB.tVB_UsrCode = "tester";
+            cVB.tVB_BchName = "Branch 1";
+            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+            cVB.tVB_CstCode = "";
+            cDatabase oDB = new cDatabase();
+            // A POS with no receipt of an earlier test in its work tables.
+            foreach (string tTbl in new[] { "TSPHDT8", "TSPHDCstT8", "TSPHDDocT8", "TSPDTT8", "TSPRCT8" })
+            {
+                oDB.C_SETxDataQuery("IF OBJECT_ID('" + tTbl + "') IS NOT NULL DROP TABLE " + tTbl, 60);
+            }
+            // The licence of the pay functions (no stand-in serves it): put in by the test itself.
+            oDB.C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode LIKE 'PS031%'", null);
+            foreach (string tCode in new[] { "001", "007", "004", "011", "016" })
+            {
+                oDB.C_SETnDataQueryPrm("INSERT INTO TRGSFuncDTLic (FTLicPdtCode, FTLicStartFinish, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy) VALUES (@ptCode, @ptDates, GETDATE(), 'test', GETDATE(), 'test')",
+                    new { ptCode = "PS031" + tCode, ptDates = "PS031" + tCode + ";1;" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ";" + DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
+            }
+            // Test setup until the customers come with "Download master" (the lead switches it at merge).
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMCst_L WHERE FTCstCode = 'CST0001' DELETE FROM TCNMCst WHERE FTCstCode = 'CST0001'" +
+                " INSERT INTO TCNMCst (FTCstCode, FTCstTel, FTCstTaxNo, FTCstStaActive) VALUES ('CST0001', '081-000-0000', '1100100000001', '1')" +
+                " INSERT INTO TCNMCst_L (FTCstCode, FNLngID, FTCstName) VALUES ('CST0001', 2, 'Somchai Jaidee')", null);
+        }
+
+        /// <summary>Call a private handler (button click ...) of a screen.</summary>
+        internal static void C_CALxMethod(object poObj, string ptName, object poSender = null)
+        {
+            poObj.GetType().GetMethod(ptName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .Invoke(poObj, new object[] { poSender, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs ptHandler of poForm while a timer answers the popup of type T once it shows
+        /// (poAnswer); message boxes are closed. Returns the messages shown.
+        /// </summary>
+        internal static List<string> C_RUNaWithPopup<T>(object poForm, string ptHandler, Action<T> poAnswer) where T : Form
+        {
+            bool bDone = false;
+            Exception oTickEx = null;
+            Timer oTimer = new Timer { Interval = 200 };
+            oTimer.Tick += (s, e) =>
+            {
+                T oPopup = Application.OpenForms.OfType<T>().FirstOrDefault(oForm => oForm.Visible);
+                if (oPopup == null) return;
+                // answered, still open: the step failed; it is closed so the test ends
+                if (bDone) { oTickEx = oTickEx ?? new Exception(typeof(T).Name + " left open"); oPopup.DialogResult = DialogResult.Cancel; return; }
+                bDone = true;
+                try { poAnswer(oPopup); }
+                catch (Exception oEx) { oTickEx = oEx; oPopup.DialogResult = DialogResult.Cancel; }
+            };
+            oTimer.Start();
+            List<string> atMsg;
+            try { atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poForm, ptHandler)); }
+            finally { oTimer.Stop(); oTimer.Dispose(); }
+            Assert.Null(oTickEx);
+            Assert.True(bDone, typeof(T).Name + " did not show");
+            return atMsg;
+        }
+
+        /// <summary>In wChooseDoc: the document type of value pnType, search, tick ptDocNo, accept.</summary>
+        private static void C_PRCxChooseDoc(Popup.All.wChooseDoc poChoose, int pnType, string ptDocNo)
+        {
+            ComboBox ocbDocType = (ComboBox)poChoose.Controls.Find("ocbDocType", true).First();
+            ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().First(oItem => oItem.Value == pnType);
+            C_CALxMethod(poChoose, "ocmRefresh_Click");
+            C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)poChoose.Controls.Find("ogdDataDoc", true).First();
+            int nRow = Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed)
+                .First(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == ptDocNo);
+            ogdDataDoc.SetData(nRow, "ockColSelect", true);
+            C_CALxMethod(poChoose, "ocmAccept_Click");
+        }
+
+        /// <summary>The pay-type button wPaymentDoc drew for a pay function.</summary>
+        internal static Button C_GEToPayButton(Forms.wPaymentDoc poPay, string ptCallByName)
+        {
+            return poPay.Controls.Find("opnPaymentType", true).First().Controls.OfType<Button>().First(ocm => Convert.ToString(ocm.Tag) == ptCallByName);
+        }
+
+        /// <summary>
+        /// wRcvPayment with customer CST0001 and, from the back office, its part-paid sale
+        /// (500.00 left), its open deposit (200.00) and its credit note (20.00); the sale only
+        /// for the pay tests (a paid receipt uploaded lowers what is left of the deposit).
+        /// </summary>
+        private static Forms.wRcvPayment C_GEToGathered(bool pbSaleOnly = false)
+        {
+            Forms.wRcvPayment oRcv = new Forms.wRcvPayment();
+            oRcv.Show();
+            C_RUNaWithPopup<Popup.All.wCstSearch>(oRcv, "ocmSchCst_Click", oCst =>
+            {
+                DataGridView ogdList = (DataGridView)oCst.Controls.OfType<DataGridView>().First();
+                ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().First(oRow => Convert.ToString(oRow.Cells["FTCstCode"].Value) == "CST0001").Cells[0];
+                oCst.AcceptButton.PerformClick();
+            });
+            C_RUNaWithPopup<Popup.All.wChooseDoc>(oRcv, "ocmAddPayDoc_Click", oDoc => C_PRCxChooseDoc(oDoc, 1, "S0000124000003"));
+            if (pbSaleOnly) return oRcv;
+            C_RUNaWithPopup<Popup.All.wChooseDoc>(oRcv, "ocmAddPayDoc_Click", oDoc => C_PRCxChooseDoc(oDoc, 2, "DP0000124000004"));
+            C_RUNaWithPopup<Popup.All.wChooseDoc>(oRcv, "ocmAddPaidDoc_Click", oDoc => C_PRCxChooseDoc(oDoc, 3, "CN0000124000001"));
+            return oRcv;
+        }
+
+        /// <summary>
+        /// JOBS 9, 10: the sale, the open deposit and the credit note (which only the back office
+        /// holds) are gathered for the customer; the net total is the code's sum of what is left
+        /// of each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 through
+        /// wPaymentDoc's cash button it gives 50.00 change; the receipt is numbered and written to
+        /// TARTSp* paid in full with its three documents; cancelling it then writes state 3.
+        /// </summary>
+        [Fact]
+        public void GatherAndPayCash_WritesReceipt_CancelChangesState()
+        {
+            using (Forms.wRcvPayment oRcv = C_GEToGathered())
+            {
+                Assert.Equal("Somchai Jaidee", oRcv.Controls.Find("otbCstName", true).First().Text);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdPay = (C1.Win.C1FlexGrid.C1FlexGrid)oRcv.Controls.Find("ogdDataPayDoc", true).First();
+                Assert.Equal(2, ogdPay.Rows.Count - ogdPay.Rows.Fixed);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdPaid = (C1.Win.C1FlexGrid.C1FlexGrid)oRcv.Controls.Find("ogdDataPaidDoc", true).First();
+                Assert.Equal(1, ogdPaid.Rows.Count - ogdPaid.Rows.Fixed);
+                Assert.Equal(700m, Convert.ToDecimal(oRcv.Controls.Find("olaNetTotalAmt", true).First().Text));
+                Assert.Equal(700m, Convert.ToDecimal(oRcv.Controls.Find("otbPayAmt", true).First().Text));
+
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.Matches("^RPT8[0-9]{5}$", tDocNo);
+                List<string> atMsg = C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
+                {
+                    oPay.Controls.Find("otbAmount", true).First().Text = "750.00";
+                    C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                });
+                Assert.Empty(atMsg);
+                Assert.Equal(50m, cVB.cVB_Change);
+                cDatabase oDB = new cDatabase();
+                DataTable oHD = oDB.C_GEToDataTablePrm("SELECT FTXshStaDoc, FTXshStaPaid, FCXshGnd, FTCstCode FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
+                Assert.Single(oHD.Rows);
+                Assert.Equal("1", oHD.Rows[0]["FTXshStaDoc"]);
+                Assert.Equal("3", oHD.Rows[0]["FTXshStaPaid"]);
+                Assert.Equal(700m, Convert.ToDecimal(oHD.Rows[0]["FCXshGnd"]));
+                Assert.Equal("CST0001", oHD.Rows[0]["FTCstCode"]);
+                Assert.Equal(3, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TARTSpDT WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                Assert.Equal(50m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                // uploaded: the back office keeps it (its receipts of payment)
+                cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmCancel_Click"));
+                Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+            }
+        }
+
+        /// <summary>
+        /// Runs ptHandler of the gathered receipt's screen with wPaymentDoc answered by poPay and a
+        /// popup of type T (opened by a pay button) answered by poAnswer; the receipt number.
+        /// </summary>
+        private static string C_PRCxPay<T>(Forms.wRcvPayment poRcv, Action<Forms.wPaymentDoc> poPay, Action<T> poAnswer) where T : Form
+        {
+            bool bAnswered = false;
+            Exception oTickEx = null;
+            Timer oTimer = new Timer { Interval = 200 };
+            oTimer.Tick += (s, e) =>
+            {
+                T oPopup = Application.OpenForms.OfType<T>().FirstOrDefault(oForm => oForm.Visible);
+                if (oPopup == null) return;
+                if (bAnswered) { oTickEx = oTickEx ?? new Exception(typeof(T).Name + " left open"); oPopup.DialogResult = DialogResult.Cancel; return; }
+                bAnswered = true;
+                try { poAnswer(oPopup); }
+                catch (Exception oEx) { oTickEx = oEx; oPopup.DialogResult = DialogResult.Cancel; }
+            };
+            oTimer.Start();
+            try { C_RUNaWithPopup(poRcv, "ocmPayment_Click", poPay); }
+            finally { oTimer.Stop(); oTimer.Dispose(); }
+            Assert.Null(oTickEx);
+            Assert.True(bAnswered, typeof(T).Name + " did not show");
+            return cRcvPayment.tC_DocNo;
+        }
+
+        /// <summary>Pay lines of a receipt written to TARTSpRC, in order.</summary>
+        private static DataTable C_GEToPayLines(string ptDocNo)
+        {
+            return new cDatabase().C_GEToDataTablePrm("SELECT FTRcvCode, FTXrcRefNo1, FTRteCode, FCXrcFAmt, FCXrcNet, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc ORDER BY FNXrcSeqNo", new { ptDoc = ptDocNo });
+        }
+
+        /// <summary>
+        /// JOBS 10 currency: the currency button opens wChooseRate; 25 US dollars at 33.50 are
+        /// 837.50, which pay the sale's 500.00 with 337.50 change in baht.
+        /// </summary>
+        [Fact]
+        public void PayCurrency_ChooseRateComputesChange()
+        {
+            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
+            {
+                string tDocNo = C_PRCxPay<Popup.wPayment.wChooseRate>(oRcv, oPay => C_GEToPayButton(oPay, "C_KBDxCurrency").PerformClick(), oRate =>
+                {
+                    System.Windows.Forms.Control oTile = null;
+                    for (int nPage = 0; nPage < 10 && oTile == null; nPage++)
+                    {
+                        oTile = oRate.Controls.Find("olaRteCode", true).FirstOrDefault(oLa => oLa.Text == "USD");
+                        if (oTile == null) C_CALxMethod(oRate, "ocmNext_Click");
+                    }
+                    while (!(oTile is TeldeVan.Control.uExchangeRate)) oTile = oTile.Parent;
+                    C_CALxMethod(oTile, "uExchangeRate_Click");
+                    oRate.Controls.Find("otbAmt", true).First().Text = "25";
+                    C_CALxMethod(oRate, "ocmAccept_Click");
+                });
+                Assert.Equal(337.5m, cVB.cVB_Change);
+                DataTable oRC = C_GEToPayLines(tDocNo);
+                Assert.Single(oRC.Rows);
+                Assert.Equal("USD", oRC.Rows[0]["FTRteCode"]);
+                Assert.Equal(25m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));
+                Assert.Equal(500m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(337.5m, Convert.ToDecimal(oRC.Rows[0]["FCXrcChg"]));
+            }
+        }
+
+        /// <summary>
+        /// JOBS 10 store debit card: the card button opens wStoreDebit; card C000000011 (200.00 on
+        /// it) pays 150.00 of the sale's 500.00 through the wallet, the line refers to the card,
+        /// and 350.00 cash completes it.
+        /// </summary>
+        [Fact]
+        public void PayStoreDebit_CardPaysPartThenCash()
+        {
+            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
+            {
+                string tDocNo = C_PRCxPay<Popup.wPayment.wStoreDebit>(oRcv, oPay =>
+                {
+                    C_GEToPayButton(oPay, "C_KBDxStoreDebit").PerformClick();
+                    oPay.Controls.Find("otbAmount", true).First().Text = "350.00";
+                    C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                }, oCard =>
+                {
+                    oCard.Controls.Find("otbScan", true).First().Text = "C000000011";
+                    C_CALxMethod(oCard, "ocmVerify_Click");
+                    oCard.Controls.Find("otbPay", true).First().Text = "150.00";
+                    C_CALxMethod(oCard, "ocmAccept_Click");
+                });
+                DataTable oRC = C_GEToPayLines(tDocNo);
+                Assert.Equal(2, oRC.Rows.Count);
+                Assert.Equal("011", oRC.Rows[0]["FTRcvCode"]);
+                Assert.Equal("C000000011", oRC.Rows[0]["FTXrcRefNo1"]);
+                Assert.Equal(150m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(350m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
+                Assert.Equal("1", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+            }
+        }
+
+        /// <summary>
+        /// JOBS 20: the certificate button opens the certificate list (wShowTable "WHTAX"); the
+        /// certificate chosen is the pay line's reference and pays its 21.00; cash pays the rest.
+        /// </summary>
+        [Fact]
+        public void PayWhTax_CertificateIsTheReference()
+        {
+            cDatabase oDB = new cDatabase();
+            // A certificate of the branch for the customer (written by wWhTax), and the sale screen's reference table the list reads.
+            oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = '" + cSale.tC_TblSalHDDocRef + "') CREATE TABLE " + cSale.tC_TblSalHDDocRef
+                + " (FTBchCode varchar(20), FTXshDocNo varchar(50), FTXshRefDocNo varchar(50), FTXshRefType varchar(10))", null);
+            oDB.C_SETnDataQueryPrm("DELETE FROM TPSTWhTaxDT WHERE FTXshDocNo = 'T8WHT1' DELETE FROM TPSTWhTaxHD WHERE FTXshDocNo = 'T8WHT1'", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTXshRefInt, FTXshStaDoc, FCXshWpTax, FTCstCode) VALUES ('00001', 'T8WHT1', GETDATE(), 'SQ8', '1', 21, 'CST0001')", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FCXsdWhtAmt) VALUES ('00001', 'T8WHT1', 1, 21)", null);
+            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
+            {
+                string tDocNo = C_PRCxPay<Popup.All.wShowTable>(oRcv, oPay =>
+                {
+                    C_GEToPayButton(oPay, "C_KBDxWhTax").PerformClick();
+                    C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                }, oList =>
+                {
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First();
+                    int nRow = Enumerable.Range(ogdTable.Rows.Fixed, ogdTable.Rows.Count - ogdTable.Rows.Fixed).First(n => Convert.ToString(ogdTable.GetData(n, "otbColDocNo")) == "T8WHT1");
+                    // double-clicked, as the list takes a certificate
+                    ogdTable.Select(nRow, ogdTable.Cols.Fixed);
+                    int nX = ogdTable.Width / 2;
+                    int nY = Enumerable.Range(0, ogdTable.Height).First(nI => ogdTable.HitTest(nX, nI).Row == nRow);
+                    typeof(C1.Win.C1FlexGrid.C1FlexGrid).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { new MouseEventArgs(MouseButtons.None, 0, nX, nY, 0) });
+                    typeof(System.Windows.Forms.Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { EventArgs.Empty });
+                });
+                DataTable oRC = C_GEToPayLines(tDocNo);
+                Assert.Equal(2, oRC.Rows.Count);
+                Assert.Equal("016", oRC.Rows[0]["FTRcvCode"]);
+                Assert.Equal("T8WHT1", oRC.Rows[0]["FTXrcRefNo1"]);
+                Assert.Equal(21m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(479m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
+            }
+        }
+    }
+}
