@@ -63,7 +63,7 @@ namespace TeldeVan.Tests
         /// </summary>
         internal static List<string> C_RUNaWithPopup<T>(object poForm, string ptHandler, Action<T> poAnswer) where T : Form
         {
-            bool bDone = false;
+            bool bDone = false, bBusy = false;
             Exception oTickEx = null;
             Timer oTimer = new Timer { Interval = 200 };
             oTimer.Tick += (s, e) =>
@@ -71,10 +71,13 @@ namespace TeldeVan.Tests
                 T oPopup = Application.OpenForms.OfType<T>().FirstOrDefault(oForm => oForm.Visible);
                 if (oPopup == null) return;
                 // answered, still open: the step failed; it is closed so the test ends
+                if (bBusy) return;
                 if (bDone) { oTickEx = oTickEx ?? new Exception(typeof(T).Name + " left open"); oPopup.DialogResult = DialogResult.Cancel; return; }
                 bDone = true;
+                bBusy = true;
                 try { poAnswer(oPopup); }
                 catch (Exception oEx) { oTickEx = oEx; oPopup.DialogResult = DialogResult.Cancel; }
+                finally { bBusy = false; }
             };
             oTimer.Start();
             List<string> atMsg;
@@ -176,17 +179,20 @@ namespace TeldeVan.Tests
         /// </summary>
         private static string C_PRCxPay<T>(Forms.wRcvPayment poRcv, Action<Forms.wPaymentDoc> poPay, Action<T> poAnswer) where T : Form
         {
-            bool bAnswered = false;
+            bool bAnswered = false, bBusy = false;
             Exception oTickEx = null;
             Timer oTimer = new Timer { Interval = 200 };
             oTimer.Tick += (s, e) =>
             {
                 T oPopup = Application.OpenForms.OfType<T>().FirstOrDefault(oForm => oForm.Visible);
                 if (oPopup == null) return;
+                if (bBusy) return;
                 if (bAnswered) { oTickEx = oTickEx ?? new Exception(typeof(T).Name + " left open"); oPopup.DialogResult = DialogResult.Cancel; return; }
                 bAnswered = true;
+                bBusy = true;
                 try { poAnswer(oPopup); }
                 catch (Exception oEx) { oTickEx = oEx; oPopup.DialogResult = DialogResult.Cancel; }
+                finally { bBusy = false; }
             };
             oTimer.Start();
             try { C_RUNaWithPopup(poRcv, "ocmPayment_Click", poPay); }
@@ -235,9 +241,9 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 10 store debit card: the card button opens wStoreDebit; card C000000011 (200.00 on
-        /// it) pays 150.00 of the sale's 500.00 through the wallet, the line refers to the card,
-        /// and 350.00 cash completes it.
+        /// JOBS 10 store debit card: the card button opens wStoreDebit; card C000000011 (150.00 to
+        /// use: 200.00 less its 50.00 deposit) pays 100.00 of the sale's 500.00 through the
+        /// wallet, the line refers to the card, and 400.00 cash completes it.
         /// </summary>
         [Fact]
         public void PayStoreDebit_CardPaysPartThenCash()
@@ -247,21 +253,21 @@ namespace TeldeVan.Tests
                 string tDocNo = C_PRCxPay<Popup.wPayment.wStoreDebit>(oRcv, oPay =>
                 {
                     C_GEToPayButton(oPay, "C_KBDxStoreDebit").PerformClick();
-                    oPay.Controls.Find("otbAmount", true).First().Text = "350.00";
+                    oPay.Controls.Find("otbAmount", true).First().Text = "400.00";
                     C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
                 }, oCard =>
                 {
                     oCard.Controls.Find("otbScan", true).First().Text = "C000000011";
                     C_CALxMethod(oCard, "ocmVerify_Click");
-                    oCard.Controls.Find("otbPay", true).First().Text = "150.00";
+                    oCard.Controls.Find("otbPay", true).First().Text = "100.00";
                     C_CALxMethod(oCard, "ocmAccept_Click");
                 });
                 DataTable oRC = C_GEToPayLines(tDocNo);
                 Assert.Equal(2, oRC.Rows.Count);
                 Assert.Equal("011", oRC.Rows[0]["FTRcvCode"]);
                 Assert.Equal("C000000011", oRC.Rows[0]["FTXrcRefNo1"]);
-                Assert.Equal(150m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
-                Assert.Equal(350m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
+                Assert.Equal(100m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(400m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
                 Assert.Equal("1", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }
         }
