@@ -311,5 +311,44 @@ namespace TeldeVan.Tests
                 Assert.Equal(479m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
             }
         }
+
+        /// <summary>
+        /// JOBS 9 mistake: Payment with nothing gathered says so and opens no payment screen.
+        /// </summary>
+        [Fact]
+        public void Payment_NothingGathered_SaysAmountMustBeOverZero()
+        {
+            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
+            {
+                oRcv.Show();
+                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmPayment_Click"));
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgTotalPayAmtZero") }, atMsg);
+                Assert.Empty(Application.OpenForms.OfType<Forms.wPaymentDoc>());
+            }
+        }
+
+        /// <summary>
+        /// JOBS 7: the back office's credit note (Paid list) and debit note (Pay list) are listed by
+        /// wChooseDoc with their amounts in their own columns.
+        /// </summary>
+        [Fact]
+        public void ChooseDoc_CreditAndDebitNote_ListedWithTheirAmounts()
+        {
+            foreach (var oCase in new[] { new { tPara = "1", nType = 3, tDoc = "CN0000124000001", cTotal = 20m }, new { tPara = "", nType = 4, tDoc = "DN0000124000001", cTotal = 30m } })
+            {
+                using (Popup.All.wChooseDoc oChoose = new Popup.All.wChooseDoc("RcvPayment", oCase.tPara))
+                {
+                    oChoose.Show();
+                    ComboBox ocbDocType = (ComboBox)oChoose.Controls.Find("ocbDocType", true).First();
+                    ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().First(oItem => oItem.Value == oCase.nType);
+                    C_CALxMethod(oChoose, "ocmRefresh_Click");
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)oChoose.Controls.Find("ogdDataDoc", true).First();
+                    int nRow = Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed)
+                        .First(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == oCase.tDoc);
+                    Assert.Equal(oCase.cTotal, Convert.ToDecimal(ogdDataDoc.GetData(nRow, "otbColTotalAmt")));
+                    Assert.Equal(oCase.nType, Convert.ToInt32(ogdDataDoc.GetData(nRow, "otbColDocType")));
+                }
+            }
+        }
     }
 }
