@@ -40,8 +40,8 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Functions of one group (TPSMFuncDT.FTGhdCode) in use and licensed, in all languages, in the user's
-        /// order; the licence's dates (TRGSFuncDTLic by FTLicPdtCode, "...;...;start;finish") come with each.
+        /// Functions of one group (TPSMFuncDT.FTGhdCode) in use and licensed, in the language of the POS
+        /// (cVB.nVB_Language: one button a function), in the user's order; the licence's dates (TRGSFuncDTLic by FTLicPdtCode, "...;...;start;finish") come with each.
         /// For the pay-type group the system code becomes the pay type's code and flags:
         /// RcvCode-FmtCode-AlwRet-AlwCancel-PayLast-Reason-QtySlip-QtyCopy-CshOrCrd (wPaymentDoc splits it).
         /// </summary>
@@ -61,9 +61,9 @@ namespace TeldeVan.Class
                     " INNER JOIN TRGSFuncDTLic LIC WITH(NOLOCK) ON LIC.FTLicPdtCode = DT.FTLicPdtCode" +
                     " LEFT JOIN TFNMRcv RCV WITH(NOLOCK) ON RCV.FTRcvCode = DT.FTSysCode AND DT.FTGhdCode = '031' AND RCV.FTRcvStaUse = '1'" +
                     " LEFT JOIN TCNMImgObj IMG WITH(NOLOCK) ON IMG.FTImgRefID = DT.FTSysCode AND IMG.FTImgTable = 'TPSMFuncDT'" +
-                    " WHERE DT.FTGhdCode = @ptGhdCode AND ISNULL(DT.FTGdtStaUse,'1') = '1'" +
+                    " WHERE DT.FTGhdCode = @ptGhdCode AND ISNULL(DT.FTGdtStaUse,'1') = '1' AND DTL.FNLngID = @pnLngID" +
                     " ORDER BY DT.FNGdtUsrSeq, DT.FTSysCode, DTL.FNLngID",
-                    new { ptGhdCode = ptGhdCode ?? "" }, 60) ?? new List<cmlTPSMFunc>();
+                    new { ptGhdCode = ptGhdCode ?? "", pnLngID = cVB.nVB_Language }, 60) ?? new List<cmlTPSMFunc>();
             }
             catch (Exception oEx)
             {
