@@ -41,6 +41,12 @@ namespace TeldeVan.Models.Webservice.Respond.Quotation
         public decimal? rcXshMnyCxx { get; set; }
         public string rtXshStaPaid { get; set; }
         public string rtXshStaDoc { get; set; }
+        public string rtXshStaApv { get; set; }
+        public string rtXshVATInOrEx { get; set; }
+        public string rtXshCshOrCrd { get; set; }
+        public decimal? rcXshGrand { get; set; }
+        public decimal? rcXshVat { get; set; }
+        public decimal? rcXshVatable { get; set; }
         public string rtXshStaPrcDoc { get; set; }
         public string rtXshRmk { get; set; }
         public string rtXshCond { get; set; }
