@@ -27,11 +27,13 @@ namespace TeldeVan.Class
                 DataTable oHD = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, 60);
                 if (oHD == null || oHD.Rows.Count == 0) return false;
                 DataTable oCst = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHDCst WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, 60);
-                DataTable oAddr = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTTaxHDAddress WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, 60);
+                // the certificate's address: TPSTWhTaxAddress_L of the customer's tax number (as the upload takes it)
+                DataTable oAddr = oDatabase.C_GEToDataTablePrm("SELECT AD.* FROM TPSTWhTaxAddress_L AD INNER JOIN TPSTWhTaxHDCst HDC ON AD.FTAddTaxNo = HDC.FTXshAddrTax WHERE HDC.FTXshDocNo = @ptDocNo AND HDC.FTBchCode = @ptBchCode AND AD.FNLngID = @pnLngID",
+                    new { ptDocNo = ptDocNo ?? "", ptBchCode = ptBchCode ?? "", pnLngID = cVB.nVB_Language }, 60);
                 DataTable oDT = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxDT WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode ORDER BY FNXsdSeqNo", oPrm, 60);
                 oHD.TableName = "TPSTWhTaxHD";
                 if (oCst != null) oCst.TableName = "TPSTWhTaxHDCst";
-                if (oAddr != null) oAddr.TableName = "TPSTTaxHDAddress";
+                if (oAddr != null) oAddr.TableName = "TPSTWhTaxAddress_L";
                 if (oDT != null) oDT.TableName = "TPSTWhTaxDT";
 
                 using (StiReport oReport = new StiReport())

@@ -580,7 +580,7 @@ namespace TeldeVan.Class
         #region "Address / approve / cancel"
 
         /// <summary>
-        /// Tax addresses of the master TCNMTaxAddress whose tax number or customer code is
+        /// Tax addresses of the master TCNMTaxAddress_L whose tax number or customer code is
         /// ptCode, the latest first (pnMode 1: of the current language or none given).
         /// </summary>
         public List<cmlTCNMTaxAddress> C_GETaTaxAddress(string ptCode, int pnMode)
@@ -588,7 +588,7 @@ namespace TeldeVan.Class
             try
             {
                 return new cDatabase().C_GETaDataQueryPrm<cmlTCNMTaxAddress>(
-                    "SELECT * FROM TCNMTaxAddress WHERE (FTAddTaxNo = @ptCode OR FTCstCode = @ptCode)" +
+                    "SELECT * FROM TCNMTaxAddress_L WHERE (FTAddTaxNo = @ptCode OR FTCstCode = @ptCode)" +
                     (pnMode == 1 ? " AND (FNLngID IS NULL OR FNLngID = @pnLng)" : "") + " ORDER BY FDLastUpdOn DESC",
                     new { ptCode, pnLng = cVB.nVB_Language }, 60);
             }
@@ -600,8 +600,8 @@ namespace TeldeVan.Class
         }
 
         /// <summary>
-        /// Save the buyer's tax address: into the master TCNMTaxAddress (one row per tax number
-        /// and customer, replaced) and as the address of the document in the working tables,
+        /// Save the buyer's tax address: into the master TCNMTaxAddress_L (one row per tax number
+        /// and language, replaced) and as the address of the document in the working tables,
         /// whose header and customer rows take the customer and tax number.
         /// </summary>
         public bool C_PRCbSaveTaxAddress(cmlTCNMTaxAddress poAddr)
@@ -612,9 +612,10 @@ namespace TeldeVan.Class
                 poAddr.FTAgnCode = poAddr.FTAgnCode ?? cVB.tVB_AgnCode;
                 poAddr.FDLastUpdOn = DateTime.Now;
                 poAddr.FDCreateOn = poAddr.FDCreateOn ?? DateTime.Now;
-                oDatabase.C_SETnDataQueryPrm("DELETE FROM TCNMTaxAddress WHERE FTAddTaxNo = @FTAddTaxNo AND ISNULL(FTCstCode,'') = ISNULL(@FTCstCode,'')", poAddr, 60);
+                poAddr.FNLngID = poAddr.FNLngID ?? cVB.nVB_Language;
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM TCNMTaxAddress_L WHERE FTAddTaxNo = @FTAddTaxNo AND FNLngID = @FNLngID", poAddr, 60);
                 List<string> atCol = typeof(cmlTCNMTaxAddress).GetProperties().Select(oProp => oProp.Name).ToList();
-                if (oDatabase.C_SETnDataQueryPrm("INSERT INTO TCNMTaxAddress (" + string.Join(",", atCol) + ") VALUES (" + string.Join(",", atCol.Select(tCol => "@" + tCol)) + ")", poAddr, 60) < 0)
+                if (oDatabase.C_SETnDataQueryPrm("INSERT INTO TCNMTaxAddress_L (" + string.Join(",", atCol) + ") VALUES (" + string.Join(",", atCol.Select(tCol => "@" + tCol)) + ")", poAddr, 60) < 0)
                 {
                     return false;
                 }

@@ -522,46 +522,6 @@ CREATE TABLE [dbo].[TPSTTaxDTSN] (
     [FTPdtSerial] nvarchar(255) NULL
 );
 
-IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMTaxAddress')
-CREATE TABLE [dbo].[TCNMTaxAddress] (
-    [FDCreateOn] datetime NULL,
-    [FDLastUpdOn] datetime NULL,
-    [FNLngID] bigint NULL,
-    [FTAddCountry] nvarchar(255) NULL,
-    [FTAddEmail] nvarchar(255) NULL,
-    [FTAddFax] nvarchar(255) NULL,
-    [FTAddLatitude] nvarchar(255) NULL,
-    [FTAddLongitude] nvarchar(255) NULL,
-    [FTAddName] nvarchar(255) NULL,
-    [FTAddPostCode] nvarchar(255) NULL,
-    [FTAddRefNo] nvarchar(255) NULL,
-    [FTAddRmk] nvarchar(255) NULL,
-    [FTAddStaBchCode] nvarchar(255) NULL,
-    [FTAddStaBusiness] nvarchar(255) NULL,
-    [FTAddStaHQ] nvarchar(255) NULL,
-    [FTAddTaxNo] nvarchar(255) NULL,
-    [FTAddTel] nvarchar(255) NULL,
-    [FTAddV1DstCode] nvarchar(255) NULL,
-    [FTAddV1No] nvarchar(255) NULL,
-    [FTAddV1PostCode] nvarchar(255) NULL,
-    [FTAddV1PvnCode] nvarchar(255) NULL,
-    [FTAddV1Road] nvarchar(255) NULL,
-    [FTAddV1Soi] nvarchar(255) NULL,
-    [FTAddV1SubDist] nvarchar(255) NULL,
-    [FTAddV1Village] nvarchar(255) NULL,
-    [FTAddV2Desc1] nvarchar(255) NULL,
-    [FTAddV2Desc2] nvarchar(255) NULL,
-    [FTAddVersion] nvarchar(255) NULL,
-    [FTAddWebsite] nvarchar(255) NULL,
-    [FTAreCode] nvarchar(255) NULL,
-    [FTCreateBy] nvarchar(255) NULL,
-    [FTCstCode] nvarchar(255) NULL,
-    [FTLastUpdBy] nvarchar(255) NULL,
-    [FTZneCode] nvarchar(255) NULL,
-    [FTAgnCode] nvarchar(255) NULL,
-    [FTVatStaOffline] nvarchar(255) NULL
-);
-
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTSalHD')
 CREATE TABLE [dbo].[TPSTSalHD] (
     [FTAgnCode] nvarchar(255) NULL,

@@ -285,6 +285,9 @@ CREATE TABLE [dbo].[TCNMTaxAddress_L] (
     [FDCreateOn] datetime NULL,
     [FTCreateBy] nvarchar(255) NULL,
     [FTVatStaOffline] nvarchar(255) NULL,
+    [FTAgnCode] nvarchar(255) NULL,
+    [FTAddEmail] nvarchar(255) NULL,
+    [FTAddPostCode] nvarchar(255) NULL,
     CONSTRAINT [PK_TCNMTaxAddress_L] PRIMARY KEY ([FTAddTaxNo], [FNLngID])
 );
 

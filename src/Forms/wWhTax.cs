@@ -55,6 +55,8 @@ namespace TeldeVan.Forms
                 {
                     atW_PdtType.Add(oW_SP.SP_SETtDecShwSve(1, cRate, cVB.nVB_DecShow) + "%");
                 }
+                // the rate column offers them (a leading "|": another rate may still be typed)
+                ogdDataPdt.Cols["ocbColPdtWhRte"].ComboList = "|" + string.Join("|", atW_PdtType);
 
                 W_SHWxButtonBar();
 

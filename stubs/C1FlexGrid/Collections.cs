@@ -54,6 +54,7 @@ namespace C1.Win.C1FlexGrid
         private string _format;
         private Type _dataType;
         private bool _allowEditing = true;
+        private string _comboList;
         private TextAlignEnum _textAlign = TextAlignEnum.GeneralCenter;
         private TextAlignEnum _textAlignFixed = TextAlignEnum.GeneralCenter;
         private ImageAlignEnum _imageAlign = ImageAlignEnum.CenterCenter;
@@ -86,6 +87,10 @@ namespace C1.Win.C1FlexGrid
         public Type DataType { get => _dataType; set { _dataType = value; Changed(); } }
 
         public bool AllowEditing { get => _allowEditing; set => _allowEditing = value; }
+
+        /// <summary>Choices of the cell editor, separated by "|": the cell is edited in a drop-down
+        /// list; a leading "|" lets other text be typed too. Null or empty: a plain text box.</summary>
+        public string ComboList { get => _comboList; set => _comboList = value; }
 
         public TextAlignEnum TextAlign { get => _textAlign; set { _textAlign = value; Changed(); } }
 
