@@ -102,14 +102,14 @@ namespace TeldeVan.Tests
             return false;
         }
 
-        /// <summary>The full tax screen opened by wHome's button.</summary>
-        private static wFullTax C_OPNoFullTax()
+        /// <summary>The screen opened by a button of wHome.</summary>
+        private static T C_OPNoFromHome<T>(string ptButton) where T : Form
         {
             wHome oHome = new wHome();
             oHome.Show();
-            Button ocmMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == "Full Tax");
+            Button ocmMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == ptButton);
             cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
-            return Application.OpenForms.OfType<wFullTax>().Single(oForm => oForm.Visible);
+            return Application.OpenForms.OfType<T>().Single(oForm => oForm.Visible);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace TeldeVan.Tests
             List<string> atTaxNo = new List<string>();
             foreach (var oRcp in new[] { new { tDocNo = "S0000124000002", tVat = "12.36", tGrand = "189.00" }, new { tDocNo = "S0000124000003", tVat = "7.85", tGrand = "120.00" } })
             {
-                wFullTax oForm = C_OPNoFullTax();
+                wFullTax oForm = C_OPNoFromHome<wFullTax>("Full Tax");
                 try
                 {
                     C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmAddABB_Click"), oDlg => C_PRCbPickOnline(oDlg, oRcp.tDocNo));
@@ -183,6 +183,103 @@ namespace TeldeVan.Tests
                 }
             }
             Assert.Equal(2, atTaxNo.Distinct().Count());
+        }
+    
+        /// <summary>
+        /// JOBS 8 from wHome: a quotation of the back office is picked from the list (approved ones
+        /// are listed), its lines come on the screen, the rate column offers the rates, the
+        /// certificate is approved with the buyer's address (it refers to the quotation), printed
+        /// with that address handed to the report, and the address is found again by tax number.
+        /// </summary>
+        [Fact]
+        public void WhTax_FromHome_QuotationPicked_CertificatePrintedWithAddress()
+        {
+            // branch 00003: its two approved quotations, referred to by no certificate yet
+            cVB.tVB_BchCode = "00003";
+            cVB.tVB_CstCode = "";
+            cVB.nVB_DecSave = 4;
+            cVB.cVB_WhTaxValue = 3;
+            cDatabase oDB = new cDatabase();
+            // setup: the products of the quotations as the master download brings them (may be withheld)
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMPdt WHERE FTPdtCode IN ('P0001', 'P0002', 'P0003')" +
+                " INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0001', '1') INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0002', '1') INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0003', '1')", null);
+            string tTaxNo = "0105552" + DateTime.Now.ToString("HHmmss");
+
+            wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                int nListed = -1;
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchSQ_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oBws, "ogdDocOnline");
+                    // the search with no number, up to today, brings the quotations down into the list
+                    ((DateTimePicker)C_GEToField(oBws, "odtDateOnline")).Value = DateTime.Today;
+                    if (ogdDocOnline.Rows.Count <= ogdDocOnline.Rows.Fixed) C_CALxMethod(oBws, "ocmAccept_Click");
+                    nListed = ogdDocOnline.Rows.Count - ogdDocOnline.Rows.Fixed;
+                    if (oBws.DialogResult == DialogResult.OK || nListed <= 0) return true;
+                    typeof(wBwsDoc).GetField("nW_RowSelOnline", nC_Flags).SetValue(oBws, ogdDocOnline.Rows.Fixed);
+                    C_CALxMethod(oBws, "ocmAccept_Click");
+                    return true;
+                });
+                Assert.True(nListed > 0);
+                string tSqDocNo = ((TextBox)C_GEToField(oForm, "otbSQDocNo")).Text;
+                Assert.StartsWith("SQ", tSqDocNo);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataPdt = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oForm, "ogdDataPdt");
+                Assert.True(ogdDataPdt.Rows.Count > ogdDataPdt.Rows.Fixed);
+
+                // the rate of the first line is chosen from the rates offered
+                ogdDataPdt.StartEditing(ogdDataPdt.Rows.Fixed, ogdDataPdt.Cols["ocbColPdtWhRte"].Index);
+                ComboBox ocbRate = Assert.IsType<ComboBox>(ogdDataPdt.Editor);
+                Assert.Equal(new[] { "1.00%", "2.00%", "3.00%", "5.00%" }, ocbRate.Items.Cast<string>().ToArray());
+                ocbRate.SelectedIndex = 3;
+                ogdDataPdt.FinishEditing(false);
+                Assert.Equal("5.00%", ogdDataPdt.GetData(ogdDataPdt.Rows.Fixed, "ocbColPdtWhRte"));
+
+                ((TextBox)C_GEToField(oForm, "otbRefExt")).Text = "PO-21";
+                ((TextBox)C_GEToField(oForm, "otbCstTaxName")).Text = "Buyer Co.";
+                ((TextBox)C_GEToField(oForm, "otbCstTaxID")).Text = tTaxNo;
+                ((TextBox)C_GEToField(oForm, "otbCstTel")).Text = "021234567";
+                ((TextBox)C_GEToField(oForm, "otbAddV1No")).Text = "12";
+                foreach (string tBox in new[] { "otbAddV1PvnCode", "otbAddV1DstCode", "otbAddV1SubDist" })
+                {
+                    TextBox otbBox = (TextBox)C_GEToField(oForm, tBox);
+                    otbBox.Tag = "10"; otbBox.Text = "Bangkok";
+                }
+                ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10110";
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+                string tDocNo = ((TextBox)C_GEToField(oForm, "otbDocNo")).Text;
+                Assert.Equal(tSqDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefInt FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+
+                // printed: the report is handed the certificate's address
+                Stimulsoft.Report.StiReport oPrinted = null;
+                Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
+                try
+                {
+                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmPrint_Click"), oDlg => false);
+                }
+                finally
+                {
+                    Stimulsoft.Report.StiReport.PrintHandler = null;
+                }
+                Assert.NotNull(oPrinted);
+                System.Data.DataTable oAddr = (System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == "TPSTWhTaxAddress_L").Value;
+                Assert.Equal(tTaxNo, oAddr.Rows.Cast<System.Data.DataRow>().Single()["FTAddTaxNo"]);
+                Assert.Equal("Buyer Co.", oAddr.Rows[0]["FTAddName"]);
+                Assert.Equal("10110", oAddr.Rows[0]["FTAddV1PostCode"]);
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+
+            // the address saved for the tax number is found again by the next certificate
+            using (wWhTax oNext = new wWhTax())
+            {
+                ((TextBox)C_GEToField(oNext, "otbCstTaxID")).Text = tTaxNo;
+                C_CALxMethod(oNext, "ocmSchTaxAddr_Click");
+                Assert.Equal("Buyer Co.", ((TextBox)C_GEToField(oNext, "otbCstTaxName")).Text);
+            }
         }
     }
 }
