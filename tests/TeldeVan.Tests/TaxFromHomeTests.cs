@@ -201,8 +201,11 @@ namespace TeldeVan.Tests
             cVB.cVB_WhTaxValue = 3;
             cDatabase oDB = new cDatabase();
             // setup: the products of the quotations as the master download brings them (may be withheld)
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMPdt WHERE FTPdtCode IN ('P0001', 'P0002', 'P0003')" +
-                " INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0001', '1') INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0002', '1') INSERT INTO TCNMPdt (FTPdtCode, FTPdtStaAlwWHTax) VALUES ('P0003', '1')", null);
+            foreach (string tPdt in new[] { "P0001", "P0002", "P0003" })
+            {
+                oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT 1 FROM TCNMPdt WHERE FTPdtCode = @ptPdt) INSERT INTO TCNMPdt (FTPdtCode) VALUES (@ptPdt)" +
+                    " UPDATE TCNMPdt SET FTPdtStaAlwWHTax = '1' WHERE FTPdtCode = @ptPdt", new { ptPdt = tPdt });
+            }
             string tTaxNo = "0105552" + DateTime.Now.ToString("HHmmss");
 
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
@@ -279,6 +282,56 @@ namespace TeldeVan.Tests
                 ((TextBox)C_GEToField(oNext, "otbCstTaxID")).Text = tTaxNo;
                 C_CALxMethod(oNext, "ocmSchTaxAddr_Click");
                 Assert.Equal("Buyer Co.", ((TextBox)C_GEToField(oNext, "otbCstTaxName")).Text);
+            }
+        }
+    
+        /// <summary>
+        /// JOBS 7 from wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
+        /// it ("add paid document", mode "1"); the paid deposit of the back office ticked in it is
+        /// handed back (OK, oW_TblDataSelect) to that screen, which reads the chosen rows.
+        /// </summary>
+        [Fact]
+        public void ChooseDoc_FromHomeReceivePayment_ChosenRowReachesCaller()
+        {
+            cVB.tVB_BchCode = "00001";
+            cVB.tVB_CstCode = "";
+            cDatabase oDB = new cDatabase();
+            // setup: the customer of the deposit as the master download brings it
+            oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT 1 FROM TCNMCst WHERE FTCstCode = 'CST0001') INSERT INTO TCNMCst (FTCstCode) VALUES ('CST0001')" +
+                " IF NOT EXISTS (SELECT 1 FROM TCNMCst_L WHERE FTCstCode = 'CST0001' AND FNLngID = 2) INSERT INTO TCNMCst_L (FTCstCode, FNLngID, FTCstName) VALUES ('CST0001', 2, 'Somchai Jaidee')", null);
+
+            wRcvPayment oForm = C_OPNoFromHome<wRcvPayment>("Receive Payment");
+            try
+            {
+                List<string> atChosen = new List<string>();
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmAddPaidDoc_Click"), oDlg =>
+                {
+                    if (oDlg is wCstSearch)
+                    {
+                        DataGridView ogdList = (DataGridView)C_GEToField(oDlg, "ogdList");
+                        ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().Single(oRow => Convert.ToString(oRow.Cells["FTCstCode"].Value) == "CST0001").Cells[0];
+                        ((Button)C_GEToField(oDlg, "ocmAccept")).PerformClick();
+                        return true;
+                    }
+                    if (!(oDlg is wChooseDoc oChoose)) return false;
+                    // paid deposits, up to today
+                    ComboBox ocbDocType = (ComboBox)C_GEToField(oChoose, "ocbDocType");
+                    ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().Single(oItem => oItem.Value == 6);
+                    ((DateTimePicker)C_GEToField(oChoose, "odtDocDate")).Value = DateTime.Today;
+                    C_CALxMethod(oChoose, "ocmRefresh_Click");
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oChoose, "ogdDataDoc");
+                    int nRow = ogdDataDoc.FindRow("DP0000124000002", ogdDataDoc.Rows.Fixed, ogdDataDoc.Cols["otbColDocNo"].Index, true);
+                    if (nRow < ogdDataDoc.Rows.Fixed) { C_CALxMethod(oChoose, "ocmBack_Click"); return true; }
+                    ogdDataDoc.SetData(nRow, "ockColSelect", true);
+                    C_CALxMethod(oChoose, "ocmAccept_Click");
+                    if (oChoose.DialogResult == DialogResult.OK) atChosen.AddRange(oChoose.oW_TblDataSelect.Rows.Cast<System.Data.DataRow>().Select(oRow => Convert.ToString(oRow["otbColDocNo"])));
+                    return true;
+                });
+                Assert.Equal(new[] { "DP0000124000002" }, atChosen);
+            }
+            finally
+            {
+                oForm.Dispose();
             }
         }
     }
