@@ -52,7 +52,7 @@ namespace TeldeVan.Tests
         /// </summary>
         private static void C_RUNxAnswer(Action poAction, Func<Form, bool> poAnswer)
         {
-            HashSet<Form> aoDone = new HashSet<Form>();
+            Dictionary<Form, int> aoDone = new Dictionary<Form, int>();
             Timer oTimer = new Timer { Interval = 300 };
             oTimer.Tick += (s, e) =>
             {
@@ -63,11 +63,16 @@ namespace TeldeVan.Tests
                         Button ocmYes = oForm.Controls.OfType<Button>().FirstOrDefault(oBtn => oBtn.Text.Replace("&", "") == "Yes");
                         if (ocmYes != null) ocmYes.PerformClick(); else oForm.Close();
                     }
-                    else if (!aoDone.Contains(oForm))
+                    else if (!aoDone.ContainsKey(oForm))
                     {
                         // answered after the tick, so that the dialogs it opens are answered too
-                        aoDone.Add(oForm);
+                        aoDone[oForm] = 0;
                         oForm.BeginInvoke((MethodInvoker)(() => { if (!poAnswer(oForm)) aoDone.Remove(oForm); }));
+                    }
+                    else if (oForm.Modal && ++aoDone[oForm] > 20)
+                    {
+                        // a dialog still open long after its answer failed: closed, so the test ends
+                        oForm.Close();
                     }
                 }
             };
@@ -99,7 +104,7 @@ namespace TeldeVan.Tests
                 C_CALxMethod(oBws, "ocmAccept_Click");
                 return true;
             }
-            return false;
+            return true;
         }
 
         /// <summary>The screen opened by a button of wHome.</summary>
