@@ -1,0 +1,343 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Forms;
+using TeldeVan.Popup.All;
+using TeldeVan.Popup.wFullTax;
+using TeldeVan.Popup.wSaleInternal;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Full tax invoices (JOBS 5, 6) and a withholding-tax certificate (JOBS 8) from wHome, on the
+    /// receipts and quotations of the back office (stand-in): the dialogs they open are answered
+    /// as a user would (a timer acts on the one shown).
+    /// </summary>
+    public class TaxFromHomeTests
+    {
+        private const BindingFlags nC_Flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public TaxFromHomeTests()
+        {
+            cTestUI.C_OPNxDB();
+            Program.C_GETxConfig();
+            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cVB.nVB_Language = 2;
+            cVB.nVB_DecShow = 2;
+            cVB.tVB_AgnCode = "00001";
+            cVB.tVB_BchCode = "00002";
+            cVB.tVB_PosCode = "001";
+            cVB.tVB_UsrCode = "tester21";
+            cVB.nVB_PdtPerPage = 10;
+        }
+
+        private static object C_GEToField(object poForm, string ptName)
+        {
+            return poForm.GetType().GetField(ptName, nC_Flags).GetValue(poForm);
+        }
+
+        private static void C_CALxMethod(object poForm, string ptName)
+        {
+            poForm.GetType().GetMethod(ptName, nC_Flags).Invoke(poForm, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Run an action; while it runs, each dialog shown is handed to poAnswer (true: answered),
+        /// and message boxes are answered Yes (or closed).
+        /// </summary>
+        private static void C_RUNxAnswer(Action poAction, Func<Form, bool> poAnswer)
+        {
+            Dictionary<Form, int> aoDone = new Dictionary<Form, int>();
+            Timer oTimer = new Timer { Interval = 300 };
+            oTimer.Tick += (s, e) =>
+            {
+                foreach (Form oForm in Application.OpenForms.Cast<Form>().Where(oForm => oForm.Visible).ToList())
+                {
+                    if (oForm.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        Button ocmYes = oForm.Controls.OfType<Button>().FirstOrDefault(oBtn => oBtn.Text.Replace("&", "") == "Yes");
+                        if (ocmYes != null) ocmYes.PerformClick(); else oForm.Close();
+                    }
+                    else if (!aoDone.ContainsKey(oForm))
+                    {
+                        // answered after the tick, so that the dialogs it opens are answered too
+                        aoDone[oForm] = 0;
+                        oForm.BeginInvoke((MethodInvoker)(() => { if (!poAnswer(oForm)) aoDone.Remove(oForm); }));
+                    }
+                    else if (oForm.Modal && ++aoDone[oForm] > 20)
+                    {
+                        // a dialog still open long after its answer failed: closed, so the test ends
+                        oForm.Close();
+                    }
+                }
+            };
+            oTimer.Start();
+            try
+            {
+                poAction();
+            }
+            finally
+            {
+                oTimer.Stop();
+                oTimer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// wBwsDoc of the receipts: accept with no number (the back office's receipts of the branch
+        /// come down into the list), then pick the row of ptDocNo and accept it.
+        /// </summary>
+        private static bool C_PRCbPickOnline(Form poForm, string ptDocNo)
+        {
+            if (!(poForm is wBwsDoc oBws)) return false;
+            C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oBws, "ogdDocOnline");
+            if (ogdDocOnline.Rows.Count <= ogdDocOnline.Rows.Fixed) C_CALxMethod(oBws, "ocmAccept_Click");
+            for (int nRow = ogdDocOnline.Rows.Fixed; nRow < ogdDocOnline.Rows.Count; nRow++)
+            {
+                if (Convert.ToString(ogdDocOnline.GetData(nRow, "otbColDocNo")) != ptDocNo) continue;
+                typeof(wBwsDoc).GetField("nW_RowSelOnline", nC_Flags).SetValue(oBws, nRow);
+                C_CALxMethod(oBws, "ocmAccept_Click");
+                return true;
+            }
+            return true;
+        }
+
+        /// <summary>The screen opened by a button of wHome.</summary>
+        private static T C_OPNoFromHome<T>(string ptButton) where T : Form
+        {
+            wHome oHome = new wHome();
+            oHome.Show();
+            Button ocmMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == ptButton);
+            cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
+            return Application.OpenForms.OfType<T>().Single(oForm => oForm.Visible);
+        }
+
+        /// <summary>
+        /// JOBS 5 and 6 from wHome: each of the two receipts of branch 00002 that have no full tax
+        /// invoice (S0000124000002 of 189.00, S0000124000004 of 120.00) is picked from the back
+        /// office's list, shows its own VAT (12.36, 7.85) and is approved as a full tax invoice;
+        /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled).
+        /// </summary>
+        [Fact]
+        public void FullTax_FromHome_TwoReceiptsApproved_OneCancelledWithReason()
+        {
+            cDatabase oDB = new cDatabase();
+            // setup: what the master download brings (role allowing another day's receipt, a
+            // cancel reason of group 017), and no earlier invoice of these receipts
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMUsrActRole WHERE FTUsrCode = 'tester21' DELETE FROM TCNTUsrFuncRpt WHERE FTRolCode = 'R21A'" +
+                " DELETE FROM TCNMRsn WHERE FTRsnCode = 'R21A' DELETE FROM TCNMRsn_L WHERE FTRsnCode = 'R21A'" +
+                " INSERT INTO TCNMUsrActRole (FTUsrCode, FTRolCode) VALUES ('tester21', 'R21A')" +
+                " INSERT INTO TCNTUsrFuncRpt (FTRolCode, FTUfrType, FTUfrGrpRef, FTUfrRef, FTUfrStaAlw) VALUES ('R21A', '1', 'TAX', 'C_KBDxAlwTaxInvDiffDate', '1')" +
+                " INSERT INTO TCNMRsn (FTRsnCode, FTRsgCode) VALUES ('R21A', '017') INSERT INTO TCNMRsn_L (FTRsnCode, FNLngID, FTRsnName) VALUES ('R21A', 2, 'Wrong address')" +
+                " DELETE FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo IN ('S0000124000002', 'S0000124000004')", null);
+
+            List<string> atTaxNo = new List<string>();
+            foreach (var oRcp in new[] { new { tDocNo = "S0000124000002", tVat = "12.36", tGrand = "189.00" }, new { tDocNo = "S0000124000004", tVat = "7.85", tGrand = "120.00" } })
+            {
+                wFullTax oForm = C_OPNoFromHome<wFullTax>("Full Tax");
+                try
+                {
+                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmAddABB_Click"), oDlg => C_PRCbPickOnline(oDlg, oRcp.tDocNo));
+                    Assert.Equal(oRcp.tVat, ((Label)C_GEToField(oForm, "olaTotalVat")).Text);
+                    Assert.Equal(oRcp.tGrand, ((Label)C_GEToField(oForm, "olaNetAmtTotal")).Text);
+
+                    ((TextBox)C_GEToField(oForm, "otbCstTaxName")).Text = "Buyer Co.";
+                    ((TextBox)C_GEToField(oForm, "otbCstTaxID")).Text = "0105551234567";
+                    ((TextBox)C_GEToField(oForm, "otbCstTel")).Text = "021234567";
+                    ((TextBox)C_GEToField(oForm, "otbCstAddr")).Text = "1 Main Road, Bangkok";
+                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+                    string tTaxNo = oDB.C_GEToDataQueryPrm<string>("SELECT FTXshDocNo FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo = @ptDoc AND FTXshRefKey = 'ABB'", new { ptDoc = oRcp.tDocNo });
+                    Assert.False(string.IsNullOrEmpty(tTaxNo));
+                    Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
+                    Assert.Equal(decimal.Parse(oRcp.tVat), oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXshVat FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
+                    atTaxNo.Add(tTaxNo);
+
+                    if (atTaxNo.Count == 1)
+                    {
+                        // cancel the first: the reason is chosen from the list, the address is the invoice's
+                        C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg =>
+                        {
+                            if (oDlg is wCancelFullTax oCancel)
+                            {
+                                C_RUNxAnswer(() => C_CALxMethod(oCancel, "ocmReason_Click"), oPick =>
+                                {
+                                    if (!(oPick is wSearch2Column)) return false;
+                                    DataGridView ogdList = (DataGridView)C_GEToField(oPick, "ogdList");
+                                    ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().Single(oRow => Convert.ToString(oRow.Cells["tCode"].Value) == "R21A").Cells[0];
+                                    ((Button)C_GEToField(oPick, "ocmAccept")).PerformClick();
+                                    return true;
+                                });
+                                Assert.Equal("Wrong address", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
+                                C_CALxMethod(oCancel, "ocmAccept_Click");
+                                return true;
+                            }
+                            return false;
+                        });
+                        Assert.Equal("5", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
+                        Assert.Equal("R21A", oDB.C_GEToDataQueryPrm<string>("SELECT H.FTRsnCode FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = @ptDoc AND R.FTXshRefKey = 'ABBFULLTAX'", new { ptDoc = tTaxNo }));
+                    }
+                }
+                finally
+                {
+                    oForm.Dispose();
+                }
+            }
+            Assert.Equal(2, atTaxNo.Distinct().Count());
+        }
+    
+        /// <summary>
+        /// JOBS 8 from wHome: a quotation of the back office is picked from the list (approved ones
+        /// are listed), its lines come on the screen, the rate column offers the rates, the
+        /// certificate is approved with the buyer's address (it refers to the quotation), printed
+        /// with that address handed to the report, and the address is found again by tax number.
+        /// </summary>
+        [Fact]
+        public void WhTax_FromHome_QuotationPicked_CertificatePrintedWithAddress()
+        {
+            // branch 00003: its two approved quotations, referred to by no certificate yet
+            cVB.tVB_BchCode = "00003";
+            cVB.tVB_CstCode = "";
+            cVB.nVB_DecSave = 4;
+            cVB.cVB_WhTaxValue = 3;
+            cDatabase oDB = new cDatabase();
+            // setup: the products of the quotations as the master download brings them (may be withheld)
+            foreach (string tPdt in new[] { "P0001", "P0002", "P0003" })
+            {
+                oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT 1 FROM TCNMPdt WHERE FTPdtCode = @ptPdt) INSERT INTO TCNMPdt (FTPdtCode) VALUES (@ptPdt)" +
+                    " UPDATE TCNMPdt SET FTPdtStaAlwWHTax = '1' WHERE FTPdtCode = @ptPdt", new { ptPdt = tPdt });
+            }
+            string tTaxNo = "0105552" + DateTime.Now.ToString("HHmmss");
+
+            wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                int nListed = -1;
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchSQ_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oBws, "ogdDocOnline");
+                    // the search with no number, up to today, brings the quotations down into the list
+                    ((DateTimePicker)C_GEToField(oBws, "odtDateOnline")).Value = DateTime.Today;
+                    if (ogdDocOnline.Rows.Count <= ogdDocOnline.Rows.Fixed) C_CALxMethod(oBws, "ocmAccept_Click");
+                    nListed = ogdDocOnline.Rows.Count - ogdDocOnline.Rows.Fixed;
+                    if (oBws.DialogResult == DialogResult.OK || nListed <= 0) return true;
+                    typeof(wBwsDoc).GetField("nW_RowSelOnline", nC_Flags).SetValue(oBws, ogdDocOnline.Rows.Fixed);
+                    C_CALxMethod(oBws, "ocmAccept_Click");
+                    return true;
+                });
+                Assert.True(nListed > 0);
+                string tSqDocNo = ((TextBox)C_GEToField(oForm, "otbSQDocNo")).Text;
+                Assert.StartsWith("SQ", tSqDocNo);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataPdt = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oForm, "ogdDataPdt");
+                Assert.True(ogdDataPdt.Rows.Count > ogdDataPdt.Rows.Fixed);
+
+                // the rate of the first line is chosen from the rates offered
+                ogdDataPdt.StartEditing(ogdDataPdt.Rows.Fixed, ogdDataPdt.Cols["ocbColPdtWhRte"].Index);
+                ComboBox ocbRate = Assert.IsType<ComboBox>(ogdDataPdt.Editor);
+                Assert.Equal(new[] { "1.00%", "2.00%", "3.00%", "5.00%" }, ocbRate.Items.Cast<string>().ToArray());
+                ocbRate.SelectedIndex = 3;
+                ogdDataPdt.FinishEditing(false);
+                Assert.Equal("5.00%", ogdDataPdt.GetData(ogdDataPdt.Rows.Fixed, "ocbColPdtWhRte"));
+
+                ((TextBox)C_GEToField(oForm, "otbRefExt")).Text = "PO-21";
+                ((TextBox)C_GEToField(oForm, "otbCstTaxName")).Text = "Buyer Co.";
+                ((TextBox)C_GEToField(oForm, "otbCstTaxID")).Text = tTaxNo;
+                ((TextBox)C_GEToField(oForm, "otbCstTel")).Text = "021234567";
+                ((TextBox)C_GEToField(oForm, "otbAddV1No")).Text = "12";
+                foreach (string tBox in new[] { "otbAddV1PvnCode", "otbAddV1DstCode", "otbAddV1SubDist" })
+                {
+                    TextBox otbBox = (TextBox)C_GEToField(oForm, tBox);
+                    otbBox.Tag = "10"; otbBox.Text = "Bangkok";
+                }
+                ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10110";
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+                string tDocNo = ((TextBox)C_GEToField(oForm, "otbDocNo")).Text;
+                Assert.Equal(tSqDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefInt FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+
+                // printed: the report is handed the certificate's address
+                Stimulsoft.Report.StiReport oPrinted = null;
+                Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
+                try
+                {
+                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmPrint_Click"), oDlg => false);
+                }
+                finally
+                {
+                    Stimulsoft.Report.StiReport.PrintHandler = null;
+                }
+                Assert.NotNull(oPrinted);
+                System.Data.DataTable oAddr = (System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == "TPSTWhTaxAddress_L").Value;
+                Assert.Equal(tTaxNo, oAddr.Rows.Cast<System.Data.DataRow>().Single()["FTAddTaxNo"]);
+                Assert.Equal("Buyer Co.", oAddr.Rows[0]["FTAddName"]);
+                Assert.Equal("10110", oAddr.Rows[0]["FTAddV1PostCode"]);
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+
+            // the address saved for the tax number is found again by the next certificate
+            using (wWhTax oNext = new wWhTax())
+            {
+                ((TextBox)C_GEToField(oNext, "otbCstTaxID")).Text = tTaxNo;
+                C_CALxMethod(oNext, "ocmSchTaxAddr_Click");
+                Assert.Equal("Buyer Co.", ((TextBox)C_GEToField(oNext, "otbCstTaxName")).Text);
+            }
+        }
+    
+        /// <summary>
+        /// JOBS 7 from wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
+        /// it ("add paid document", mode "1"); the paid deposit of the back office ticked in it is
+        /// handed back (OK, oW_TblDataSelect) to that screen, which reads the chosen rows.
+        /// </summary>
+        [Fact]
+        public void ChooseDoc_FromHomeReceivePayment_ChosenRowReachesCaller()
+        {
+            cVB.tVB_BchCode = "00001";
+            cVB.tVB_CstCode = "";
+            cDatabase oDB = new cDatabase();
+            // setup: the customer of the deposit as the master download brings it
+            oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT 1 FROM TCNMCst WHERE FTCstCode = 'CST0001') INSERT INTO TCNMCst (FTCstCode) VALUES ('CST0001')" +
+                " IF NOT EXISTS (SELECT 1 FROM TCNMCst_L WHERE FTCstCode = 'CST0001' AND FNLngID = 2) INSERT INTO TCNMCst_L (FTCstCode, FNLngID, FTCstName) VALUES ('CST0001', 2, 'Somchai Jaidee')", null);
+
+            wRcvPayment oForm = C_OPNoFromHome<wRcvPayment>("Receive Payment");
+            try
+            {
+                List<string> atChosen = new List<string>();
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmAddPaidDoc_Click"), oDlg =>
+                {
+                    if (oDlg is wCstSearch)
+                    {
+                        DataGridView ogdList = (DataGridView)C_GEToField(oDlg, "ogdList");
+                        ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().Single(oRow => Convert.ToString(oRow.Cells["FTCstCode"].Value) == "CST0001").Cells[0];
+                        ((Button)C_GEToField(oDlg, "ocmAccept")).PerformClick();
+                        return true;
+                    }
+                    if (!(oDlg is wChooseDoc oChoose)) return false;
+                    // paid deposits, up to today
+                    ComboBox ocbDocType = (ComboBox)C_GEToField(oChoose, "ocbDocType");
+                    ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().Single(oItem => oItem.Value == 6);
+                    ((DateTimePicker)C_GEToField(oChoose, "odtDocDate")).Value = DateTime.Today;
+                    C_CALxMethod(oChoose, "ocmRefresh_Click");
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oChoose, "ogdDataDoc");
+                    int nRow = ogdDataDoc.FindRow("DP0000124000002", ogdDataDoc.Rows.Fixed, ogdDataDoc.Cols["otbColDocNo"].Index, true);
+                    if (nRow < ogdDataDoc.Rows.Fixed) { C_CALxMethod(oChoose, "ocmBack_Click"); return true; }
+                    ogdDataDoc.SetData(nRow, "ockColSelect", true);
+                    C_CALxMethod(oChoose, "ocmAccept_Click");
+                    if (oChoose.DialogResult == DialogResult.OK) atChosen.AddRange(oChoose.oW_TblDataSelect.Rows.Cast<System.Data.DataRow>().Select(oRow => Convert.ToString(oRow["otbColDocNo"])));
+                    return true;
+                });
+                Assert.Equal(new[] { "DP0000124000002" }, atChosen);
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+        }
+    }
+}
