@@ -37,7 +37,8 @@ namespace TeldeVan.Class
         /// with status '' that cSyncData.C_PRCxSyncUld picks up. Type 121 (attached files) is
         /// keyed as the document's TCNMFleObj rows that C_SYNbFileAttach joins (document in
         /// FTLogCode, its FTFleRefID2 in FTLogDocNo), one row per such pair, none for a document
-        /// without files; every other type by the shift and the document.
+        /// without files; a receipt of payment (133) by the branch and the document, as
+        /// C_SYNbRcvPayment joins it; every other type by the shift and the document.
         /// </summary>
         /// <param name="pnLogType">90 tax document, 121 its files, 111 top-up ...</param>
         /// <param name="ptDocNo">document number</param>
@@ -46,7 +47,7 @@ namespace TeldeVan.Class
         {
             try
             {
-                string tLogCode = pnLogType == 121 ? ptDocNo : cVB.tVB_ShfCode;
+                string tLogCode = pnLogType == 121 ? ptDocNo : pnLogType == 133 ? cVB.tVB_BchCode : cVB.tVB_ShfCode;
                 string tLogDocNo = pnLogType == 121 ? "" : ptDocNo;
                 StringBuilder oSql = new StringBuilder();
                 if (pnLogType == 121)

@@ -38,9 +38,7 @@ namespace TeldeVan.Forms
             W_ADDxMenu("Download master", () => new wProgress(1, true));
             W_ADDxMenu("Full Tax", () => new wFullTax());
             W_ADDxMenu("Browse Full Tax", () => new wBwsDoc("TPSTTaxHD", "3", ""));
-            W_ADDxMenu("Choose Document", () => new wChooseDoc("RcvPayment", "2"));
             W_ADDxMenu("Withholding Tax", () => new wWhTax());
-            W_ADDxMenu("Withholding Tax List", () => new wShowTable("WHTAX"));
             W_ADDxMenu("Receive Payment", () => new wRcvPayment());
             W_ADDxMenu("Top Up", () => new wTopUp());
             W_ADDxMenu("Products", () => new wAddPdt());

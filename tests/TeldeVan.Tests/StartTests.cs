@@ -71,7 +71,7 @@ namespace TeldeVan.Tests
             Assert.True(oHome.Visible);
             Assert.Empty(Application.OpenForms.OfType<wLogin>());
             Assert.Equal(cTestUI.tC_UsrCode, cVB.tVB_UsrCode);
-            Assert.Equal("Cashier 17", cVB.tVB_UsrName);
+            Assert.Equal("Administrator", cVB.tVB_UsrName);
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), cVB.tVB_SaleDate);
             Assert.StartsWith("S" + cTestUI.tC_Pos, cVB.tVB_ShfCode);
             Assert.True(cVB.nVB_PdtPerPage > 0);
@@ -115,11 +115,12 @@ namespace TeldeVan.Tests
             {
                 oHome = Application.OpenForms.OfType<wHome>().Single();
                 Button ocmMenu = (Button)oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls[nIdx];
-                // the withholding-tax list closes itself when there is no document (SmallScreenTests)
-                if (ocmMenu.Text == "Withholding Tax List") continue;
                 Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
                 cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
                 Form[] aoNew = Application.OpenForms.Cast<Form>().Except(aoBefore).ToArray();
+                // the download runs on while its window shows: the next screen waits until it is complete
+                DateTime dEnd = DateTime.Now.AddMinutes(3);
+                while (aoNew.OfType<wProgress>().Any(oForm => oForm.Visible) && DateTime.Now < dEnd) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 Assert.True(aoNew.Length > 0, ocmMenu.Text);
                 Assert.True(oHome.IsDisposed, ocmMenu.Text);
                 cTestUI.C_RUNaCloseMsg(() => { foreach (Form oForm in aoNew) oForm.Close(); });

@@ -15,6 +15,13 @@ namespace TeldeVan.Tests
     /// </summary>
     internal static class cTestUI
     {
+        static cTestUI()
+        {
+            // as Program.Main does at its end: the notification subscription of wHome would keep the runner alive
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => wHome.W_DISxNoti();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => wHome.W_DISxNoti();
+        }
+
         /// <summary>
         /// The program's connection (settings of the config file), opened once
         /// </summary>
@@ -33,7 +40,8 @@ namespace TeldeVan.Tests
         /// and a user of the master data who logs in
         /// </summary>
         internal const string tC_Bch = "00001", tC_Pos = "T17", tC_Agn = "00001";
-        internal const string tC_UsrCode = "T17USR", tC_UsrLogin = "cashier17", tC_UsrPwd = "pw-17";
+        // the login that the back office serves in its user set (stubs/BackOffice/data/master/User.json)
+        internal const string tC_UsrCode = "00001", tC_UsrLogin = "admin", tC_UsrPwd = "1234";
 
         /// <summary>
         /// Begins behind the licence check: the stored settings of an activation and a user, the
@@ -48,15 +56,13 @@ namespace TeldeVan.Tests
             {
                 oDB.C_SETnDataQueryPrm("DELETE FROM TSysSetting WHERE FTSysCode = @tCode INSERT INTO TSysSetting (FTSysCode, FTSysApp, FTSysKey, FTSysSeq, FTSysStaUsrValue, FDCreateOn, FTCreateBy) VALUES (@tCode, 'TeldeVan', 'wSetting', '1', @tValue, GETDATE(), 'Test')", oSet);
             }
-            // the user as the master download loads it (TCNMUser, TCNMUser_L, TCNMUsrLogin) until
-            // the back office's user set is served
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMUser WHERE FTUsrCode = @tUsr DELETE FROM TCNMUser_L WHERE FTUsrCode = @tUsr DELETE FROM TCNMUsrLogin WHERE FTUsrCode = @tUsr " +
-                "INSERT INTO TCNMUser (FTUsrCode, FDCreateOn) VALUES (@tUsr, GETDATE()) " +
-                "INSERT INTO TCNMUser_L (FTUsrCode, FNLngID, FTUsrName) VALUES (@tUsr, 2, 'Cashier 17') " +
-                "INSERT INTO TCNMUsrLogin (FTUsrCode, FTUsrLogType, FDUsrPwdStart, FTUsrLogin, FTUsrLoginPwd, FTUsrStaActive) VALUES (@tUsr, '1', '2020-01-01', @tLogin, @tPwd, '1')",
-                new { tUsr = tC_UsrCode, tLogin = tC_UsrLogin, tPwd = tC_UsrPwd });
-
             Program.C_GEToStartForm().Dispose();
+            // a fresh database: the master data that the login reads comes down first, as wHome's
+            // "Download master" runs it (wProgress(1, true))
+            if (oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNMUsrLogin WHERE FTUsrLogin = @tLogin", new { tLogin = tC_UsrLogin }) == 0)
+            {
+                using (wProgress oProgress = new wProgress(1, true)) oProgress.ShowDialog();
+            }
             wLogin oLogin = new wLogin();
             oLogin.Show();
             oLogin.Controls.Find("otbUsrLogin", true)[0].Text = tC_UsrLogin;
