@@ -464,3 +464,30 @@ ALTER TABLE [dbo].[TCNMCstAddress_L] ADD [FTLastUpdBy] nvarchar(255) NULL;
 IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTZneCode' AND object_id = OBJECT_ID('TCNMCstAddress_L'))
 ALTER TABLE [dbo].[TCNMCstAddress_L] ADD [FTZneCode] nvarchar(255) NULL;
 
+
+-- POS machines of the branch (cPos at the start, the e-tax data of wFullTax); columns follow the
+-- staging model Models/DatabaseTmp/cmlTCNMPosTmp
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPos')
+CREATE TABLE [dbo].[TCNMPos] (
+    [FTBchCode] varchar(5) NOT NULL,
+    [FTPosCode] varchar(5) NOT NULL,
+    [FTPosType] varchar(1) NULL,
+    [FTPosRegNo] varchar(50) NULL,
+    [FTPosStaPrnEJ] varchar(1) NULL,
+    [FTPosStaVatSend] varchar(1) NULL,
+    [FTPosStaSumScan] varchar(1) NULL,
+    [FTPosStaSumPrn] varchar(1) NULL,
+    [FTPosStaRorW] varchar(1) NULL,
+    [FTPosStaShift] varchar(1) NULL,
+    [FTPosStaUse] varchar(1) NULL,
+    [FTSmgCode] varchar(5) NULL,
+    [FTChnCode] varchar(5) NULL,
+    [FTPrgRegToken] varchar(255) NULL,
+    [FNPosShwRow] int NULL,
+    [FNPosShwCol] int NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMPos] PRIMARY KEY ([FTBchCode], [FTPosCode])
+);
