@@ -23,6 +23,11 @@ fi
 if ! "$pgbin/pg_isready" -q -h 127.0.0.1 -p 5433; then
   su postgres -c "$pgbin/pg_ctl -D '$pgdata' -l '$pgdata/pg.log' -w -o \"-p 5433 -k /tmp -c listen_addresses=127.0.0.1\" start" > /dev/null
 fi
+# CI starts from a fresh database, as the back office's data is reset at every start
+if [ "${CI:-}" = true ]; then
+  for pid in "$run"/*.pid; do [ -f "$pid" ] && kill "$(cat "$pid")" 2> /dev/null || true; done
+  psql -h 127.0.0.1 -p 5433 -U postgres -qc "DROP DATABASE IF EXISTS $pgdb WITH (FORCE)" > /dev/null
+fi
 psql -h 127.0.0.1 -p 5433 -U postgres -tc "SELECT 1 FROM pg_database WHERE datname='$pgdb'" | grep -q 1 \
   || psql -h 127.0.0.1 -p 5433 -U postgres -c "CREATE DATABASE $pgdb" > /dev/null
 
