@@ -1112,7 +1112,7 @@ IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMCstAddress_L')
 CREATE TABLE [dbo].[TCNMCstAddress_L] (
     [FTCstCode] nvarchar(20) NOT NULL,
     [FNLngID] int NOT NULL,
-    [FNAddSeqNo] int NOT NULL,
+    [FNAddSeqNo] int IDENTITY(1,1) NOT NULL,
     [FTAddName] nvarchar(255) NULL,
     [FTAddVersion] nvarchar(1) NULL,
     [FTAddV1No] nvarchar(50) NULL,
