@@ -14,28 +14,20 @@ namespace TeldeVan.Tests
     /// customer, documents gathered through wChooseDoc, each pay type through wPaymentDoc's own
     /// buttons, the receipt written, uploaded and cancelled.
     /// </summary>
-    public class RcvPaymentFlowTests
+    public class RcvPaymentFlowTests : IDisposable
     {
         public RcvPaymentFlowTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            // the start, the master download (customers, pay types, pay functions, rates) and the login: POS T17 of branch 00001
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
             cVB.nVB_DecSaveRate = 4;
-            cVB.tVB_PosCode = "T8";
-            cVB.tVB_BchCode = "00001";
-            cVB.tVB_AgnCode = "00001";
-            cVB.tVB_ShpCode = "";
-            cVB.tVB_UsrCode = "tester";
-            cVB.tVB_BchName = "Branch 1";
-            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             cVB.tVB_CstCode = "";
             cDatabase oDB = new cDatabase();
             // A POS with no receipt of an earlier test in its work tables.
-            foreach (string tTbl in new[] { "TSPHDT8", "TSPHDCstT8", "TSPHDDocT8", "TSPDTT8", "TSPRCT8" })
+            foreach (string tTbl in new[] { "TSPHD", "TSPHDCst", "TSPHDDoc", "TSPDT", "TSPRC" })
             {
-                oDB.C_SETxDataQuery("IF OBJECT_ID('" + tTbl + "') IS NOT NULL DROP TABLE " + tTbl, 60);
+                oDB.C_SETxDataQuery("IF OBJECT_ID('" + tTbl + cVB.tVB_PosCode + "') IS NOT NULL DROP TABLE " + tTbl + cVB.tVB_PosCode, 60);
             }
             // The licence of the pay functions (no stand-in serves it): put in by the test itself.
             oDB.C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode LIKE 'PS031%'", null);
@@ -44,10 +36,11 @@ namespace TeldeVan.Tests
                 oDB.C_SETnDataQueryPrm("INSERT INTO TRGSFuncDTLic (FTLicPdtCode, FTLicStartFinish, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy) VALUES (@ptCode, @ptDates, GETDATE(), 'test', GETDATE(), 'test')",
                     new { ptCode = "PS031" + tCode, ptDates = "PS031" + tCode + ";1;" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ";" + DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
             }
-            // Test setup until the customers come with "Download master" (the lead switches it at merge).
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMCst_L WHERE FTCstCode = 'CST0001' DELETE FROM TCNMCst WHERE FTCstCode = 'CST0001'" +
-                " INSERT INTO TCNMCst (FTCstCode, FTCstTel, FTCstTaxNo, FTCstStaActive) VALUES ('CST0001', '081-000-0000', '1100100000001', '1')" +
-                " INSERT INTO TCNMCst_L (FTCstCode, FNLngID, FTCstName) VALUES ('CST0001', 2, 'Somchai Jaidee')", null);
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>Call a private handler (button click ...) of a screen.</summary>
@@ -150,7 +143,7 @@ namespace TeldeVan.Tests
                 Assert.Equal(700m, Convert.ToDecimal(oRcv.Controls.Find("otbPayAmt", true).First().Text));
 
                 string tDocNo = cRcvPayment.tC_DocNo;
-                Assert.Matches("^RPT8[0-9]{5}$", tDocNo);
+                Assert.Matches("^RP" + cVB.tVB_PosCode + "[0-9]{5}$", tDocNo);
                 List<string> atMsg = C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
                 {
                     oPay.Controls.Find("otbAmount", true).First().Text = "750.00";
@@ -168,6 +161,8 @@ namespace TeldeVan.Tests
                 Assert.Equal(3, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TARTSpDT WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
                 Assert.Equal(50m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
                 // uploaded: the back office keeps it (its receipts of payment)
+                string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
+                Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.Exists(tLog) && System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
                 cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmCancel_Click"));
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }

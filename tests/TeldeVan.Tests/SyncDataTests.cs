@@ -225,6 +225,9 @@ namespace TeldeVan.Tests
             Assert.True(new cFunctionKeyboard().C_CHKbAllowFunction("TAX", "C_KBDxAlwTaxInvDiffDate", "00001"));
             Assert.False(new cFunctionKeyboard().C_CHKbAllowFunction("ROLE", "C_KBDxAlwResetDocPrint", "00002"));
             // the function set: Full Tax's menu, and the pay types of group 031 with their TFNMRcv flags
+            // (the licence of the cash function, which no stand-in serves, put in by the test itself)
+            new cDatabase().C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode = 'PS031001' INSERT INTO TRGSFuncDTLic (FTLicPdtCode, FTLicStartFinish, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy) VALUES ('PS031001', @ptDates, GETDATE(), 'test', GETDATE(), 'test')",
+                new { ptDates = "PS031001;1;" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ";" + DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
             Assert.Contains(new cFunctionKeyboard().C_GETaMenuBar("TAX"), oBar => oBar.FTGdtCallByName == "C_KBDxBack" && oBar.FNLngID == 2 && oBar.FTGdtName == "Back");
             Assert.Contains(new cFunctionKeyboard().C_GETaFuncList("031"), oFunc => oFunc.FTGdtCallByName == "C_KBDxCash" && oFunc.FTSysCode == "001-001-1-1-1-0-1-0-");
             // the URL objects: the notification broker is this machine's RabbitMQ

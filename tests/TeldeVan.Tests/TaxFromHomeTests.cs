@@ -18,22 +18,20 @@ namespace TeldeVan.Tests
     /// receipts and quotations of the back office (stand-in): the dialogs they open are answered
     /// as a user would (a timer acts on the one shown).
     /// </summary>
-    public class TaxFromHomeTests
+    public class TaxFromHomeTests : IDisposable
     {
         private const BindingFlags nC_Flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         public TaxFromHomeTests()
         {
-            cTestUI.C_OPNxDB();
-            Program.C_GETxConfig();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            // the start, the master download (users and roles, reasons, customers) and the login of admin
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
-            cVB.tVB_AgnCode = "00001";
-            cVB.tVB_BchCode = "00002";
-            cVB.tVB_PosCode = "001";
-            cVB.tVB_UsrCode = "tester21";
-            cVB.nVB_PdtPerPage = 10;
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         private static object C_GEToField(object poForm, string ptName)
@@ -110,7 +108,7 @@ namespace TeldeVan.Tests
         /// <summary>The screen opened by a button of wHome.</summary>
         private static T C_OPNoFromHome<T>(string ptButton) where T : Form
         {
-            wHome oHome = new wHome();
+            wHome oHome = Application.OpenForms.OfType<wHome>().FirstOrDefault(oForm => !oForm.IsDisposed) ?? new wHome();
             oHome.Show();
             Button ocmMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == ptButton);
             cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
@@ -126,15 +124,11 @@ namespace TeldeVan.Tests
         [Fact]
         public void FullTax_FromHome_TwoReceiptsApproved_OneCancelledWithReason()
         {
+            // the receipts of branch 00002 (the role of admin allows another day's receipt, the
+            // served reasons of group 017 cancel), and no earlier invoice of these receipts
+            cVB.tVB_BchCode = "00002";
             cDatabase oDB = new cDatabase();
-            // setup: what the master download brings (role allowing another day's receipt, a
-            // cancel reason of group 017), and no earlier invoice of these receipts
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMUsrActRole WHERE FTUsrCode = 'tester21' DELETE FROM TCNTUsrFuncRpt WHERE FTRolCode = 'R21A'" +
-                " DELETE FROM TCNMRsn WHERE FTRsnCode = 'R21A' DELETE FROM TCNMRsn_L WHERE FTRsnCode = 'R21A'" +
-                " INSERT INTO TCNMUsrActRole (FTUsrCode, FTRolCode) VALUES ('tester21', 'R21A')" +
-                " INSERT INTO TCNTUsrFuncRpt (FTRolCode, FTUfrType, FTUfrGrpRef, FTUfrRef, FTUfrStaAlw) VALUES ('R21A', '1', 'TAX', 'C_KBDxAlwTaxInvDiffDate', '1')" +
-                " INSERT INTO TCNMRsn (FTRsnCode, FTRsgCode) VALUES ('R21A', '017') INSERT INTO TCNMRsn_L (FTRsnCode, FNLngID, FTRsnName) VALUES ('R21A', 2, 'Wrong address')" +
-                " DELETE FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo IN ('S0000124000002', 'S0000124000004')", null);
+            oDB.C_SETnDataQueryPrm("DELETE FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo IN ('S0000124000002', 'S0000124000004')", null);
 
             List<string> atTaxNo = new List<string>();
             foreach (var oRcp in new[] { new { tDocNo = "S0000124000002", tVat = "12.36", tGrand = "189.00" }, new { tDocNo = "S0000124000004", tVat = "7.85", tGrand = "120.00" } })
@@ -168,18 +162,18 @@ namespace TeldeVan.Tests
                                 {
                                     if (!(oPick is wSearch2Column)) return false;
                                     DataGridView ogdList = (DataGridView)C_GEToField(oPick, "ogdList");
-                                    ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().Single(oRow => Convert.ToString(oRow.Cells["tCode"].Value) == "R21A").Cells[0];
+                                    ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().Single(oRow => Convert.ToString(oRow.Cells["tCode"].Value) == "00001").Cells[0];
                                     ((Button)C_GEToField(oPick, "ocmAccept")).PerformClick();
                                     return true;
                                 });
-                                Assert.Equal("Wrong address", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
+                                Assert.Equal("Wrong tax invoice", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
                                 C_CALxMethod(oCancel, "ocmAccept_Click");
                                 return true;
                             }
                             return false;
                         });
                         Assert.Equal("5", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
-                        Assert.Equal("R21A", oDB.C_GEToDataQueryPrm<string>("SELECT H.FTRsnCode FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = @ptDoc AND R.FTXshRefKey = 'ABBFULLTAX'", new { ptDoc = tTaxNo }));
+                        Assert.Equal("00001", oDB.C_GEToDataQueryPrm<string>("SELECT H.FTRsnCode FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = @ptDoc AND R.FTXshRefKey = 'ABBFULLTAX'", new { ptDoc = tTaxNo }));
                     }
                 }
                 finally
@@ -298,12 +292,8 @@ namespace TeldeVan.Tests
         [Fact]
         public void ChooseDoc_FromHomeReceivePayment_ChosenRowReachesCaller()
         {
-            cVB.tVB_BchCode = "00001";
+            // branch 00001 of the login; the customer of the deposit (CST0001) came with the master download
             cVB.tVB_CstCode = "";
-            cDatabase oDB = new cDatabase();
-            // setup: the customer of the deposit as the master download brings it
-            oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT 1 FROM TCNMCst WHERE FTCstCode = 'CST0001') INSERT INTO TCNMCst (FTCstCode) VALUES ('CST0001')" +
-                " IF NOT EXISTS (SELECT 1 FROM TCNMCst_L WHERE FTCstCode = 'CST0001' AND FNLngID = 2) INSERT INTO TCNMCst_L (FTCstCode, FNLngID, FTCstName) VALUES ('CST0001', 2, 'Somchai Jaidee')", null);
 
             wRcvPayment oForm = C_OPNoFromHome<wRcvPayment>("Receive Payment");
             try
