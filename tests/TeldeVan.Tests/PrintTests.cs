@@ -17,21 +17,19 @@ namespace TeldeVan.Tests
     /// Printing on paper: the default printer is CUPS's cups-pdf printer "PDF" (stubs/services.sh),
     /// which writes each job as a PDF; the PDF's text (pdftotext) is what came out on paper.
     /// </summary>
-    public class PrintTests
+    public class PrintTests : IDisposable
     {
-        private const string tC_Bch = "P19";
-
         public PrintTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.tVB_BchCode = tC_Bch;
-            cVB.tVB_PosCode = "01";
-            cVB.tVB_UsrCode = "U1";
-            cVB.nVB_Language = 2;
+            // the start and the login: the certificate is of the login's branch, POS, shift and user, as the upload queue takes it
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
             cVB.tVB_PrinterName = "";
-            cVB.tVB_API2ARDoc = "";
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>
@@ -66,13 +64,14 @@ namespace TeldeVan.Tests
         [Fact]
         public void WhTaxPrint_CertificateOnPaperCarriesNumberAndAmounts()
         {
-            string tDocNo = "P19WHT" + DateTime.Now.ToString("HHmmssfff");
+            string tDocNo = cVB.tVB_PosCode + "WHT" + DateTime.Now.ToString("HHmmssfff");
+            string tBch = cVB.tVB_BchCode;
             cWhTax oWhTax = new cWhTax();
             Assert.True(oWhTax.C_DATbInsertWht(new cmlTPSTWhTax
             {
-                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = tC_Bch, FTXshDocNo = tDocNo, FDXshDocDate = DateTime.Now, FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshDocPrint = 0, FCXshTotal = 1926, FCXshVat = 126, FCXshVatable = 1800, FCXshWpTax = 54, FCXshGrand = 1872 } },
-                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = tC_Bch, FTXshDocNo = tDocNo, FTXshCstName = "Customer 19", FTXshAddrTax = "1234567890123" } },
-                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = tC_Bch, FTXshDocNo = tDocNo, FNXsdSeqNo = 1, FTPdtCode = "WHT19", FCXsdNet = 1926, FCXsdWhtRate = 3, FCXsdWhtAmt = 54, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = tBch, FTXshDocNo = tDocNo, FDXshDocDate = DateTime.Now, FTPosCode = cVB.tVB_PosCode, FTShfCode = cVB.tVB_ShfCode, FTUsrCode = cVB.tVB_UsrCode, FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshDocPrint = 0, FCXshTotal = 1926, FCXshVat = 126, FCXshVatable = 1800, FCXshWpTax = 54, FCXshGrand = 1872 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = tBch, FTXshDocNo = tDocNo, FTXshCstName = "Customer 19", FTXshAddrTax = "1234567890123" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = tBch, FTXshDocNo = tDocNo, FNXsdSeqNo = 1, FTPdtCode = "WHT19", FCXsdNet = 1926, FCXsdWhtRate = 3, FCXsdWhtAmt = 54, FTXsdWhType = "2" } },
                 aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
             }));
 

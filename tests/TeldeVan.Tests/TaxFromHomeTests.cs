@@ -32,6 +32,11 @@ namespace TeldeVan.Tests
         public void Dispose()
         {
             cTestUI.C_DELxLogin();
+            // a receipt picked from the back office leaves cTax on its copies (TPSTSal*Tmp): the posted tables again for the other tests
+            foreach (FieldInfo oField in typeof(cTax).GetFields(BindingFlags.Static | BindingFlags.Public).Where(oField => oField.Name.StartsWith("tC_Src_TblSal")))
+            {
+                oField.SetValue(null, "TPSTSal" + oField.Name.Substring("tC_Src_TblSal".Length));
+            }
         }
 
         private static object C_GEToField(object poForm, string ptName)
@@ -251,7 +256,7 @@ namespace TeldeVan.Tests
                 ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10110";
                 C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
                 string tDocNo = ((TextBox)C_GEToField(oForm, "otbDocNo")).Text;
-                Assert.Equal(tSqDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefInt FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                Assert.Equal(tSqDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefInt FROM TPSTWhTaxHD WHERE FTBchCode = '00003' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
 
                 // printed: the report is handed the certificate's address
                 Stimulsoft.Report.StiReport oPrinted = null;
