@@ -10,6 +10,12 @@ INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefC
 SELECT 'TARTSpHD', '1', '1', 'RP', '0', '0', '0', '0', '0', '0', '00000'
 WHERE NOT EXISTS (SELECT 1 FROM TCNTAuto WHERE FTSatTblName = 'TARTSpHD' AND FTSatStaDocType = '1');
 
+-- Number of the withholding-tax certificate (cWhTax.C_GENtWhTaxDocNo, document type 0): WT, a running number of 5 digits.
+INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear,
+    FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)
+SELECT 'TPSTWhTaxHD', '0', '1', 'WT', '0', '0', '0', '0', '0', '0', '00000'
+WHERE NOT EXISTS (SELECT 1 FROM TCNTAuto WHERE FTSatTblName = 'TPSTWhTaxHD' AND FTSatStaDocType = '0');
+
 -- Quick amounts of the payment screen: bank notes of the local currency.
 INSERT INTO TFNMBankNote (FTAgnCode, FTBntCode, FTRteCode, FCBntRateAmt, FTBntStaShw)
 SELECT '', 'THB100', 'THB', 100, '1' WHERE NOT EXISTS (SELECT 1 FROM TFNMBankNote WHERE FTBntCode = 'THB100');

@@ -24,8 +24,6 @@ namespace TeldeVan.Tests
 
         public TaxFromHomeTests()
         {
-            // the start, the master download (users and roles, reasons, customers) and the login of admin
-            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
         }
 
@@ -129,9 +127,10 @@ namespace TeldeVan.Tests
         [Fact]
         public void FullTax_FromHome_TwoReceiptsApproved_OneCancelledWithReason()
         {
-            // the receipts of branch 00002 (the role of admin allows another day's receipt, the
-            // served reasons of group 017 cancel), and no earlier invoice of these receipts
-            cVB.tVB_BchCode = "00002";
+            // the start, the master download and the login of admin at branch 00002, the branch of
+            // the receipts (admin's role allows another day's receipt, the served reasons of group
+            // 017 cancel), and no earlier invoice of these receipts
+            cTestUI.C_PRCoLogin("00002");
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("DELETE FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo IN ('S0000124000002', 'S0000124000004')", null);
 
@@ -198,8 +197,8 @@ namespace TeldeVan.Tests
         [Fact]
         public void WhTax_FromHome_QuotationPicked_CertificatePrintedWithAddress()
         {
-            // branch 00003: its two approved quotations, referred to by no certificate yet
-            cVB.tVB_BchCode = "00003";
+            // the login at branch 00003: its two approved quotations, referred to by no certificate yet
+            cTestUI.C_PRCoLogin("00003");
             cVB.tVB_CstCode = "";
             cVB.nVB_DecSave = 4;
             cVB.cVB_WhTaxValue = 3;
@@ -297,7 +296,8 @@ namespace TeldeVan.Tests
         [Fact]
         public void ChooseDoc_FromHomeReceivePayment_ChosenRowReachesCaller()
         {
-            // branch 00001 of the login; the customer of the deposit (CST0001) came with the master download
+            // the login at branch 00001; the customer of the deposit (CST0001) came with the master download
+            cTestUI.C_PRCoLogin();
             cVB.tVB_CstCode = "";
 
             wRcvPayment oForm = C_OPNoFromHome<wRcvPayment>("Receive Payment");
