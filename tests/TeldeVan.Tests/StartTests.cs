@@ -72,6 +72,7 @@ namespace TeldeVan.Tests
             Assert.Empty(Application.OpenForms.OfType<wLogin>());
             Assert.Equal(cTestUI.tC_UsrCode, cVB.tVB_UsrCode);
             Assert.Equal("Administrator", cVB.tVB_UsrName);
+            Assert.Equal("Head Office", cVB.tVB_BchName);
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), cVB.tVB_SaleDate);
             Assert.StartsWith("S" + cTestUI.tC_Pos, cVB.tVB_ShfCode);
             Assert.True(cVB.nVB_PdtPerPage > 0);

@@ -86,7 +86,7 @@ namespace TeldeVan.Popup.wLogin
         }
 
         /// <summary>
-        /// The active login of the name with this password: the user, its name and branch, today as
+        /// The active login of the name with this password: the user, its name, the branch and its name, today as
         /// the sale date and a shift of this login (the code of the documents and of their change-log rows)
         /// </summary>
         /// <returns>true = logged in</returns>
@@ -101,6 +101,8 @@ namespace TeldeVan.Popup.wLogin
             cVB.tVB_UsrName = "";
             cVB.tVB_UsrName = new cUser().C_GETtUsername();
             cVB.tVB_UsrBchCode = cVB.tVB_BchCode;
+            cVB.tVB_BchName = new cDatabase().C_GEToDataQueryPrm<string>("SELECT TOP 1 FTBchName FROM TCNMBranch_L WITH(NOLOCK) WHERE FTBchCode = @ptBchCode AND FNLngID = @pnLngID",
+                new { ptBchCode = cVB.tVB_BchCode, pnLngID = cVB.nVB_Language }, 60);
             cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             cVB.tVB_ShfCode = "S" + cVB.tVB_PosCode + DateTime.Now.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture);
             new cLog().C_WRTxLog("wLogin", "W_CHKbLogin : " + tUsrCode + " shift " + cVB.tVB_ShfCode, cVB.bVB_AlwPrnLog);
