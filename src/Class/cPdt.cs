@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
 
 namespace TeldeVan.Class
 {
@@ -9,29 +7,6 @@ namespace TeldeVan.Class
     /// </summary>
     public class cPdt
     {
-        /// <summary>
-        /// Prepare the sale product data of this branch again from the product tables
-        /// (stored procedure STP_PRCxPreparePdtSale, result in @FNResult, -1 = error)
-        /// </summary>
-        public void C_PRCxPreparePdtSale()
-        {
-            SqlParameter[] aoPara;
-            try
-            {
-                aoPara = new SqlParameter[]
-                {
-                    new SqlParameter("@ptBchCode", SqlDbType.VarChar, 5){ Value = cVB.tVB_BchCode ?? string.Empty },
-                    new SqlParameter("@FNResult", SqlDbType.Int){ Direction = ParameterDirection.Output },
-                };
-                bool bResult = new cDatabase().C_DATbExecuteStoreProcedure(cVB.oVB_Config, "STP_PRCxPreparePdtSale", ref aoPara, "@FNResult");
-                new cLog().C_WRTxLog("cPdt", "C_PRCxPreparePdtSale : STP_PRCxPreparePdtSale Result = " + bResult, !bResult || cVB.bVB_AlwPrnLog);
-            }
-            catch (Exception oEx)
-            {
-                new cLog().C_WRTxLog("cPdt", "C_PRCxPreparePdtSale : " + oEx.Message, true);
-            }
-        }
-
         /// <summary>
         /// Products whose code (ptPdtGrpType "1") or barcode ("2"; empty: either) is ptValue,
         /// one per barcode, with name and unit in the current language and the VAT rate of

@@ -287,14 +287,8 @@ namespace TeldeVan.Class
                                     // already saved stay in the table.
                                     if (nNumPage == nTotalDone)
                                     {
-                                        // Sale data is prepared again only after a manual sync.
-                                        // The manual flag is then cleared whether or not it was
-                                        // set.
-                                        if (cVB.bVB_ManualSync)
-                                        {
-                                            new cLog().C_WRTxLog("cSyncData", "C_SYNxDownload/Product : Process PreparePdtSale", cVB.bVB_AlwPrnLog);
-                                            new cPdt().C_PRCxPreparePdtSale();
-                                        }
+                                        // The manual flag is cleared whether or not it was set
+                                        // (no sale data to prepare again: nothing reads it).
                                         cVB.bVB_ManualSync = false;
                                         cVB.nVB_SyncSuccess++;
                                         // The last sync record is updated only on full success, so
