@@ -146,6 +146,8 @@ namespace TeldeVan.Class
         /// <returns>path of the file, "" on error</returns>
         public string SP_PRCtBase64ToImagePath(TeldeVan.Models.Webservice.Respond.cmlResInfoImgPdt poImg)
         {
+            // a colour of the product (#RRGGBB) stays as it is, as the product screens read it
+            if (poImg.rtImgObj.StartsWith("#")) return poImg.rtImgObj;
             return SP_PRCtBase64Image(poImg.rtImgObj, poImg.rtImgRefID + (string.IsNullOrEmpty(poImg.rtImgKey) ? "" : "_" + poImg.rtImgKey), "Pdt");
         }
 

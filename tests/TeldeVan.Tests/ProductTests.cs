@@ -222,8 +222,8 @@ namespace TeldeVan.Tests
                         System.Threading.Thread.Sleep(50);
                     }
                 }));
-                // no database call failed (the prices are prepared by a procedure that exists)
-                Assert.DoesNotContain(atErr, tErr => tErr.Contains("[ERR] cDatabase") || tErr.Contains("[ERR] cPdt"));
+                // no error logged (the prices are prepared by a procedure that exists, the colour comes back as a colour)
+                Assert.Empty(atErr);
                 // The reply came through the queue and was taken as a success
                 Assert.Equal(100, C_GEToField<ProgressBar>(oAdd, "opgWait").Value);
                 Assert.Contains(C_GEToField<ResourceManager>(oAdd, "oW_ResourceSync").GetString("tSuccess"), atMsg);
