@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
@@ -15,26 +14,23 @@ namespace TeldeVan.Tests
     /// Receive payment (JOBS 9) and payment of a document (JOBS 10): receipt numbering, the pay
     /// lines and their change, the currency rate of wChooseRate.
     /// </summary>
-    public class RcvPaymentTests
+    public class RcvPaymentTests : IDisposable
     {
         public RcvPaymentTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
             cVB.nVB_DecSaveRate = 4;
-            cVB.tVB_PosCode = "T9";
-            cVB.tVB_BchCode = "B09";
-            cVB.tVB_AgnCode = "A09";
             cVB.tVB_ShpCode = "";
-            cVB.tVB_UsrCode = "tester";
-            cVB.tVB_BchName = "Branch 9";
-            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>
-        /// A receipt with its work tables (TSPHDT9, TSPRCT9) and one header of 100.00 due.
+        /// A receipt with its work tables (TSPHDT17, TSPRCT17) and one header of 100.00 due.
         /// </summary>
         private static cRcvPayment C_GEToReceipt(string ptDocNo)
         {
@@ -42,9 +38,9 @@ namespace TeldeVan.Tests
             cDatabase oDB = new cDatabase();
             oDB.C_PRCxCreateDatabaseTmp("TARTSpHD", cRcvPayment.tC_TblSpHD);
             oDB.C_PRCxCreateDatabaseTmp("TARTSpRC", cRcvPayment.tC_TblSpRC);
-            oDB.C_SETnDataQueryPrm("INSERT INTO " + cRcvPayment.tC_TblSpHD + " (FTAgnCode, FTBchCode, FTXshDocNo, FCXshTotal, FCXshAmt) VALUES ('A09', 'B09', @ptDoc, 100, 100)",
+            oDB.C_SETnDataQueryPrm("INSERT INTO " + cRcvPayment.tC_TblSpHD + " (FTAgnCode, FTBchCode, FTXshDocNo, FCXshTotal, FCXshAmt) VALUES ('00001', '00001', @ptDoc, 100, 100)",
                 new { ptDoc = ptDocNo });
-            oRcv.oC_SpHD = new cmlTARTSpHD { FTAgnCode = "A09", FTBchCode = "B09", FTXshDocNo = ptDocNo, FCXshTotal = 100, FCXshAmt = 100 };
+            oRcv.oC_SpHD = new cmlTARTSpHD { FTAgnCode = "00001", FTBchCode = "00001", FTXshDocNo = ptDocNo, FCXshTotal = 100, FCXshAmt = 100 };
             cRcvPayment.tC_DocNo = ptDocNo;
             cRcvPayment.bC_SetComplete = false;
             cVB.oVB_RcvPayment = oRcv;
@@ -63,14 +59,14 @@ namespace TeldeVan.Tests
             oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TARTSpHD'", null);
             oDB.C_SETnDataQueryPrm("INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear, FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)"
                 + " VALUES ('TARTSpHD', '1', '1', 'RP', '0', '0', '0', '0', '0', '0', '00000')", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TARTSpHD WHERE FTBchCode = 'B09'", null);
+            oDB.C_SETnDataQueryPrm("DELETE FROM TARTSpHD WHERE FTBchCode = '00001'", null);
             cRcvPayment oRcv = C_GEToReceipt("X");
             oDB.C_SETnDataQueryPrm("DELETE FROM " + cRcvPayment.tC_TblSpHD, null);
 
-            Assert.Equal("RPT900001", oRcv.C_GENtDocNo(1));
+            Assert.Equal("RPT1700001", oRcv.C_GENtDocNo(1));
 
-            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSpHD (FTAgnCode, FTBchCode, FTXshDocNo) VALUES ('A09', 'B09', 'RPT900041')", null);
-            Assert.Equal("RPT900042", oRcv.C_GENtDocNo(1));
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSpHD (FTAgnCode, FTBchCode, FTXshDocNo) VALUES ('00001', '00001', 'RPT1700041')", null);
+            Assert.Equal("RPT1700042", oRcv.C_GENtDocNo(1));
         }
 
         /// <summary>
