@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Net.Http;
-using System.Resources;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using TeldeVan.Class;
@@ -19,24 +18,17 @@ namespace TeldeVan.Tests
     /// Card top-up (JOBS 11): card info, top-up, void, history and slip (wTopUp, wTopUpPop, cCard)
     /// against the wallet of the back-office stand-in (card C000000011) and the SQL Server stand-in.
     /// </summary>
-    public class TopUpTests
+    public class TopUpTests : IDisposable
     {
         private const string tC_Card = "C000000011";
 
         public TopUpTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
-            cVB.tVB_PosCode = "T11";
-            cVB.tVB_BchCode = "B11";
             cVB.tVB_ShpCode = "";
-            cVB.tVB_UsrCode = "tester";
             cVB.tVB_PosRegNo = "REG11";
-            cVB.nVB_PrnSlipMaster = 0;
             cVB.nVB_PrnSlipCopy = 0;
-            cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
 
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TFNTCrdTopUpHD'", null);
@@ -46,6 +38,11 @@ namespace TeldeVan.Tests
                     + " VALUES ('TFNTCrdTopUpHD', @ptType, '1', @ptChar, '1', '1', '0', '0', '0', '1', '00000')", new { ptType = tType, ptChar = tType == "3" ? "TU" : "TV" });
             }
             oDB.C_SETnDataQueryPrm("DELETE FROM TFNTCrdPmtColTmp WHERE FTCtyCode IN ('001', 'T11')", null);
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>Balance of the card in the wallet (/Card/CardInfo).</summary>
@@ -90,8 +87,8 @@ namespace TeldeVan.Tests
 
                 Assert.True(oW.W_PRCbTopUp(100m, 10m, 0m, "PMT11", ""));
                 string tDocNo = cVB.tVB_DocNoPrn;
-                Assert.Matches("^TUB11T11-[0-9]{5}$", tDocNo);
-                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = 'B11' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                Assert.Matches("^TU00001T17-[0-9]{5}$", tDocNo);
+                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
                 Assert.Equal(0, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + cCard.tC_TblTopUpHD + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
                 Assert.Equal(100m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCTxnValue FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc AND FTTxnDocType = '1'", new { ptDoc = tDocNo }));
                 // The next document follows the one completed.
@@ -100,7 +97,7 @@ namespace TeldeVan.Tests
                 // As the background upload of C_PRCbSetComplete (booked once per document).
                 new cCard().C_PRCxSyncUldTopUp();
                 Assert.Equal(cBefore + 110m, C_GETcWalletBalance());
-                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = 'B11' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
 
                 // History: the newest movement is the top-up of this document.
                 Assert.True(oW.W_PRCbReadCard(tC_Card));
@@ -123,7 +120,7 @@ namespace TeldeVan.Tests
                     Assert.Equal(10m, oVoid.cW_VoidPmt);
                     Assert.True(oW.W_PRCbVoid(oVoid.cW_VoidTopup, oVoid.cW_VoidPmt, oVoid.cW_NoRefund));
                 }
-                Assert.Matches("^TVB11T11-[0-9]{5}$", cVB.tVB_DocNoPrn);
+                Assert.Matches("^TV00001T17-[0-9]{5}$", cVB.tVB_DocNoPrn);
                 new cCard().C_PRCxSyncUldTopUp();
                 Assert.Equal(cBefore, C_GETcWalletBalance());
                 oW.Hide();
@@ -195,7 +192,7 @@ namespace TeldeVan.Tests
         {
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("INSERT INTO TFNTCrdPmtColTmp (FTBchCode, FTPmhDocNo, FDPmhDocDate, FTPmhDocType, FDPmhDStart, FDPmhDStop, FTPmhTStart, FTPmhTStop, FTPmhStaAlwRetMnyPay, FTPmhStaAlwRetMnyGet, FTCtyCode, FCPmcAmtPay, FCPmcAmtGet, FTPmhName, FTPmcRefIn)"
-                + " VALUES ('B11', 'PMT11', @pdNow, '1', @pdStart, @pdStop, '00:00:00', '23:59:59', '2', '2', 'T11', 100, 10, 'Ten per hundred', 'CPN11')",
+                + " VALUES ('00001', 'PMT11', @pdNow, '1', @pdStart, @pdStop, '00:00:00', '23:59:59', '2', '2', 'T11', 100, 10, 'Ten per hundred', 'CPN11')",
                 new { pdNow = DateTime.Now, pdStart = DateTime.Now.AddDays(-1), pdStop = DateTime.Now.AddDays(1) });
 
             decimal cBonus = new cCard().C_PRCcPromotion("T11", 250m, out string tPmtDocNo, out decimal cNoRfn, out string tCoupon, out string tDocType);
