@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Resources;
 using TeldeVan.Class;
 using TeldeVan.Models.Database;
 using TeldeVan.Popup.wFullTax;
@@ -13,20 +12,18 @@ namespace TeldeVan.Tests
     /// Full tax invoice from short receipts (JOBS 5), its cancel (JOBS 6) and browsing the saved
     /// invoices (JOBS 7), through cTax as wFullTax / wCancelFullTax run it.
     /// </summary>
-    public class FullTaxTests
+    public class FullTaxTests : IDisposable
     {
         public FullTaxTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            cTestUI.C_PRCoLogin();
             cVB.nVB_DecShow = 2;
-            cVB.tVB_PosCode = "T7";
-            cVB.tVB_BchCode = "B07";
-            cVB.tVB_AgnCode = "A07";
-            cVB.tVB_ShfCode = "SHF7";
-            cVB.tVB_UsrCode = "tester";
             cVB.tVB_API2ARDoc = "";
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>A posted short receipt: header of 107.00 (7.00 VAT), two lines, one payment.</summary>
@@ -35,12 +32,12 @@ namespace TeldeVan.Tests
             string tDocNo = "S7" + DateTime.Now.ToString("HHmmssfff") + new Random().Next(100, 999);
             new cDatabase().C_SETnDataQueryPrm(
                 "INSERT INTO TPSTSalHD (FTAgnCode, FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate, FTCstCode, FTXshStaDoc, FCXshTotal, FCXshVat, FCXshVatable, FCXshAmtV, FCXshAmtNV, FCXshGrand, FCXshRnd, FCXshDis, FCXshChg)" +
-                " VALUES ('A07', 'B07', @ptDoc, 1, GETDATE(), 'C07', '1', 107, 7, 100, 107, 0, 107, 0, 0, 0) " +
+                " VALUES ('00001', '00001', @ptDoc, 1, GETDATE(), 'C07', '1', 107, 7, 100, 107, 0, 107, 0, 0, 0) " +
                 "INSERT INTO TPSTSalDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FCXsdQty, FCXsdSalePrice, FCXsdNet, FCXsdVat, FCXsdVatable, FCXsdVatRate, FCXsdDis, FCXsdChg)" +
-                " VALUES ('A07', 'B07', @ptDoc, 1, 'P1', 'Water', 2, 21.4, 42.8, 2.8, 40, 7, 0, 0) " +
+                " VALUES ('00001', '00001', @ptDoc, 1, 'P1', 'Water', 2, 21.4, 42.8, 2.8, 40, 7, 0, 0) " +
                 "INSERT INTO TPSTSalDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FCXsdQty, FCXsdSalePrice, FCXsdNet, FCXsdVat, FCXsdVatable, FCXsdVatRate, FCXsdDis, FCXsdChg)" +
-                " VALUES ('A07', 'B07', @ptDoc, 2, 'P2', 'Bread', 1, 64.2, 64.2, 4.2, 60, 7, 0, 0) " +
-                "INSERT INTO TPSTSalRC (FTAgnCode, FTBchCode, FTXshDocNo, FNXrcSeqNo, FTRcvCode, FTRcvName, FCXrcNet) VALUES ('A07', 'B07', @ptDoc, 1, '001', 'Cash', 107)",
+                " VALUES ('00001', '00001', @ptDoc, 2, 'P2', 'Bread', 1, 64.2, 64.2, 4.2, 60, 7, 0, 0) " +
+                "INSERT INTO TPSTSalRC (FTAgnCode, FTBchCode, FTXshDocNo, FNXrcSeqNo, FTRcvCode, FTRcvName, FCXrcNet) VALUES ('00001', '00001', @ptDoc, 1, '001', 'Cash', 107)",
                 new { ptDoc = tDocNo });
             return tDocNo;
         }
@@ -79,7 +76,7 @@ namespace TeldeVan.Tests
             cTax oTax = C_PRCxApproveFullTax(tSale);
             cDatabase oDB = new cDatabase();
 
-            Assert.StartsWith("FTB07", oTax.tC_TaxDocNo);
+            Assert.StartsWith("FT00001", oTax.tC_TaxDocNo);
             Assert.Equal(107m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXshGrand FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
             Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
             Assert.Equal(2, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTTaxDT WHERE FTXshDocNo = @d", new { d = oTax.tC_TaxDocNo }));
@@ -98,10 +95,10 @@ namespace TeldeVan.Tests
         {
             cTax oTax = new cTax();
             string tFirst = oTax.C_GENtDocNo(4);
-            new cDatabase().C_SETnDataQueryPrm("INSERT INTO TPSTTaxHD (FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate) VALUES ('B07', @d, 4, GETDATE())", new { d = tFirst });
+            new cDatabase().C_SETnDataQueryPrm("INSERT INTO TPSTTaxHD (FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate) VALUES ('00001', @d, 4, GETDATE())", new { d = tFirst });
             string tNext = oTax.C_GENtDocNo(4);
             Assert.Equal(int.Parse(tFirst.Substring(tFirst.Length - 5)) + 1, int.Parse(tNext.Substring(tNext.Length - 5)));
-            Assert.StartsWith("FCB07", oTax.C_GENtDocNo(5));
+            Assert.StartsWith("FC00001", oTax.C_GENtDocNo(5));
         }
 
         /// <summary>
@@ -127,7 +124,7 @@ namespace TeldeVan.Tests
             string tNew = oNew.C_GENtDocNo(4);
             Assert.True(oNew.C_PRCbChangeDocNo(tOld, tNew, "R01", "wrong address"));
             Assert.True(oNew.C_PRCbLoadTaxTemp());
-            Assert.True(cTax.C_DATxInsertHDDocRef(new cmlTPSTTaxHDDocRef { FTBchCode = "B07", FTXshDocNo = tNew, FTXshRefType = "1", FTXshRefKey = "ABBFULLTAX", FTXshRefDocNo = tOld }, "TSTaxHD"));
+            Assert.True(cTax.C_DATxInsertHDDocRef(new cmlTPSTTaxHDDocRef { FTBchCode = "00001", FTXshDocNo = tNew, FTXshRefType = "1", FTXshRefKey = "ABBFULLTAX", FTXshRefDocNo = tOld }, "TSTaxHD"));
             Assert.True(cTax.C_PRCbMoveDataTaxTable("TSTaxHD", "TPSTTaxHD", tNew));
 
             Assert.Equal("4", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tNew }));
@@ -147,7 +144,6 @@ namespace TeldeVan.Tests
         {
             cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
             cVB.tVB_CstCode = "";
-            cVB.nVB_PdtPerPage = 10;
             cVB.tVB_KbdScreen = "TAX";
             BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
             using (wBwsDoc oBws = new wBwsDoc("TPSTTaxHD", "3", ""))
