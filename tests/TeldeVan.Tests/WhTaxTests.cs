@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
@@ -15,22 +14,22 @@ namespace TeldeVan.Tests
     /// Withholding-tax certificate (JOBS 8): made from a quotation, saved, cancelled; the amounts
     /// the screen computes
     /// </summary>
-    public class WhTaxTests
+    public class WhTaxTests : IDisposable
     {
         private const string tC_Bch = "T08";
 
         public WhTaxTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.tVB_BchCode = tC_Bch;
-            cVB.tVB_PosCode = "01";
-            cVB.tVB_UsrCode = "U1";
-            cVB.nVB_Language = 2;
+            cTestUI.C_PRCoLogin(tC_Bch);
             cVB.nVB_DecShow = 2;
             cVB.nVB_DecSave = 4;
             cVB.cVB_WhTaxValue = 3;
             cVB.tVB_API2ARDoc = "";
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>
@@ -87,8 +86,8 @@ namespace TeldeVan.Tests
         public void W_DATxLoadQuotation_FromBackOffice()
         {
             cVB.tVB_API2ARDoc = System.Configuration.ConfigurationManager.AppSettings["API2ARDoc"];
-            cVB.tVB_AgnCode = "00001";
-            cVB.tVB_BchCode = "00001";
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin();
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("UPDATE TCNMPdt SET FTPdtStaAlwWHTax = '1' WHERE FTPdtCode IN ('P0001', 'P0002')", null);
             using (wWhTax oForm = new wWhTax())
