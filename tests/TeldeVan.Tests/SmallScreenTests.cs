@@ -26,18 +26,14 @@ namespace TeldeVan.Tests
     public class SmallScreenTests : IDisposable
     {
         private const string tC_Bch = "T20";
-        private const string tC_Pos = "T20";
+        private const string tC_Pos = cTestUI.tC_Pos;
         private readonly string tC_UpgradeDir = Path.Combine(Environment.CurrentDirectory, "AdaUpgrade");
 
         public SmallScreenTests()
         {
-            cTestUI.C_OPNxDB();
+            cTestUI.C_PRCoLogin(tC_Bch);
             cTestMQ.C_SETxHQAndBranch();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
             cVB.nVB_DecShow = 2;
-            cVB.tVB_BchCode = tC_Bch;
-            cVB.tVB_PosCode = tC_Pos;
             cVB.tVB_CstCode = "";
             cSale.tC_TblSalHDDocRef = null;
             C_CLRxUpgrade();
@@ -47,6 +43,7 @@ namespace TeldeVan.Tests
         {
             C_CLRxUpgrade();
             StiReport.PrintHandler = null;
+            cTestUI.C_DELxLogin();
         }
 
         #region Helpers
