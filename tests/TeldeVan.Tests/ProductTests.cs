@@ -23,29 +23,29 @@ namespace TeldeVan.Tests
     /// Products: list, new / edit with units, barcodes, image (JOBS 12) and the fashion item
     /// popup (JOBS 13)
     /// </summary>
-    public class ProductTests
+    public class ProductTests : IDisposable
     {
-        private const string tC_Usr = "P11TEST";
-        private const string tC_Pos = "P11";
+        private const string tC_Usr = cTestUI.tC_UsrCode;
 
         public ProductTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
+            cTestUI.C_PRCoLogin();
             cVB.nVB_LanguageLocal = 2;
-            cVB.tVB_UsrCode = tC_Usr;
-            cVB.tVB_PosCode = tC_Pos;
             cVB.tVB_TcgCodeDef = "";
             cVB.tVB_TcgNameDef = "";
             cVB.tVB_UnitCodeDef = "";
             cVB.tVB_UnitNameDef = "";
         }
 
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
+        }
+
         #region Helpers
 
         /// <summary>
-        /// Products of this test user waiting to be sent are removed; units Piece / Box exist
+        /// Products of the logged-in user waiting to be sent are removed; units Piece / Box exist
         /// </summary>
         private static void C_SETxProducts()
         {
