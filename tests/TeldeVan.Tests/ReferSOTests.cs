@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using TeldeVan.Class;
@@ -16,17 +15,19 @@ namespace TeldeVan.Tests
     /// Sale-order reference (JOBS 14): open orders of the branch from the back office, one order
     /// loaded by its number, reserved and freed again
     /// </summary>
-    public class ReferSOTests
+    public class ReferSOTests : IDisposable
     {
         private const string tC_SO = "SO0000124000002";
 
         public ReferSOTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cTestUI.C_PRCoLogin();
             cVB.tVB_API2ARDoc = System.Configuration.ConfigurationManager.AppSettings["API2ARDoc"];
-            cVB.tVB_AgnCode = "00001";
-            cVB.tVB_BchCode = "00001";
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         private static List<string> C_GETaOpenOrders(string ptCst)
