@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Resources;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Control;
@@ -13,14 +12,18 @@ namespace TeldeVan.Tests
     /// <summary>
     /// Sales dashboard (JOBS 15) and the shared controls: exchange rate, pin and toggle panels (JOBS 16)
     /// </summary>
-    public class DashboardTests
+    public class DashboardTests : IDisposable
     {
         private const string tC_Bch = "T12";
 
         public DashboardTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
+            cTestUI.C_PRCoLogin(tC_Bch);
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>
