@@ -15,24 +15,21 @@ namespace TeldeVan.Tests
     {
         // the log queue of the start's settings (TSysConfig)
         private static string tC_Queue => cVB.tVB_QueueLog;
-        private readonly string tC_Shf = "T04S" + DateTime.Now.ToString("HHmmssfff");
+        // the shift of the login
+        private readonly string tC_Shf;
 
         public LogPrcTests()
         {
-            cTestUI.C_OPNxDB();
+            // the log settings as the login loads them: 1 = each log is published as it is written
+            cTestUI.C_PRCoLogin("T04");
+            tC_Shf = cVB.tVB_ShfCode;
             cTestMQ.C_SETxHQAndBranch();
-            cVB.tVB_AgnCode = "00001";
-            cVB.tVB_BchCode = "T04";
-            cVB.tVB_PosCode = "01";
-            cVB.tVB_UsrCode = "T04USR";
-            cVB.tVB_ShfCode = tC_Shf;
-            // the log settings as the start loads them: 1 = each log is published as it is written
-            new cConfig().C_GETxConfig();
             cTestMQ.C_DELxQueue(tC_Queue);
         }
 
         public void Dispose()
         {
+            cTestUI.C_DELxLogin();
             cTestMQ.C_DELxQueue(tC_Queue);
             new cDatabase().C_SETnDataQueryPrm("DELETE FROM TCNSLogClient WHERE FTShfCode = @ptShf", new { ptShf = tC_Shf });
         }
