@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using TeldeVan.Class;
@@ -20,19 +19,15 @@ namespace TeldeVan.Tests
     /// </summary>
     public class NotificationTests : IDisposable
     {
-        private const string tC_Usr = "T17USR";
-        private const string tC_Pos = "T17";
+        private const string tC_Usr = cTestUI.tC_UsrCode;
+        private const string tC_Pos = cTestUI.tC_Pos;
         private readonly string tC_Queue = cRabbitMQNoti.tC_Queue_CN_GetToNoti + "_" + tC_Usr + "_" + tC_Pos;
         private readonly long nC_ID = 1700000000L + DateTime.Now.Ticks % 100000000L;
         private readonly List<cRabbitMQNoti> aoC_Sub = new List<cRabbitMQNoti>();
 
         public NotificationTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.nVB_Language = 2;
-            cVB.tVB_UsrCode = tC_Usr;
-            cVB.tVB_PosCode = tC_Pos;
+            cTestUI.C_PRCoLogin();
             cDatabase oDB = new cDatabase();
             // The notification server of the company: the local RabbitMQ
             oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUrlObject WHERE FTUrlRefID = 'CENTER' AND FTUrlKey = 'NOTI'", null);
@@ -40,14 +35,15 @@ namespace TeldeVan.Tests
             oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUrlObject (FTUrlRefID, FNUrlSeq, FNUrlType, FTUrlTable, FTUrlKey, FTUrlAddress, FTUrlPort) VALUES ('CENTER', 1, 16, 'TCNMComp', 'NOTI', @ptHost, '5672')", new { ptHost = cTestMQ.tC_Host });
             oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUrlObjectLogin (FTUrlRefID, FTUrlAddress, FTUolKey, FTUolVhost, FTUolUser, FTUolPassword, FTUolStaActive) VALUES ('CENTER', @ptHost, 'MQAI', @ptVHost, @ptUsr, @ptPwd, '1')",
                 new { ptHost = cTestMQ.tC_Host, ptVHost = cTestMQ.tC_VHost, ptUsr = cTestMQ.tC_Usr, ptPwd = cTestMQ.tC_Pwd });
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUsrNotiAct WHERE FTUsrCode IN ('T17USR', 'T17OTH')", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUsrNoti WHERE FTUsrCode IN ('T17USR', 'T17OTH')", null);
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUsrNotiAct WHERE FTUsrCode IN (@ptUsr, 'T17OTH')", new { ptUsr = tC_Usr });
+            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUsrNoti WHERE FTUsrCode IN (@ptUsr, 'T17OTH')", new { ptUsr = tC_Usr });
             cTestMQ.C_DELxQueue(tC_Queue);
         }
 
         public void Dispose()
         {
             foreach (cRabbitMQNoti oSub in aoC_Sub) oSub.C_DISxDisConnect();
+            cTestUI.C_DELxLogin();
             cTestMQ.C_DELxQueue(tC_Queue);
             // without the server's address the home screens of other tests do not subscribe
             cDatabase oDB = new cDatabase();
@@ -226,8 +222,8 @@ namespace TeldeVan.Tests
         public void ClearOldNoti_RemovesOnlyUsersNotices()
         {
             cDatabase oDB = new cDatabase();
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUsrNoti (FTUsrCode, FNNotID, FTNotDesc1, FDNotDate) VALUES ('T17USR', @pnID, 'Old', @pdDate), ('T17OTH', @pnID, 'Other', @pdDate)", new { pnID = nC_ID, pdDate = new DateTime(2020, 1, 1) });
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUsrNotiAct (FTUsrCode, FNNotID, FDNoaDateIns, FTNoaDesc) VALUES ('T17USR', @pnID, @pdDate, 'a'), ('T17OTH', @pnID, @pdDate, 'b')", new { pnID = nC_ID, pdDate = new DateTime(2020, 1, 1) });
+            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUsrNoti (FTUsrCode, FNNotID, FTNotDesc1, FDNotDate) VALUES (@ptUsr, @pnID, 'Old', @pdDate), ('T17OTH', @pnID, 'Other', @pdDate)", new { ptUsr = tC_Usr, pnID = nC_ID, pdDate = new DateTime(2020, 1, 1) });
+            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTUsrNotiAct (FTUsrCode, FNNotID, FDNoaDateIns, FTNoaDesc) VALUES (@ptUsr, @pnID, @pdDate, 'a'), ('T17OTH', @pnID, @pdDate, 'b')", new { ptUsr = tC_Usr, pnID = nC_ID, pdDate = new DateTime(2020, 1, 1) });
 
             cRabbitMQNoti.C_PRCxClearOldNoti();
 
