@@ -150,7 +150,7 @@ namespace TeldeVan.Tests
             // printing raises the print count
             oWhTax.tC_DocNo = tDocNo;
             oWhTax.C_PRCxIncreasePrnCount();
-            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT FNXshDocPrint FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+            Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT FNXshDocPrint FROM TPSTWhTaxHD WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
         }
 
         /// <summary>Cancel: an approved certificate ('1') becomes cancelled ('3'); another branch's is not touched.</summary>
