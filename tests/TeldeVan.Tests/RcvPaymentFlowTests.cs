@@ -56,6 +56,15 @@ namespace TeldeVan.Tests
         /// </summary>
         internal static List<string> C_RUNaWithPopup<T>(object poForm, string ptHandler, Action<T> poAnswer) where T : Form
         {
+            return C_RUNaAnswered(() => cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poForm, ptHandler)), poAnswer);
+        }
+
+        /// <summary>
+        /// Runs poRun while a timer answers the popup of type T once it shows (poAnswer); a popup
+        /// still open after its answer is cancelled so the test ends. Returns what poRun returns.
+        /// </summary>
+        private static List<string> C_RUNaAnswered<T>(Func<List<string>> poRun, Action<T> poAnswer) where T : Form
+        {
             bool bDone = false, bBusy = false;
             Exception oTickEx = null;
             Timer oTimer = new Timer { Interval = 200 };
@@ -74,7 +83,7 @@ namespace TeldeVan.Tests
             };
             oTimer.Start();
             List<string> atMsg;
-            try { atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poForm, ptHandler)); }
+            try { atMsg = poRun(); }
             finally { oTimer.Stop(); oTimer.Dispose(); }
             Assert.Null(oTickEx);
             Assert.True(bDone, typeof(T).Name + " did not show");
@@ -174,26 +183,7 @@ namespace TeldeVan.Tests
         /// </summary>
         private static string C_PRCxPay<T>(Forms.wRcvPayment poRcv, Action<Forms.wPaymentDoc> poPay, Action<T> poAnswer) where T : Form
         {
-            bool bAnswered = false, bBusy = false;
-            Exception oTickEx = null;
-            Timer oTimer = new Timer { Interval = 200 };
-            oTimer.Tick += (s, e) =>
-            {
-                T oPopup = Application.OpenForms.OfType<T>().FirstOrDefault(oForm => oForm.Visible);
-                if (oPopup == null) return;
-                if (bBusy) return;
-                if (bAnswered) { oTickEx = oTickEx ?? new Exception(typeof(T).Name + " left open"); oPopup.DialogResult = DialogResult.Cancel; return; }
-                bAnswered = true;
-                bBusy = true;
-                try { poAnswer(oPopup); }
-                catch (Exception oEx) { oTickEx = oEx; oPopup.DialogResult = DialogResult.Cancel; }
-                finally { bBusy = false; }
-            };
-            oTimer.Start();
-            try { C_RUNaWithPopup(poRcv, "ocmPayment_Click", poPay); }
-            finally { oTimer.Stop(); oTimer.Dispose(); }
-            Assert.Null(oTickEx);
-            Assert.True(bAnswered, typeof(T).Name + " did not show");
+            C_RUNaAnswered(() => C_RUNaWithPopup(poRcv, "ocmPayment_Click", poPay), poAnswer);
             return cRcvPayment.tC_DocNo;
         }
 
