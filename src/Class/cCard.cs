@@ -1525,8 +1525,8 @@ namespace TeldeVan.Class
                 if (oDbSetPri != null) { oDbSetPri.Dispose(); }
 
                 if (oDbTblPD != null) { oDbTblPD.Dispose(); }
-                
-                if (poG != null) { poG.Dispose(); }
+
+                // poG is the page's Graphics: the print controller ends the page on it and disposes it.
                 if (sfCenter != null) { sfCenter.Dispose(); }
                 if (sfRight != null) { sfRight.Dispose(); }
 
