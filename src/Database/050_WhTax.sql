@@ -109,106 +109,21 @@ CREATE TABLE [dbo].[TPSTWhTaxHDDocRef] (
     CONSTRAINT [PK_TPSTWhTaxHDDocRef] PRIMARY KEY ([FTBchCode], [FTXshDocNo], [FTXshRefType], [FTXshRefDocNo])
 );
 
--- Working copies of a certificate (same columns as the tables above, no key, as
+-- Working copies of a certificate (the columns of the tables above, no key, made as
 -- cDatabase.C_PRCxCreateDatabaseTmp makes them): /WhTax/Download lands here (cSyncDoc.C_DWNtWhTax,
 -- C_DWNtDoc fill the TPSTWhTax%Tmp tables that exist); wBwsDoc, wChooseDoc and cRcvPayment read
 -- them, and cWhTax.C_PRCbMoveDataWhTaxTable copies a document from here to the tables above.
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDTmp')
-CREATE TABLE [dbo].[TPSTWhTaxHDTmp] (
-    [FTBchCode] varchar(50) NOT NULL,
-    [FTXshDocNo] varchar(50) NOT NULL,
-    [FDXshDocDate] datetime NULL,
-    [FTXshCshOrCrd] nvarchar(255) NULL,
-    [FTXshVATInOrEx] nvarchar(255) NULL,
-    [FTPosCode] nvarchar(255) NULL,
-    [FTShfCode] nvarchar(255) NULL,
-    [FTUsrCode] nvarchar(255) NULL,
-    [FTXshApvCode] nvarchar(255) NULL,
-    [FTCstCode] nvarchar(255) NULL,
-    [FTXshRefExt] nvarchar(255) NULL,
-    [FDXshRefExtDate] datetime NULL,
-    [FTXshRefInt] nvarchar(255) NULL,
-    [FDXshRefIntDate] datetime NULL,
-    [FNXshDocPrint] int NULL,
-    [FTRteCode] nvarchar(255) NULL,
-    [FCXshTotal] numeric(18,4) NULL,
-    [FCXshVat] numeric(18,4) NULL,
-    [FCXshVatable] numeric(18,4) NULL,
-    [FTXshGndText] nvarchar(255) NULL,
-    [FTXshRmk] nvarchar(255) NULL,
-    [FTXshStaDoc] nvarchar(255) NULL,
-    [FTXshStaApv] nvarchar(255) NULL,
-    [FNXshStaDocAct] int NULL,
-    [FNXshStaRef] int NULL,
-    [FDLastUpdOn] datetime NULL,
-    [FTLastUpdBy] nvarchar(255) NULL,
-    [FDCreateOn] datetime NULL,
-    [FTCreateBy] nvarchar(255) NULL,
-    [FCXshWpTax] numeric(18,4) NULL,
-    [FCXshGrand] numeric(18,4) NULL,
-    [FCXshPaid] numeric(18,4) NULL,
-    [FCXshLeft] numeric(18,4) NULL
-);
+SELECT TOP 0 * INTO [dbo].[TPSTWhTaxHDTmp] FROM [dbo].[TPSTWhTaxHD];
 
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDCstTmp')
-CREATE TABLE [dbo].[TPSTWhTaxHDCstTmp] (
-    [FTBchCode] varchar(50) NOT NULL,
-    [FTXshDocNo] varchar(50) NOT NULL,
-    [FTXshCardID] nvarchar(255) NULL,
-    [FTXshCstTel] nvarchar(255) NULL,
-    [FTXshCstName] nvarchar(255) NULL,
-    [FTXshCardNo] nvarchar(255) NULL,
-    [FNXshCrTerm] int NULL,
-    [FDXshDueDate] datetime NULL,
-    [FDXshBillDue] datetime NULL,
-    [FTXshCtrName] nvarchar(255) NULL,
-    [FDXshTnfDate] datetime NULL,
-    [FTXshRefTnfID] nvarchar(255) NULL,
-    [FTXshAddrShip] nvarchar(255) NULL,
-    [FTXshAddrTax] nvarchar(255) NULL
-);
+SELECT TOP 0 * INTO [dbo].[TPSTWhTaxHDCstTmp] FROM [dbo].[TPSTWhTaxHDCst];
 
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxDTTmp')
-CREATE TABLE [dbo].[TPSTWhTaxDTTmp] (
-    [FTBchCode] varchar(50) NOT NULL,
-    [FTXshDocNo] varchar(50) NOT NULL,
-    [FNXsdSeqNo] int NOT NULL,
-    [FTPdtCode] nvarchar(255) NULL,
-    [FTXsdPdtName] nvarchar(255) NULL,
-    [FTXsdWhType] nvarchar(255) NULL,
-    [FCXsdNet] numeric(18,4) NULL,
-    [FTXsdWhtCode] nvarchar(255) NULL,
-    [FCXsdWhtRate] numeric(18,4) NULL,
-    [FCXsdWhtAmt] numeric(18,4) NULL,
-    [FTXsdRmk] nvarchar(255) NULL,
-    [FDLastUpdOn] datetime NULL,
-    [FTLastUpdBy] nvarchar(255) NULL,
-    [FDCreateOn] datetime NULL,
-    [FTCreateBy] nvarchar(255) NULL,
-    [FTXsdBarCode] nvarchar(255) NULL,
-    [FTPunCode] nvarchar(255) NULL,
-    [FTPunName] nvarchar(255) NULL,
-    [FCXsdFactor] numeric(18,4) NULL,
-    [FCXsdQty] numeric(18,4) NULL,
-    [FCXsdQtyAll] numeric(18,4) NULL,
-    [FTXsdVatType] nvarchar(255) NULL,
-    [FTVatCode] nvarchar(255) NULL,
-    [FCXsdVatRate] numeric(18,4) NULL,
-    [FTXsdSaleType] nvarchar(255) NULL,
-    [FCXsdSetPrice] numeric(18,4) NULL,
-    [FCXsdVat] numeric(18,4) NULL,
-    [FCXsdVatable] numeric(18,4) NULL
-);
+SELECT TOP 0 * INTO [dbo].[TPSTWhTaxDTTmp] FROM [dbo].[TPSTWhTaxDT];
 
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxHDDocRefTmp')
-CREATE TABLE [dbo].[TPSTWhTaxHDDocRefTmp] (
-    [FTBchCode] varchar(50) NOT NULL,
-    [FTXshDocNo] varchar(50) NOT NULL,
-    [FTXshRefDocNo] varchar(50) NOT NULL,
-    [FTXshRefType] varchar(50) NOT NULL,
-    [FTXshRefKey] nvarchar(255) NULL,
-    [FDXshRefDocDate] datetime NULL
-);
+SELECT TOP 0 * INTO [dbo].[TPSTWhTaxHDDocRefTmp] FROM [dbo].[TPSTWhTaxHDDocRef];
 
 -- Tax addresses used on certificates
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxAddress_L')
