@@ -1578,7 +1578,7 @@ namespace TeldeVan.Class
 
             try
             {
-                oSql.AppendLine("SELECT FDXshDocDate,FCXshTotal,FCXshToalPmt,FTUsrName,FTXshRmk,USR.FTUsrCode ");
+                oSql.AppendLine("SELECT FDXshDocDate,FCXshTotal,FCXshToalPmt,FTUsrName,FTXshRmk,USR.FTUsrCode,FNXshDocPrint ");
                 
                 oSql.AppendLine("FROM " + tC_TblTopUpHD + " HD WITH(NOLOCK)");
                 oSql.AppendLine("LEFT JOIN TCNMUser_L USR ON USR.FTUsrCode = HD.FTUsrCode");

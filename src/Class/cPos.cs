@@ -10,7 +10,7 @@ namespace TeldeVan.Class
     public class cPos
     {
         /// <summary>
-        /// Load the data of this POS into cVB (type, registration number, summary print)
+        /// Load the data of this POS into cVB (type, registration number, summary print, hardware)
         /// </summary>
         public cPos()
         {
@@ -28,6 +28,8 @@ namespace TeldeVan.Class
                     cVB.tVB_PosRegNo = Convert.ToString(oPos["FTPosRegNo"]);
                     int.TryParse(Convert.ToString(oPos["FTPosStaSumPrn"]), out cVB.nVB_StaSumPrn);
                 }
+                // its hardware (cash drawer 002, EDC 004 ...)
+                cVB.aoVB_PosHW = new cDatabase().C_GETaDataQueryPrm<TeldeVan.Models.Database.cmlTCNMPosHW>("SELECT * FROM TCNMPosHW WITH(NOLOCK) WHERE FTBchCode = @ptBchCode AND FTPosCode = @ptPosCode ORDER BY FNPhwSeq", new { ptBchCode = cVB.tVB_BchCode, ptPosCode = cVB.tVB_PosCode });
             }
             catch (Exception oEx)
             {

@@ -215,3 +215,15 @@ CREATE TABLE [dbo].[TCNMSlipMsgDT_L] (
     [FTSmgName] nvarchar(200) NULL,
     CONSTRAINT [PK_TCNMSlipMsgDT_L] PRIMARY KEY ([FTSmgCode], [FTSmgType], [FNSmgSeq], [FNLngID])
 );
+
+-- Number of the top-up documents (wTopUp.W_PRCxNewDoc, cCard.C_GETtFormatDoc): document type 3
+-- top-up TU, 4 void TV, then the branch, the POS, '-' and a running number of 5 digits
+-- (TU00001T17-00001). Each INSERT adds its row only when it is not there.
+INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear,
+    FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)
+SELECT 'TFNTCrdTopUpHD', '3', '1', 'TU', '1', '1', '0', '0', '0', '1', '00000'
+WHERE NOT EXISTS (SELECT 1 FROM TCNTAuto WHERE FTSatTblName = 'TFNTCrdTopUpHD' AND FTSatStaDocType = '3');
+INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear,
+    FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)
+SELECT 'TFNTCrdTopUpHD', '4', '1', 'TV', '1', '1', '0', '0', '0', '1', '00000'
+WHERE NOT EXISTS (SELECT 1 FROM TCNTAuto WHERE FTSatTblName = 'TFNTCrdTopUpHD' AND FTSatStaDocType = '4');

@@ -491,3 +491,151 @@ CREATE TABLE [dbo].[TCNMPos] (
     [FTCreateBy] varchar(20) NULL,
     CONSTRAINT [PK_TCNMPos] PRIMARY KEY ([FTBchCode], [FTPosCode])
 );
+
+-- Hardware of the POS machines (cSyncData.C_DWNbPos; wListPayEdcRet's EDC 004, the cash drawer 002)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPosHW')
+CREATE TABLE [dbo].[TCNMPosHW] (
+    [FTBchCode] varchar(5) NULL,
+    [FTPosCode] varchar(5) NULL,
+    [FTPhwCode] varchar(20) NOT NULL,
+    [FTShwCode] varchar(5) NULL,
+    [FTPhwCodeRef] varchar(20) NULL,
+    [FNPhwSeq] int NULL,
+    [FTPhwName] nvarchar(100) NULL,
+    [FTPhwConnType] varchar(5) NULL,
+    [FTPhwConnRef] nvarchar(255) NULL,
+    [FTPhwCustom] nvarchar(255) NULL,
+    [FNPhwTimeOut] int NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL
+);
+
+-- The rest of the POS set that cSyncData.C_DWNbPos stages and replaces in one transaction (its
+-- staging tables are made from these): the columns of its INSERT lists
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPos_L')
+CREATE TABLE [dbo].[TCNMPos_L] (
+    [FTBchCode] varchar(5) NULL,
+    [FTPosCode] varchar(5) NULL,
+    [FNLngID] int NULL,
+    [FTPosName] nvarchar(100) NULL,
+    [FTPosNameOth] nvarchar(100) NULL,
+    [FTPosRmk] nvarchar(255) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPosLastNo')
+CREATE TABLE [dbo].[TCNMPosLastNo] (
+    [FTPosCode] varchar(5) NULL,
+    [FNPosDocType] int NULL,
+    [FTPosComName] nvarchar(100) NULL,
+    [FNPosLastNo] int NULL,
+    [FDPosLastSale] datetime NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFNMEdc')
+CREATE TABLE [dbo].[TFNMEdc] (
+    [FTEdcCode] varchar(20) NULL,
+    [FTAgnCode] varchar(10) NULL,
+    [FTSedCode] varchar(20) NULL,
+    [FTBnkCode] varchar(20) NULL,
+    [FTEdcShwFont] varchar(20) NULL,
+    [FTEdcShwBkg] varchar(20) NULL,
+    [FTEdcOther] nvarchar(255) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFNMEdc_L')
+CREATE TABLE [dbo].[TFNMEdc_L] (
+    [FTEdcCode] varchar(20) NULL,
+    [FNLngID] int NULL,
+    [FTEdcName] nvarchar(100) NULL,
+    [FTEdcRmk] nvarchar(255) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPrinter')
+CREATE TABLE [dbo].[TCNMPrinter] (
+    [FTPrnCode] varchar(20) NULL,
+    [FTPrnSrcType] varchar(5) NULL,
+    [FTSppCode] varchar(20) NULL,
+    [FTPrnDriver] nvarchar(255) NULL,
+    [FTPrnType] varchar(5) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPrinter_L')
+CREATE TABLE [dbo].[TCNMPrinter_L] (
+    [FTPrnCode] varchar(20) NULL,
+    [FNLngID] int NULL,
+    [FTPrnName] nvarchar(100) NULL,
+    [FTPrnRmk] nvarchar(255) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSSGrpSlipHD')
+CREATE TABLE [dbo].[TPSSGrpSlipHD] (
+    [FTGshCode] varchar(20) NULL,
+    [FTGshName] nvarchar(100) NULL,
+    [FTGshStaUse] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSSGrpSlipDT')
+CREATE TABLE [dbo].[TPSSGrpSlipDT] (
+    [FTGshCode] varchar(20) NULL,
+    [FTGsdSubCode] varchar(20) NULL,
+    [FNGsdSeqNo] bigint NULL,
+    [FTGsdName] nvarchar(100) NULL,
+    [FTGsdStaUse] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    [FNGsdLine] bigint NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSMUsrSlipHD')
+CREATE TABLE [dbo].[TPSMUsrSlipHD] (
+    [FTAgnCode] varchar(10) NULL,
+    [FNUshSeq] bigint NULL,
+    [FTGshCode] varchar(20) NULL,
+    [FTUshStaShw] varchar(1) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSMUsrSlipDT')
+CREATE TABLE [dbo].[TPSMUsrSlipDT] (
+    [FTAgnCode] varchar(10) NULL,
+    [FNUshSeq] bigint NULL,
+    [FTUsdSubCode] varchar(20) NULL,
+    [FTUsdStaShw] varchar(1) NULL,
+    [FNUsdLine] bigint NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    [FNUsdSeqNo] bigint NULL
+);
+
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPosAotConfig')
+CREATE TABLE [dbo].[TCNMPosAotConfig] (
+    [FTAgnCode] varchar(10) NULL,
+    [FTBchCode] varchar(5) NULL,
+    [FTPosCode] varchar(5) NULL,
+    [FTAotRcPosIp] varchar(50) NULL,
+    [FTAotRcClientId] varchar(255) NULL,
+    [FTAotRcClientSecret] varchar(255) NULL,
+    [FTAotMacAddress] varchar(50) NULL,
+    [FTAotCpuSerialNo] varchar(100) NULL
+);

@@ -73,7 +73,7 @@ public sealed class Master
         pnCount = 0;
         if (poSet == null) return null;
         var dSince = Since(poArgs.S("pdDate") ?? poArgs.S("ptDateLast"));
-        string tAgn = poArgs.S("ptAgnCode"), tBch = poArgs.S("ptBchCode");
+        string tAgn = poArgs.S("ptAgnCode"), tBch = poArgs.S("ptBchCode"), tPos = poArgs.S("ptPosCode");
         int nRow = poArgs.I("pnRow") ?? 0, nStart = poArgs.I("pnStartRow") ?? 0;
 
         bool Keep(JsonNode x, bool pbBranchTable)
@@ -87,6 +87,9 @@ public sealed class Master
             if (!Placeholder(tAgn) && J.Has(tA) && !J.Eq(tA, tAgn)) return false;
             string tB = x.S("rtBchCode");
             if (!pbBranchTable && !Placeholder(tBch) && J.Has(tB) && !J.Eq(tB, tBch)) return false;
+            // the POS set: the POS asked for (ptPosCode)
+            string tP = x.S("rtPosCode");
+            if (!Placeholder(tPos) && J.Has(tP) && !J.Eq(tP, tPos)) return false;
             return true;
         }
 

@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
+using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TeldeVan.Class;
 using TeldeVan.Forms;
@@ -25,19 +29,17 @@ namespace TeldeVan.Tests
         public TopUpTests()
         {
             cTestUI.C_PRCoLogin();
+            // The first download of a fresh database brings the task list that has the POS set
+            // (task 27) at its end; "Download master" once more brings the POS, as a user would do
+            // (no-op once the schema's task list holds task 27).
+            if (new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TSysSyncData WHERE FNSynSeqNo = 27 AND FDSynLast IS NULL", null) > 0)
+            {
+                using (wProgress oProgress = new wProgress(1, true)) oProgress.ShowDialog();
+            }
             cVB.nVB_DecShow = 2;
             cVB.tVB_ShpCode = "";
-            cVB.tVB_PosRegNo = "REG11";
             cVB.nVB_PrnSlipCopy = 0;
-
-            cDatabase oDB = new cDatabase();
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TFNTCrdTopUpHD'", null);
-            foreach (string tType in new[] { "3", "4" })
-            {
-                oDB.C_SETnDataQueryPrm("INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear, FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)"
-                    + " VALUES ('TFNTCrdTopUpHD', @ptType, '1', @ptChar, '1', '1', '0', '0', '0', '1', '00000')", new { ptType = tType, ptChar = tType == "3" ? "TU" : "TV" });
-            }
-            oDB.C_SETnDataQueryPrm("DELETE FROM TFNTCrdPmtColTmp WHERE FTCtyCode IN ('001', 'T11')", null);
+            new cDatabase().C_SETnDataQueryPrm("DELETE FROM TFNTCrdPmtColTmp WHERE FTCtyCode IN ('001', 'T11')", null);
         }
 
         public void Dispose()
@@ -71,35 +73,73 @@ namespace TeldeVan.Tests
             Assert.Null(new cCard().C_GETxCardInfo("NO-SUCH-CARD").rtCrdCode);
         }
 
+        /// <summary>Text of the first PDF printed since pdStart that holds ptText (the printer is cups-pdf; README).</summary>
+        private static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
+        {
+            string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
+            string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
+            for (int nTry = 0; nTry < 120; nTry++)
+            {
+                foreach (string tFile in atDir.Where(Directory.Exists).SelectMany(tDir => Directory.GetFiles(tDir, "*.pdf")).Where(tFile => File.GetLastWriteTimeUtc(tFile) >= pdStart))
+                {
+                    Process oPdf = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string tText = oPdf.StandardOutput.ReadToEnd();
+                    oPdf.WaitForExit();
+                    if (tText.Contains(ptText)) return tText;
+                }
+                Thread.Sleep(500);
+            }
+            return null;
+        }
+
         /// <summary>
-        /// JOBS 11 top-up, history and void through wTopUp: the document is numbered from TCNTAuto,
-        /// moved to TFNTCrdTopUpHD complete, the wallet's balance grows by value + promotion, the
-        /// history lists it, and its void takes it back.
+        /// JOBS 11 from wHome's "Top Up": an unknown card gives the scanning message; two top-ups
+        /// numbered one after the other from the top-up format of the schema, each moved to
+        /// TFNTCrdTopUpHD and booked by the wallet, the slip of each printed with its number, the
+        /// card and the POS registration of the master download; the history lists the last, and
+        /// its void takes it back.
         /// </summary>
         [Fact]
-        public void W_PRCbTopUp_NumbersWritesBooksListsAndVoids()
+        public void W_PRCbTopUp_TwiceNumbersBooksPrintsListsAndVoids()
         {
             cDatabase oDB = new cDatabase();
-            using (wTopUp oW = new wTopUp())
+            wHome oHome = Application.OpenForms.OfType<wHome>().Single();
+            oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == "Top Up").PerformClick();
+            wTopUp oW = Application.OpenForms.OfType<wTopUp>().Single();
+            try
             {
+                List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => Assert.False(oW.W_PRCbReadCard("NO-SUCH-CARD")));
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgCardScan") }, atMsg);
+
                 Assert.True(oW.W_PRCbReadCard(tC_Card));
                 decimal cBefore = cVB.oVB_CardInfo.rcCardAmt;
+                string tFirst = null;
+                foreach (int nTopUp in new[] { 1, 2 })
+                {
+                    DateTime dStart = DateTime.UtcNow.AddSeconds(-2);
+                    Assert.True(oW.W_PRCbReadCard(tC_Card));
+                    Assert.True(oW.W_PRCbTopUp(100m, 10m, 0m, "PMT11", ""));
+                    string tDocNo = cVB.tVB_DocNoPrn;
+                    Assert.Matches("^TU00001T17-[0-9]{5}$", tDocNo);
+                    if (tFirst == null) tFirst = tDocNo;
+                    else Assert.Equal(int.Parse(tFirst.Substring(tFirst.Length - 5)) + 1, int.Parse(tDocNo.Substring(tDocNo.Length - 5)));
+                    Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                    Assert.Equal(0, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + cCard.tC_TblTopUpHD + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                    Assert.Equal(100m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCTxnValue FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc AND FTTxnDocType = '1'", new { ptDoc = tDocNo }));
 
-                Assert.True(oW.W_PRCbTopUp(100m, 10m, 0m, "PMT11", ""));
-                string tDocNo = cVB.tVB_DocNoPrn;
-                Assert.Matches("^TU00001T17-[0-9]{5}$", tDocNo);
-                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
-                Assert.Equal(0, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + cCard.tC_TblTopUpHD + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
-                Assert.Equal(100m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCTxnValue FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc AND FTTxnDocType = '1'", new { ptDoc = tDocNo }));
-                // The next document follows the one completed.
-                Assert.Equal(int.Parse(tDocNo.Substring(tDocNo.Length - 5)) + 1, int.Parse(cVB.tVB_DocNo.Substring(cVB.tVB_DocNo.Length - 5)));
+                    // As the background upload of C_PRCbSetComplete (booked once per document).
+                    new cCard().C_PRCxSyncUldTopUp();
+                    Assert.Equal(cBefore + 110m * nTopUp, C_GETcWalletBalance());
+                    Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
 
-                // As the background upload of C_PRCbSetComplete (booked once per document).
-                new cCard().C_PRCxSyncUldTopUp();
-                Assert.Equal(cBefore + 110m, C_GETcWalletBalance());
-                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
+                    // The slip on paper: its number, the card and the POS registration (task 27).
+                    string tSlip = C_GETtPrintedPdf(dStart, tDocNo);
+                    Assert.NotNull(tSlip);
+                    Assert.Contains(tC_Card, tSlip);
+                    Assert.Contains("ID: E0001T17REG", tSlip);
+                }
 
-                // History: the newest movement is the top-up of this document.
+                // History: the newest movement is the second top-up.
                 Assert.True(oW.W_PRCbReadCard(tC_Card));
                 new cCard().C_GETxCardHistory(tC_Card, 10);
                 using (wTopUpPop oHis = new wTopUpPop("C_KBDxCardHistory", "History"))
@@ -121,9 +161,13 @@ namespace TeldeVan.Tests
                     Assert.True(oW.W_PRCbVoid(oVoid.cW_VoidTopup, oVoid.cW_VoidPmt, oVoid.cW_NoRefund));
                 }
                 Assert.Matches("^TV00001T17-[0-9]{5}$", cVB.tVB_DocNoPrn);
+                Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TFNTCrdTopUpHD WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = cVB.tVB_DocNoPrn }));
                 new cCard().C_PRCxSyncUldTopUp();
-                Assert.Equal(cBefore, C_GETcWalletBalance());
-                oW.Hide();
+                Assert.Equal(cBefore + 110m, C_GETcWalletBalance());
+            }
+            finally
+            {
+                oW.Close();
             }
         }
 
