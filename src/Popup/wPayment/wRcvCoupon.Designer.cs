@@ -112,6 +112,7 @@ namespace TeldeVan.Popup.wPayment {
             this.otbBarCode.Name = "otbBarCode";
             this.otbBarCode.Size = new Size(0x123, 0x22);
             this.otbBarCode.TabIndex = 0;
+            this.otbBarCode.KeyDown += new KeyEventHandler(this.otbBarCode_KeyDown);
             this.opnHD.BackColor = Color.FromArgb(9, 0x69, 0x54);
             this.opnHD.Controls.Add(this.olaTitleHD);
             this.opnHD.Controls.Add(this.ocmBack);
