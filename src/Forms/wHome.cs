@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Control;
 using TeldeVan.Popup.All;
-using TeldeVan.Popup.wSaleInternal;
 
 namespace TeldeVan.Forms
 {
@@ -37,7 +36,6 @@ namespace TeldeVan.Forms
             W_ADDxMenu("Register / Profile", () => new wRegister("2", "1"));
             W_ADDxMenu("Download master", () => new wProgress(1, true));
             W_ADDxMenu("Full Tax", () => new wFullTax());
-            W_ADDxMenu("Browse Full Tax", () => new wBwsDoc("TPSTTaxHD", "3", ""));
             W_ADDxMenu("Withholding Tax", () => new wWhTax());
             W_ADDxMenu("Receive Payment", () => new wRcvPayment());
             W_ADDxMenu("Top Up", () => new wTopUp());
@@ -92,7 +90,7 @@ namespace TeldeVan.Forms
 
         /// <summary>
         /// Add a button that opens a screen, home closes when the screen is shown and comes back when
-        /// it closes (unless the screen went back itself with new wHome().Show())
+        /// it closes, even inside Show (unless the screen went back itself with new wHome().Show())
         /// </summary>
         private void W_ADDxMenu(string ptText, Func<Form> poOpen)
         {
@@ -104,7 +102,7 @@ namespace TeldeVan.Forms
                     // A screen closes itself in its constructor when it has nothing to show
                     Form oForm = poOpen();
                     if (oForm.IsDisposed) return;
-                    oForm.FormClosed += (so, eo) => { if (!Application.OpenForms.OfType<wHome>().Any()) new wHome().Show(); };
+                    oForm.FormClosed += (so, eo) => { if (!Application.OpenForms.OfType<wHome>().Any(oHome => oHome != this)) new wHome().Show(); };
                     oForm.Show();
                     this.Close();
                 }

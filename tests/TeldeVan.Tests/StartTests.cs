@@ -144,25 +144,61 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// A full tax invoice saved after the login is listed by Browse Full Tax from home (its
-        /// page size is the start's)
+        /// "Download master" with the back office stopped: with no task its window closes at once,
+        /// and home comes back (the back-office stand-in of this checkout is started again after)
         /// </summary>
         [Fact]
-        public void Home_BrowseFullTax_ListsTheSavedInvoice()
+        public void Home_DownloadMaster_BackOfficeStopped_BringsHomeBack()
+        {
+            wHome oHome = cTestUI.C_PRCoLogin();
+            string tTop = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+            int nPid = int.Parse(File.ReadAllText(Path.Combine(tTop, ".run", "backoffice.pid")).Trim());
+            string tCmd = File.ReadAllText("/proc/" + nPid + "/cmdline").Replace('\0', ' ').Replace("--reset", "").Trim();
+            using (System.Diagnostics.Process oBackOffice = System.Diagnostics.Process.GetProcessById(nPid)) { oBackOffice.Kill(); oBackOffice.WaitForExit(); }
+            try
+            {
+                cTestUI.C_RUNaCloseMsg(() => C_GEToMenu(oHome, "Download master").PerformClick());
+                Assert.True(oHome.IsDisposed);
+                Assert.Empty(Application.OpenForms.OfType<wProgress>());
+                Assert.True(Application.OpenForms.OfType<wHome>().Single().Visible);
+            }
+            finally
+            {
+                System.Diagnostics.Process.Start("bash", "-c \"cd '" + tTop + "/stubs/BackOffice' && exec " + tCmd + " >> ../../.run/backoffice.log 2>&1 & echo $! > '" + tTop + "/.run/backoffice.pid'\"").WaitForExit();
+                Assert.True(cTestMQ.C_WAITbFor(() => new cSP().SP_CHKbConnection(cVB.tVB_API2PSMaster + "/CheckOnline/IsOnline"), 60000));
+            }
+        }
+
+        /// <summary>
+        /// Browse Full Tax opens from its caller, Full Tax's search (not from home): the invoice
+        /// saved after the login is found and chosen, and Full Tax shows it
+        /// </summary>
+        [Fact]
+        public void Home_BrowseFullTax_FromFullTaxOpensTheSavedInvoice()
         {
             wHome oHome = cTestUI.C_PRCoLogin();
             string tTaxDoc = C_PRCtSaveFullTax();
-            cTestUI.C_RUNaCloseMsg(() => C_GEToMenu(oHome, "Browse Full Tax").PerformClick());
+            Assert.DoesNotContain(oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>(), ocmMenu => ocmMenu.Text == "Browse Full Tax");
+            cTestUI.C_RUNaCloseMsg(() => C_GEToMenu(oHome, "Full Tax").PerformClick());
             BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-            using (wBwsDoc oBws = Application.OpenForms.OfType<wBwsDoc>().Single())
+            using (wFullTax oFullTax = Application.OpenForms.OfType<wFullTax>().Single())
+            using (Timer oTimer = new Timer { Interval = 300 })
             {
-                TabControl opnTapMain = (TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
-                opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
-                oBws.otbFillter.Text = tTaxDoc;
-                Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty })));
-                C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(wBwsDoc).GetField("ogdTable", nFlags).GetValue(oBws);
-                Assert.Equal(ogdTable.Rows.Fixed + 1, ogdTable.Rows.Count);
-                Assert.Equal(tTaxDoc, ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColDocNo"].Index));
+                oTimer.Tick += (s, e) =>
+                {
+                    wBwsDoc oBws = Application.OpenForms.OfType<wBwsDoc>().FirstOrDefault(oForm => oForm.Visible);
+                    if (oBws == null) return;
+                    oTimer.Stop();
+                    TabControl opnTapMain = (TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
+                    opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                    oBws.otbFillter.Text = tTaxDoc;
+                    typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty });
+                    typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty });
+                    if (oBws.Visible) oBws.Close();
+                };
+                oTimer.Start();
+                cTestUI.C_RUNaCloseMsg(() => ((Button)C_GEToControl(oFullTax, "ocmSchDoc")).PerformClick());
+                Assert.Equal(tTaxDoc, C_GEToControl(oFullTax, "otbDocNo").Text);
             }
         }
 
