@@ -512,19 +512,18 @@ namespace TeldeVan.Control
                 switch (tCon)
                 {
                     case "M0":
-                        // For a month, the end is the first day of the next month rather than the
-                        // last day of this one. AddMonths also carries the year forward when the
-                        // current month is December.
+                        // For a month, the end is the last day of this one (the day before the
+                        // first of the next month), as both ends are taken inside the range.
                         tW_DateFrom = string.Format("{0}-{1}-01", DateTime.Now.Year, DateTime.Now.Month.ToString("D2"));
-                        tW_DateTo = string.Format("{0}-{1}-01", DateTime.Now.AddMonths(1).Year, DateTime.Now.AddMonths(1).Month.ToString("D2"));
+                        tW_DateTo = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd");
                         break;
 
                     case "-M1":
-                        // The end is the first day of the current month, again the first day after
-                        // the range. AddMonths(-1) moves the year back when the current month is
-                        // January.
+                        // The end is the last day of the previous month, the day before the first
+                        // of the current one. AddMonths(-1) moves the year back when the current
+                        // month is January.
                         tW_DateFrom = string.Format("{0}-{1}-01", DateTime.Now.AddMonths(-1).Year, DateTime.Now.AddMonths(-1).Month.ToString("D2"));
-                        tW_DateTo = string.Format("{0}-{1}-01", DateTime.Now.Year, DateTime.Now.Month.ToString("D2"));
+                        tW_DateTo = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddDays(-1).ToString("yyyy-MM-dd");
                         break;
 
                     case "":

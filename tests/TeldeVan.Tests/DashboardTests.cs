@@ -27,7 +27,8 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Two days of sales (two sale bills on 03/02/2001, one return on 04/02/2001) of branch T12
+        /// Two days of sales (two sale bills on 03/02/2001, one return on 04/02/2001) of branch T12,
+        /// a sale on the 1st of this month, one on the last day of last month and one on the 1st of next month
         /// </summary>
         private static void C_SETxSales()
         {
@@ -41,6 +42,10 @@ namespace TeldeVan.Tests
             oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12S0001", pnType = 1, pdDate = new DateTime(2001, 2, 3, 10, 0, 0), pcAmt = 100m });
             oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12S0002", pnType = 1, pdDate = new DateTime(2001, 2, 3, 15, 30, 0), pcAmt = 50.5m });
             oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12R0001", pnType = 9, pdDate = new DateTime(2001, 2, 4, 9, 0, 0), pcAmt = 20m });
+            DateTime dFirst = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12S0003", pnType = 1, pdDate = dFirst.AddHours(9), pcAmt = 70m });
+            oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12S0004", pnType = 1, pdDate = dFirst.AddHours(-2), pcAmt = 30m });
+            oDB.C_SETnDataQueryPrm(tHD, new { ptBch = tC_Bch, ptDoc = "T12S0005", pnType = 1, pdDate = dFirst.AddMonths(1).AddHours(9), pcAmt = 5m });
             string tDT = "INSERT INTO TPSTSalDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FTPunName, FTXsdVatType, FCXsdQty, FCXsdQtyAll, FCXsdAmtB4DisChg, FCXsdDis, FCXsdChg, FCXsdVatable, FCXsdVat, FCXsdNetAfHD)"
                 + " VALUES (@ptBch, @ptDoc, 1, @ptPdt, @ptName, 'PC', '1', @pcQty, @pcQty, @pcAmt, 0, 0, @pcAmt, 0, @pcAmt)";
             oDB.C_SETnDataQueryPrm(tDT, new { ptBch = tC_Bch, ptDoc = "T12S0001", ptPdt = "P1", ptName = "Coffee", pcQty = 2m, pcAmt = 100m });
@@ -67,12 +72,13 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Opens the dashboard on the custom range, returns the values of the summary boxes
+        /// Opens the dashboard on the custom range (or the period of the value given), returns the
+        /// values of the summary boxes
         /// </summary>
-        private static string[] C_GETaSummary(uDashboardSale poDash, DateTime pdFrom, DateTime pdTo)
+        private static string[] C_GETaSummary(uDashboardSale poDash, DateTime pdFrom, DateTime pdTo, string ptPeriod = "")
         {
             ComboBox ocbCondDate = C_GEToCtl<ComboBox>(poDash, "ocbCondDate");
-            ocbCondDate.SelectedIndex = ocbCondDate.Items.Count - 1; // custom range
+            ocbCondDate.SelectedValue = ptPeriod;
             C_GEToCtl<DateTimePicker>(poDash, "odtDateFrom").Value = pdFrom;
             C_GEToCtl<DateTimePicker>(poDash, "odtDateTo").Value = pdTo;
             C_GEToCtl<Button>(poDash, "ocmRefresh").PerformClick();
@@ -89,6 +95,11 @@ namespace TeldeVan.Tests
                 uDashboardSale oDash = new uDashboardSale { Dock = DockStyle.Fill };
                 oForm.Controls.Add(oDash);
                 oForm.Show();
+
+                // this month and last month hold the sales of their own days only (from the 1st to the last day)
+                DateTime dFirst = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                Assert.Equal(C_GETaSummary(oDash, dFirst, dFirst.AddMonths(1).AddDays(-1)), C_GETaSummary(oDash, dFirst, dFirst, "M0"));
+                Assert.Equal(C_GETaSummary(oDash, dFirst.AddMonths(-1), dFirst.AddDays(-1)), C_GETaSummary(oDash, dFirst, dFirst, "-M1"));
 
                 // sale 100 + 50.50, return 20, net 130.50; 2 sale bills, 1 return bill
                 Assert.Equal(new[] { "150.50", "20.00", "130.50", "2.00", "1.00", "3.00" },
