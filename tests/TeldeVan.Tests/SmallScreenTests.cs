@@ -169,11 +169,14 @@ namespace TeldeVan.Tests
 
         /// <summary>
         /// JOBS 18: the waiting update is shown (release, programs and versions, a version "null"
-        /// blank); accepted, the upgrade task 009 goes to this terminal's TeldeVanTool queue
+        /// blank); accepted, the upgrade task 009 goes to this terminal's TeldeVanTool queue (and
+        /// none when no update waits)
         /// </summary>
         [Fact]
         public void AutoUpgrade_ShowsUpdate_AcceptSendsUpgradeTask()
         {
+            using (wAutoUpgrade oForm = new wAutoUpgrade(1)) C_CALxMethod(oForm, "ocmAccept_Click");
+            Assert.Null(cTestMQ.C_GETtMessage("PS_QPos" + tC_Bch + tC_Pos, 1000));
             C_SETxUpdate("T18DOC1", "0", "TeldeVan.exe", "2.0.1", "Report.dll", "null");
             using (wAutoUpgrade oForm = new wAutoUpgrade(1))
             {

@@ -366,10 +366,9 @@ namespace TeldeVan.Popup.All
             {
                 cLog oLog = new cLog();
                 oLog.C_WRTxLog("wAutoUpgrade", "ocmAccept_Click : (Auto Upgrade) User chooses OK.", cVB.bVB_AlwPrnLog);
-                // The scan starts at row 0, the fixed header row, so the header text is compared
-                // as well. Finding the tools program ends the loop at the break; any other row
-                // marks a plain upgrade.
-                for (int i = 0; i < ogdDTUpgraded.Rows.Count; i++)
+                // The scan starts at the first data row, after the fixed header row. Finding the
+                // tools program ends the loop at the break; any other row marks a plain upgrade.
+                for (int i = ogdDTUpgraded.Rows.Fixed; i < ogdDTUpgraded.Rows.Count; i++)
                 {
                     if (ogdDTUpgraded.GetData(i, "otbColPrograme").ToString() == "TeldeVanTools.exe")
                     {
