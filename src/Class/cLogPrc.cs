@@ -53,7 +53,7 @@ namespace TeldeVan.Class
 
                 cDatabase oDatabase = new cDatabase();
                 poData.ptShfCode = cVB.tVB_ShfCode;
-                poData.ptUsrApvCode = cVB.tVB_AgnCode;
+                poData.ptAgnCode = cVB.tVB_AgnCode;
                 poData.ptBchCode = cVB.tVB_BchCode;
                 poData.ptPosCode = cVB.tVB_PosCode;
                 // The log date is local time in yyyy-MM-dd HH:mm:ss with no fraction. The update

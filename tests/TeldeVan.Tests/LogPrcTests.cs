@@ -73,6 +73,7 @@ namespace TeldeVan.Tests
             Assert.Equal(tC_Queue, (string)oMsg["ptDest"]);
             JObject oData = JObject.Parse((string)oMsg["ptData"]);
             Assert.Equal(tC_Shf, (string)oData["ptShfCode"]);
+            Assert.Equal(cTestUI.tC_Agn, (string)oData["ptAgnCode"]);
             Assert.Equal("Void of bill 'B1'", (string)oData["ptLogDesc"]);
 
             string tDate = Convert.ToDateTime(oRows.Rows[0]["FDLogDate"]).ToString("yyyy-MM-dd HH:mm:ss");
