@@ -44,8 +44,8 @@ namespace TeldeVan.Class
         /// <summary>
         /// Show message, return the answer
         /// </summary>
-        /// <param name="pnType">1 = Yes/No, 2 = error, 3 = warning, other = information</param>
-        public DialogResult SP_SHWoMsg(string ptMsg, int pnType = 0, string ptTitle = null, string ptDetail = "")
+        /// <param name="pnType">1 = Yes/No (the default: the answer is asked), 2 = error, 3 = warning, other = information</param>
+        public DialogResult SP_SHWoMsg(string ptMsg, int pnType = 1, string ptTitle = null, string ptDetail = "")
         {
             new cLog().C_WRTxLog("cSP", "SP_SHWoMsg : " + ptMsg);
             string tTitle = string.IsNullOrEmpty(ptTitle) ? tSP_MsgTitle : ptTitle;

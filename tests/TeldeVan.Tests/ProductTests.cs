@@ -101,6 +101,30 @@ namespace TeldeVan.Tests
             return cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(poNew, "ocmAdd_Click"));
         }
 
+        /// <summary>
+        /// Runs an action; each message box shown is answered Yes (or closed), the texts of its
+        /// buttons are returned
+        /// </summary>
+        private static List<string> C_RUNaAnswerYes(Action poAction)
+        {
+            List<string> atButton = new List<string>();
+            using (Timer oTimer = new Timer { Interval = 200 })
+            {
+                oTimer.Tick += (s, e) =>
+                {
+                    foreach (Form oForm in Application.OpenForms.Cast<Form>().Where(oForm => oForm.Visible && oForm.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0).ToList())
+                    {
+                        atButton.AddRange(oForm.Controls.OfType<Button>().Select(ocmButton => ocmButton.Text.Replace("&", "")));
+                        Button ocmYes = oForm.Controls.OfType<Button>().FirstOrDefault(ocmButton => ocmButton.Text.Replace("&", "") == "Yes");
+                        if (ocmYes != null) ocmYes.PerformClick(); else oForm.Close();
+                    }
+                };
+                oTimer.Start();
+                poAction();
+            }
+            return atButton;
+        }
+
         private static List<string> C_GETaGridNames(C1FlexGrid poGrid, string ptCol)
         {
             List<string> atName = new List<string>();
@@ -164,9 +188,13 @@ namespace TeldeVan.Tests
                     "SELECT FNImgID, FTImgRefID, FNImgSeq, FTImgTable, FTImgKey, ISNULL(FTImgObj,'') AS FTImgObj FROM TMPMImgPdt WITH(NOLOCK) WHERE FTImgRefID IN ('" + nPdtID + "')", 60);
                 Assert.Equal(nPdtID.ToString(), Assert.Single(aoImg).FTImgRefID);
 
-                // Edit: the popup opens the product with its two barcodes
-                using (wNewPdt oEdit = new wNewPdt(oAdd, nPdtID))
+                // Edit: its barcode typed into a new product asks whether to edit it (Yes / No);
+                // Yes opens the product with its two barcodes
+                using (wNewPdt oEdit = new wNewPdt(oAdd, 0))
                 {
+                    Assert.Empty(C_SCNxNewBarcode(oEdit, tBar1 + "N"));
+                    C_GEToField<TextBox>(oEdit, "otbBarcode").Text = tBar1;
+                    Assert.Equal(new[] { "Yes", "No" }, C_RUNaAnswerYes(() => C_CALxMethod(oEdit, "ocmAdd_Click")));
                     Assert.Equal("P11 Green tea", C_GEToField<TextBox>(oEdit, "otbPdtName").Text);
                     Assert.Equal(2, C_GETaGridNames(C_GEToField<C1FlexGrid>(oEdit, "ogdBar"), "otbColBarcode").Count);
                     C_GEToField<TextBox>(oEdit, "otbPdtName").Text = "P11 Jasmine tea";
