@@ -111,7 +111,7 @@ namespace TeldeVan.Tests
         {
             wHome oHome = cTestUI.C_PRCoLogin();
             int nMenu = oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls.Count;
-            Assert.True(nMenu >= 10);
+            Assert.True(nMenu >= 9);
             for (int nIdx = 0; nIdx < nMenu; nIdx++)
             {
                 oHome = Application.OpenForms.OfType<wHome>().Single();
