@@ -176,6 +176,7 @@ namespace TeldeVan.Class
         /// <summary>
         /// Function: ชำระด้วยหนังสือรับรองหัก ณ ที่จ่าย: the certificate chosen in the list (wShowTable "WHTAX")
         /// is the pay line's reference and pays its amount.
+        /// The certificate paid then stands in the POS's sale reference table, which the list leaves out.
         /// </summary>
         public void C_KBDxWhTax()
         {
@@ -187,7 +188,12 @@ namespace TeldeVan.Class
                     // The list closes itself when the customer has no certificate.
                     if (oWhTax.IsDisposed || oWhTax.ShowDialog() != DialogResult.OK) return;
                 }
-                cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount, cPayment.tC_XrcRef1);
+                if (!cPayment.C_PRCbAddPayDoc(cVB.cVB_Amount, cPayment.tC_XrcRef1)) return;
+                // The certificate paid is written where the list looks (the POS's sale reference
+                // table), referred to by this receipt, so it is offered once.
+                new cDatabase().C_SETnDataQueryPrm("INSERT INTO " + cSale.tC_TblSalHDDocRef + " (FTAgnCode, FTBchCode, FTXshDocNo, FTXshRefDocNo, FTXshRefType, FTXshRefKey, FDXshRefDocDate)"
+                    + " VALUES (@ptAgnCode, @ptBchCode, @ptDocNo, @ptRefDocNo, '2', 'WHTAX', GETDATE())",
+                    new { ptAgnCode = cVB.tVB_AgnCode ?? "", ptBchCode = cVB.tVB_BchCode ?? "", ptDocNo = cRcvPayment.tC_DocNo ?? "", ptRefDocNo = cPayment.tC_XrcRef1 ?? "" });
             }
             catch (Exception oEx)
             {

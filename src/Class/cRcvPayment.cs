@@ -286,7 +286,7 @@ namespace TeldeVan.Class
                 oSql.Clear();
                 // If the header work table is missing, every related work table is dropped so they
                 // are all recreated together. If it exists, all five are dropped only when it
-                // holds no completed ('1') document.
+                // holds no completed ('1') document that is not yet moved to TARTSpHD.
                 oSql.AppendLine("IF OBJECT_ID('" + tC_TblSpHD + "') IS NULL BEGIN ");
                 oSql.AppendLine("	  IF OBJECT_ID('" + tC_TblSpHD + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHD + " END ");
                 oSql.AppendLine("	  IF OBJECT_ID('" + tC_TblSpHDCst + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDCst + " END ");
@@ -297,7 +297,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("ELSE BEGIN ");
                 // A work table holding a completed but not yet moved document is kept, so that
                 // document is not lost.
-                oSql.AppendLine("	  IF NOT EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' ) BEGIN ");
+                oSql.AppendLine("	  IF NOT EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHD + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHD + " END ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHDCst + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDCst + " END ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHDDocRef + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDDocRef + " END ");
@@ -337,9 +337,10 @@ namespace TeldeVan.Class
                         oSql.AppendLine("	  SELECT '1' ");
                         oSql.AppendLine("END ");
                         oSql.AppendLine("ELSE BEGIN ");
-                        // With at least one completed document present, only the incomplete rows
-                        // are deleted, children before header, and the existing tables are kept.
-                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' ) BEGIN ");
+                        // With at least one completed document not yet moved to TARTSpHD present,
+                        // only the incomplete rows are deleted, children before header, and the
+                        // existing tables are kept.
+                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
                         oSql.AppendLine("		  DELETE RC WITH(ROWLOCK) ");
                         oSql.AppendLine("		  FROM " + tC_TblSpRC + " RC ");
                         oSql.AppendLine("		  INNER JOIN " + tC_TblSpHD + " HD WITH(NOLOCK) ON ");
@@ -367,7 +368,8 @@ namespace TeldeVan.Class
                         oSql.AppendLine("		  DELETE " + tC_TblSpHD + " WHERE FTXshStaDoc <> '1' ");
                         oSql.AppendLine("	  END ");
                         // The query yields '1' when the work table does not exist or holds no
-                        // completed document. In those cases the tables are (re)created below.
+                        // completed document that is not yet moved. In those cases the tables are
+                        // (re)created, and emptied, below.
                         oSql.AppendLine("	  ELSE BEGIN ");
                         oSql.AppendLine("		  SELECT '1' ");
                         oSql.AppendLine("	  END ");
@@ -403,7 +405,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine("	  SELECT '1' ");
                         oSql.AppendLine("END ");
                         oSql.AppendLine("ELSE BEGIN ");
-                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' ) BEGIN ");
+                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
                         oSql.AppendLine("		  DELETE RC WITH(ROWLOCK) ");
                         oSql.AppendLine("		  FROM " + tC_TblSpRC + " RC ");
                         oSql.AppendLine("		  INNER JOIN " + tC_TblSpHD + " HD WITH(NOLOCK) ON ");
@@ -2178,6 +2180,8 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  AND FTXshDocNo = '" + oC_SpHD.FTXshDocNo + "' ");
 
                 oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                // The certificates those lines paid (cFunctionKeyboard.C_KBDxWhTax) are offered again.
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalHDDocRef + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'WHTAX'", new { ptDocNo = oC_SpHD.FTXshDocNo ?? "" });
 
                 oSql.Clear();
                 oSql.AppendLine("UPDATE " + tC_TblSpHD + " ");
@@ -2479,8 +2483,10 @@ namespace TeldeVan.Class
                 new cSyncData().C_PRCxSyncUld();
 
                 // The drawer opens before printing and regardless of the paid status computed
-                // above.
+                // above. The document is read back first, so the slip carries the pay lines just
+                // written (and their change).
                 cSale.C_OPNxCashDrawer();
+                C_PRCbLoadRcvPaymentTemp();
                 C_PRCxPrintRcvPayment();
 
                 return true;

@@ -20,15 +20,7 @@ namespace TeldeVan.Tests
         {
             // the start, the master download (customers, pay types, pay functions, rates) and the login: POS T17 of branch 00001
             cTestUI.C_PRCoLogin();
-            cVB.nVB_DecShow = 2;
-            cVB.nVB_DecSaveRate = 4;
-            cVB.tVB_CstCode = "";
             cDatabase oDB = new cDatabase();
-            // A POS with no receipt of an earlier test in its work tables.
-            foreach (string tTbl in new[] { "TSPHD", "TSPHDCst", "TSPHDDoc", "TSPDT", "TSPRC" })
-            {
-                oDB.C_SETxDataQuery("IF OBJECT_ID('" + tTbl + cVB.tVB_PosCode + "') IS NOT NULL DROP TABLE " + tTbl + cVB.tVB_PosCode, 60);
-            }
             // The licence of the pay functions (no stand-in serves it): put in by the test itself.
             oDB.C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode LIKE 'PS031%'", null);
             foreach (string tCode in new[] { "001", "007", "004", "011", "016" })
@@ -110,14 +102,41 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// wRcvPayment opened by wHome's button, which starts empty though the POS paid receipts
+        /// before (a restart): no customer, no document, nothing to pay.
+        /// </summary>
+        private static Forms.wRcvPayment C_GEToRcv()
+        {
+            Button ocmHome = Application.OpenForms.OfType<Forms.wHome>().Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(ocm => ocm.Text == "Receive Payment");
+            cTestUI.C_RUNaCloseMsg(() => ocmHome.PerformClick());
+            Forms.wRcvPayment oRcv = Application.OpenForms.OfType<Forms.wRcvPayment>().Single();
+            C_CHKxEmpty(oRcv);
+            return oRcv;
+        }
+
+        /// <summary>A receipt that starts empty: no customer, no document, nothing to pay, Payment open.</summary>
+        private static void C_CHKxEmpty(Forms.wRcvPayment poRcv)
+        {
+            Assert.Equal("", poRcv.Controls.Find("otbCstName", true).First().Text);
+            C1.Win.C1FlexGrid.C1FlexGrid ogdPay = (C1.Win.C1FlexGrid.C1FlexGrid)poRcv.Controls.Find("ogdDataPayDoc", true).First();
+            Assert.Equal(ogdPay.Rows.Fixed, ogdPay.Rows.Count);
+            Assert.Equal(0m, Convert.ToDecimal(poRcv.Controls.Find("olaNetTotalAmt", true).First().Text));
+            Assert.True(poRcv.Controls.Find("ocmPayment", true).First().Enabled);
+        }
+
+        /// <summary>
         /// wRcvPayment with customer CST0001 and, from the back office, its part-paid sale
         /// (500.00 left), its open deposit (200.00) and its credit note (20.00); the sale only
         /// for the pay tests (a paid receipt uploaded lowers what is left of the deposit).
         /// </summary>
         private static Forms.wRcvPayment C_GEToGathered(bool pbSaleOnly = false)
         {
-            Forms.wRcvPayment oRcv = new Forms.wRcvPayment();
-            oRcv.Show();
+            return C_PRCxGather(C_GEToRcv(), pbSaleOnly);
+        }
+
+        /// <summary>The customer and documents of C_GEToGathered gathered on an open receipt.</summary>
+        private static Forms.wRcvPayment C_PRCxGather(Forms.wRcvPayment oRcv, bool pbSaleOnly)
+        {
             C_RUNaWithPopup<Popup.All.wCstSearch>(oRcv, "ocmSchCst_Click", oCst =>
             {
                 DataGridView ogdList = (DataGridView)oCst.Controls.OfType<DataGridView>().First();
@@ -132,17 +151,61 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9, 10: the sale, the open deposit and the credit note (which only the back office
-        /// holds) are gathered for the customer; the net total is the code's sum of what is left
-        /// of each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 through
-        /// wPaymentDoc's cash button it gives 50.00 change; the receipt is numbered and written to
-        /// TARTSp* paid in full with its three documents; cancelling it then writes state 3.
+        /// JOBS 9, 10, 20, two receipts in a row. The first: the sale only, paid with a
+        /// certificate of the customer (wShowTable "WHTAX", 21.00: the pay line's reference) and
+        /// 479.00 cash; the certificate paid is offered no more. "New document" then starts empty,
+        /// numbered next. The second: the sale, the open deposit and the credit note (which only
+        /// the back office holds) gathered; the net total is the code's sum of what is left of
+        /// each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 cash it gives 50.00
+        /// change; the receipt is written to TARTSp* paid in full with its three documents and
+        /// uploaded; cancelling it then writes state 3. Each slip printed carries its pay lines.
         /// </summary>
         [Fact]
-        public void GatherAndPayCash_WritesReceipt_CancelChangesState()
+        public void TwoReceipts_CertificateThenCash_NewDocumentStartsEmpty()
         {
-            using (Forms.wRcvPayment oRcv = C_GEToGathered())
+            cDatabase oDB = new cDatabase();
+            // A certificate of the branch for the customer (as wWhTax writes it), numbered for this run.
+            string tWht = "T8W" + DateTime.Now.ToString("HHmmssfff");
+            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTXshRefInt, FTXshStaDoc, FCXshWpTax, FTCstCode) VALUES ('00001', @ptDoc, GETDATE(), 'SQ8', '1', 21, 'CST0001')", new { ptDoc = tWht });
+            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FCXsdWhtAmt) VALUES ('00001', @ptDoc, 1, 21)", new { ptDoc = tWht });
+            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
             {
+                string tDocNo1 = C_PRCxPay<Popup.All.wShowTable>(oRcv, oPay =>
+                {
+                    C_GEToPayButton(oPay, "C_KBDxWhTax").PerformClick();
+                    C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                }, oList =>
+                {
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First();
+                    int nRow = Enumerable.Range(ogdTable.Rows.Fixed, ogdTable.Rows.Count - ogdTable.Rows.Fixed).First(n => Convert.ToString(ogdTable.GetData(n, "otbColDocNo")) == tWht);
+                    // double-clicked, as the list takes a certificate
+                    ogdTable.Select(nRow, ogdTable.Cols.Fixed);
+                    int nX = ogdTable.Width / 2;
+                    int nY = Enumerable.Range(0, ogdTable.Height).First(nI => ogdTable.HitTest(nX, nI).Row == nRow);
+                    typeof(C1.Win.C1FlexGrid.C1FlexGrid).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { new MouseEventArgs(MouseButtons.None, 0, nX, nY, 0) });
+                    typeof(System.Windows.Forms.Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { EventArgs.Empty });
+                });
+                DataTable oRC = C_GEToPayLines(tDocNo1);
+                Assert.Equal(2, oRC.Rows.Count);
+                Assert.Equal("016", oRC.Rows[0]["FTRcvCode"]);
+                Assert.Equal(tWht, oRC.Rows[0]["FTXrcRefNo1"]);
+                Assert.Equal(21m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
+                Assert.Equal(479m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
+                Assert.Contains(C_GETaSlip(), tLine => tLine.Contains(tWht) && tLine.EndsWith("|21.00"));
+                // the certificate paid is not in the list again
+                using (Popup.All.wShowTable oList = new Popup.All.wShowTable("WHTAX"))
+                {
+                    Assert.True(oList.IsDisposed || !oList.Controls.Find("ogdTable", true).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Any(ogd =>
+                        Enumerable.Range(ogd.Rows.Fixed, ogd.Rows.Count - ogd.Rows.Fixed).Any(n => Convert.ToString(ogd.GetData(n, "otbColDocNo")) == tWht)));
+                }
+
+                // New document (answered Yes): empty, numbered after the first
+                C_RUNaAnswerYes(() => C_CALxMethod(oRcv, "ocmNewDoc_Click"));
+                C_CHKxEmpty(oRcv);
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.Equal(tDocNo1.Substring(0, tDocNo1.Length - 5) + (int.Parse(tDocNo1.Substring(tDocNo1.Length - 5)) + 1).ToString("00000"), tDocNo);
+
+                C_PRCxGather(oRcv, false);
                 Assert.Equal("Somchai Jaidee", oRcv.Controls.Find("otbCstName", true).First().Text);
                 C1.Win.C1FlexGrid.C1FlexGrid ogdPay = (C1.Win.C1FlexGrid.C1FlexGrid)oRcv.Controls.Find("ogdDataPayDoc", true).First();
                 Assert.Equal(2, ogdPay.Rows.Count - ogdPay.Rows.Fixed);
@@ -151,8 +214,6 @@ namespace TeldeVan.Tests
                 Assert.Equal(700m, Convert.ToDecimal(oRcv.Controls.Find("olaNetTotalAmt", true).First().Text));
                 Assert.Equal(700m, Convert.ToDecimal(oRcv.Controls.Find("otbPayAmt", true).First().Text));
 
-                string tDocNo = cRcvPayment.tC_DocNo;
-                Assert.Matches("^RP" + cVB.tVB_PosCode + "[0-9]{5}$", tDocNo);
                 List<string> atMsg = C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
                 {
                     oPay.Controls.Find("otbAmount", true).First().Text = "750.00";
@@ -160,7 +221,6 @@ namespace TeldeVan.Tests
                 });
                 Assert.Empty(atMsg);
                 Assert.Equal(50m, cVB.cVB_Change);
-                cDatabase oDB = new cDatabase();
                 DataTable oHD = oDB.C_GEToDataTablePrm("SELECT FTXshStaDoc, FTXshStaPaid, FCXshGnd, FTCstCode FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
                 Assert.Single(oHD.Rows);
                 Assert.Equal("1", oHD.Rows[0]["FTXshStaDoc"]);
@@ -169,12 +229,38 @@ namespace TeldeVan.Tests
                 Assert.Equal("CST0001", oHD.Rows[0]["FTCstCode"]);
                 Assert.Equal(3, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TARTSpDT WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
                 Assert.Equal(50m, oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                // the slip: the cash line of 750.00, then its change
+                List<string> atSlip = C_GETaSlip();
+                Assert.StartsWith(tDocNo + "|", atSlip[1]);
+                Assert.Equal("Change|50.00", atSlip[atSlip.FindIndex(tLine => tLine.EndsWith("|750.00")) + 1]);
                 // uploaded: the back office keeps it (its receipts of payment)
                 string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
                 Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.Exists(tLog) && System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
                 cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmCancel_Click"));
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }
+        }
+
+        /// <summary>Lines of the slip the receipt just paid printed (cPrint), "left|right".</summary>
+        private static List<string> C_GETaSlip()
+        {
+            return cPrint.C_GETaRcvPaymentSlip(cVB.oVB_RcvPayment).Select(atCol => (atCol[0] + "|" + atCol[1]).Trim()).ToList();
+        }
+
+        /// <summary>Runs poRun while a timer answers Yes to the question it asks.</summary>
+        private static void C_RUNaAnswerYes(Action poRun)
+        {
+            Timer oTimer = new Timer { Interval = 200 };
+            oTimer.Tick += (s, e) =>
+            {
+                foreach (Form oForm in Application.OpenForms.Cast<Form>().Where(oForm => oForm.GetType().Name.IndexOf("MessageBox", StringComparison.OrdinalIgnoreCase) >= 0).ToList())
+                {
+                    oForm.DialogResult = DialogResult.Yes;
+                }
+            };
+            oTimer.Start();
+            try { poRun(); }
+            finally { oTimer.Stop(); oTimer.Dispose(); }
         }
 
         /// <summary>
@@ -258,54 +344,13 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 20: the certificate button opens the certificate list (wShowTable "WHTAX"); the
-        /// certificate chosen is the pay line's reference and pays its 21.00; cash pays the rest.
-        /// </summary>
-        [Fact]
-        public void PayWhTax_CertificateIsTheReference()
-        {
-            cDatabase oDB = new cDatabase();
-            // A certificate of the branch for the customer (written by wWhTax), and the sale screen's reference table the list reads.
-            oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = '" + cSale.tC_TblSalHDDocRef + "') CREATE TABLE " + cSale.tC_TblSalHDDocRef
-                + " (FTBchCode varchar(20), FTXshDocNo varchar(50), FTXshRefDocNo varchar(50), FTXshRefType varchar(10))", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TPSTWhTaxDT WHERE FTXshDocNo = 'T8WHT1' DELETE FROM TPSTWhTaxHD WHERE FTXshDocNo = 'T8WHT1'", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTXshRefInt, FTXshStaDoc, FCXshWpTax, FTCstCode) VALUES ('00001', 'T8WHT1', GETDATE(), 'SQ8', '1', 21, 'CST0001')", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FCXsdWhtAmt) VALUES ('00001', 'T8WHT1', 1, 21)", null);
-            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
-            {
-                string tDocNo = C_PRCxPay<Popup.All.wShowTable>(oRcv, oPay =>
-                {
-                    C_GEToPayButton(oPay, "C_KBDxWhTax").PerformClick();
-                    C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
-                }, oList =>
-                {
-                    C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First();
-                    int nRow = Enumerable.Range(ogdTable.Rows.Fixed, ogdTable.Rows.Count - ogdTable.Rows.Fixed).First(n => Convert.ToString(ogdTable.GetData(n, "otbColDocNo")) == "T8WHT1");
-                    // double-clicked, as the list takes a certificate
-                    ogdTable.Select(nRow, ogdTable.Cols.Fixed);
-                    int nX = ogdTable.Width / 2;
-                    int nY = Enumerable.Range(0, ogdTable.Height).First(nI => ogdTable.HitTest(nX, nI).Row == nRow);
-                    typeof(C1.Win.C1FlexGrid.C1FlexGrid).GetMethod("OnMouseMove", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { new MouseEventArgs(MouseButtons.None, 0, nX, nY, 0) });
-                    typeof(System.Windows.Forms.Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ogdTable, new object[] { EventArgs.Empty });
-                });
-                DataTable oRC = C_GEToPayLines(tDocNo);
-                Assert.Equal(2, oRC.Rows.Count);
-                Assert.Equal("016", oRC.Rows[0]["FTRcvCode"]);
-                Assert.Equal("T8WHT1", oRC.Rows[0]["FTXrcRefNo1"]);
-                Assert.Equal(21m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
-                Assert.Equal(479m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
-            }
-        }
-
-        /// <summary>
         /// JOBS 9 mistake: Payment with nothing gathered says so and opens no payment screen.
         /// </summary>
         [Fact]
         public void Payment_NothingGathered_SaysAmountMustBeOverZero()
         {
-            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
+            using (Forms.wRcvPayment oRcv = C_GEToRcv())
             {
-                oRcv.Show();
                 List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmPayment_Click"));
                 Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgTotalPayAmtZero") }, atMsg);
                 Assert.Empty(Application.OpenForms.OfType<Forms.wPaymentDoc>());

@@ -995,9 +995,9 @@ namespace TeldeVan.Popup.All
         }
 
         /// <summary>
-        /// Adds up the left-to-pay amount of ticked rows and shows it with nVB_DecShow places. For
-        /// example, ticked rows with 600.00 and 250.50 show 850.50. The amounts are read back from
-        /// the formatted grid text.
+        /// Adds up the left-to-pay amount of ticked rows (the amount, on the Paid side, which has no
+        /// left column) and shows it with nVB_DecShow places. For example, ticked rows with 600.00
+        /// and 250.50 show 850.50. The amounts are read back from the formatted grid text.
         /// </summary>
         private void W_PRCxSummaryTotal()
         {
@@ -1011,7 +1011,7 @@ namespace TeldeVan.Popup.All
                     {
                         if (Convert.ToBoolean(ogdDataDoc.GetData(nRow, "ockColSelect")))
                         {
-                            cDecTemp += Convert.ToDecimal(ogdDataDoc.GetData(nRow, "otbColLefAmt").ToString());
+                            cDecTemp += Convert.ToDecimal(ogdDataDoc.GetData(nRow, tW_Para == "1" ? "otbColTotalAmt" : "otbColLefAmt").ToString());
                         }
                     }
 

@@ -144,7 +144,6 @@ namespace TeldeVan.Popup.wPayment
             this.otbAftAmt.Size = new System.Drawing.Size(310, 36);
             this.otbAftAmt.TabIndex = 7;
             this.otbAftAmt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.otbAftAmt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.otbAmt_KeyPress);
             // 
             // olaTitleAftAmt
             // 
@@ -173,6 +172,7 @@ namespace TeldeVan.Popup.wPayment
             this.otbAmt.TabIndex = 5;
             this.otbAmt.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.otbAmt.TextChanged += new System.EventHandler(this.otbAmt_TextChanged);
+            this.otbAmt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.otbAmt_KeyPress);
             // 
             // olaTitleAmt
             // 

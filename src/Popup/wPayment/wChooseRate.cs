@@ -627,8 +627,7 @@ namespace TeldeVan.Popup.wPayment
         {
             try
             {
-                // The box accepts digits, one '.', and control keys such as backspace. This
-                // handler is attached only to otbAftAmt, which is disabled.
+                // The box accepts digits, one '.', and control keys such as backspace.
                 if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && (e.KeyChar != '.'))
                 {
                     e.Handled = true;
