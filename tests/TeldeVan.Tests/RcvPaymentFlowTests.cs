@@ -359,12 +359,13 @@ namespace TeldeVan.Tests
 
         /// <summary>
         /// JOBS 7: the back office's credit note (Paid list) and debit note (Pay list) are listed by
-        /// wChooseDoc with their amounts in their own columns.
+        /// wChooseDoc with their amounts in their own columns; ticked, the footer totals the
+        /// credit note's amount and what is left of the debit note (0.00: paid).
         /// </summary>
         [Fact]
         public void ChooseDoc_CreditAndDebitNote_ListedWithTheirAmounts()
         {
-            foreach (var oCase in new[] { new { tPara = "1", nType = 3, tDoc = "CN0000124000001", cTotal = 20m }, new { tPara = "", nType = 4, tDoc = "DN0000124000001", cTotal = 30m } })
+            foreach (var oCase in new[] { new { tPara = "1", nType = 3, tDoc = "CN0000124000001", cTotal = 20m, tFooter = "20.00" }, new { tPara = "", nType = 4, tDoc = "DN0000124000001", cTotal = 30m, tFooter = "0.00" } })
             {
                 using (Popup.All.wChooseDoc oChoose = new Popup.All.wChooseDoc("RcvPayment", oCase.tPara))
                 {
@@ -377,6 +378,8 @@ namespace TeldeVan.Tests
                         .First(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == oCase.tDoc);
                     Assert.Equal(oCase.cTotal, Convert.ToDecimal(ogdDataDoc.GetData(nRow, "otbColTotalAmt")));
                     Assert.Equal(oCase.nType, Convert.ToInt32(ogdDataDoc.GetData(nRow, "otbColDocType")));
+                    ((CheckBox)oChoose.Controls.Find("ockSelectAll", true).First()).Checked = true;
+                    Assert.Equal(oCase.tFooter, oChoose.Controls.Find("olaTotal", true).First().Text);
                 }
             }
         }

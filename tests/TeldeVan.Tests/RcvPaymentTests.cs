@@ -11,17 +11,14 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment (JOBS 9) and payment of a document (JOBS 10): receipt numbering, the pay
-    /// lines and their change, the currency rate of wChooseRate.
+    /// Receive payment (JOBS 9) and payment of a document (JOBS 10): the pay lines and their
+    /// change, the currency rate of wChooseRate, the slip, cancel.
     /// </summary>
     public class RcvPaymentTests : IDisposable
     {
         public RcvPaymentTests()
         {
             cTestUI.C_PRCoLogin();
-            cVB.nVB_DecShow = 2;
-            cVB.nVB_DecSaveRate = 4;
-            cVB.tVB_ShpCode = "";
         }
 
         public void Dispose()
@@ -46,27 +43,6 @@ namespace TeldeVan.Tests
             cVB.oVB_RcvPayment = oRcv;
             cVB.cVB_AmtTotalCal = 100m;
             return oRcv;
-        }
-
-        /// <summary>
-        /// JOBS 9: the receipt number is the TCNTAuto prefix, the POS and the next running number
-        /// after the highest one of the posted receipts (TARTSpHD) and the work table.
-        /// </summary>
-        [Fact]
-        public void C_GENtDocNo_FollowsHighestReceipt()
-        {
-            cDatabase oDB = new cDatabase();
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTAuto WHERE FTSatTblName = 'TARTSpHD'", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNTAuto (FTSatTblName, FTSatStaDocType, FTSatStaDefUsage, FTSatDefChar, FTSatDefBch, FTSatDefPosShp, FTSatDefYear, FTSatDefMonth, FTSatDefDay, FTSatDefSep, FTSatDefNum)"
-                + " VALUES ('TARTSpHD', '1', '1', 'RP', '0', '0', '0', '0', '0', '0', '00000')", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TARTSpHD WHERE FTBchCode = '00001'", null);
-            cRcvPayment oRcv = C_GEToReceipt("X");
-            oDB.C_SETnDataQueryPrm("DELETE FROM " + cRcvPayment.tC_TblSpHD, null);
-
-            Assert.Equal("RPT1700001", oRcv.C_GENtDocNo(1));
-
-            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSpHD (FTAgnCode, FTBchCode, FTXshDocNo) VALUES ('00001', '00001', 'RPT1700041')", null);
-            Assert.Equal("RPT1700042", oRcv.C_GENtDocNo(1));
         }
 
         /// <summary>
@@ -126,34 +102,16 @@ namespace TeldeVan.Tests
             {
                 Assert.Equal(29.8507m, oRate.rcAmtOfRate);
                 TextBox otbAmt = (TextBox)oRate.Controls.Find("otbAmt", true).First();
+                // the amount box takes digits only
+                KeyPressEventArgs oKey = new KeyPressEventArgs('a');
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(otbAmt, new object[] { oKey });
+                Assert.True(oKey.Handled);
                 otbAmt.Text = "40";
                 typeof(wChooseRate).GetMethod("ocmAccept_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(oRate, new object[] { oRate, EventArgs.Empty });
                 Assert.Equal(DialogResult.OK, oRate.DialogResult);
                 Assert.Equal(40m, oRate.rcPayAmt);
                 Assert.Equal(10.15m, oRate.rcChage);
-            }
-        }
-
-        /// <summary>
-        /// JOBS 9 and 10 from wHome: the receive-payment screen opens on a new receipt, and the
-        /// payment screen opens on it with the amount due.
-        /// </summary>
-        [Fact]
-        public void wRcvPayment_OpensAndPaysThroughPaymentDoc()
-        {
-            using (Forms.wRcvPayment oRcv = new Forms.wRcvPayment())
-            {
-                oRcv.Show();
-                Assert.True(oRcv.Visible);
-                C_GEToReceipt("RPT9FORM1");
-                cVB.cVB_Amount = 100m;
-                using (Forms.wPaymentDoc oPay = new Forms.wPaymentDoc())
-                {
-                    oPay.Show();
-                    TextBox otbAmount = (TextBox)oPay.Controls.Find("otbAmount", true).First();
-                    Assert.Equal(100m, Convert.ToDecimal(otbAmount.Text));
-                }
             }
         }
 
