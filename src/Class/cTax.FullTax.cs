@@ -73,13 +73,14 @@ namespace TeldeVan.Class
 
         /// <summary>
         /// Table of one part of a family: ("TSTaxHD", "DT") gives TSTaxDT&lt;POS&gt;, ("TPSTTaxHD",
-        /// "DT") TPSTTaxDT, ("TPSTTaxHDTmp", "DT") TPSTTaxDTTmp.
+        /// "DT") TPSTTaxDT, ("TPSTTaxHDTmp", "DT") or ("", "DT") TPSTTaxDTTmp.
         /// </summary>
         public static string C_GETtTaxTable(string ptFamily, string ptPart)
         {
             switch (ptFamily)
             {
                 case "TSTaxHD": return "TSTax" + ptPart + cVB.tVB_PosCode;
+                case "":
                 case "TPSTTaxHDTmp": return "TPSTTax" + ptPart + "Tmp";
                 case "TPSTTaxHD": return "TPSTTax" + ptPart;
                 default: throw new ArgumentException("Tax table family " + ptFamily);

@@ -463,6 +463,8 @@ namespace TeldeVan.Forms
         {
             try
             {
+                // The grid is resized inside InitializeComponent, before W_SETxText loads the captions.
+                if (oW_Resource == null) return;
                 W_SETxColGrid(ogdDataPdt);
             }
             catch (Exception oEx)

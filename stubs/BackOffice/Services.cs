@@ -601,20 +601,53 @@ public sealed class Documents
         return o;
     }
 
+    /// <summary>
+    /// Each header of an upload is kept as its own document (replacing an earlier copy), with the
+    /// rows of its number and the rows that name no document; a tax document also marks its receipts.
+    /// </summary>
     int Keep(string ptSet, string ptHD, JsonNode poDoc)
     {
         var oDoc = (JsonObject)J.Rename(poDoc, J.ToRes);
-        var oHD = ((JsonArray)oDoc[ptHD]).FirstOrDefault();
-        if (oHD == null) return 0;
-        string tDoc = oHD.S("rtXshDocNo"), tBch = oHD.S("rtBchCode");
-        oStore.Change(ptSet, o =>
+        int nKept = 0;
+        foreach (var oHD in ((JsonArray)oDoc[ptHD]).Where(x => x != null).ToList())
         {
-            var a = (JsonArray)o;
-            foreach (var x in a.Where(x => HD(x, ptHD) is JsonNode h && J.Eq(h.S("rtXshDocNo"), tDoc) && J.Eq(h.S("rtBchCode"), tBch)).ToList()) a.Remove(x);
-            a.Add(oDoc);
+            string tDoc = oHD.S("rtXshDocNo"), tBch = oHD.S("rtBchCode");
+            var oOne = new JsonObject();
+            foreach (var kv in oDoc)
+                oOne[kv.Key] = kv.Value is JsonArray aRows
+                    ? new JsonArray(aRows.Where(x => kv.Key == ptHD ? x == oHD : x?.S("rtXshDocNo") is not string t || J.Eq(t, tDoc)).Select(x => x?.DeepClone()).ToArray())
+                    : kv.Value?.DeepClone();
+            oStore.Change(ptSet, o =>
+            {
+                var a = (JsonArray)o;
+                foreach (var x in a.Where(x => HD(x, ptHD) is JsonNode h && J.Eq(h.S("rtXshDocNo"), tDoc) && J.Eq(h.S("rtBchCode"), tBch)).ToList()) a.Remove(x);
+                a.Add(oOne);
+                return 0;
+            });
+            if (ptSet == "taxdocs") MarkInvoiced(oOne);
+            nKept++;
+        }
+        return nKept;
+    }
+
+    /// <summary>
+    /// The receipts (references of key ABB) of a tax document that is not cancelled ("5") name it
+    /// as their full tax invoice (rtXshDocVatFull), so a later /SaleDocRefer/Data shows them invoiced.
+    /// </summary>
+    void MarkInvoiced(JsonNode poTax)
+    {
+        var oHD = HD(poTax, "aoTPSTTaxHD");
+        if (J.Eq(oHD.S("rtXshStaDoc"), "5")) return;
+        var atRcp = ((poTax.P("aoTPSTTaxHDDocRef") as JsonArray) ?? new JsonArray())
+            .Where(x => J.Eq(x?.S("rtXshRefKey"), "ABB")).Select(x => x.S("rtXshRefDocNo")).ToList();
+        if (atRcp.Count == 0) return;
+        oStore.Change("sales", o =>
+        {
+            foreach (var x in (JsonArray)o)
+                if (HD(x, "aoTPSTSalHD") is JsonObject h && J.Eq(h.S("rtBchCode"), oHD.S("rtBchCode")) && atRcp.Any(t => J.Eq(t, h.S("rtXshDocNo"))))
+                    h["rtXshDocVatFull"] = oHD.S("rtXshDocNo");
             return 0;
         });
-        return 1;
     }
 
     static JsonNode HD(JsonNode poDoc, string ptHD) => (poDoc.P(ptHD) as JsonArray)?.FirstOrDefault();
