@@ -136,8 +136,8 @@ namespace TeldeVan.Tests
         /// <summary>
         /// JOBS 7: wBwsDoc opened as wFullTax opens it lists today's invoices of the branch; the
         /// saved invoice is found by the search box, and accepting it hands its number back
-        /// (DialogResult OK, rtDocNo) with the document copied to TPSTTaxHDTmp, from where
-        /// wFullTax.ocmSchDoc_Click loads it.
+        /// (DialogResult OK, rtDocNo) with the document copied to the emptied TPSTTaxHDTmp, from
+        /// where wFullTax.ocmSchDoc_Click loads it.
         /// </summary>
         [Fact]
         public void Job7_BrowseSavedFullTax_ListsAndReturnsTheDocument()
@@ -160,7 +160,8 @@ namespace TeldeVan.Tests
                 Assert.Equal(oSaved.tC_TaxDocNo, ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColDocNo"].Index));
                 Assert.Equal(oBws.nW_RowSelect, ogdTable.Rows.Fixed);
 
-                Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty })));
+                // accepted with no message and no error (its copy in TPSTTaxHDTmp replaces the earlier ones)
+                Assert.Empty(cTestLog.C_RUNaErrors(() => Assert.Empty(cTestUI.C_RUNaCloseMsg(() => typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty })))));
                 Assert.Equal(System.Windows.Forms.DialogResult.OK, oBws.DialogResult);
                 Assert.Equal(oSaved.tC_TaxDocNo, oBws.rtDocNo);
             }

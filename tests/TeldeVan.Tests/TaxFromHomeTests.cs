@@ -91,7 +91,7 @@ namespace TeldeVan.Tests
 
         /// <summary>
         /// wBwsDoc of the receipts: accept with no number (the back office's receipts of the branch
-        /// come down into the list), then pick the row of ptDocNo and accept it.
+        /// come down into the list), then pick the row of ptDocNo and accept it (back when it is not listed).
         /// </summary>
         private static bool C_PRCbPickOnline(Form poForm, string ptDocNo)
         {
@@ -105,7 +105,23 @@ namespace TeldeVan.Tests
                 C_CALxMethod(oBws, "ocmAccept_Click");
                 return true;
             }
+            // not listed: back to the caller
+            if (oBws.DialogResult == DialogResult.None) C_CALxMethod(oBws, "ocmBack_Click");
             return true;
+        }
+
+        /// <summary>The texts of the message boxes shown while an action runs (cSP logs each one).</summary>
+        private static List<string> C_RUNaMsg(Action poAction)
+        {
+            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyyMMdd") + ".txt");
+            long nStart = System.IO.File.Exists(tLog) ? new System.IO.FileInfo(tLog).Length : 0;
+            poAction();
+            using (System.IO.FileStream oStream = new System.IO.FileStream(tLog, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+            {
+                oStream.Seek(nStart, System.IO.SeekOrigin.Begin);
+                return new System.IO.StreamReader(oStream).ReadToEnd().Split('\n').Where(tLine => tLine.Contains("SP_SHWoMsg : "))
+                    .Select(tLine => tLine.Substring(tLine.IndexOf("SP_SHWoMsg : ") + 13).TrimEnd('\r')).ToList();
+            }
         }
 
         /// <summary>The screen opened by a button of wHome.</summary>
@@ -122,7 +138,11 @@ namespace TeldeVan.Tests
         /// JOBS 5 and 6 from wHome: each of the two receipts of branch 00002 that have no full tax
         /// invoice (S0000124000002 of 189.00, S0000124000004 of 120.00) is picked from the back
         /// office's list, shows its own VAT (12.36, 7.85) and is approved as a full tax invoice;
-        /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled).
+        /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled);
+        /// the back office lists each invoice once. At branch 00001 its receipt S0000124000003 of
+        /// another day (the question can be read) shows its VAT (35.00) and the buyer's tax number;
+        /// once approved, a new download finds the receipt invoiced, and the tax-address picker
+        /// lists the buyer's address and fills it in. wFullTax opens with no error logged.
         /// </summary>
         [Fact]
         public void FullTax_FromHome_TwoReceiptsApproved_OneCancelledWithReason()
@@ -186,6 +206,69 @@ namespace TeldeVan.Tests
                 }
             }
             Assert.Equal(2, atTaxNo.Distinct().Count());
+
+            // the back office's list of invoices (wFullTax's search button) names each invoice once
+            wFullTax oSearch = C_OPNoFromHome<wFullTax>("Full Tax");
+            List<string> atListed = new List<string>();
+            C_RUNxAnswer(() => C_CALxMethod(oSearch, "ocmSchDoc_Click"), oDlg =>
+            {
+                if (!(oDlg is wBwsDoc oBws)) return false;
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oBws, "ogdDocOnline");
+                C_CALxMethod(oBws, "ocmAccept_Click");
+                for (int nRow = ogdDocOnline.Rows.Fixed; nRow < ogdDocOnline.Rows.Count; nRow++) atListed.Add(Convert.ToString(ogdDocOnline.GetData(nRow, "otbColDocNo")));
+                C_CALxMethod(oBws, "ocmBack_Click");
+                return true;
+            });
+            oSearch.Dispose();
+            Assert.Single(atListed, atTaxNo[0]);
+            Assert.Single(atListed, atTaxNo[1]);
+
+            // branch 00001: its receipt of the back office, invoiced to the buyer it names
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin();
+            wFullTax oTax = null;
+            Assert.Empty(cTestLog.C_RUNaErrors(() => oTax = C_OPNoFromHome<wFullTax>("Full Tax")));
+            try
+            {
+                List<string> atMsg = C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmAddABB_Click"), oDlg => C_PRCbPickOnline(oDlg, "S0000124000003")));
+                Assert.Contains("This receipt is not of today's sale date. Make its full tax invoice anyway?", atMsg);
+                Assert.Equal("35.00", ((Label)C_GEToField(oTax, "olaTotalVat")).Text);
+                Assert.Equal("535.00", ((Label)C_GEToField(oTax, "olaAfDisChg")).Text);
+                Assert.Equal("1100100000001", ((TextBox)C_GEToField(oTax, "otbCstTaxID")).Text);
+                ((TextBox)C_GEToField(oTax, "otbCstTaxName")).Text = "Somchai Jaidee";
+                ((TextBox)C_GEToField(oTax, "otbCstTel")).Text = "021234567";
+                ((TextBox)C_GEToField(oTax, "otbCstAddr")).Text = "12 Sukhumvit Road, Bangkok";
+                C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmApprove_Click"), oDlg => false);
+                Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT H.FCXshVat FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = 'S0000124000003' AND R.FTXshRefKey = 'ABB'", null));
+            }
+            finally
+            {
+                oTax.Dispose();
+            }
+
+            // a new download finds the receipt invoiced: it is not taken again; the buyer's saved
+            // address is listed by the tax-address picker and fills the next document
+            oTax = C_OPNoFromHome<wFullTax>("Full Tax");
+            try
+            {
+                C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmAddABB_Click"), oDlg => C_PRCbPickOnline(oDlg, "S0000124000003"));
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataABB = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToField(oTax, "ogdDataABB");
+                Assert.Equal(ogdDataABB.Rows.Fixed, ogdDataABB.Rows.Count);
+                C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmSchTaxAddr_Click"), oDlg =>
+                {
+                    if (!(oDlg is TeldeVan.Popup.wTaxInvoice.wTaxAddrSearch)) return false;
+                    DataGridView ogdList = (DataGridView)C_GEToField(oDlg, "ogdList");
+                    ogdList.CurrentCell = ogdList.Rows.Cast<DataGridViewRow>().First(oRow => Convert.ToString(oRow.Cells["FTAddTaxNo"].Value) == "1100100000001").Cells[0];
+                    ((Button)C_GEToField(oDlg, "ocmAccept")).PerformClick();
+                    return true;
+                });
+                Assert.Equal("1100100000001", ((TextBox)C_GEToField(oTax, "otbCstTaxID")).Text);
+                Assert.Equal("12 Sukhumvit Road, Bangkok", ((TextBox)C_GEToField(oTax, "otbCstAddr")).Text);
+            }
+            finally
+            {
+                oTax.Dispose();
+            }
         }
     
         /// <summary>
