@@ -11,6 +11,15 @@ CREATE TABLE [dbo].[TCNSLimitHD] (
     CONSTRAINT [PK_TCNSLimitHD] PRIMARY KEY ([FTLhdCode])
 );
 
+-- Names of the limit headers by language (task 108, C_DWNbSysLimit)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNSLimitHD_L')
+CREATE TABLE [dbo].[TCNSLimitHD_L] (
+    [FTLhdCode] varchar(20) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTLhdName] nvarchar(200) NULL,
+    CONSTRAINT [PK_TCNSLimitHD_L] PRIMARY KEY ([FTLhdCode], [FNLngID])
+);
+
 -- Codes (e.g. discounts) summed under a limit header, with their sign
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNSLimitDT')
 CREATE TABLE [dbo].[TCNSLimitDT] (

@@ -465,6 +465,44 @@ IF NOT EXISTS (SELECT name FROM sys.columns WHERE name = 'FTZneCode' AND object_
 ALTER TABLE [dbo].[TCNMCstAddress_L] ADD [FTZneCode] nvarchar(255) NULL;
 
 
+-- Colours and sizes of the fashion items (tasks 46 / 47, C_DWNbPdtColor / C_DWNbPdtSize); columns
+-- follow the staging models Models/DatabaseTmp/cmlTCNMPdtColorTmp(_L), cmlTCNMPdtSizeTmp(_L)
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPdtColor')
+CREATE TABLE [dbo].[TCNMPdtColor] (
+    [FTClrCode] varchar(10) NOT NULL,
+    [FTClrRefValue] varchar(50) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMPdtColor] PRIMARY KEY ([FTClrCode])
+);
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPdtColor_L')
+CREATE TABLE [dbo].[TCNMPdtColor_L] (
+    [FTClrCode] varchar(10) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTClrName] nvarchar(100) NULL,
+    [FTClrRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TCNMPdtColor_L] PRIMARY KEY ([FTClrCode], [FNLngID])
+);
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPdtSize')
+CREATE TABLE [dbo].[TCNMPdtSize] (
+    [FTPszCode] varchar(10) NOT NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] varchar(20) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] varchar(20) NULL,
+    CONSTRAINT [PK_TCNMPdtSize] PRIMARY KEY ([FTPszCode])
+);
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPdtSize_L')
+CREATE TABLE [dbo].[TCNMPdtSize_L] (
+    [FTPszCode] varchar(10) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTPszName] nvarchar(100) NULL,
+    [FTPszRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TCNMPdtSize_L] PRIMARY KEY ([FTPszCode], [FNLngID])
+);
+
 -- POS machines of the branch (cPos at the start, the e-tax data of wFullTax); columns follow the
 -- staging model Models/DatabaseTmp/cmlTCNMPosTmp
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPos')

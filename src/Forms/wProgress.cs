@@ -97,6 +97,8 @@ namespace TeldeVan.Forms
 
                 // the back office says which tasks to run
                 aoW_Sync = aoTable.Count > 0 ? oSync.C_GETaTableSync(aoTable) : new List<cmlTSysSyncData>();
+                // the counters are of this run: a task counts as a success only when it loads
+                cVB.nVB_SyncSuccess = 0;
                 cVB.nVB_SyncMax = aoW_Sync.Count;
                 new cLog().C_WRTxLog("wProgress", "W_PRCxShown : mode " + nW_Mode + ", tasks " + aoW_Sync.Count + ", date " + tW_DateSync, cVB.bVB_AlwPrnLog);
                 if (aoW_Sync.Count == 0)

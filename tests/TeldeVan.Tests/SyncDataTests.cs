@@ -97,7 +97,8 @@ namespace TeldeVan.Tests
             cDatabase oDB = new cDatabase();
             foreach (string tTable in new[] { "TCNMComp", "TCNMComp_L", "TCNMProvince", "TCNMProvince_L", "TCNMDistrict", "TCNMDistrict_L", "TCNMSubDistrict", "TCNMSubDistrict_L",
                 "TCNMUser", "TCNMUser_L", "TCNMUsrLogin", "TCNMUsrActRole", "TCNTUsrFuncRpt", "TCNMRsn", "TCNMRsn_L", "TFNMRcv", "TFNMRcv_L", "TFNMRate", "TFNMRate_L",
-                "TPSMFuncHD", "TPSMFuncDT", "TPSMFuncDT_L", "TCNMCst", "TCNMCst_L", "TCNMCstAddress_L", "TCNMPdtUnit", "TCNMPdtUnit_L", "TCNTUrlObject", "TCNTUrlObjectLogin" })
+                "TPSMFuncHD", "TPSMFuncDT", "TPSMFuncDT_L", "TCNMCst", "TCNMCst_L", "TCNMTaxAddress_L", "TCNMCstAddress_L", "TCNMPdtUnit", "TCNMPdtUnit_L", "TCNTUrlObject", "TCNTUrlObjectLogin",
+                "TCNMVatRate", "TCNMPdtColor", "TCNMPdtColor_L", "TCNMPdtSize", "TCNMPdtSize_L", "TCNMLimitRole", "TCNSLimitHD", "TCNSLimitHD_L", "TCNSLimitDT" })
             {
                 oDB.C_SETxDataQuery("DELETE FROM " + tTable);
             }
@@ -202,12 +203,15 @@ namespace TeldeVan.Tests
 
             List<cmlTSysSyncData> aoRun = C_PRCaDownloadMaster();
 
-            // the tasks of the back office's list, products and prices (the hook's) among them
-            Assert.Equal(new[] { 1, 2, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 35, 37, 38, 72, 73, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            // the tasks of the back office's list, products and prices (the hook's) among them; each
+            // one loaded (the counters are of this run)
+            Assert.Equal(new[] { 1, 2, 4, 8, 9, 10, 11, 12, 16, 17, 22, 25, 29, 31, 35, 37, 38, 46, 47, 72, 73, 107, 108, 109 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            Assert.Equal(aoRun.Count + "/" + aoRun.Count, cVB.nVB_SyncSuccess + "/" + cVB.nVB_SyncMax);
             // each task keeps the date it synced to
             Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (8, 11, 29, 109) AND FDSynLast IS NULL"));
             cDatabase oDB = new cDatabase();
-            foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMCstAddress_L", "TCNMPdtUnit_L", "TCNTUrlObject" })
+            foreach (string tTable in new[] { "TCNMComp", "TCNMProvince", "TCNMDistrict", "TCNMSubDistrict", "TCNMUser", "TCNMUsrLogin", "TCNTUsrFuncRpt", "TCNMRsn", "TFNMRcv", "TFNMRate", "TPSMFuncDT", "TCNMCst", "TCNMCstAddress_L", "TCNMPdtUnit_L", "TCNTUrlObject",
+                "TCNMVatRate", "TCNMPdtColor_L", "TCNMPdtSize_L", "TCNMLimitRole", "TCNSLimitHD_L", "TCNSLimitDT" })
             {
                 Assert.True(oDB.C_GEToDataQuery<int>("SELECT COUNT(*) FROM " + tTable) > 0, tTable);
             }
@@ -228,8 +232,17 @@ namespace TeldeVan.Tests
             // (the licence of the cash function, which no stand-in serves, put in by the test itself)
             new cDatabase().C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode = 'PS031001' INSERT INTO TRGSFuncDTLic (FTLicPdtCode, FTLicStartFinish, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy) VALUES ('PS031001', @ptDates, GETDATE(), 'test', GETDATE(), 'test')",
                 new { ptDates = "PS031001;1;" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ";" + DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
-            Assert.Contains(new cFunctionKeyboard().C_GETaMenuBar("TAX"), oBar => oBar.FTGdtCallByName == "C_KBDxBack" && oBar.FNLngID == 2 && oBar.FTGdtName == "Back");
+            foreach (string tScreen in new[] { "TAX", "RCVPAYMENT", "PAYMENT", "WHTTAX" })
+            {
+                Assert.Contains(new cFunctionKeyboard().C_GETaMenuBar(tScreen), oBar => oBar.FTGdtCallByName == "C_KBDxBack" && oBar.FNLngID == 2 && oBar.FTGdtName == "Back");
+            }
             Assert.Contains(new cFunctionKeyboard().C_GETaFuncList("031"), oFunc => oFunc.FTGdtCallByName == "C_KBDxCash" && oFunc.FTSysCode == "001-001-1-1-1-0-1-0-");
+            // the VAT rate of the products' VAT code; the tax address of a customer in the POS's language (English)
+            Assert.All(new cPdt().C_GETaPdt("P0002", "1"), oPdt => Assert.Equal(7m, oPdt.cPdtVatRate));
+            Assert.Equal(new[] { "Somchai Jaidee" }, new cTax().C_GETaTaxAddress("CST0001", 1).Select(oAddr => oAddr.FTAddName).ToArray());
+            // the limits of the roles of the users; the names of the fashion colours
+            Assert.Equal(new[] { 500m }, cLimit.C_GETcLimitRol("00001", "ADMIN").Select(oLim => oLim.cValueMax).ToArray());
+            Assert.Equal(new[] { "Black" }, C_GETaRows("SELECT FTClrName FROM TCNMPdtColor_L WHERE FTClrCode = 'BLK' AND FNLngID = 2"));
             // the URL objects: the notification broker is this machine's RabbitMQ
             cRabbitMQNoti.cmlRabbitMQConfig oMQ = cRabbitMQNoti.C_GEToNotiRabbitMQConfig();
             Assert.Equal("127.0.0.1|5672|/|guest", oMQ.FTUrlAddress + "|" + oMQ.FTUrlPort + "|" + oMQ.FTUolVhost + "|" + oMQ.FTUolUser);
