@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Resources;
 using TeldeVan.Class;
 using Xunit;
 
@@ -9,32 +8,37 @@ namespace TeldeVan.Tests
 {
     /// <summary>
     /// Limits by role (JOBS 21): bill and item discounts held to the maximum of the cashier's
-    /// roles; disk space of the drives
+    /// roles, as the master download brings them (stubs/BackOffice/data/master/LimitRole.json,
+    /// SysLimit.json); disk space of the drives
     /// </summary>
-    public class LimitTests
+    public class LimitTests : IDisposable
     {
         private const string tC_Doc = "T21DOC01";
 
+        /// <summary>The roles of the user logged in, as the sale screen hands them to cLimit.</summary>
+        private readonly string tC_Roles;
+
         public LimitTests()
         {
-            cTestUI.C_OPNxDB();
-            cVB.oVB_GBResource = new ResourceManager(typeof(Resources_String.Global.resGlobal_EN));
-            cVB.tVB_BchCode = "T21";
-            cVB.tVB_PosCode = "T21";
-            cVB.nVB_DecShow = 2;
-            cVB.tVB_RateSign = "THB";
+            cTestUI.C_PRCoLogin();
             cSale.tC_TblSalDT = null;
             cSale.tC_TblSalDTDis = null;
-            C_SETxLimits();
+            tC_Roles = string.Join(",", new cDatabase().C_GETaDataQueryPrm<string>("SELECT FTRolCode FROM TCNMUsrActRole WHERE FTUsrCode = @ptUsr", new { ptUsr = cVB.tVB_UsrCode }));
+            C_SETxBill();
+        }
+
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
         }
 
         /// <summary>
-        /// Header T21B (amount) sums bill discounts T21D1 and T21D2, at most 100 for role T21R1,
-        /// refused over it. Header T21P (percent) holds item discount T21DP to 10 % of the line.
-        /// The bill T21DOC01 already has 30 of T21D2 on line 1 (250 x 2, discount allowed) and a
-        /// line 2 of 1000 that allows no discount.
+        /// The bill T21DOC01 in the sale's working tables: 30 of bill discount 002 on line 1 (250 x 2,
+        /// discount allowed) and a line 2 of 1000 that allows no discount. Downloaded: header 00001
+        /// sums bill discounts 001 and 002, at most 500 for ADMIN and 100 for CASHIER; header 00002
+        /// holds item discount 003 to 10 % of the line for ADMIN, 20 % for every role.
         /// </summary>
-        private static void C_SETxLimits()
+        private static void C_SETxBill()
         {
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = '" + cSale.tC_TblSalDT + "') CREATE TABLE " + cSale.tC_TblSalDT
@@ -43,33 +47,32 @@ namespace TeldeVan.Tests
                 + " (FTBchCode varchar(20), FTXshDocNo varchar(50), FNXsdSeqNo int, FTDisCode varchar(20), FCXddValue numeric(18,4))", null);
             oDB.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalDT + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tC_Doc });
             oDB.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalDTDis + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tC_Doc });
-            oDB.C_SETnDataQueryPrm("INSERT INTO " + cSale.tC_TblSalDT + " VALUES ('T21', @ptDoc, 1, 250, 2, 500, '1'), ('T21', @ptDoc, 2, 1000, 1, 1000, '2')", new { ptDoc = tC_Doc });
-            oDB.C_SETnDataQueryPrm("INSERT INTO " + cSale.tC_TblSalDTDis + " VALUES ('T21', @ptDoc, 1, 'T21D2', 30)", new { ptDoc = tC_Doc });
-
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNMLimitRole WHERE FTLhdCode LIKE 'T21%'", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNSLimitDT WHERE FTLhdCode LIKE 'T21%'", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNSLimitHD WHERE FTLhdCode LIKE 'T21%'", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNSLimitHD (FTLhdCode, FTLhdCondType, FTLhdStaMinMax, FTLhdStaUse) VALUES ('T21B', '1', '2', '1'), ('T21P', '2', '2', '1')", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNSLimitDT (FTLhdCode, FTLdtRefCode, FNLdtSign, FTLhdStaUse) VALUES ('T21B', 'T21D1', 1, '1'), ('T21B', 'T21D2', 1, '1'), ('T21P', 'T21DP', 1, '1')", null);
-            oDB.C_SETnDataQueryPrm("INSERT INTO TCNMLimitRole (FTRolCode, FTLhdCode, FNLimSeq, FCLimMin, FCLimMax, FTLimStaWarn, FTLimMsgSpc) VALUES"
-                + " ('T21R1', 'T21B', 1, 0, 100, '2', 'Bill discount over limit'), ('T21R1', 'T21P', 1, 0, 10, '2', 'Item discount over limit')", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO " + cSale.tC_TblSalDT + " VALUES (@ptBch, @ptDoc, 1, 250, 2, 500, '1'), (@ptBch, @ptDoc, 2, 1000, 1, 1000, '2')", new { ptBch = cVB.tVB_BchCode, ptDoc = tC_Doc });
+            oDB.C_SETnDataQueryPrm("INSERT INTO " + cSale.tC_TblSalDTDis + " VALUES (@ptBch, @ptDoc, 1, '002', 30)", new { ptBch = cVB.tVB_BchCode, ptDoc = tC_Doc });
         }
 
         /// <summary>
-        /// JOBS 21: a bill discount that takes the bill's T21 discounts over the role's 100 is
-        /// refused with the limit's message; one that stays under passes
+        /// JOBS 21: a bill discount that takes the bill's discounts over the 500 of the user's role
+        /// (ADMIN) is refused with the limit's message; one that stays under passes. The cash in
+        /// the drawer over its limit is warned of and let go on.
         /// </summary>
         [Fact]
         public void LimDisBill_OverRoleMaxRefused_UnderPasses()
         {
+            Assert.Equal("ADMIN", tC_Roles);
             bool bOver = true;
-            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => bOver = cLimit.C_CHKbLimDisBill(tC_Doc, 80, "T21D1", "T21R1"));
+            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => bOver = cLimit.C_CHKbLimDisBill(tC_Doc, 480, "001", tC_Roles));
             Assert.False(bOver);
-            Assert.Equal(new[] { "Bill discount over limit" }, atMsg);
+            Assert.Equal(new[] { "Bill discount over the limit of the role" }, atMsg);
 
             bool bUnder = false;
-            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => bUnder = cLimit.C_CHKbLimDisBill(tC_Doc, 60, "T21D1", "T21R1")));
+            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => bUnder = cLimit.C_CHKbLimDisBill(tC_Doc, 460, "001", tC_Roles)));
             Assert.True(bUnder);
+
+            cLimit.C_GETxLimitConfig(tC_Roles);
+            bool bDrawer = false;
+            Assert.Equal(new[] { "Cash in the drawer over 5,000: please hand it in" }, cTestUI.C_RUNaCloseMsg(() => bDrawer = cLimit.C_CHKbShowLimitMsg(cVB.oVB_CashLimit, 6000, true)));
+            Assert.True(bDrawer);
         }
 
         /// <summary>
@@ -79,24 +82,24 @@ namespace TeldeVan.Tests
         public void LimDisItem_PercentOfLine_RefusedOverPassesUnder()
         {
             bool bOver = true;
-            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => bOver = cLimit.C_CHKbLimDisItem(tC_Doc, 1, 51, "T21DP", "T21R1"));
+            List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => bOver = cLimit.C_CHKbLimDisItem(tC_Doc, 1, 51, "003", tC_Roles));
             Assert.False(bOver);
-            Assert.Equal(new[] { "Item discount over limit" }, atMsg);
-            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => Assert.True(cLimit.C_CHKbLimDisItem(tC_Doc, 1, 50, "T21DP", "T21R1"))));
+            Assert.Equal(new[] { "Item discount over the limit of the role" }, atMsg);
+            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => Assert.True(cLimit.C_CHKbLimDisItem(tC_Doc, 1, 50, "003", tC_Roles))));
         }
 
         /// <summary>
-        /// A role's limit holds only that role; a limit kept with a blank role holds every
-        /// cashier, also one with no role
+        /// A role's limit holds only that role (CASHIER's bill discounts at most 100); a limit kept
+        /// with a blank role holds every cashier, also one with no role (20 % of the line = 100)
         /// </summary>
         [Fact]
-        public void LimDisBill_OtherRoleFree_BlankRoleLimitHoldsEveryone()
+        public void LimDisBill_OtherRoleOwnMax_BlankRoleLimitHoldsEveryone()
         {
-            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => Assert.True(cLimit.C_CHKbLimDisBill(tC_Doc, 500, "T21D1", "T21R2"))));
+            Assert.Equal(new[] { "Bill discount over the limit of the role" }, cTestUI.C_RUNaCloseMsg(() => Assert.False(cLimit.C_CHKbLimDisBill(tC_Doc, 80, "001", "CASHIER"))));
 
-            new cDatabase().C_SETnDataQueryPrm("INSERT INTO TCNMLimitRole (FTRolCode, FTLhdCode, FNLimSeq, FCLimMin, FCLimMax, FTLimStaWarn, FTLimMsgSpc) VALUES ('', 'T21B', 2, 0, 200, '2', 'Everyone over limit')", null);
-            Assert.Equal(new[] { "Everyone over limit" }, cTestUI.C_RUNaCloseMsg(() => Assert.False(cLimit.C_CHKbLimDisBill(tC_Doc, 500, "T21D1", "T21R2"))));
-            Assert.Equal(new[] { "Everyone over limit" }, cTestUI.C_RUNaCloseMsg(() => Assert.False(cLimit.C_CHKbLimDisBill(tC_Doc, 500, "T21D1", ""))));
+            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => Assert.True(cLimit.C_CHKbLimDisItem(tC_Doc, 1, 60, "003", "CASHIER"))));
+            Assert.Equal(new[] { "Item discount over the limit of every role" }, cTestUI.C_RUNaCloseMsg(() => Assert.False(cLimit.C_CHKbLimDisItem(tC_Doc, 1, 101, "003", "CASHIER"))));
+            Assert.Equal(new[] { "Item discount over the limit of every role" }, cTestUI.C_RUNaCloseMsg(() => Assert.False(cLimit.C_CHKbLimDisItem(tC_Doc, 1, 101, "003", ""))));
         }
 
         /// <summary>
