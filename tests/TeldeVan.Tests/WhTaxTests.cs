@@ -102,6 +102,33 @@ namespace TeldeVan.Tests
             }
         }
 
+        /// <summary>
+        /// From wHome, a certificate made from products scanned by code (P0002 189.00 and P0003
+        /// 45.00, VAT 7 % included, the rate of their VAT code as downloaded): 3 % withheld of the
+        /// price without VAT (234.00 => 218.69 => 6.56); the side menu's back button leads home.
+        /// </summary>
+        [Fact]
+        public void FromHome_ProductsWithheldWithoutVat_MenuBackLeadsHome()
+        {
+            Button ocmWhTax = Application.OpenForms.OfType<wHome>().Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oCmd => oCmd.Text == "Withholding Tax");
+            ocmWhTax.PerformClick();
+            wWhTax oForm = Application.OpenForms.OfType<wWhTax>().Single();
+            ((ComboBox)C_GEToField(oForm, "ocbSchPdtBy")).SelectedIndex = 0;
+            foreach (string tPdt in new[] { "P0002", "P0003" })
+            {
+                ((TextBox)C_GEToField(oForm, "otbPdtScan")).Text = tPdt;
+                oForm.W_PRCxScan();
+            }
+            Assert.Equal("218.69", ((TextBox)C_GEToField(oForm, "otbTotalVatable")).Text);
+            Assert.Equal("6.56", ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text);
+
+            Button ocmBack = ((TableLayoutPanel)C_GEToField(oForm, "opnMenuT")).Controls.OfType<Button>().Single(oCmd => Equals(oCmd.Tag, "C_KBDxBack"));
+            Assert.Equal("Back", ocmBack.Text.Trim());
+            ocmBack.PerformClick();
+            Assert.True(oForm.IsDisposed);
+            Assert.True(Application.OpenForms.OfType<wHome>().Single().Visible);
+        }
+
         /// <summary>A line removed from the grid leaves no WHT: totals go back to zero.</summary>
         [Fact]
         public void W_DATxDeletePdt_TotalsAgain()
