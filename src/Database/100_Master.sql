@@ -503,6 +503,17 @@ CREATE TABLE [dbo].[TCNMPdtSize_L] (
     CONSTRAINT [PK_TCNMPdtSize_L] PRIMARY KEY ([FTPszCode], [FNLngID])
 );
 
+-- Names of the sale persons (task 15, C_DWNbSalePerson; the e-tax data of a full tax invoice,
+-- wFullTax.W_PRCbSendData2ETax); columns follow Models/DatabaseTmp/cmlTCNMSpnTmp_L
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMSpn_L')
+CREATE TABLE [dbo].[TCNMSpn_L] (
+    [FTSpnCode] varchar(20) NOT NULL,
+    [FNLngID] int NOT NULL,
+    [FTSpnName] nvarchar(200) NULL,
+    [FTSpnRmk] nvarchar(200) NULL,
+    CONSTRAINT [PK_TCNMSpn_L] PRIMARY KEY ([FTSpnCode], [FNLngID])
+);
+
 -- POS machines of the branch (cPos at the start, the e-tax data of wFullTax); columns follow the
 -- staging model Models/DatabaseTmp/cmlTCNMPosTmp
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMPos')
