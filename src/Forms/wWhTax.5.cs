@@ -420,11 +420,13 @@ namespace TeldeVan.Forms
                 oSql.AppendLine("FROM TCNMTaxAddress_L AD  WITH(NOLOCK) ");
                 // Both joins must match: the address has to belong to the header's customer and
                 // carry the tax number stored in FTXshAddrTax. One address can come back as
-                // several rows, for example one per FNLngID, and the caller uses only the first.
+                // several rows, one per FNLngID; the caller uses only the first, so the row in the
+                // POS's language comes first.
                 oSql.AppendLine("INNER JOIN  TPSTWhTaxHD HD  WITH(NOLOCK) ON AD.FTCstCode = HD.FTCstCode ");
                 oSql.AppendLine("INNER JOIN  TPSTWhTaxHDCst HDCst  WITH(NOLOCK) ON HD.FTBchCode = HDCst.FTBchCode AND HD.FTXshDocNo = HDCst.FTXshDocNo ");
                 oSql.AppendLine("	  AND AD.FTAddTaxNo = HDCst.FTXshAddrTax ");
                 oSql.AppendLine(" WHERE HD.FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
+                oSql.AppendLine(" ORDER BY CASE WHEN AD.FNLngID = " + cVB.nVB_Language + " THEN 0 ELSE 1 END ");
 
                 oList = odb.C_GETaDataQuery<cmlTCNMTaxAddress>(oSql.ToString(), 60);
                 // An empty or null result from the master query triggers the per-document

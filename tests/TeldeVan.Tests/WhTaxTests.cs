@@ -148,14 +148,17 @@ namespace TeldeVan.Tests
         {
             return new cmlTPSTWhTax
             {
-                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FDXshDocDate = DateTime.Now, FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshDocPrint = 0, FCXshTotal = 107, FCXshVat = 7, FCXshVatable = 100, FCXshWpTax = 3, FCXshGrand = 107 } },
-                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTXshCstName = "Customer", FTXshAddrTax = "1234567890123" } },
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTCstCode = "CST0001", FDXshDocDate = DateTime.Now, FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshDocPrint = 0, FCXshTotal = 107, FCXshVat = 7, FCXshVatable = 100, FCXshWpTax = 3, FCXshGrand = 107 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTXshCstName = "Customer", FTXshAddrTax = "1100100000001" } },
                 aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FNXsdSeqNo = 1, FTPdtCode = "WHT01", FCXsdNet = 107, FCXsdWhtRate = 3, FCXsdWhtAmt = 3, FTXsdWhType = "2" } },
                 aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef> { new cmlTPSTWhTaxHDDocRef { FTBchCode = tC_Bch, FTXshDocNo = ptDocNo, FTXshRefDocNo = "T08SQ0001", FTXshRefType = "1", FTXshRefKey = "QUOTATION", FDXshRefDocDate = DateTime.Now } }
             };
         }
 
-        /// <summary>Save: the number is the next of the branch and header, lines, customer and reference are written.</summary>
+        /// <summary>
+        /// Save: the number is the next of the branch and header, lines, customer and reference
+        /// are written; reopened, the customer's tax address is the one of the POS's language.
+        /// </summary>
         [Fact]
         public void C_DATbInsertWht_SavesNumberedDocument()
         {
@@ -173,6 +176,15 @@ namespace TeldeVan.Tests
             Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TPSTWhTaxHDDocRef WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
             // the next number follows the saved one
             Assert.NotEqual(tDocNo, oWhTax.C_GENtWhTaxDocNo());
+
+            // reopened, a certificate of customer CST0001 (a number of this branch only) shows its
+            // downloaded tax address in the POS's language (English)
+            Assert.True(oWhTax.C_DATbInsertWht(C_GEToDoc("T08WHTADR")));
+            using (wWhTax oForm = new wWhTax())
+            {
+                List<cmlTCNMTaxAddress> aoAddr = (List<cmlTCNMTaxAddress>)typeof(wWhTax).GetMethod("W_GETaTaxAddress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oForm, new object[] { "T08WHTADR" });
+                Assert.Equal("Somchai Jaidee", aoAddr[0].FTAddName);
+            }
 
             // printing raises the print count
             oWhTax.tC_DocNo = tDocNo;
