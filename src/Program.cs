@@ -57,8 +57,6 @@ namespace TeldeVan
                 new cSetting().C_GETxCfgSetting();
                 new cPos();
                 new cCompany().C_GETxCompany();
-                // the e-tax gateway knows the merchant by the company's code
-                cVB.tVB_ETaxCmpCode = cVB.tVB_CmpCode;
                 new cConfig().C_GETxConfig();
                 cSlipMsg.C_GETxSlipMsg();
                 C_PRCxCreateTblSalPos();

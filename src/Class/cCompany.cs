@@ -23,6 +23,8 @@ namespace TeldeVan.Class
                 foreach (IDictionary<string, object> oComp in new cDatabase().C_GETaDataQueryPrm<object>(oSql.ToString(), null))
                 {
                     cVB.tVB_CmpCode = Convert.ToString(oComp["FTCmpCode"]);
+                    // the e-tax gateway knows the merchant by the company's code
+                    cVB.tVB_ETaxCmpCode = cVB.tVB_CmpCode;
                     cVB.tVB_VATInOrEx = Convert.ToString(oComp["FTCmpRetInOrEx"]);
                     cVB.tVB_VatCode = Convert.ToString(oComp["FTVatCode"]);
                     cVB.tVB_RateCode = Convert.ToString(oComp["FTRteCode"]);

@@ -149,7 +149,6 @@ namespace TeldeVan.Class
                     new cSetting().C_GETxCfgSetting();
                     new cPos();
                     new cCompany().C_GETxCompany();
-                    cVB.tVB_ETaxCmpCode = cVB.tVB_CmpCode;
                     new cConfig().C_GETxConfig();
                     cSlipMsg.C_GETxSlipMsg();
                     //Download_Second_State -> Update Image + Media

@@ -50,7 +50,9 @@ namespace TeldeVan.Forms
         {
             try
             {
-                // The column layout is reapplied on every resize.
+                // The column layout is reapplied on every resize; the grid is resized inside
+                // InitializeComponent, before W_SETxText loads the captions.
+                if (oW_Resource == null) return;
                 W_SETxColGrid(ogdDataPdt);
             }
             catch (Exception oEx)

@@ -29,7 +29,6 @@ namespace TeldeVan.Tests
         public TopUpTests()
         {
             cTestUI.C_PRCoLogin();
-            C_DWNxPosSet();
             cVB.nVB_DecShow = 2;
             cVB.tVB_ShpCode = "";
             cVB.nVB_PrnSlipCopy = 0;
@@ -39,19 +38,6 @@ namespace TeldeVan.Tests
         public void Dispose()
         {
             cTestUI.C_DELxLogin();
-        }
-
-        /// <summary>
-        /// The first download of a fresh database brings the task list that has the POS set (task
-        /// 27) at its end; "Download master" once more brings the POS, as a user would do (nothing
-        /// to do once the schema's task list holds task 27).
-        /// </summary>
-        internal static void C_DWNxPosSet()
-        {
-            if (new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TSysSyncData WHERE FNSynSeqNo = 27 AND FDSynLast IS NULL", null) > 0)
-            {
-                using (wProgress oProgress = new wProgress(1, true)) oProgress.ShowDialog();
-            }
         }
 
         /// <summary>Balance of the card in the wallet (/Card/CardInfo).</summary>
