@@ -426,9 +426,9 @@ namespace TeldeVan.Forms
                 oSql.AppendLine("INNER JOIN  TPSTWhTaxHDCst HDCst  WITH(NOLOCK) ON HD.FTBchCode = HDCst.FTBchCode AND HD.FTXshDocNo = HDCst.FTXshDocNo ");
                 oSql.AppendLine("	  AND AD.FTAddTaxNo = HDCst.FTXshAddrTax ");
                 oSql.AppendLine(" WHERE HD.FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
-                oSql.AppendLine(" ORDER BY CASE WHEN AD.FNLngID = " + cVB.nVB_Language + " THEN 0 ELSE 1 END ");
+                oSql.AppendLine(" ORDER BY CASE WHEN AD.FNLngID = @pnLng THEN 0 ELSE 1 END ");
 
-                oList = odb.C_GETaDataQuery<cmlTCNMTaxAddress>(oSql.ToString(), 60);
+                oList = odb.C_GETaDataQueryPrm<cmlTCNMTaxAddress>(oSql.ToString(), new { pnLng = cVB.nVB_Language }, 60);
                 // An empty or null result from the master query triggers the per-document
                 // fallback.
                 if (oList == null || oList.Count == 0)
