@@ -164,10 +164,15 @@ namespace TeldeVan.Tests
         public void TwoReceipts_CertificateThenCash_NewDocumentStartsEmpty()
         {
             cDatabase oDB = new cDatabase();
-            // A certificate of the branch for the customer (as wWhTax writes it), numbered for this run.
+            // A certificate of the branch for the customer, saved as wWhTax saves it, numbered for this run.
             string tWht = "T8W" + DateTime.Now.ToString("HHmmssfff");
-            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTXshRefInt, FTXshStaDoc, FCXshWpTax, FTCstCode) VALUES ('00001', @ptDoc, GETDATE(), 'SQ8', '1', 21, 'CST0001')", new { ptDoc = tWht });
-            oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FCXsdWhtAmt) VALUES ('00001', @ptDoc, 1, 21)", new { ptDoc = tWht });
+            Assert.True(new cWhTax().C_DATbInsertWht(new Models.Database.cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<Models.Database.cmlTPSTWhTaxHD> { new Models.Database.cmlTPSTWhTaxHD { FTBchCode = "00001", FTXshDocNo = tWht, FDXshDocDate = DateTime.Now, FTXshRefInt = "SQ8", FTXshStaDoc = "1", FCXshWpTax = 21, FTCstCode = "CST0001" } },
+                aoTPSTWhTaxHDCst = new List<Models.Database.cmlTPSTWhTaxHDCst>(),
+                aoTPSTWhTaxDT = new List<Models.Database.cmlTPSTWhTaxDT> { new Models.Database.cmlTPSTWhTaxDT { FTBchCode = "00001", FTXshDocNo = tWht, FNXsdSeqNo = 1, FCXsdWhtAmt = 21 } },
+                aoTPSTWhTaxHDDocRef = new List<Models.Database.cmlTPSTWhTaxHDDocRef>()
+            }));
             using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
             {
                 string tDocNo1 = C_PRCxPay<Popup.All.wShowTable>(oRcv, oPay =>
