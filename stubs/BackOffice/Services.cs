@@ -106,8 +106,8 @@ public sealed class Master
         if (aArrays.Count == 0) return oSet.DeepClone();
         var aPrimary = (JsonArray)aArrays[0].Value;
         string tKey = (aPrimary.FirstOrDefault() as JsonObject)?.FirstOrDefault().Key;
-        // the branches, and the company (its rtBchcode is its head office), belong to every branch
-        bool bBranchTable = J.Eq(tKey, "rtBchCode") || J.Eq(tKey, "rtCmpCode");
+        // the branches, and the company and the agency (their branch is their head office), belong to every branch
+        bool bBranchTable = J.Eq(tKey, "rtBchCode") || J.Eq(tKey, "rtCmpCode") || J.Eq(tKey, "rtAgnCode");
         var aKept = aPrimary.Where(x => Keep(x, bBranchTable)).ToList();
         pnCount = aKept.Count;
         if (nRow > 0) aKept = aKept.Skip(nStart).Take(nRow).ToList();

@@ -30,6 +30,7 @@ namespace TeldeVan.Tests
         public void Dispose()
         {
             cTestUI.C_DELxLogin();
+            PrinoniaETax.cETax.GatewayConnected = false;
             // a receipt picked from the back office leaves cTax on its copies (TPSTSal*Tmp): the posted tables again for the other tests
             foreach (FieldInfo oField in typeof(cTax).GetFields(BindingFlags.Static | BindingFlags.Public).Where(oField => oField.Name.StartsWith("tC_Src_TblSal")))
             {
@@ -139,7 +140,9 @@ namespace TeldeVan.Tests
         /// invoice (S0000124000002 of 189.00, S0000124000004 of 120.00) is picked from the back
         /// office's list, shows its own VAT (12.36, 7.85) and is approved as a full tax invoice;
         /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled);
-        /// the back office lists each invoice once. At branch 00001 its receipt S0000124000003 of
+        /// each approval sends the invoice to the e-tax gateway
+        /// with the company as merchant and the agency as seller (sent when connected, "not sent" shown
+        /// when not); the back office lists each invoice once. At branch 00001 its receipt S0000124000003 of
         /// another day (the question can be read) shows its VAT (35.00) and the buyer's tax number;
         /// once approved, a new download finds the receipt invoiced, and the tax-address picker
         /// lists the buyer's address and fills it in. wFullTax opens with no error logged.
@@ -168,11 +171,18 @@ namespace TeldeVan.Tests
                     ((TextBox)C_GEToField(oForm, "otbCstTaxID")).Text = "0105551234567";
                     ((TextBox)C_GEToField(oForm, "otbCstTel")).Text = "021234567";
                     ((TextBox)C_GEToField(oForm, "otbCstAddr")).Text = "1 Main Road, Bangkok";
-                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+                    // the approval sends the invoice to the e-tax gateway: connected (the stand-in's own setting) for the first, not for the second
+                    PrinoniaETax.cETax.GatewayConnected = atTaxNo.Count == 0;
+                    List<string> atMsg = C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false));
                     string tTaxNo = oDB.C_GEToDataQueryPrm<string>("SELECT FTXshDocNo FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo = @ptDoc AND FTXshRefKey = 'ABB'", new { ptDoc = oRcp.tDocNo });
                     Assert.False(string.IsNullOrEmpty(tTaxNo));
                     Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
                     Assert.Equal(decimal.Parse(oRcp.tVat), oDB.C_GEToDataQueryPrm<decimal>("SELECT FCXshVat FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
+                    // the stand-in received it with the merchant (the company) and the seller (the agency of the download); sent, or "not sent" shown
+                    Assert.Equal(tTaxNo, PrinoniaETax.cETax.LastRequest.poDocHD.DOCUMENT_ID);
+                    Assert.Equal("00001", ((PrinoniaETax.cETax)C_GEToField(oForm, "oW_ETax")).tC_MerchantID);
+                    Assert.Equal("TeldeVan Retail", PrinoniaETax.cETax.LastRequest.poDocHD.SELLER_NAME);
+                    Assert.Contains(((ResourceManager)C_GEToField(oForm, "oW_Resource")).GetString(atTaxNo.Count == 0 ? "tSndETaxSuccess" : "tSndETaxUnSuccess"), atMsg);
                     atTaxNo.Add(tTaxNo);
 
                     if (atTaxNo.Count == 1)
