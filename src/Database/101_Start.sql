@@ -21,3 +21,6 @@ INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq],
 SELECT 'nVB_PrnTaxCopy', 'PS', 'Print', '1', '1', '1', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'nVB_PrnTaxCopy');
 INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq], [FTSysStaDataType], [FTSysStaDefValue], [FTSysStaUsrValue], [FDCreateOn], [FTCreateBy])
 SELECT 'tVB_CshOrCrd', 'PS', 'Print', '1', '0', '1', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'tVB_CshOrCrd');
+-- Withholding-tax rate (%) each new line of a certificate starts with (wWhTax)
+INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq], [FTSysStaDataType], [FTSysStaDefValue], [FTSysStaUsrValue], [FDCreateOn], [FTCreateBy])
+SELECT 'cVB_WhTaxValue', 'PS', 'WhTax', '1', '1', '3', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'cVB_WhTaxValue');

@@ -294,7 +294,6 @@ namespace TeldeVan.Tests
             cTestUI.C_PRCoLogin("00003");
             cVB.tVB_CstCode = "";
             cVB.nVB_DecSave = 4;
-            cVB.cVB_WhTaxValue = 3;
             cDatabase oDB = new cDatabase();
             // setup: the products of the quotations as the master download brings them (may be withheld)
             foreach (string tPdt in new[] { "P0001", "P0002", "P0003" })

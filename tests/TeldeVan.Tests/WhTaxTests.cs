@@ -23,7 +23,6 @@ namespace TeldeVan.Tests
             cTestUI.C_PRCoLogin(tC_Bch);
             cVB.nVB_DecShow = 2;
             cVB.nVB_DecSave = 4;
-            cVB.cVB_WhTaxValue = 3;
             cVB.tVB_API2ARDoc = "";
         }
 
