@@ -23,6 +23,7 @@ namespace TeldeVan.Tests
         public CouponTests()
         {
             cTestUI.C_PRCoLogin();
+            TopUpTests.C_DWNxPosOfBranch();
             // The licence of the coupon pay function (no stand-in serves it): put in by the test itself.
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("DELETE FROM TRGSFuncDTLic WHERE FTLicPdtCode = 'PS031004'", null);

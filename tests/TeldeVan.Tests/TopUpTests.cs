@@ -29,6 +29,7 @@ namespace TeldeVan.Tests
         public TopUpTests()
         {
             cTestUI.C_PRCoLogin();
+            C_DWNxPosOfBranch();
             cVB.nVB_DecShow = 2;
             cVB.tVB_ShpCode = "";
             cVB.nVB_PrnSlipCopy = 0;
@@ -38,6 +39,18 @@ namespace TeldeVan.Tests
         public void Dispose()
         {
             cTestUI.C_DELxLogin();
+        }
+
+        /// <summary>
+        /// The POS set of the login's branch (task 27): the tests move POS T17 between branches, which
+        /// a POS doesn't do; moved, it downloads master again ("Download master"), as after an activation.
+        /// </summary>
+        internal static void C_DWNxPosOfBranch()
+        {
+            if (new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNMPos WHERE FTBchCode = @ptBch AND FTPosCode = @ptPos", new { ptBch = cVB.tVB_BchCode, ptPos = cVB.tVB_PosCode }) == 0)
+            {
+                using (wProgress oProgress = new wProgress(1, true)) oProgress.ShowDialog();
+            }
         }
 
         /// <summary>Balance of the card in the wallet (/Card/CardInfo).</summary>
