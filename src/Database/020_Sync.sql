@@ -109,6 +109,8 @@ INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTS
 SELECT 27, 'MASTER', 'TCNMPos', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Pos?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}&ptPosCode={ptPosCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 27);
 INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
 SELECT 113, 'MASTER', 'TCNMAgency', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Agency?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 113);
+INSERT INTO [dbo].[TSysSyncData] ([FNSynSeqNo], [FTSynGroup], [FTSynTable], [FTSynTable_L], [FTSynType], [FDSynLast], [FNSynSchedule], [FTSynStaUse], [FTSynUriDwn], [FTSynUriUld])
+SELECT 103, 'MASTER', 'TFNTCouponHD', 'API2PSMaster', '1', NULL, 0, '1', '/Master/Download/Coupon?pdDate={pdDate}&ptBchCode={ptBchCode}&ptAgnCode={ptAgnCode}', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData] WHERE FNSynSeqNo = 103);
 
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 1, 1, 'Company', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 1 AND FNLngID = 1);
@@ -246,6 +248,10 @@ INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSyn
 SELECT 113, 1, 'Agency', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 113 AND FNLngID = 1);
 INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
 SELECT 113, 2, 'Agency', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 113 AND FNLngID = 2);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 103, 1, 'Coupon', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 103 AND FNLngID = 1);
+INSERT INTO [dbo].[TSysSyncData_L] ([FNSynSeqNo], [FNLngID], [FTSynName], [FTSynRmk])
+SELECT 103, 2, 'Coupon', '' WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncData_L] WHERE FNSynSeqNo = 103 AND FNLngID = 2);
 
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 1 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 1);
@@ -315,6 +321,8 @@ INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 27 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 27);
 INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
 SELECT 'PS', 113 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 113);
+INSERT INTO [dbo].[TSysSyncModule] ([FTAppCode], [FNSynSeqNo])
+SELECT 'PS', 103 WHERE NOT EXISTS (SELECT FNSynSeqNo FROM [dbo].[TSysSyncModule] WHERE FTAppCode = 'PS' AND FNSynSeqNo = 103);
 
 -- Notices of download / upload results (cMsgRemind): FNMsgType 1 = success, 6 = failure
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNTMsgRemind')
