@@ -51,8 +51,11 @@ namespace TeldeVan
             C_GETxConfig();
             try
             {
-                cVB.oVB_ConnDB = new SqlConnection(cVB.tVB_ConStr);
-                cVB.oVB_ConnDB.Open();
+                // opened before it is shared: the threads of the program (subscription, uploads) take
+                // cVB.oVB_ConnDB as it is, and one still connecting can't be opened again
+                SqlConnection oConn = new SqlConnection(cVB.tVB_ConStr);
+                oConn.Open();
+                cVB.oVB_ConnDB = oConn;
                 // stored settings, POS, company, config and slip messages, as after a master download
                 new cSetting().C_GETxCfgSetting();
                 new cPos();
