@@ -1,6 +1,7 @@
 -- Coupon pay type (JOBS 10: cCoupon, wRcvCoupon): the coupons of the POS (TPSTCouponHDTmp), their
 -- types, the price groups and products they are limited to, and the uses booked on sales. Only
--- the columns cCoupon reads. The barcodes of a coupon (TFNTCouponDT): 080_TopUp.sql.
+-- the columns cCoupon reads. The barcodes of a coupon (TFNTCouponDT) and its names (TFNTCouponHD_L):
+-- 080_TopUp.sql.
 -- The coupon download (task 103, cSyncData.C_DWNbCoupon) fills TFNTCouponHD / _L, HDBch, HDCstPri,
 -- HDPdt, TFNTCouponDT, TFNMCouponType / _L from staging tables cloned from these (SELECT *): each
 -- carries the columns of its staging model (cml*Tmp), those cCoupon reads besides (nullable).
@@ -39,18 +40,6 @@ CREATE TABLE [dbo].[TFNTCouponHD] (
     [FDCreateOn] datetime NULL,
     [FTCreateBy] varchar(20) NULL,
     CONSTRAINT [PK_TFNTCouponHD] PRIMARY KEY ([FTBchCode], [FTCphDocNo])
-);
-
-IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TFNTCouponHD_L')
-CREATE TABLE [dbo].[TFNTCouponHD_L] (
-    [FTBchCode] varchar(5) NOT NULL,
-    [FTCphDocNo] varchar(20) NOT NULL,
-    [FNLngID] int NOT NULL,
-    [FTSolvenixName] nvarchar(200) NULL,
-    [FTSolvenixCond] nvarchar(200) NULL,
-    [FTSolvenixMsg1] nvarchar(200) NULL,
-    [FTSolvenixMsg2] nvarchar(200) NULL,
-    CONSTRAINT [PK_TFNTCouponHD_L] PRIMARY KEY ([FTBchCode], [FTCphDocNo], [FNLngID])
 );
 
 -- Agencies / branches / merchants / shops a coupon is for
