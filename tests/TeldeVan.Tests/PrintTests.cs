@@ -37,7 +37,7 @@ namespace TeldeVan.Tests
         /// job of a local user to PDF/ in the home of /etc/passwd, of any other to
         /// /var/spool/cups-pdf/ANONYMOUS. The printer may be slow, so it waits up to a minute.
         /// </summary>
-        private static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
+        internal static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
         {
             string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
             string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TeldeVan.Class;
@@ -79,25 +76,6 @@ namespace TeldeVan.Tests
             Assert.Null(new cCard().C_GETxCardInfo("NO-SUCH-CARD").rtCrdCode);
         }
 
-        /// <summary>Text of the first PDF printed since pdStart that holds ptText (the printer is cups-pdf; README).</summary>
-        private static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
-        {
-            string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
-            string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
-            for (int nTry = 0; nTry < 120; nTry++)
-            {
-                foreach (string tFile in atDir.Where(Directory.Exists).SelectMany(tDir => Directory.GetFiles(tDir, "*.pdf")).Where(tFile => File.GetLastWriteTimeUtc(tFile) >= pdStart))
-                {
-                    Process oPdf = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string tText = oPdf.StandardOutput.ReadToEnd();
-                    oPdf.WaitForExit();
-                    if (tText.Contains(ptText)) return tText;
-                }
-                Thread.Sleep(500);
-            }
-            return null;
-        }
-
         /// <summary>
         /// JOBS 11 from wHome's "Top Up": an unknown card gives the scanning message; two top-ups
         /// numbered one after the other from the top-up format of the schema, each moved to
@@ -139,7 +117,7 @@ namespace TeldeVan.Tests
                     Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXsdStaPrc FROM TFNTCrdTopUpDT WHERE FTBchCode = '00001' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
 
                     // The slip on paper: its number, the card and the POS registration (task 27).
-                    string tSlip = C_GETtPrintedPdf(dStart, tDocNo);
+                    string tSlip = PrintTests.C_GETtPrintedPdf(dStart, tDocNo);
                     Assert.NotNull(tSlip);
                     Assert.Contains(tC_Card, tSlip);
                     Assert.Contains("ID: E0001T17REG", tSlip);
