@@ -219,7 +219,7 @@ namespace TeldeVan.Class
         /// <summary>
         /// Currencies in use with the amount due in each (the list wChooseRate shows): FTRteCode,
         /// FTRteType, FTRteName, FCRteRate, FCRteFraction, FTImgObj, cAmt (amount due in local
-        /// currency), cMaxChg (largest change), cRteMed.
+        /// currency), cMaxChg (largest change, in the currency), cRteMed.
         /// </summary>
         public static DataTable C_GEToListRate(decimal pcAmt)
         {
@@ -240,8 +240,8 @@ namespace TeldeVan.Class
                 foreach (DataRow oRow in oTbl.Rows)
                 {
                     oRow["cAmt"] = pcAmt;
-                    // The change given back may be at most the amount due.
-                    oRow["cMaxChg"] = pcAmt;
+                    // The change given back may be at most the amount due, in the currency (as the tile converts it).
+                    oRow["cMaxChg"] = Math.Round(pcAmt / Math.Round(oRow.Field<decimal>("FCRteRate"), cVB.nVB_DecSaveRate), cVB.nVB_DecSaveRate);
                     oRow["cRteMed"] = 0m;
                 }
                 return oTbl;

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Popup.wPayment;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Issue 30, item 1: the change of a foreign currency is at most the amount due in that currency.
+    /// </summary>
+    public class ForeignChangeTests : IDisposable
+    {
+        readonly RcvPaymentFlowTests oC_Flow = new RcvPaymentFlowTests();
+
+        public void Dispose()
+        {
+            oC_Flow.Dispose();
+        }
+
+        /// <summary>A private static helper of RcvPaymentFlowTests (gathering, paying).</summary>
+        private static object C_RUNoFlow(string ptName, Type poGeneric, params object[] paoArg)
+        {
+            MethodInfo oMethod = typeof(RcvPaymentFlowTests).GetMethod(ptName, BindingFlags.NonPublic | BindingFlags.Static);
+            return (poGeneric == null ? oMethod : oMethod.MakeGenericMethod(poGeneric)).Invoke(null, paoArg);
+        }
+
+        /// <summary>
+        /// The sale's 500.00 are 14.9254 US dollars at 33.50: 30 dollars (505.00 change, 15.07
+        /// dollars) are refused with tMsgChgOver and the popup stays; 20 dollars are taken with
+        /// 170.00 change in baht.
+        /// </summary>
+        [Fact]
+        public void PayCurrency_ChangeOverAmountDue_Refused()
+        {
+            using (Forms.wRcvPayment oRcv = (Forms.wRcvPayment)C_RUNoFlow("C_GEToGathered", null, true))
+            {
+                List<string> atMsg = null;
+                Action<Forms.wPaymentDoc> oPay = oPayDoc => RcvPaymentFlowTests.C_GEToPayButton(oPayDoc, "C_KBDxCurrency").PerformClick();
+                Action<wChooseRate> oAnswer = oRate =>
+                {
+                    System.Windows.Forms.Control oTile = null;
+                    // the tile of USD, on whichever page of three rates it is
+                    for (int nPage = 0; nPage < 10 && oTile == null; nPage++)
+                    {
+                        oTile = oRate.Controls.Find("olaRteCode", true).FirstOrDefault(oLa => oLa.Text == "USD");
+                        if (oTile == null) RcvPaymentFlowTests.C_CALxMethod(oRate, "ocmNext_Click");
+                    }
+                    while (!(oTile is TeldeVan.Control.uExchangeRate)) oTile = oTile.Parent;
+                    RcvPaymentFlowTests.C_CALxMethod(oTile, "uExchangeRate_Click");
+                    oRate.Controls.Find("otbAmt", true).First().Text = "30";
+                    atMsg = cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRate, "ocmAccept_Click"));
+                    Assert.NotEqual(DialogResult.OK, oRate.DialogResult);
+                    oRate.Controls.Find("otbAmt", true).First().Text = "20";
+                    RcvPaymentFlowTests.C_CALxMethod(oRate, "ocmAccept_Click");
+                };
+                string tDocNo = (string)C_RUNoFlow("C_PRCxPay", typeof(wChooseRate), oRcv, oPay, oAnswer);
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgChgOver") }, atMsg);
+                Assert.Equal(170m, cVB.cVB_Change);
+                DataTable oRC = new cDatabase().C_GEToDataTablePrm("SELECT FCXrcFAmt, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
+                Assert.Equal(20m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));
+                Assert.Equal(170m, Convert.ToDecimal(oRC.Rows[0]["FCXrcChg"]));
+            }
+        }
+    }
+}
