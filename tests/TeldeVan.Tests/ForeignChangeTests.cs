@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Popup.wPayment;
@@ -22,13 +21,6 @@ namespace TeldeVan.Tests
             oC_Flow.Dispose();
         }
 
-        /// <summary>A private static helper of RcvPaymentFlowTests (gathering, paying).</summary>
-        private static object C_RUNoFlow(string ptName, Type poGeneric, params object[] paoArg)
-        {
-            MethodInfo oMethod = typeof(RcvPaymentFlowTests).GetMethod(ptName, BindingFlags.NonPublic | BindingFlags.Static);
-            return (poGeneric == null ? oMethod : oMethod.MakeGenericMethod(poGeneric)).Invoke(null, paoArg);
-        }
-
         /// <summary>
         /// The sale's 500.00 are 14.9254 US dollars at 33.50: 30 dollars (505.00 change, 15.07
         /// dollars) are refused with tMsgChgOver and the popup stays; 20 dollars are taken with
@@ -37,7 +29,7 @@ namespace TeldeVan.Tests
         [Fact]
         public void PayCurrency_ChangeOverAmountDue_Refused()
         {
-            using (Forms.wRcvPayment oRcv = (Forms.wRcvPayment)C_RUNoFlow("C_GEToGathered", null, true))
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
             {
                 List<string> atMsg = null;
                 Action<Forms.wPaymentDoc> oPay = oPayDoc => RcvPaymentFlowTests.C_GEToPayButton(oPayDoc, "C_KBDxCurrency").PerformClick();
@@ -58,7 +50,7 @@ namespace TeldeVan.Tests
                     oRate.Controls.Find("otbAmt", true).First().Text = "20";
                     RcvPaymentFlowTests.C_CALxMethod(oRate, "ocmAccept_Click");
                 };
-                string tDocNo = (string)C_RUNoFlow("C_PRCxPay", typeof(wChooseRate), oRcv, oPay, oAnswer);
+                string tDocNo = RcvPaymentFlowTests.C_PRCxPay(oRcv, oPay, oAnswer);
                 Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgChgOver") }, atMsg);
                 Assert.Equal(170m, cVB.cVB_Change);
                 DataTable oRC = new cDatabase().C_GEToDataTablePrm("SELECT FCXrcFAmt, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
