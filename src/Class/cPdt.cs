@@ -9,8 +9,8 @@ namespace TeldeVan.Class
     {
         /// <summary>
         /// Products whose code (ptPdtGrpType "1") or barcode ("2"; empty: either) is ptValue,
-        /// one per barcode, with name and unit in the current language and the VAT rate of
-        /// their VAT code.
+        /// one per barcode, with name and unit in the current language and the VAT rate in force
+        /// of their VAT code (the latest start not after today).
         /// </summary>
         public System.Collections.Generic.List<TeldeVan.Models.Other.cmlPdtDetail> C_GETaPdt(string ptValue, string ptPdtGrpType)
         {
@@ -27,7 +27,7 @@ namespace TeldeVan.Class
                     " LEFT JOIN TCNMPdtBar B ON P.FTPdtCode = B.FTPdtCode" +
                     " LEFT JOIN TCNMPdtPackSize S ON B.FTPdtCode = S.FTPdtCode AND B.FTPunCode = S.FTPunCode" +
                     " LEFT JOIN TCNMPdtUnit_L U ON B.FTPunCode = U.FTPunCode AND U.FNLngID = @pnLng" +
-                    " LEFT JOIN TCNMVatRate V ON P.FTVatCode = V.FTVatCode" +
+                    " LEFT JOIN TCNMVatRate V ON P.FTVatCode = V.FTVatCode AND V.FDVatStart = (SELECT MAX(R.FDVatStart) FROM TCNMVatRate R WHERE R.FTVatCode = P.FTVatCode AND R.FDVatStart <= GETDATE())" +
                     " WHERE " + tWhere + " ORDER BY P.FTPdtCode, B.FTBarCode",
                     new { ptValue = ptValue ?? "", pnLng = cVB.nVB_Language }, 60);
             }

@@ -399,17 +399,17 @@ CREATE TABLE [dbo].[TARTSqDTDis] (
     CONSTRAINT [PK_TARTSqDTDis] PRIMARY KEY ([FTBchCode], [FTXshDocNo], [FNXsdSeqNo], [FDXddDateIns])
 );
 
--- VAT rate of a VAT code
+-- VAT rates of a VAT code, one a start date
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMVatRate')
 CREATE TABLE [dbo].[TCNMVatRate] (
     [FTVatCode] varchar(50) NOT NULL,
-    [FDVatStart] datetime NULL,
+    [FDVatStart] datetime NOT NULL,
     [FCVatRate] numeric(18,4) NULL,
     [FDLastUpdOn] datetime NULL,
     [FTLastUpdBy] nvarchar(255) NULL,
     [FDCreateOn] datetime NULL,
     [FTCreateBy] nvarchar(255) NULL,
-    CONSTRAINT [PK_TCNMVatRate] PRIMARY KEY ([FTVatCode])
+    CONSTRAINT [PK_TCNMVatRate] PRIMARY KEY ([FTVatCode], [FDVatStart])
 );
 
 -- Price changes of product units (FTAprStaAdj 1 = approved)

@@ -416,6 +416,8 @@ public sealed class Master
             {
                 if (!J.Has(p.S("rtPdtCode"))) p["rtPdtCode"] = NextCode(aPdt.Concat(aNew).Select(x => x.S("rtPdtCode")), "P0001");
                 if (J.Has(p.S("rnPdtID"))) oCodeOf[p.S("rnPdtID")] = p.S("rtPdtCode");
+                // A product the back office accepts is active (the POS sends its "checked online" flag in FTPdtStaActive)
+                p["rtPdtStaActive"] = "1";
             }
             foreach (var x in oLists.Values.SelectMany(a => a))
                 if (!J.Has(x.S("rtPdtCode")) && oCodeOf.TryGetValue(x.S("rnPdtID") ?? "", out var tCode)) x["rtPdtCode"] = tCode;

@@ -60,7 +60,7 @@ namespace TeldeVan.Tests
             oDB.C_SETnDataQueryPrm("INSERT INTO TCNMPdtUnit_L (FTPunCode, FNLngID, FTPunName) VALUES ('P11PC', 2, 'P11 Piece'), ('P11BX', 2, 'P11 Box')", null);
         }
 
-        private static T C_GEToField<T>(object poObj, string ptName)
+        internal static T C_GEToField<T>(object poObj, string ptName)
         {
             return (T)poObj.GetType().GetField(ptName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(poObj);
         }
@@ -70,7 +70,7 @@ namespace TeldeVan.Tests
             poObj.GetType().GetField(ptName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(poObj, poValue);
         }
 
-        private static void C_CALxMethod(object poObj, string ptName)
+        internal static void C_CALxMethod(object poObj, string ptName)
         {
             poObj.GetType().GetMethod(ptName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(poObj, new object[] { null, EventArgs.Empty });
@@ -80,7 +80,7 @@ namespace TeldeVan.Tests
         /// Scan of a barcode that is nowhere yet (waiting list, local master, back office):
         /// the popup opens a new product with it and a colour picked at random
         /// </summary>
-        private static List<string> C_SCNxNewBarcode(wNewPdt poNew, string ptBar)
+        internal static List<string> C_SCNxNewBarcode(wNewPdt poNew, string ptBar)
         {
             C_GEToField<ComboBox>(poNew, "ocbSearchBy").SelectedIndex = 0;
             C_GEToField<TextBox>(poNew, "otbScan").Text = ptBar;
@@ -90,7 +90,7 @@ namespace TeldeVan.Tests
         /// <summary>
         /// One barcode row through the popup's own input row and add button
         /// </summary>
-        private static List<string> C_ADDxBarcode(wNewPdt poNew, string ptBar, string ptUnitCode, string ptUnitName, string ptFactor, string ptCost, string ptPrice)
+        internal static List<string> C_ADDxBarcode(wNewPdt poNew, string ptBar, string ptUnitCode, string ptUnitName, string ptFactor, string ptCost, string ptPrice)
         {
             C_GEToField<TextBox>(poNew, "otbBarcode").Text = ptBar;
             C_GEToField<TextBox>(poNew, "otbUnitName").Text = ptUnitName;
@@ -105,7 +105,7 @@ namespace TeldeVan.Tests
         /// Runs an action; each message box shown is answered Yes (or closed), the texts of its
         /// buttons are returned
         /// </summary>
-        private static List<string> C_RUNaAnswerYes(Action poAction)
+        internal static List<string> C_RUNaAnswerYes(Action poAction)
         {
             List<string> atButton = new List<string>();
             using (Timer oTimer = new Timer { Interval = 200 })

@@ -67,7 +67,7 @@ namespace TeldeVan.Tests
         /// "Download master" as wHome's button runs it (wProgress(1, true)), waiting until the window
         /// closes; the tasks that it ran
         /// </summary>
-        private static List<cmlTSysSyncData> C_PRCaDownloadMaster()
+        internal static List<cmlTSysSyncData> C_PRCaDownloadMaster()
         {
             // behind the licence: the branch, POS and agency that an activation stores
             foreach (string[] atSet in new[] { new[] { "tCN_AgnCode", "00001" }, new[] { "tPS_Branch", "00001" }, new[] { "tPS_PosNo", "00001" } })
