@@ -2525,6 +2525,8 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  AND FTXshDocNo = '" + oC_SpHD.FTXshDocNo + "' ");
 
                 oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                // The certificates its pay lines paid (cFunctionKeyboard.C_KBDxWhTax) are offered again.
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalHDDocRef + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'WHTAX'", new { ptDocNo = oC_SpHD.FTXshDocNo ?? "" });
 
                 // Cancelling writes no back-links into the source documents and does not open the
                 // drawer or print.

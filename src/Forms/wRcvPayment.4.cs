@@ -403,6 +403,21 @@ namespace TeldeVan.Forms
 
         private void ocmPrint_Click(object sender, EventArgs e)
         {
+            try
+            {
+                // Only a completed receipt ('1') is printed again: the slip of its completion.
+                if (oW_RcvPayment.oC_SpHD == null || oW_RcvPayment.oC_SpHD.FTXshStaDoc != "1")
+                {
+                    oW_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgDataNotFound"), 3);
+                    return;
+                }
+                oW_RcvPayment.C_PRCxPrintRcvPayment();
+            }
+            catch (Exception oEx)
+            {
+                new cLog().C_WRTxLog("wRcvPayment", MethodBase.GetCurrentMethod().Name + " : " + oEx.Message);
+                return;
+            }
         }
 
         private void ogdDataAttach_DoubleClick(object sender, EventArgs e)

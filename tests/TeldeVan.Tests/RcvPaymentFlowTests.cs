@@ -129,7 +129,7 @@ namespace TeldeVan.Tests
         /// (500.00 left), its open deposit (200.00) and its credit note (20.00); the sale only
         /// for the pay tests (a paid receipt uploaded lowers what is left of the deposit).
         /// </summary>
-        private static Forms.wRcvPayment C_GEToGathered(bool pbSaleOnly = false)
+        internal static Forms.wRcvPayment C_GEToGathered(bool pbSaleOnly = false)
         {
             return C_PRCxGather(C_GEToRcv(), pbSaleOnly);
         }
@@ -272,7 +272,7 @@ namespace TeldeVan.Tests
         /// Runs ptHandler of the gathered receipt's screen with wPaymentDoc answered by poPay and a
         /// popup of type T (opened by a pay button) answered by poAnswer; the receipt number.
         /// </summary>
-        private static string C_PRCxPay<T>(Forms.wRcvPayment poRcv, Action<Forms.wPaymentDoc> poPay, Action<T> poAnswer) where T : Form
+        internal static string C_PRCxPay<T>(Forms.wRcvPayment poRcv, Action<Forms.wPaymentDoc> poPay, Action<T> poAnswer) where T : Form
         {
             C_RUNaAnswered(() => C_RUNaWithPopup(poRcv, "ocmPayment_Click", poPay), poAnswer);
             return cRcvPayment.tC_DocNo;

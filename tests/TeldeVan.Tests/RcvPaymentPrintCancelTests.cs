@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Receive payment (JOBS 9, 20): Print of a completed receipt, and the certificate a cancelled
+    /// receipt was paid with.
+    /// </summary>
+    public class RcvPaymentPrintCancelTests : IDisposable
+    {
+        // the login and the pay functions' licence rows of the receipt flow tests
+        private readonly RcvPaymentFlowTests oW_Flow = new RcvPaymentFlowTests();
+
+        public void Dispose()
+        {
+            oW_Flow.Dispose();
+        }
+
+        /// <summary>
+        /// JOBS 9 print: the sale paid with 600.00 cash prints its slip on completion, and Print
+        /// prints it again (number, cash line, 100.00 change) to the default printer, also when
+        /// the receipt is opened again from its search; a receipt not completed prints nothing
+        /// and says no data was found.
+        /// </summary>
+        [Fact]
+        public void Print_CompletedReceipt_PrintsItsSlipAgain()
+        {
+            string tDocNo;
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+            {
+                DateTime dPay = DateTime.UtcNow.AddSeconds(-2);
+                RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
+                {
+                    oPay.Controls.Find("otbAmount", true).First().Text = "600.00";
+                    RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                });
+                tDocNo = cRcvPayment.tC_DocNo;
+                Assert.NotNull(PrintTests.C_GETtPrintedPdf(dPay, tDocNo));
+                C_CHKxPrint(oRcv, tDocNo);
+                // closed: home comes back
+                oRcv.Close();
+            }
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+            {
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgDataNotFound") }, cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmPrint_Click")));
+                // opened again: the search's tab of this terminal's receipts, found by its number
+                RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(oRcv, "ocmSchDoc_Click", oBws =>
+                {
+                    TabControl opnTapMain = (TabControl)oBws.Controls.Find("opnTapMain", true).First();
+                    opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                    oBws.otbFillter.Text = tDocNo;
+                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmSearch_Click");
+                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
+                });
+                Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
+                C_CHKxPrint(oRcv, tDocNo);
+            }
+        }
+
+        /// <summary>Print of the receipt on screen lands as a PDF: its number, cash line and change.</summary>
+        private static void C_CHKxPrint(Forms.wRcvPayment poRcv, string ptDocNo)
+        {
+            DateTime dStart = DateTime.UtcNow;
+            Assert.Empty(cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(poRcv, "ocmPrint_Click")));
+            string tSlip = PrintTests.C_GETtPrintedPdf(dStart, ptDocNo);
+            Assert.NotNull(tSlip);
+            Assert.Matches(@"Cash\s+600\.00", tSlip);
+            Assert.Matches(@"Change\s+100\.00", tSlip);
+        }
+
+        /// <summary>
+        /// JOBS 20 cancel: the customer's certificate WTT... pays 21.00 of a receipt, which is
+        /// cancelled; the next receipt for the customer is offered the certificate again and paid
+        /// with it; used once, it is not offered a third time.
+        /// </summary>
+        [Fact]
+        public void CancelledReceipt_CertificateOfferedAgain_UsedOnce()
+        {
+            string tWht = "WTT" + DateTime.Now.ToString("HHmmssfff");
+            Assert.True(new cWhTax().C_DATbInsertWht(new Models.Database.cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<Models.Database.cmlTPSTWhTaxHD> { new Models.Database.cmlTPSTWhTaxHD { FTBchCode = "00001", FTXshDocNo = tWht, FDXshDocDate = DateTime.Now, FTXshRefInt = "SQ30", FTXshStaDoc = "1", FCXshWpTax = 21, FTCstCode = "CST0001" } },
+                aoTPSTWhTaxHDCst = new List<Models.Database.cmlTPSTWhTaxHDCst>(),
+                aoTPSTWhTaxDT = new List<Models.Database.cmlTPSTWhTaxDT> { new Models.Database.cmlTPSTWhTaxDT { FTBchCode = "00001", FTXshDocNo = tWht, FNXsdSeqNo = 1, FCXsdWhtAmt = 21 } },
+                aoTPSTWhTaxHDDocRef = new List<Models.Database.cmlTPSTWhTaxHDDocRef>()
+            }));
+            for (int nReceipt = 1; nReceipt <= 2; nReceipt++)
+            {
+                using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+                {
+                    // the certificate chosen in the list (Accept), the rest in cash
+                    string tDocNo = RcvPaymentFlowTests.C_PRCxPay<Popup.All.wShowTable>(oRcv, oPay =>
+                    {
+                        RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxWhTax").PerformClick();
+                        RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                    }, oList =>
+                    {
+                        C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First();
+                        int nRow = C_GETnRow(ogdTable, tWht);
+                        Assert.True(nRow >= 0, tWht + " not offered");
+                        ogdTable.Select(nRow, ogdTable.Cols.Fixed);
+                        RcvPaymentFlowTests.C_CALxMethod(oList, "ocmAccept_Click");
+                    });
+                    Assert.Equal(tWht, new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXrcRefNo1 FROM TARTSpRC WHERE FTXshDocNo = @ptDoc AND FTRcvCode = '016'", new { ptDoc = tDocNo }, 60));
+                    if (nReceipt == 1) cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmCancel_Click"));
+                    oRcv.Close();
+                }
+            }
+            using (Popup.All.wShowTable oList = new Popup.All.wShowTable("WHTAX"))
+            {
+                Assert.True(oList.IsDisposed || C_GETnRow((C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First(), tWht) < 0);
+            }
+        }
+
+        /// <summary>Row of a list whose otbColDocNo is ptDocNo; -1 when none.</summary>
+        private static int C_GETnRow(C1.Win.C1FlexGrid.C1FlexGrid poGrid, string ptDocNo)
+        {
+            return Enumerable.Range(poGrid.Rows.Fixed, poGrid.Rows.Count - poGrid.Rows.Fixed).Where(n => Convert.ToString(poGrid.GetData(n, "otbColDocNo")) == ptDocNo).DefaultIfEmpty(-1).First();
+        }
+    }
+}
