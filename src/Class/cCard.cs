@@ -60,6 +60,7 @@ namespace TeldeVan.Class
         public static string tC_ResCode;
         public static string tC_ResDesc;
         public static string tC_TypeDoc;
+        public static Thread oC_UldTopUp;   // the wallet upload of the last document completed (wTopUp waits for it)
 
         /// <summary>
         /// Initial Data
@@ -969,13 +970,13 @@ namespace TeldeVan.Class
 
                 // The wallet upload runs on a background thread so the till is not blocked. Its
                 // result is only seen through tC_ResCode and tC_ResDesc, and the card detail rows
-                // are marked directly in the database.
-                new Thread(delegate ()
+                // are marked directly in the database; oC_UldTopUp keeps it for whoever reads the card next.
+                (oC_UldTopUp = new Thread(delegate ()
                 {
                     new cCard().C_PRCxSyncUldTopUp();
 
                 })
-                { IsBackground = true, Priority = ThreadPriority.Normal }.Start();
+                { IsBackground = true, Priority = ThreadPriority.Normal }).Start();
 
 
 

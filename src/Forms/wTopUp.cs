@@ -158,7 +158,8 @@ namespace TeldeVan.Forms
                     if (oPop.ShowDialog(this) == DialogResult.OK && cCard.tC_TypeDoc == "1")
                     {
                         W_PRCbTopUp(oPop.cW_Price, oPop.cW_ValuePmt, oPop.cW_NoRefund, oPop.tW_PmtDocNo, oPop.tW_PmtSolvenixDoc);
-                        // the card as the wallet now holds it (its balance after the top-up)
+                        // the card as the wallet holds it once the upload has booked the top-up
+                        cCard.oC_UldTopUp?.Join();
                         W_PRCbReadCard(otbCrdCode.Text);
                     }
                 }
@@ -184,6 +185,7 @@ namespace TeldeVan.Forms
                     if (oPop.ShowDialog(this) == DialogResult.OK && cCard.tC_TypeDoc == "2")
                     {
                         W_PRCbVoid(oPop.cW_VoidTopup, oPop.cW_VoidPmt, oPop.cW_NoRefund);
+                        cCard.oC_UldTopUp?.Join();
                         W_PRCbReadCard(otbCrdCode.Text);
                     }
                 }
