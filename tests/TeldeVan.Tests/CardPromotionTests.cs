@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using TeldeVan.Class;
@@ -12,8 +13,9 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Card top-up from wHome's "Top Up": the balance the screen shows after a top-up or a void,
-    /// against the stand-in's wallet.
+    /// Card top-up from wHome's "Top Up" with the promotions of the master download (task 110,
+    /// promotion CPM500 of the back-office stand-in: pay 500 get 50 for card type 002), and the
+    /// balance the screen shows after a top-up or a void, against the stand-in's wallet.
     /// </summary>
     public class CardPromotionTests : IDisposable
     {
@@ -34,6 +36,15 @@ namespace TeldeVan.Tests
             Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
             Application.OpenForms.OfType<wHome>().Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == ptButton).PerformClick();
             return Application.OpenForms.OfType<T>().Except(aoBefore.OfType<T>()).Single();
+        }
+
+        /// <summary>wHome's "Download master", until its progress closes.</summary>
+        private static void C_DWNxMaster()
+        {
+            wProgress oProgress = C_OPNoHome<wProgress>("Download master");
+            DateTime dEnd = DateTime.Now.AddMinutes(3);
+            while (!oProgress.IsDisposed && oProgress.Visible && DateTime.Now < dEnd) { Application.DoEvents(); Thread.Sleep(20); }
+            Assert.False(oProgress.Visible, "download not complete in 3 minutes");
         }
 
         /// <summary>Balance of a card in the wallet (/Card/CardInfo).</summary>
@@ -92,5 +103,45 @@ namespace TeldeVan.Tests
             }
         }
 
+        /// <summary>
+        /// Issue 30 item 5: after wHome's "Download master" a top-up of 500 on card C000000002 (type
+        /// 002) gets the 50 of promotion CPM500: booked at the wallet, on the slip and in the
+        /// history; a top-up of 100 gets none. Downloaded again (all, as from 1999), the promotion is
+        /// replaced, not doubled.
+        /// </summary>
+        [Fact]
+        public void DownloadMaster_TopUp500Gets50_100GetsNone()
+        {
+            C_DWNxMaster();
+            using (wProgress oProgress = new wProgress(1, true) { tW_DateSync = "1999-01-01" }) oProgress.ShowDialog();
+            Assert.Equal(1, new cDatabase().C_GEToDataQuery<int>("SELECT COUNT(*) FROM TFNTCrdPmtHD WHERE FTPmhDocNo = 'CPM500'"));
+            Assert.Equal(1, new cDatabase().C_GEToDataQuery<int>("SELECT COUNT(*) FROM TFNTCrdPmtColTmp WHERE FTPmhDocNo = 'CPM500'"));
+            wTopUp oW = C_OPNoHome<wTopUp>("Top Up");
+            try
+            {
+                Assert.True(oW.W_PRCbReadCard("C000000002"));
+                foreach (var (cAmt, cPmt) in new[] { (500m, 50m), (100m, 0m) })
+                {
+                    decimal cBefore = C_GETcWallet("C000000002");
+                    DateTime dStart = DateTime.UtcNow.AddSeconds(-2);
+                    C_PRCxTopUp(oW, cAmt.ToString());
+                    Assert.Equal(cBefore + cAmt + cPmt, C_GETcWallet("C000000002"));
+                    // the slip: printed with its promotion line, of this amount (on paper Mono loses the amounts, README)
+                    Assert.Contains("Promotion", PrintTests.C_GETtPrintedPdf(dStart, cVB.tVB_DocNoPrn));
+                    Assert.Equal(new cSP().SP_SETtDecShwSve(1, cPmt, cVB.nVB_DecShow), cVB.oVB_CardType.Rows[2]["FTAmount"]);
+                }
+                // the history: the two top-ups (of one second, maybe) with their promotions
+                RcvPaymentFlowTests.C_RUNaWithPopup<wTopUpPop>(oW, "ocmHistory_Click", oHis =>
+                {
+                    var ogdHis = new[] { "ogdCardHisTxn", "ogdCardHis" }.Select(tGrid => (C1.Win.C1FlexGrid.C1FlexGrid)oHis.Controls.Find(tGrid, true).Single()).First(oGrid => oGrid.Visible);
+                    Assert.Equal(new[] { "100/0", "500/50" }, new[] { 1, 2 }.Select(n => Convert.ToDecimal(ogdHis.GetData(n, ogdHis.Cols["otbColAmt"].Index)).ToString("0") + "/" + Convert.ToDecimal(ogdHis.GetData(n, ogdHis.Cols["otbColPmt"].Index)).ToString("0")).OrderBy(t => t));
+                    oHis.Close();
+                });
+            }
+            finally
+            {
+                oW.Close();
+            }
+        }
     }
 }

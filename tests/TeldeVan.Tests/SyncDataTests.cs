@@ -205,7 +205,7 @@ namespace TeldeVan.Tests
 
             // the tasks of the back office's list, products and prices (the hook's) among them; each
             // one loaded (the counters are of this run)
-            Assert.Equal(new[] { 1, 2, 4, 8, 9, 10, 11, 12, 16, 17, 22, 25, 27, 29, 31, 35, 37, 38, 46, 47, 72, 73, 103, 107, 108, 109, 113 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
+            Assert.Equal(new[] { 1, 2, 4, 8, 9, 10, 11, 12, 16, 17, 22, 25, 27, 29, 31, 35, 37, 38, 46, 47, 72, 73, 103, 107, 108, 109, 110, 113 }, aoRun.Select(oItem => oItem.FNSynSeqNo).OrderBy(n => n).ToArray());
             Assert.Equal(aoRun.Count + "/" + aoRun.Count, cVB.nVB_SyncSuccess + "/" + cVB.nVB_SyncMax);
             // each task keeps the date it synced to
             Assert.Empty(C_GETaRows("SELECT FNSynSeqNo FROM TSysSyncData WHERE FNSynSeqNo IN (8, 11, 29, 109) AND FDSynLast IS NULL"));
