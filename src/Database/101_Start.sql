@@ -24,3 +24,7 @@ SELECT 'tVB_CshOrCrd', 'PS', 'Print', '1', '0', '1', '', GETDATE(), 'Setup' WHER
 -- Withholding-tax rate (%) each new line of a certificate starts with (wWhTax)
 INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq], [FTSysStaDataType], [FTSysStaDefValue], [FTSysStaUsrValue], [FDCreateOn], [FTCreateBy])
 SELECT 'cVB_WhTaxValue', 'PS', 'WhTax', '1', '1', '3', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'cVB_WhTaxValue');
+-- Form of the buyers' tax addresses (wFullTax, wCancelFullTax, wWhTax, cWhTax): 1 = in parts (number, road,
+-- sub-district, district, province, postcode), 2 = free text; the back office serves its addresses in parts
+INSERT INTO [dbo].[TSysConfig] ([FTSysCode], [FTSysApp], [FTSysKey], [FTSysSeq], [FTSysStaDataType], [FTSysStaDefValue], [FTSysStaUsrValue], [FDCreateOn], [FTCreateBy])
+SELECT 'nVB_AddressTypeCst', 'PS', 'Address', '1', '1', '1', '', GETDATE(), 'Setup' WHERE NOT EXISTS (SELECT FTSysCode FROM [dbo].[TSysConfig] WHERE FTSysCode = 'nVB_AddressTypeCst');

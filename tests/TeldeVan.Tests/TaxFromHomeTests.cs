@@ -38,12 +38,12 @@ namespace TeldeVan.Tests
             }
         }
 
-        private static object C_GEToField(object poForm, string ptName)
+        internal static object C_GEToField(object poForm, string ptName)
         {
             return poForm.GetType().GetField(ptName, nC_Flags).GetValue(poForm);
         }
 
-        private static void C_CALxMethod(object poForm, string ptName)
+        internal static void C_CALxMethod(object poForm, string ptName)
         {
             poForm.GetType().GetMethod(ptName, nC_Flags).Invoke(poForm, new object[] { null, EventArgs.Empty });
         }
@@ -52,7 +52,7 @@ namespace TeldeVan.Tests
         /// Run an action; while it runs, each dialog shown is handed to poAnswer (true: answered),
         /// and message boxes are answered Yes (or closed).
         /// </summary>
-        private static void C_RUNxAnswer(Action poAction, Func<Form, bool> poAnswer)
+        internal static void C_RUNxAnswer(Action poAction, Func<Form, bool> poAnswer)
         {
             Dictionary<Form, int> aoDone = new Dictionary<Form, int>();
             Timer oTimer = new Timer { Interval = 300 };
@@ -126,7 +126,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>The screen opened by a button of wHome.</summary>
-        private static T C_OPNoFromHome<T>(string ptButton) where T : Form
+        internal static T C_OPNoFromHome<T>(string ptButton) where T : Form
         {
             wHome oHome = Application.OpenForms.OfType<wHome>().FirstOrDefault(oForm => !oForm.IsDisposed) ?? new wHome();
             oHome.Show();
@@ -170,7 +170,13 @@ namespace TeldeVan.Tests
                     ((TextBox)C_GEToField(oForm, "otbCstTaxName")).Text = "Buyer Co.";
                     ((TextBox)C_GEToField(oForm, "otbCstTaxID")).Text = "0105551234567";
                     ((TextBox)C_GEToField(oForm, "otbCstTel")).Text = "021234567";
-                    ((TextBox)C_GEToField(oForm, "otbCstAddr")).Text = "1 Main Road, Bangkok";
+                    ((TextBox)C_GEToField(oForm, "otbAddV1No")).Text = "1";
+                    foreach (string[] atBox in new[] { new[] { "otbAddV1PvnCode", "10", "Bangkok" }, new[] { "otbAddV1DstCode", "1001", "Phra Nakhon" }, new[] { "otbAddV1SubDist", "100101", "Phra Borom Maha Ratchawang" } })
+                    {
+                        TextBox otbBox = (TextBox)C_GEToField(oForm, atBox[0]);
+                        otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
+                    }
+                    ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10200";
                     // the approval sends the invoice to the e-tax gateway: connected (the stand-in's own setting) for the first, not for the second
                     PrinoniaETax.cETax.GatewayConnected = atTaxNo.Count == 0;
                     List<string> atMsg = C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false));
@@ -247,7 +253,7 @@ namespace TeldeVan.Tests
                 Assert.Equal("1100100000001", ((TextBox)C_GEToField(oTax, "otbCstTaxID")).Text);
                 ((TextBox)C_GEToField(oTax, "otbCstTaxName")).Text = "Somchai Jaidee";
                 ((TextBox)C_GEToField(oTax, "otbCstTel")).Text = "021234567";
-                ((TextBox)C_GEToField(oTax, "otbCstAddr")).Text = "12 Sukhumvit Road, Bangkok";
+                ((TextBox)C_GEToField(oTax, "otbAddV1Road")).Text = "Sukhumvit Road";
                 C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmApprove_Click"), oDlg => false);
                 Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT H.FCXshVat FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = 'S0000124000003' AND R.FTXshRefKey = 'ABB'", null));
             }
@@ -273,7 +279,7 @@ namespace TeldeVan.Tests
                     return true;
                 });
                 Assert.Equal("1100100000001", ((TextBox)C_GEToField(oTax, "otbCstTaxID")).Text);
-                Assert.Equal("12 Sukhumvit Road, Bangkok", ((TextBox)C_GEToField(oTax, "otbCstAddr")).Text);
+                Assert.Equal("Sukhumvit Road", ((TextBox)C_GEToField(oTax, "otbAddV1Road")).Text);
             }
             finally
             {
