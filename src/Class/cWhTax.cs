@@ -914,13 +914,13 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  FTBchCode, FTXshDocNo, FDXshDocDate, FTXshCshOrCrd, FTXshVATInOrEx, FTPosCode ");
                 oSql.AppendLine("	  , FTShfCode, FTUsrCode, FTXshApvCode, FTCstCode, FTXshRefExt, FDXshRefExtDate ");
                 oSql.AppendLine("	  , FTXshRefInt, FDXshRefIntDate, FNXshDocPrint, FTRteCode, FCXshTotal, FCXshVat ");
-                oSql.AppendLine("	  , FCXshVatable, FTXshGndText, FTXshRmk, FTXshStaDoc, FTXshStaApv, FNXshStaDocAct ");
+                oSql.AppendLine("	  , FCXshVatable, FCXshWpTax, FCXshGrand, FTXshGndText, FTXshRmk, FTXshStaDoc, FTXshStaApv, FNXshStaDocAct ");
                 oSql.AppendLine("	  , FNXshStaRef, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                 oSql.AppendLine(") ");
                 oSql.AppendLine("SELECT FTBchCode, FTXshDocNo, FDXshDocDate, FTXshCshOrCrd, FTXshVATInOrEx, FTPosCode ");
                 oSql.AppendLine(", FTShfCode, FTUsrCode, FTXshApvCode, FTCstCode, FTXshRefExt, FDXshRefExtDate ");
                 oSql.AppendLine(", FTXshRefInt, FDXshRefIntDate, FNXshDocPrint, FTRteCode, FCXshTotal, FCXshVat ");
-                oSql.AppendLine(", FCXshVatable, FTXshGndText, FTXshRmk, FTXshStaDoc, FTXshStaApv, FNXshStaDocAct ");
+                oSql.AppendLine(", FCXshVatable, FCXshWpTax, FCXshGrand, FTXshGndText, FTXshRmk, FTXshStaDoc, FTXshStaApv, FNXshStaDocAct ");
                 oSql.AppendLine(", FNXshStaRef, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                 oSql.AppendLine("FROM " + tSrcTblHD + " WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + tDocNo + "' ");

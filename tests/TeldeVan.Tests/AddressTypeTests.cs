@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
+using TeldeVan.Models.Database;
 using TeldeVan.Popup.All;
+using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 using static TeldeVan.Tests.TaxFromHomeTests;
 
@@ -11,7 +14,8 @@ namespace TeldeVan.Tests
 {
     /// <summary>
     /// The form of the buyers' addresses that the start's settings give (in parts, as the back
-    /// office serves them) in Full Tax and the certificates.
+    /// office serves them) in Full Tax and the certificates, and a certificate of the back office
+    /// reopened on this POS with its amounts.
     /// </summary>
     public class AddressTypeTests : IDisposable
     {
@@ -118,6 +122,64 @@ namespace TeldeVan.Tests
                 C_PRCxPickCst(oNext, "CST0002");
                 Assert.Equal(tRoad, C_GETtText(oNext, "otbAddV1Road"));
             }
+        }
+
+        /// <summary>
+        /// A certificate of another POS (19.63 withheld of 700.00), uploaded, reopened on this POS
+        /// from the back office with wWhTax's search: it shows its withheld amount, is reprinted
+        /// with it and its total, and the upload of the reprint carries both
+        /// </summary>
+        [Fact]
+        public void WhTax_ReopenedFromBackOffice_KeepsWithheldAndGrand()
+        {
+            string tDocNo = "WTT23" + DateTime.Now.ToString("HHmmssfff");
+            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_WhTax.json");
+            // the back office's log of the certificates received: the headers of this one
+            Func<List<Newtonsoft.Json.Linq.JToken>> C_GETaHD = () => !System.IO.File.Exists(tLog) ? new List<Newtonsoft.Json.Linq.JToken>() : Newtonsoft.Json.Linq.JArray.Parse(System.IO.File.ReadAllText(tLog))
+                .SelectMany(oLog => oLog["body"].SelectTokens("$..aoTPSTWhTaxHD[*]")).Where(oHD => (string)oHD["FTXshDocNo"] == tDocNo).ToList();
+            Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FDXshDocDate = DateTime.Now, FTPosCode = "T23", FTShfCode = cVB.tVB_ShfCode, FTUsrCode = cVB.tVB_UsrCode, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshCshOrCrd = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshStaDocAct = 1, FCXshTotal = 700, FCXshVat = 45.79m, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FTXshCstName = "Suda Rakthai", FTXshAddrTax = "3100100000012" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FNXsdSeqNo = 1, FTPdtCode = "P0003", FCXsdNet = 700, FCXsdWhtRate = 3, FCXsdWhtAmt = 19.63m, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
+            }));
+            cSale.C_PRCxAdd2TmpLogChg(122, tDocNo, false);
+            new cSyncData().C_PRCxSyncUld(false);
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETaHD().Count == 1, 60000));
+            // this POS afresh: the certificate is not here
+            foreach (string tTbl in new[] { "TPSTWhTaxHD", "TPSTWhTaxHDCst", "TPSTWhTaxDT" })
+            {
+                new cDatabase().C_SETnDataQueryPrm("DELETE FROM " + tTbl + " WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
+            }
+
+            wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    ((TextBox)C_GEToField(oBws, "otbDocument")).Text = tDocNo;
+                    C_CALxMethod(oBws, "ocmAccept_Click");
+                    return true;
+                });
+                Assert.Equal(tDocNo, C_GETtText(oForm, "otbDocNo"));
+                Assert.Equal("19.63", C_GETtText(oForm, "otbTotalWhtAmt"));
+
+                // reprinted: the report is handed the header with both amounts
+                System.Data.DataRow oHD = C_PRNoCertificate(oForm, "TPSTWhTaxHD");
+                Assert.Equal(19.63m, Convert.ToDecimal(oHD["FCXshWpTax"]));
+                Assert.Equal(700m, Convert.ToDecimal(oHD["FCXshGrand"]));
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+
+            // the print queues the certificate again and its upload runs: the back office receives both amounts
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETaHD().Count == 2, 60000));
+            Assert.Equal(19.63m, (decimal)C_GETaHD()[1]["FCXshWpTax"]);
+            Assert.Equal(700m, (decimal)C_GETaHD()[1]["FCXshGrand"]);
         }
     }
 }
