@@ -41,7 +41,7 @@ namespace TeldeVan.Forms
             W_ADDxMenu("Top Up", () => new wTopUp());
             W_ADDxMenu("Products", () => new wAddPdt());
             W_ADDxMenu("Sales Dashboard", W_GEToDashboard);
-            W_ADDxMenu("Upgrade", () => new wAutoUpgrade(1));
+            W_ADDxMenu("Upgrade", W_GEToUpgrade);
             this.Load += wHome_Load;
         }
 
@@ -56,11 +56,22 @@ namespace TeldeVan.Forms
         }
 
         /// <summary>
-        /// End of the program : the subscription of the notifications is closed
+        /// Upgrade : a dialog that answers its caller by DialogResult, shown over home, which stays
+        /// </summary>
+        private Form W_GEToUpgrade()
+        {
+            wAutoUpgrade oForm = new wAutoUpgrade(1);
+            using (oForm) oForm.ShowDialog(this);
+            return oForm;
+        }
+
+        /// <summary>
+        /// End of the program : the subscription of the notifications is closed (the next start opens its own)
         /// </summary>
         public static void W_DISxNoti()
         {
             oW_RabbitMQ?.C_DISxDisConnect();
+            oW_RabbitMQ = null;
         }
 
         /// <summary>
@@ -80,6 +91,8 @@ namespace TeldeVan.Forms
                         wHome oHome = oW_Current;
                         if (oHome != null && !oHome.IsDisposed) oHome.BeginInvoke((MethodInvoker)(() => oHome.oW_Noti.C_GETxCountNotify()));
                     };
+                    // the notices since the user's last one, asked of head office: they come on the queue above
+                    cRabbitMQNoti.C_PRCxReqToNoti();
                 }
             }
             catch (Exception oEx)
@@ -99,7 +112,7 @@ namespace TeldeVan.Forms
             {
                 try
                 {
-                    // A screen closes itself in its constructor when it has nothing to show
+                    // A screen closes itself in its constructor when it has nothing to show (a dialog: when it has answered)
                     Form oForm = poOpen();
                     if (oForm.IsDisposed) return;
                     oForm.FormClosed += (so, eo) => { if (!Application.OpenForms.OfType<wHome>().Any(oHome => oHome != this)) new wHome().Show(); };

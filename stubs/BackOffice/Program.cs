@@ -24,6 +24,8 @@ var app = oBuilder.Build();
 var oStore = new Store(tDataDir, bReset);
 var oDocs = new Documents(oStore);
 var oMaster = new Master(oStore, new MqReply(tMq), tMq);
+// The notices a POS asks for on RabbitMQ (Notices.cs).
+new Notices(oStore, tMq).Start();
 Console.WriteLine("BackOffice stand-in: data " + tDataDir);
 
 // Exact path endings; the longest matching ending wins.

@@ -45,10 +45,6 @@ namespace TeldeVan.Tests
             foreach (cRabbitMQNoti oSub in aoC_Sub) oSub.C_DISxDisConnect();
             cTestUI.C_DELxLogin();
             cTestMQ.C_DELxQueue(tC_Queue);
-            // without the server's address the home screens of other tests do not subscribe
-            cDatabase oDB = new cDatabase();
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUrlObject WHERE FTUrlRefID = 'CENTER' AND FTUrlKey = 'NOTI'", null);
-            oDB.C_SETnDataQueryPrm("DELETE FROM TCNTUrlObjectLogin WHERE FTUrlRefID = 'CENTER' AND FTUolKey = 'MQAI'", null);
         }
 
         #region Helpers

@@ -116,6 +116,8 @@ namespace TeldeVan.Tests
             {
                 oHome = Application.OpenForms.OfType<wHome>().Single();
                 Button ocmMenu = (Button)oHome.Controls.OfType<FlowLayoutPanel>().Single().Controls[nIdx];
+                // Upgrade is a dialog over home, which stays (UpgradeNoticeTests)
+                if (ocmMenu.Text == "Upgrade") continue;
                 Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
                 cTestUI.C_RUNaCloseMsg(() => ocmMenu.PerformClick());
                 Form[] aoNew = Application.OpenForms.Cast<Form>().Except(aoBefore).ToArray();

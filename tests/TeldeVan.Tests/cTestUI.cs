@@ -48,11 +48,11 @@ namespace TeldeVan.Tests
         /// program's own start (it ends at wRegister: the licence stays refused), then the login;
         /// returns the home screen that the login shows
         /// </summary>
-        internal static wHome C_PRCoLogin(string ptBch = tC_Bch)
+        internal static wHome C_PRCoLogin(string ptBch = tC_Bch, string ptPos = tC_Pos)
         {
             C_OPNxDB();
             cDatabase oDB = new cDatabase();
-            foreach (var oSet in new[] { new { tCode = "tPS_Branch", tValue = ptBch }, new { tCode = "tPS_PosNo", tValue = tC_Pos }, new { tCode = "tCN_AgnCode", tValue = tC_Agn } })
+            foreach (var oSet in new[] { new { tCode = "tPS_Branch", tValue = ptBch }, new { tCode = "tPS_PosNo", tValue = ptPos }, new { tCode = "tCN_AgnCode", tValue = tC_Agn } })
             {
                 oDB.C_SETnDataQueryPrm("DELETE FROM TSysSetting WHERE FTSysCode = @tCode INSERT INTO TSysSetting (FTSysCode, FTSysApp, FTSysKey, FTSysSeq, FTSysStaUsrValue, FDCreateOn, FTCreateBy) VALUES (@tCode, 'TeldeVan', 'wSetting', '1', @tValue, GETDATE(), 'Test')", oSet);
             }
