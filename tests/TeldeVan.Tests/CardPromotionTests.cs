@@ -63,6 +63,7 @@ namespace TeldeVan.Tests
             RcvPaymentFlowTests.C_RUNaWithPopup<wTopUpPop>(poW, "ocmTopUp_Click", oPop =>
             {
                 TextBox otbPrice = (TextBox)oPop.Controls.Find("otbPrice", true).Single();
+                Assert.True(otbPrice.Visible, "the POS of the master download shows no amount to top up");
                 otbPrice.Text = ptAmt;
                 typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(otbPrice, new object[] { new KeyEventArgs(Keys.Return) });
             });
