@@ -50,22 +50,6 @@ namespace TeldeVan.Tests
             return ((TextBox)C_GEToField(poForm, ptBox)).Text;
         }
 
-        /// <summary>The certificate printed with the screen's print button: the first row of ptTable that the report is handed.</summary>
-        private static System.Data.DataRow C_PRNoCertificate(wWhTax poForm, string ptTable)
-        {
-            Stimulsoft.Report.StiReport oPrinted = null;
-            Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
-            try
-            {
-                C_RUNxAnswer(() => C_CALxMethod(poForm, "ocmPrint_Click"), oDlg => false);
-            }
-            finally
-            {
-                Stimulsoft.Report.StiReport.PrintHandler = null;
-            }
-            return ((System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == ptTable).Value).Rows[0];
-        }
-
         /// <summary>
         /// Full Tax from wHome: customer CST0002 chosen fills the buyer's name, tax number and the
         /// address in parts (names of its codes)
@@ -111,7 +95,7 @@ namespace TeldeVan.Tests
                 string tDocNo = C_GETtText(oForm, "otbDocNo");
                 Assert.False(string.IsNullOrEmpty(tDocNo));
 
-                Assert.Equal(tRoad, C_PRNoCertificate(oForm, "TPSTWhTaxAddress_L")["FTAddV1Road"]);
+                Assert.Equal(tRoad, C_PRNoCertificate(oForm, "TPSTWhTaxAddress_L").Rows[0]["FTAddV1Road"]);
             }
             finally
             {
@@ -167,7 +151,7 @@ namespace TeldeVan.Tests
                 Assert.Equal("19.63", C_GETtText(oForm, "otbTotalWhtAmt"));
 
                 // reprinted: the report is handed the header with both amounts
-                System.Data.DataRow oHD = C_PRNoCertificate(oForm, "TPSTWhTaxHD");
+                System.Data.DataRow oHD = C_PRNoCertificate(oForm, "TPSTWhTaxHD").Rows[0];
                 Assert.Equal(19.63m, Convert.ToDecimal(oHD["FCXshWpTax"]));
                 Assert.Equal(700m, Convert.ToDecimal(oHD["FCXshGrand"]));
             }

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
 using TeldeVan.Class;
 using TeldeVan.Forms;
 using TeldeVan.Popup.wTopUpPop;
@@ -30,31 +28,13 @@ namespace TeldeVan.Tests
             cTestUI.C_DELxLogin();
         }
 
-        /// <summary>Clicks a button of wHome and returns the screen it opens.</summary>
-        private static T C_OPNoHome<T>(string ptButton) where T : Form
-        {
-            Form[] aoBefore = Application.OpenForms.Cast<Form>().ToArray();
-            Application.OpenForms.OfType<wHome>().Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(oBtn => oBtn.Text == ptButton).PerformClick();
-            return Application.OpenForms.OfType<T>().Except(aoBefore.OfType<T>()).Single();
-        }
-
         /// <summary>wHome's "Download master", until its progress closes.</summary>
         private static void C_DWNxMaster()
         {
-            wProgress oProgress = C_OPNoHome<wProgress>("Download master");
+            wProgress oProgress = TaxFromHomeTests.C_OPNoFromHome<wProgress>("Download master");
             DateTime dEnd = DateTime.Now.AddMinutes(3);
             while (!oProgress.IsDisposed && oProgress.Visible && DateTime.Now < dEnd) { Application.DoEvents(); Thread.Sleep(20); }
             Assert.False(oProgress.Visible, "download not complete in 3 minutes");
-        }
-
-        /// <summary>Balance of a card in the wallet (/Card/CardInfo).</summary>
-        private static decimal C_GETcWallet(string ptCard)
-        {
-            using (HttpClient oHttp = new HttpClient())
-            {
-                string tJson = oHttp.PostAsync(cVB.tVB_API2FNWallet + "/Card/CardInfo", new StringContent("{\"ptCrdCode\":\"" + ptCard + "\",\"pnLngID\":2}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
-                return JObject.Parse(tJson).Value<decimal>("rcCardAmt");
-            }
         }
 
         /// <summary>wTopUp's top-up: the amount typed in wTopUpPop and Enter.</summary>
@@ -83,17 +63,17 @@ namespace TeldeVan.Tests
         [Fact]
         public void TopUpTwiceAndVoid_ScreenShowsWalletBalance()
         {
-            wTopUp oW = C_OPNoHome<wTopUp>("Top Up");
+            wTopUp oW = TaxFromHomeTests.C_OPNoFromHome<wTopUp>("Top Up");
             try
             {
                 Assert.True(oW.W_PRCbReadCard("C000000011"));
                 Label olaCrdInfo = (Label)oW.Controls.Find("olaCrdInfo", true).Single();
                 foreach (string tButton in new[] { "ocmTopUp_Click", "ocmTopUp_Click", "ocmVoid_Click" })
                 {
-                    decimal cBefore = C_GETcWallet("C000000011");
+                    decimal cBefore = TopUpTests.C_GETcWalletBalance("C000000011");
                     if (tButton == "ocmTopUp_Click") C_PRCxTopUp(oW, "100");
                     else RcvPaymentFlowTests.C_RUNaWithPopup<wTopUpPop>(oW, tButton, oPop => RcvPaymentFlowTests.C_CALxMethod(oPop, "ocmAccept_Click"));
-                    decimal cWallet = C_GETcWallet("C000000011");
+                    decimal cWallet = TopUpTests.C_GETcWalletBalance("C000000011");
                     Assert.Equal(cBefore + (tButton == "ocmTopUp_Click" ? 100m : -100m), cWallet);
                     Assert.Contains(C_GETtShown(oW, cWallet), olaCrdInfo.Text);
                 }
@@ -117,16 +97,16 @@ namespace TeldeVan.Tests
             using (wProgress oProgress = new wProgress(1, true) { tW_DateSync = "1999-01-01" }) oProgress.ShowDialog();
             Assert.Equal(1, new cDatabase().C_GEToDataQuery<int>("SELECT COUNT(*) FROM TFNTCrdPmtHD WHERE FTPmhDocNo = 'CPM500'"));
             Assert.Equal(1, new cDatabase().C_GEToDataQuery<int>("SELECT COUNT(*) FROM TFNTCrdPmtColTmp WHERE FTPmhDocNo = 'CPM500'"));
-            wTopUp oW = C_OPNoHome<wTopUp>("Top Up");
+            wTopUp oW = TaxFromHomeTests.C_OPNoFromHome<wTopUp>("Top Up");
             try
             {
                 Assert.True(oW.W_PRCbReadCard("C000000002"));
                 foreach (var (cAmt, cPmt) in new[] { (500m, 50m), (100m, 0m) })
                 {
-                    decimal cBefore = C_GETcWallet("C000000002");
+                    decimal cBefore = TopUpTests.C_GETcWalletBalance("C000000002");
                     DateTime dStart = DateTime.UtcNow.AddSeconds(-2);
                     C_PRCxTopUp(oW, cAmt.ToString());
-                    Assert.Equal(cBefore + cAmt + cPmt, C_GETcWallet("C000000002"));
+                    Assert.Equal(cBefore + cAmt + cPmt, TopUpTests.C_GETcWalletBalance("C000000002"));
                     // the slip: printed with its promotion line, of this amount (on paper Mono loses the amounts, README)
                     Assert.Contains("Promotion", PrintTests.C_GETtPrintedPdf(dStart, cVB.tVB_DocNoPrn));
                     Assert.Equal(new cSP().SP_SETtDecShwSve(1, cPmt, cVB.nVB_DecShow), cVB.oVB_CardType.Rows[2]["FTAmount"]);

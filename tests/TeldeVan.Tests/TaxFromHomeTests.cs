@@ -125,6 +125,23 @@ namespace TeldeVan.Tests
             }
         }
 
+        /// <summary>The certificate printed with the screen's print button: the table ptTable that the report is handed.</summary>
+        internal static System.Data.DataTable C_PRNoCertificate(Form poForm, string ptTable)
+        {
+            Stimulsoft.Report.StiReport oPrinted = null;
+            Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
+            try
+            {
+                C_RUNxAnswer(() => C_CALxMethod(poForm, "ocmPrint_Click"), oDlg => false);
+            }
+            finally
+            {
+                Stimulsoft.Report.StiReport.PrintHandler = null;
+            }
+            Assert.NotNull(oPrinted);
+            return (System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == ptTable).Value;
+        }
+
         /// <summary>The screen opened by a button of wHome.</summary>
         internal static T C_OPNoFromHome<T>(string ptButton) where T : Form
         {
@@ -356,18 +373,7 @@ namespace TeldeVan.Tests
                 Assert.Equal(tSqDocNo, oDB.C_GEToDataQueryPrm<string>("SELECT FTXshRefInt FROM TPSTWhTaxHD WHERE FTBchCode = '00003' AND FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }));
 
                 // printed: the report is handed the certificate's address
-                Stimulsoft.Report.StiReport oPrinted = null;
-                Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
-                try
-                {
-                    C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmPrint_Click"), oDlg => false);
-                }
-                finally
-                {
-                    Stimulsoft.Report.StiReport.PrintHandler = null;
-                }
-                Assert.NotNull(oPrinted);
-                System.Data.DataTable oAddr = (System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == "TPSTWhTaxAddress_L").Value;
+                System.Data.DataTable oAddr = C_PRNoCertificate(oForm, "TPSTWhTaxAddress_L");
                 Assert.Equal(tTaxNo, oAddr.Rows.Cast<System.Data.DataRow>().Single()["FTAddTaxNo"]);
                 Assert.Equal("Buyer Co.", oAddr.Rows[0]["FTAddName"]);
                 Assert.Equal("10110", oAddr.Rows[0]["FTAddV1PostCode"]);

@@ -50,12 +50,12 @@ namespace TeldeVan.Tests
             }
         }
 
-        /// <summary>Balance of the card in the wallet (/Card/CardInfo).</summary>
-        private static decimal C_GETcWalletBalance()
+        /// <summary>Balance of a card (C000000011 unless told) in the wallet (/Card/CardInfo).</summary>
+        internal static decimal C_GETcWalletBalance(string ptCard = tC_Card)
         {
             using (HttpClient oHttp = new HttpClient())
             {
-                string tJson = oHttp.PostAsync(cVB.tVB_API2FNWallet + "/Card/CardInfo", new StringContent("{\"ptCrdCode\":\"" + tC_Card + "\",\"pnLngID\":2}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+                string tJson = oHttp.PostAsync(cVB.tVB_API2FNWallet + "/Card/CardInfo", new StringContent("{\"ptCrdCode\":\"" + ptCard + "\",\"pnLngID\":2}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
                 return JObject.Parse(tJson).Value<decimal>("rcCardAmt");
             }
         }
