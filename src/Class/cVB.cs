@@ -196,7 +196,7 @@ namespace TeldeVan.Class
         public static int nVB_LastBillR;
         public static int nVB_LastBillS;
         public static int nVB_MaxData = 1000;
-        public static int nVB_MaxRcvQtySlip;
+        public static int nVB_MaxRcvQtySlip = 1;
         public static int nVB_MsgDBCnt;
         public static int nVB_NotRealtimeLog;
         public static int nVB_OptionSyncLog;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TeldeVan.Class;
@@ -34,12 +36,7 @@ namespace TeldeVan.Tests
             using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
             {
                 DateTime dPay = DateTime.UtcNow.AddSeconds(-2);
-                RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
-                {
-                    oPay.Controls.Find("otbAmount", true).First().Text = "600.00";
-                    RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
-                });
-                tDocNo = cRcvPayment.tC_DocNo;
+                tDocNo = C_PRCtPayCash(oRcv);
                 Assert.NotNull(PrintTests.C_GETtPrintedPdf(dPay, tDocNo));
                 C_CHKxPrint(oRcv, tDocNo);
                 // closed: home comes back
@@ -48,18 +45,65 @@ namespace TeldeVan.Tests
             using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
             {
                 Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgDataNotFound") }, cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmPrint_Click")));
-                // opened again: the search's tab of this terminal's receipts, found by its number
-                RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(oRcv, "ocmSchDoc_Click", oBws =>
-                {
-                    TabControl opnTapMain = (TabControl)oBws.Controls.Find("opnTapMain", true).First();
-                    opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
-                    oBws.otbFillter.Text = tDocNo;
-                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmSearch_Click");
-                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
-                });
-                Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
+                // opened again from the search, found by its number
+                C_OPNxFromSearch(oRcv, tDocNo);
                 C_CHKxPrint(oRcv, tDocNo);
             }
+        }
+
+        /// <summary>
+        /// Issue 34.1: a completed receipt opened from the search right after the program starts
+        /// and logs in, no pay button pressed since, prints one slip on Print. The start runs in
+        /// an application domain of its own: the program's globals as a new start has them.
+        /// </summary>
+        [Fact]
+        public void Print_AfterNewStart_PrintsOneSlip()
+        {
+            string tDocNo;
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true)) tDocNo = C_PRCtPayCash(oRcv);
+            AppDomain oStart = AppDomain.CreateDomain("Start", null, AppDomain.CurrentDomain.SetupInformation);
+            oStart.SetData("tDocNo", tDocNo);
+            DateTime dStart = DateTime.UtcNow;
+            oStart.DoCallBack(() =>
+            {
+                using (new RcvPaymentFlowTests())
+                using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+                {
+                    C_OPNxFromSearch(oRcv, (string)AppDomain.CurrentDomain.GetData("tDocNo"));
+                    cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmPrint_Click"));
+                }
+            });
+            AppDomain.Unload(oStart);
+            Assert.NotNull(PrintTests.C_GETtPrintedPdf(dStart, tDocNo));
+            // one slip, not more: a second job would come within seconds
+            System.Threading.Thread.Sleep(5000);
+            Assert.Single(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "*.pdf"), tFile => File.GetLastWriteTimeUtc(tFile) >= dStart
+                && Process.Start(new ProcessStartInfo("pdftotext", "\"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd().Contains(tDocNo));
+        }
+
+        /// <summary>The gathered sale paid with 600.00 cash through wPaymentDoc; the receipt's number.</summary>
+        private static string C_PRCtPayCash(Forms.wRcvPayment poRcv)
+        {
+            RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(poRcv, "ocmPayment_Click", oPay =>
+            {
+                oPay.Controls.Find("otbAmount", true).First().Text = "600.00";
+                RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+            });
+            return cRcvPayment.tC_DocNo;
+        }
+
+        /// <summary>The receipt ptDocNo opened from the search's tab of this terminal's receipts.</summary>
+        private static void C_OPNxFromSearch(Forms.wRcvPayment poRcv, string ptDocNo)
+        {
+            RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poRcv, "ocmSchDoc_Click", oBws =>
+            {
+                TabControl opnTapMain = (TabControl)oBws.Controls.Find("opnTapMain", true).First();
+                opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                oBws.otbFillter.Text = ptDocNo;
+                RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmSearch_Click");
+                RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
+            });
+            Assert.Equal(ptDocNo, poRcv.Controls.Find("otbDocNo", true).First().Text);
         }
 
         /// <summary>Print of the receipt on screen lands as a PDF: its number, cash line and change.</summary>
