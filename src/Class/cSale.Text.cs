@@ -38,7 +38,10 @@ namespace TeldeVan.Class
         /// keyed as the document's TCNMFleObj rows that C_SYNbFileAttach joins (document in
         /// FTLogCode, its FTFleRefID2 in FTLogDocNo), one row per such pair, none for a document
         /// without files; a receipt of payment (133) by the branch and the document, as
-        /// C_SYNbRcvPayment joins it; every other type by the shift and the document.
+        /// C_SYNbRcvPayment joins it; a tax document (90) and a certificate (122) by the shift of
+        /// their header, which C_SYNbTax and C_SYNbWhTax join on, so that a cancel or a print in a
+        /// later shift, or of a copy from the back office, is uploaded too; every other type by the
+        /// current shift and the document.
         /// </summary>
         /// <param name="pnLogType">90 tax document, 121 its files, 111 top-up ...</param>
         /// <param name="ptDocNo">document number</param>
@@ -49,6 +52,8 @@ namespace TeldeVan.Class
             {
                 string tLogCode = pnLogType == 121 ? ptDocNo : pnLogType == 133 ? cVB.tVB_BchCode : cVB.tVB_ShfCode;
                 string tLogDocNo = pnLogType == 121 ? "" : ptDocNo;
+                string tTblHD = pnLogType == 90 ? "TPSTTaxHD" : pnLogType == 122 ? "TPSTWhTaxHD" : null;
+                if (tTblHD != null) tLogCode = new cDatabase().C_GEToDataQueryPrm<string>("SELECT TOP 1 FTShfCode FROM " + tTblHD + " WITH(NOLOCK) WHERE FTXshDocNo = @ptDocNo", new { ptDocNo }) ?? tLogCode;
                 StringBuilder oSql = new StringBuilder();
                 if (pnLogType == 121)
                 {

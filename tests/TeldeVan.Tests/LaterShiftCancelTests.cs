@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using TeldeVan.Class;
+using TeldeVan.Forms;
+using TeldeVan.Models.Database;
+using TeldeVan.Models.Webservice.Required.Tax;
+using TeldeVan.Models.Webservice.Required.WithHoldingTax;
+using TeldeVan.Popup.All;
+using TeldeVan.Popup.wFullTax;
+using TeldeVan.Popup.wSaleInternal;
+using Xunit;
+using static TeldeVan.Tests.TaxFromHomeTests;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Issue 34, 3: a full tax invoice and a certificate made and uploaded in one shift, cancelled
+    /// after logging in again (a new shift): the back office's copies show the cancel.
+    /// </summary>
+    public class LaterShiftCancelTests : IDisposable
+    {
+        public void Dispose()
+        {
+            cTestUI.C_DELxLogin();
+        }
+
+        [Fact]
+        public void CancelledInLaterShift_BackOfficeCopyCancelled()
+        {
+            cTestUI.C_PRCoLogin();
+            string tShf = cVB.tVB_ShfCode, tWhNo = "WTT17" + DateTime.Now.ToString("HHmmssfff");
+            cDatabase oDB = new cDatabase();
+            // the back office's copy: the answer of its download ("1" found) and its status
+            Func<string, string> C_GETtStaBO = ptDoc => ptDoc == tWhNo
+                ? new cSyncDoc().C_DWNtWhTax(new cmlReqWhTax { ptXshDocNo = ptDoc }) + oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTWhTaxHDTmp WHERE FTXshDocNo = @ptDoc", new { ptDoc })
+                : new cSyncDoc().C_DWNtTax(new cmlReqTax { ptXshDocNo = ptDoc }) + oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHDTmp WHERE FTXshDocNo = @ptDoc", new { ptDoc });
+
+            // shift 1: a full tax invoice of a receipt (as FullTaxTests makes it) and a certificate, both uploaded approved
+            BindingFlags nFlags = BindingFlags.Static | BindingFlags.NonPublic;
+            string tTaxNo = ((cTax)typeof(FullTaxTests).GetMethod("C_PRCxApproveFullTax", nFlags).Invoke(null, new[] { typeof(FullTaxTests).GetMethod("C_INSxSale", nFlags).Invoke(null, null) })).tC_TaxDocNo;
+            Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FDXshDocDate = DateTime.Now, FTPosCode = cVB.tVB_PosCode, FTShfCode = tShf, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FCXshTotal = 700, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FTXshCstName = "Suda Rakthai", FTXshAddrTax = "3100100000012" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FNXsdSeqNo = 1, FTPdtCode = "P0003", FCXsdNet = 700, FCXsdWhtRate = 3, FCXsdWhtAmt = 19.63m, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
+            }));
+            cSale.C_PRCxAdd2TmpLogChg(90, tTaxNo);
+            cSale.C_PRCxAdd2TmpLogChg(122, tWhNo);
+            new cSyncData().C_PRCxSyncUld(false);
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETtStaBO(tTaxNo) == "11" && C_GETtStaBO(tWhNo) == "11", 30000));
+
+            // log out, log in: a new shift
+            cTestUI.C_DELxLogin();
+            System.Threading.Thread.Sleep(1000);
+            cTestUI.C_PRCoLogin();
+            Assert.NotEqual(tShf, cVB.tVB_ShfCode);
+
+            // the invoice cancelled with a reason chosen from the list, as wFullTax's cancel opens it
+            using (wCancelFullTax oCancel = new wCancelFullTax(tTaxNo, "C07"))
+            {
+                C_RUNxAnswer(() => C_CALxMethod(oCancel, "ocmReason_Click"), oPick =>
+                {
+                    if (!(oPick is wSearch2Column)) return false;
+                    ((Button)C_GEToField(oPick, "ocmAccept")).PerformClick();
+                    return true;
+                });
+                // the address in parts, as the start's settings ask for it
+                foreach (string[] atBox in new[] { new[] { "otbAddV1No", "", "1" }, new[] { "otbAddV1PvnCode", "10", "Bangkok" }, new[] { "otbAddV1DstCode", "1001", "Phra Nakhon" }, new[] { "otbAddV1SubDist", "100101", "Phra Borom Maha Ratchawang" }, new[] { "otbAddV1PostCode", "", "10200" } })
+                {
+                    TextBox otbBox = (TextBox)C_GEToField(oCancel, atBox[0]);
+                    otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
+                }
+                C_RUNxAnswer(() => C_CALxMethod(oCancel, "ocmAccept_Click"), oDlg => false);
+            }
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETtStaBO(tTaxNo) == "15", 30000));
+
+            // the certificate found by its number and cancelled on Withholding Tax
+            wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    ((TextBox)C_GEToField(oBws, "otbDocument")).Text = tWhNo;
+                    C_CALxMethod(oBws, "ocmAccept_Click");
+                    return true;
+                });
+                Assert.Equal(tWhNo, ((TextBox)C_GEToField(oForm, "otbDocNo")).Text);
+                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg => false);
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETtStaBO(tWhNo) == "13", 30000));
+        }
+    }
+}
