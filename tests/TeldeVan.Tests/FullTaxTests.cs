@@ -27,7 +27,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>A posted short receipt: header of 107.00 (7.00 VAT), two lines, one payment.</summary>
-        private static string C_INSxSale()
+        internal static string C_INSxSale()
         {
             string tDocNo = "S7" + DateTime.Now.ToString("HHmmssfff") + new Random().Next(100, 999);
             new cDatabase().C_SETnDataQueryPrm(
@@ -46,7 +46,7 @@ namespace TeldeVan.Tests
         /// Save and approve as wFullTax.ocmApprove_Click does: receipt found, copied, summed, the
         /// tax address saved, moved to TPSTTaxHD, approved, the receipt marked.
         /// </summary>
-        private static cTax C_PRCxApproveFullTax(string ptSaleDocNo)
+        internal static cTax C_PRCxApproveFullTax(string ptSaleDocNo)
         {
             cTax oTax = new cTax();
             oTax.C_PRCxClearGenNewDoc(4);

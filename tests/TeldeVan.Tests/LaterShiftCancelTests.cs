@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
@@ -38,8 +37,7 @@ namespace TeldeVan.Tests
                 : new cSyncDoc().C_DWNtTax(new cmlReqTax { ptXshDocNo = ptDoc }) + oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHDTmp WHERE FTXshDocNo = @ptDoc", new { ptDoc });
 
             // shift 1: a full tax invoice of a receipt (as FullTaxTests makes it) and a certificate, both uploaded approved
-            BindingFlags nFlags = BindingFlags.Static | BindingFlags.NonPublic;
-            string tTaxNo = ((cTax)typeof(FullTaxTests).GetMethod("C_PRCxApproveFullTax", nFlags).Invoke(null, new[] { typeof(FullTaxTests).GetMethod("C_INSxSale", nFlags).Invoke(null, null) })).tC_TaxDocNo;
+            string tTaxNo = FullTaxTests.C_PRCxApproveFullTax(FullTaxTests.C_INSxSale()).tC_TaxDocNo;
             Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
             {
                 aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FDXshDocDate = DateTime.Now, FTPosCode = cVB.tVB_PosCode, FTShfCode = tShf, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FCXshTotal = 700, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
