@@ -712,9 +712,31 @@ public sealed class Documents
     public JsonNode TaxDownload(Req r) =>
         DocsRes(FindDocs("taxdocs", "aoTPSTTaxHD", r, "ptXshDocNo", "pdDocDate"), "Tax document", r.S("ptXshDocNo"));
 
-    /// <summary>POST /SaleDocRefer/Data (cmlReqSaleDwn): cmlResItemSaleDwn.</summary>
-    public JsonNode SaleDocRefer(Req r) =>
-        DocsRes(FindDocs("sales", "aoTPSTSalHD", r, "ptDocNo", "pdSaleDate"), "Sale document", r.S("ptDocNo"));
+    /// <summary>
+    /// POST /SaleDocRefer/Data (cmlReqSaleDwn): cmlResItemSaleDwn. What is left of a sale (rcXshLeft, else
+    /// rcXshGrand less rcXshPaid) is lowered and its paid amount raised by the uploaded receipts of payment
+    /// that pay it (aoTARTSpDT rows with rnXsdInvType 1), as RcvDepositDownload does for deposits; one paid
+    /// in full counts as paid (rtXshStaPaid 3) and is left out when another state is asked for (ptStaPaid).
+    /// </summary>
+    public JsonNode SaleDocRefer(Req r)
+    {
+        var aTaken = SpInvPay(1);
+        var aDocs = FindDocs("sales", "aoTPSTSalHD", r, "ptDocNo", "pdSaleDate").Select(d =>
+        {
+            var oCopy = d.DeepClone();
+            var h = HD(oCopy, "aoTPSTSalHD");
+            decimal cTaken = aTaken.Where(x => J.Eq(x.S("rtXsdInvNo"), h.S("rtXshDocNo"))).Sum(x => x.D("rcXsdInvPay"));
+            if (cTaken > 0)
+            {
+                decimal cLeft = J.Has(h.S("rcXshLeft")) ? h.D("rcXshLeft") : h.D("rcXshGrand") - h.D("rcXshPaid");
+                h["rcXshPaid"] = h.D("rcXshPaid") + Math.Min(cLeft, cTaken);
+                h["rcXshLeft"] = Math.Max(0m, cLeft - cTaken);
+                if (h.D("rcXshLeft") == 0m) h["rtXshStaPaid"] = "3";
+            }
+            return oCopy;
+        }).Where(d => !J.Has(r.S("ptStaPaid")) || J.Eq(HD(d, "aoTPSTSalHD").S("rtXshStaPaid"), r.S("ptStaPaid"))).ToList();
+        return DocsRes(aDocs, "Sale document", r.S("ptDocNo"));
+    }
 
     // ---- AR documents the POS picks (API2ARDoc): quotations, withholding tax, receipts of payment, deposits
 
@@ -750,6 +772,11 @@ public sealed class Documents
     public JsonNode RcvPaymentDownload(Req r) =>
         DocsRes(FindDocs("rcvpayments", "aoTARTSpHD", r, "ptDocNo", "pdDocDate"), "Receipt of payment", r.S("ptDocNo"));
 
+    /// <summary>The lines (aoTARTSpDT) of document type pnInvType that the uploaded receipts of payment not cancelled (rtXshStaDoc 3) pay.</summary>
+    List<JsonNode> SpInvPay(int pnInvType) =>
+        oStore.List("rcvpayments").Where(p => HD(p, "aoTARTSpHD")?.S("rtXshStaDoc") != "3")
+            .SelectMany(p => (p.P("aoTARTSpDT") as JsonArray) ?? new JsonArray()).Where(x => x.I("rnXsdInvType") == pnInvType).ToList();
+
     /// <summary>
     /// POST /RcvDeposit/Download (cmlReqRcvDeposit): cmlResItem&lt;cmlResTARTRcvDepositDwn&gt;. What is left
     /// of a deposit (rcXshLeft) is lowered by the uploaded receipts of payment that take it
@@ -757,8 +784,7 @@ public sealed class Documents
     /// </summary>
     public JsonNode RcvDepositDownload(Req r)
     {
-        var aTaken = oStore.List("rcvpayments").Where(p => HD(p, "aoTARTSpHD")?.S("rtXshStaDoc") != "3")
-            .SelectMany(p => (p.P("aoTARTSpDT") as JsonArray) ?? new JsonArray()).Where(x => x.I("rnXsdInvType") == 2).ToList();
+        var aTaken = SpInvPay(2);
         var aDocs = FindDocs("deposits", "aoTARTRcvDepositHD", r, "ptDocNo", "pdDocDate").Select(d =>
         {
             var oCopy = d.DeepClone();
