@@ -56,6 +56,7 @@ namespace TeldeVan.Tests
                 DataTable oRC = new cDatabase().C_GEToDataTablePrm("SELECT FCXrcFAmt, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
                 Assert.Equal(20m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));
                 Assert.Equal(170m, Convert.ToDecimal(oRC.Rows[0]["FCXrcChg"]));
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
         }
     }

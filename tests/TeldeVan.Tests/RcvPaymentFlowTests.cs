@@ -105,7 +105,7 @@ namespace TeldeVan.Tests
         /// wRcvPayment opened by wHome's button, which starts empty though the POS paid receipts
         /// before (a restart): no customer, no document, nothing to pay.
         /// </summary>
-        private static Forms.wRcvPayment C_GEToRcv()
+        internal static Forms.wRcvPayment C_GEToRcv()
         {
             Button ocmHome = Application.OpenForms.OfType<Forms.wHome>().Single().Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(ocm => ocm.Text == "Receive Payment");
             cTestUI.C_RUNaCloseMsg(() => ocmHome.PerformClick());
@@ -127,7 +127,8 @@ namespace TeldeVan.Tests
         /// <summary>
         /// wRcvPayment with customer CST0001 and, from the back office, its part-paid sale
         /// (500.00 left), its open deposit (200.00) and its credit note (20.00); the sale only
-        /// for the pay tests (a paid receipt uploaded lowers what is left of the deposit).
+        /// for the pay tests (a paid receipt uploaded lowers what is left of the deposit and the
+        /// sale: each pay test cancels its receipt, RcvPaymentSaleLeftTests.C_PRCxCancel).
         /// </summary>
         internal static Forms.wRcvPayment C_GEToGathered(bool pbSaleOnly = false)
         {
@@ -153,7 +154,8 @@ namespace TeldeVan.Tests
         /// <summary>
         /// JOBS 9, 10, 20, two receipts in a row. The first: the sale only, paid with a
         /// certificate of the customer (wShowTable "WHTAX", 21.00: the pay line's reference) and
-        /// 479.00 cash; the certificate paid is offered no more. "New document" then starts empty,
+        /// 479.00 cash; the certificate paid is offered no more; cancelled, the sale is offered whole
+        /// again. "New document" then starts empty,
         /// numbered next. The second: the sale, the open deposit and the credit note (which only
         /// the back office holds) gathered; the net total is the code's sum of what is left of
         /// each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 cash it gives 50.00
@@ -203,6 +205,7 @@ namespace TeldeVan.Tests
                     Assert.True(oList.IsDisposed || !oList.Controls.Find("ogdTable", true).OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Any(ogd =>
                         Enumerable.Range(ogd.Rows.Fixed, ogd.Rows.Count - ogd.Rows.Fixed).Any(n => Convert.ToString(ogd.GetData(n, "otbColDocNo")) == tWht)));
                 }
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
 
                 // New document (answered Yes): empty, numbered after the first
                 C_RUNaAnswerYes(() => C_CALxMethod(oRcv, "ocmNewDoc_Click"));
@@ -241,7 +244,7 @@ namespace TeldeVan.Tests
                 // uploaded: the back office keeps it (its receipts of payment)
                 string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
                 Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.Exists(tLog) && System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
-                cTestUI.C_RUNaCloseMsg(() => C_CALxMethod(oRcv, "ocmCancel_Click"));
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }
         }
@@ -313,6 +316,7 @@ namespace TeldeVan.Tests
                 Assert.Equal(25m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));
                 Assert.Equal(500m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
                 Assert.Equal(337.5m, Convert.ToDecimal(oRC.Rows[0]["FCXrcChg"]));
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
         }
 
@@ -345,6 +349,7 @@ namespace TeldeVan.Tests
                 Assert.Equal(100m, Convert.ToDecimal(oRC.Rows[0]["FCXrcNet"]));
                 Assert.Equal(400m, Convert.ToDecimal(oRC.Rows[1]["FCXrcNet"]));
                 Assert.Equal("1", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
         }
 

@@ -42,12 +42,13 @@ namespace TeldeVan.Tests
                 // closed: home comes back
                 oRcv.Close();
             }
-            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToRcv())
             {
                 Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgDataNotFound") }, cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmPrint_Click")));
                 // opened again from the search, found by its number
                 C_OPNxFromSearch(oRcv, tDocNo);
                 C_CHKxPrint(oRcv, tDocNo);
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
         }
 
@@ -63,22 +64,24 @@ namespace TeldeVan.Tests
             using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true)) tDocNo = C_PRCtPayCash(oRcv);
             AppDomain oStart = AppDomain.CreateDomain("Start", null, AppDomain.CurrentDomain.SetupInformation);
             oStart.SetData("tDocNo", tDocNo);
-            DateTime dStart = DateTime.UtcNow;
             oStart.DoCallBack(() =>
             {
+                string tDoc = (string)AppDomain.CurrentDomain.GetData("tDocNo");
+                DateTime dStart = DateTime.UtcNow;
                 using (new RcvPaymentFlowTests())
-                using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+                using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToRcv())
                 {
-                    C_OPNxFromSearch(oRcv, (string)AppDomain.CurrentDomain.GetData("tDocNo"));
+                    C_OPNxFromSearch(oRcv, tDoc);
                     cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmPrint_Click"));
+                    Assert.NotNull(PrintTests.C_GETtPrintedPdf(dStart, tDoc));
+                    // one slip, not more: a second job would come within seconds
+                    System.Threading.Thread.Sleep(5000);
+                    Assert.Single(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "*.pdf"), tFile => File.GetLastWriteTimeUtc(tFile) >= dStart
+                        && Process.Start(new ProcessStartInfo("pdftotext", "\"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd().Contains(tDoc));
+                    RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 }
             });
             AppDomain.Unload(oStart);
-            Assert.NotNull(PrintTests.C_GETtPrintedPdf(dStart, tDocNo));
-            // one slip, not more: a second job would come within seconds
-            System.Threading.Thread.Sleep(5000);
-            Assert.Single(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "*.pdf"), tFile => File.GetLastWriteTimeUtc(tFile) >= dStart
-                && Process.Start(new ProcessStartInfo("pdftotext", "\"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd().Contains(tDocNo));
         }
 
         /// <summary>The gathered sale paid with 600.00 cash through wPaymentDoc; the receipt's number.</summary>
@@ -151,13 +154,16 @@ namespace TeldeVan.Tests
                         RcvPaymentFlowTests.C_CALxMethod(oList, "ocmAccept_Click");
                     });
                     Assert.Equal(tWht, new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXrcRefNo1 FROM TARTSpRC WHERE FTXshDocNo = @ptDoc AND FTRcvCode = '016'", new { ptDoc = tDocNo }, 60));
-                    if (nReceipt == 1) cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmCancel_Click"));
+                    if (nReceipt == 2)
+                    {
+                        using (Popup.All.wShowTable oList = new Popup.All.wShowTable("WHTAX"))
+                        {
+                            Assert.True(oList.IsDisposed || C_GETnRow((C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First(), tWht) < 0);
+                        }
+                    }
+                    RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                     oRcv.Close();
                 }
-            }
-            using (Popup.All.wShowTable oList = new Popup.All.wShowTable("WHTAX"))
-            {
-                Assert.True(oList.IsDisposed || C_GETnRow((C1.Win.C1FlexGrid.C1FlexGrid)oList.Controls.Find("ogdTable", true).First(), tWht) < 0);
             }
         }
 
