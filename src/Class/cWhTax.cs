@@ -925,6 +925,32 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM " + tSrcTblHD + " WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + tDocNo + "' ");
 
+                // From the download (TPSTWhTax*Tmp) the certificate's address comes along, as the
+                // approval saves it (C_SAVnWhTaxAddress): into TPSTWhTaxAddress_L by tax number and
+                // language, where the print reads it, and into TPSTTaxHDAddress of the document when
+                // it has none, where the screen reads it when the customer master has no address of
+                // the customer and tax number. A download of several certificates may repeat an
+                // address: the latest row of a tax number and language is taken.
+                if (ptTblHDSrc == "TPSTWhTaxHDTmp")
+                {
+                    string tAddCol = "FTAddName, FTAddRmk, FTAddCountry, FTAreCode, FTZneCode, FTAddVersion, FTAddV1No, FTAddV1Soi, FTAddV1Village, FTAddV1Road, FTAddV1SubDist " +
+                        ", FTAddV1DstCode, FTAddV1PvnCode, FTAddV1PostCode, FTAddV2Desc1, FTAddV2Desc2, FTAddWebsite, FTAddLongitude, FTAddLatitude, FTAddStaBusiness, FTAddStaHQ " +
+                        ", FTAddStaBchCode, FTAddTel, FTAddFax, FTAddRefNo, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ";
+                    oSql.AppendLine("DELETE FROM TPSTWhTaxAddress_L ");
+                    oSql.AppendLine("WHERE EXISTS (SELECT 1 FROM TPSTWhTaxAddressTmp AD INNER JOIN TPSTWhTaxHDCstTmp HDC ON AD.FTAddTaxNo = HDC.FTXshAddrTax ");
+                    oSql.AppendLine("	WHERE HDC.FTXshDocNo = @ptDocNo AND AD.FTAddTaxNo = TPSTWhTaxAddress_L.FTAddTaxNo AND AD.FNLngID = TPSTWhTaxAddress_L.FNLngID) ");
+                    oSql.AppendLine("INSERT TPSTWhTaxAddress_L (FTAddTaxNo, FNLngID, FTCstCode, " + tAddCol + ") ");
+                    oSql.AppendLine("SELECT FTAddTaxNo, FNLngID, FTCstCode, " + tAddCol);
+                    oSql.AppendLine("FROM (SELECT AD.*, ROW_NUMBER() OVER (PARTITION BY AD.FTAddTaxNo, AD.FNLngID ORDER BY AD.FDLastUpdOn DESC) AS FNRowNo ");
+                    oSql.AppendLine("	FROM TPSTWhTaxAddressTmp AD INNER JOIN TPSTWhTaxHDCstTmp HDC ON AD.FTAddTaxNo = HDC.FTXshAddrTax WHERE HDC.FTXshDocNo = @ptDocNo) ADR ");
+                    oSql.AppendLine("WHERE FNRowNo = 1 ");
+                    oSql.AppendLine("INSERT TPSTTaxHDAddress (FTBchCode, FTXshDocNo, FTAddTaxNo, " + tAddCol + ") ");
+                    oSql.AppendLine("SELECT TOP 1 HDC.FTBchCode, HDC.FTXshDocNo, AD.FTAddTaxNo, AD." + tAddCol.Replace(", ", ", AD."));
+                    oSql.AppendLine("FROM TPSTWhTaxAddressTmp AD INNER JOIN TPSTWhTaxHDCstTmp HDC ON AD.FTAddTaxNo = HDC.FTXshAddrTax ");
+                    oSql.AppendLine("WHERE HDC.FTXshDocNo = @ptDocNo AND NOT EXISTS (SELECT 1 FROM TPSTTaxHDAddress WHERE FTXshDocNo = @ptDocNo) ");
+                    oSql.AppendLine("ORDER BY CASE WHEN AD.FNLngID = @pnLngID THEN 0 ELSE 1 END, AD.FDLastUpdOn DESC ");
+                }
+
                 // The batch returns an empty string after committing. In the catch block it rolls
                 // back and returns the error message, which the code below turns into an
                 // exception.
@@ -936,7 +962,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("     SELECT ERROR_MESSAGE() ");
                 oSql.AppendLine("END CATCH");
 
-                string tDataRtn = oDatabase.C_GEToDataQuery<string>(oSql.ToString());
+                string tDataRtn = oDatabase.C_GEToDataQueryPrm<string>(oSql.ToString(), new { ptDocNo, pnLngID = cVB.nVB_Language });
 
                 //Chk Error
                 if (!string.IsNullOrEmpty(tDataRtn))

@@ -164,6 +164,46 @@ CREATE TABLE [dbo].[TPSTWhTaxAddress_L] (
     CONSTRAINT [PK_TPSTWhTaxAddress_L] PRIMARY KEY ([FTAddTaxNo], [FNLngID])
 );
 
+-- Working copy of a certificate's address as /WhTax/Download serves it (list aoTPSTWhTaxAddress, as
+-- the upload sends it): the columns of TPSTWhTaxAddress_L with no key and no numbering, so a
+-- downloaded row keeps its values; cWhTax.C_PRCbMoveDataWhTaxTable copies it to TPSTWhTaxAddress_L.
+IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TPSTWhTaxAddressTmp')
+CREATE TABLE [dbo].[TPSTWhTaxAddressTmp] (
+    [FTAddTaxNo] varchar(50) NULL,
+    [FNLngID] int NULL,
+    [FNAddSeqNo] int NULL,
+    [FTCstCode] nvarchar(255) NULL,
+    [FTAddName] nvarchar(255) NULL,
+    [FTAddRmk] nvarchar(255) NULL,
+    [FTAddCountry] nvarchar(255) NULL,
+    [FTAreCode] nvarchar(255) NULL,
+    [FTZneCode] nvarchar(255) NULL,
+    [FTAddVersion] nvarchar(255) NULL,
+    [FTAddV1No] nvarchar(255) NULL,
+    [FTAddV1Soi] nvarchar(255) NULL,
+    [FTAddV1Village] nvarchar(255) NULL,
+    [FTAddV1Road] nvarchar(255) NULL,
+    [FTAddV1SubDist] nvarchar(255) NULL,
+    [FTAddV1DstCode] nvarchar(255) NULL,
+    [FTAddV1PvnCode] nvarchar(255) NULL,
+    [FTAddV1PostCode] nvarchar(255) NULL,
+    [FTAddV2Desc1] nvarchar(255) NULL,
+    [FTAddV2Desc2] nvarchar(255) NULL,
+    [FTAddWebsite] nvarchar(255) NULL,
+    [FTAddLongitude] nvarchar(255) NULL,
+    [FTAddLatitude] nvarchar(255) NULL,
+    [FTAddStaBusiness] nvarchar(255) NULL,
+    [FTAddStaHQ] nvarchar(255) NULL,
+    [FTAddStaBchCode] nvarchar(255) NULL,
+    [FTAddTel] nvarchar(255) NULL,
+    [FTAddFax] nvarchar(255) NULL,
+    [FTAddRefNo] nvarchar(255) NULL,
+    [FDLastUpdOn] datetime NULL,
+    [FTLastUpdBy] nvarchar(255) NULL,
+    [FDCreateOn] datetime NULL,
+    [FTCreateBy] nvarchar(255) NULL
+);
+
 -- Tax addresses by language
 IF NOT EXISTS (SELECT name FROM sys.tables WHERE name = 'TCNMTaxAddress_L')
 CREATE TABLE [dbo].[TCNMTaxAddress_L] (
