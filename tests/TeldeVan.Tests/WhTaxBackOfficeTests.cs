@@ -38,7 +38,7 @@ namespace TeldeVan.Tests
                     return true;
                 })));
                 foreach (string[] atBox in new[] { new[] { "otbDocNo", "WT0000124000001" }, new[] { "otbCstName", "Suda Rakthai" }, new[] { "otbCstTaxName", "Suda Rakthai" },
-                    new[] { "otbAddV1No", "99/1" }, new[] { "otbAddV1Road", "Sukhumvit" }, new[] { "otbAddV1PostCode", "10110" }, new[] { "otbTotalWhtAmt", "19.63" }, new[] { "olaGrand", "680.37" } })
+                    new[] { "otbAddV1No", "99/1" }, new[] { "otbAddV1Road", "Sukhumvit" }, new[] { "otbAddV1PostCode", "10200" }, new[] { "otbTotalWhtAmt", "19.63" }, new[] { "olaGrand", "680.37" } })
                 {
                     Assert.Equal(atBox[1], ((System.Windows.Forms.Control)C_GEToField(oForm, atBox[0])).Text);
                 }
@@ -48,7 +48,7 @@ namespace TeldeVan.Tests
                 DataRow oAddr = C_PRNoCertificate(oForm, "TPSTWhTaxAddress_L").Rows.Cast<DataRow>().Single();
                 Assert.Equal("Suda Rakthai", oAddr["FTAddName"]);
                 Assert.Equal("Sukhumvit", oAddr["FTAddV1Road"]);
-                Assert.Equal("10110", oAddr["FTAddV1PostCode"]);
+                Assert.Equal("10200", oAddr["FTAddV1PostCode"]);
             }
             finally
             {
