@@ -720,20 +720,12 @@ public sealed class Documents
     /// </summary>
     public JsonNode SaleDocRefer(Req r)
     {
-        var aTaken = SpInvPay(1);
-        var aDocs = FindDocs("sales", "aoTPSTSalHD", r, "ptDocNo", "pdSaleDate").Select(d =>
+        var aDocs = FindDocsLessPaid("sales", "aoTPSTSalHD", r, "pdSaleDate", 1, (h, cTaken) =>
         {
-            var oCopy = d.DeepClone();
-            var h = HD(oCopy, "aoTPSTSalHD");
-            decimal cTaken = aTaken.Where(x => J.Eq(x.S("rtXsdInvNo"), h.S("rtXshDocNo"))).Sum(x => x.D("rcXsdInvPay"));
-            if (cTaken > 0)
-            {
-                decimal cLeft = J.Has(h.S("rcXshLeft")) ? h.D("rcXshLeft") : h.D("rcXshGrand") - h.D("rcXshPaid");
-                h["rcXshPaid"] = h.D("rcXshPaid") + Math.Min(cLeft, cTaken);
-                h["rcXshLeft"] = Math.Max(0m, cLeft - cTaken);
-                if (h.D("rcXshLeft") == 0m) h["rtXshStaPaid"] = "3";
-            }
-            return oCopy;
+            decimal cLeft = J.Has(h.S("rcXshLeft")) ? h.D("rcXshLeft") : h.D("rcXshGrand") - h.D("rcXshPaid");
+            h["rcXshPaid"] = h.D("rcXshPaid") + Math.Min(cLeft, cTaken);
+            h["rcXshLeft"] = Math.Max(0m, cLeft - cTaken);
+            if (h.D("rcXshLeft") == 0m) h["rtXshStaPaid"] = "3";
         }).Where(d => !J.Has(r.S("ptStaPaid")) || J.Eq(HD(d, "aoTPSTSalHD").S("rtXshStaPaid"), r.S("ptStaPaid"))).ToList();
         return DocsRes(aDocs, "Sale document", r.S("ptDocNo"));
     }
@@ -772,33 +764,36 @@ public sealed class Documents
     public JsonNode RcvPaymentDownload(Req r) =>
         DocsRes(FindDocs("rcvpayments", "aoTARTSpHD", r, "ptDocNo", "pdDocDate"), "Receipt of payment", r.S("ptDocNo"));
 
-    /// <summary>The lines (aoTARTSpDT) of document type pnInvType that the uploaded receipts of payment not cancelled (rtXshStaDoc 3) pay.</summary>
-    List<JsonNode> SpInvPay(int pnInvType) =>
-        oStore.List("rcvpayments").Where(p => HD(p, "aoTARTSpHD")?.S("rtXshStaDoc") != "3")
+    /// <summary>
+    /// The documents of a set found for r, each a copy; where the uploaded receipts of payment not
+    /// cancelled (rtXshStaDoc 3) pay some of it (aoTARTSpDT rows of type pnInvType), paApply gets its
+    /// header and that amount.
+    /// </summary>
+    List<JsonNode> FindDocsLessPaid(string ptSet, string ptHD, Req r, string ptDateArg, int pnInvType, Action<JsonNode, decimal> paApply)
+    {
+        var aTaken = oStore.List("rcvpayments").Where(p => HD(p, "aoTARTSpHD")?.S("rtXshStaDoc") != "3")
             .SelectMany(p => (p.P("aoTARTSpDT") as JsonArray) ?? new JsonArray()).Where(x => x.I("rnXsdInvType") == pnInvType).ToList();
+        return FindDocs(ptSet, ptHD, r, "ptDocNo", ptDateArg).Select(d =>
+        {
+            var oCopy = d.DeepClone();
+            var h = HD(oCopy, ptHD);
+            decimal cTaken = aTaken.Where(x => J.Eq(x.S("rtXsdInvNo"), h.S("rtXshDocNo"))).Sum(x => x.D("rcXsdInvPay"));
+            if (cTaken > 0) paApply(h, cTaken);
+            return oCopy;
+        }).ToList();
+    }
 
     /// <summary>
     /// POST /RcvDeposit/Download (cmlReqRcvDeposit): cmlResItem&lt;cmlResTARTRcvDepositDwn&gt;. What is left
     /// of a deposit (rcXshLeft) is lowered by the uploaded receipts of payment that take it
     /// (aoTARTSpDT rows with rnXsdInvType 2); one used up counts as referred (rnXshStaRef 1).
     /// </summary>
-    public JsonNode RcvDepositDownload(Req r)
-    {
-        var aTaken = SpInvPay(2);
-        var aDocs = FindDocs("deposits", "aoTARTRcvDepositHD", r, "ptDocNo", "pdDocDate").Select(d =>
+    public JsonNode RcvDepositDownload(Req r) =>
+        DocsRes(FindDocsLessPaid("deposits", "aoTARTRcvDepositHD", r, "pdDocDate", 2, (h, cTaken) =>
         {
-            var oCopy = d.DeepClone();
-            var h = HD(oCopy, "aoTARTRcvDepositHD");
-            decimal cTaken = aTaken.Where(x => J.Eq(x.S("rtXsdInvNo"), h.S("rtXshDocNo"))).Sum(x => x.D("rcXsdInvPay"));
-            if (cTaken > 0)
-            {
-                h["rcXshLeft"] = Math.Max(0m, h.D("rcXshLeft") - cTaken);
-                if (h.D("rcXshLeft") == 0m) h["rnXshStaRef"] = 1;
-            }
-            return oCopy;
-        }).ToList();
-        return DocsRes(aDocs, "Deposit", r.S("ptDocNo"));
-    }
+            h["rcXshLeft"] = Math.Max(0m, h.D("rcXshLeft") - cTaken);
+            if (h.D("rcXshLeft") == 0m) h["rnXshStaRef"] = 1;
+        }), "Deposit", r.S("ptDocNo"));
 
     // ---- Sale orders (deposit orders picked at the POS): "001" found, "800" not found
 
