@@ -39,21 +39,30 @@ namespace TeldeVan.Tests
         /// </summary>
         internal static string C_GETtPrintedPdf(DateTime pdStart, string ptText)
         {
-            string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
-            string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
             for (int nTry = 0; nTry < 120; nTry++)
             {
-                foreach (string tFile in atDir.Where(Directory.Exists).SelectMany(tDir => Directory.GetFiles(tDir, "*.pdf")))
-                {
-                    if (File.GetLastWriteTimeUtc(tFile) < pdStart) continue;
-                    Process oPdf = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string tText = oPdf.StandardOutput.ReadToEnd();
-                    oPdf.WaitForExit();
-                    if (tText.Contains(ptText)) return tText;
-                }
+                string tText = C_GETatPrintedPdf(pdStart, ptText).FirstOrDefault();
+                if (tText != null) return tText;
                 Thread.Sleep(500);
             }
             return null;
+        }
+
+        /// <summary>The texts of the PDFs printed since pdStart that hold ptText, as they stand now.</summary>
+        internal static List<string> C_GETatPrintedPdf(DateTime pdStart, string ptText)
+        {
+            string tHome = File.ReadAllLines("/etc/passwd").Select(tLine => tLine.Split(':')).Where(atCol => atCol[0] == Environment.UserName).Select(atCol => atCol[5]).FirstOrDefault() ?? "/nonexistent";
+            string[] atDir = { Path.Combine(tHome, "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
+            List<string> atText = new List<string>();
+            foreach (string tFile in atDir.Where(Directory.Exists).SelectMany(tDir => Directory.GetFiles(tDir, "*.pdf")))
+            {
+                if (File.GetLastWriteTimeUtc(tFile) < pdStart) continue;
+                Process oPdf = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                string tText = oPdf.StandardOutput.ReadToEnd();
+                oPdf.WaitForExit();
+                if (tText.Contains(ptText)) atText.Add(tText);
+            }
+            return atText;
         }
 
         /// <summary>

@@ -85,14 +85,21 @@ namespace TeldeVan.Tests
         /// <summary>In wChooseDoc: the document type of value pnType, search, tick ptDocNo, accept.</summary>
         private static void C_PRCxChooseDoc(Popup.All.wChooseDoc poChoose, int pnType, string ptDocNo)
         {
+            var (ogdDataDoc, nRow) = C_GEToChooseRow(poChoose, pnType, ptDocNo);
+            Assert.True(nRow >= 0, ptDocNo + " not listed");
+            ogdDataDoc.SetData(nRow, "ockColSelect", true);
+            C_CALxMethod(poChoose, "ocmAccept_Click");
+        }
+
+        /// <summary>In wChooseDoc: the document type of value pnType searched; its grid and the row of ptDocNo, -1 when not listed.</summary>
+        internal static (C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc, int nRow) C_GEToChooseRow(Popup.All.wChooseDoc poChoose, int pnType, string ptDocNo)
+        {
             ComboBox ocbDocType = (ComboBox)poChoose.Controls.Find("ocbDocType", true).First();
             ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().First(oItem => oItem.Value == pnType);
             C_CALxMethod(poChoose, "ocmRefresh_Click");
             C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)poChoose.Controls.Find("ogdDataDoc", true).First();
-            int nRow = Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed)
-                .First(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == ptDocNo);
-            ogdDataDoc.SetData(nRow, "ockColSelect", true);
-            C_CALxMethod(poChoose, "ocmAccept_Click");
+            return (ogdDataDoc, Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed)
+                .Where(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == ptDocNo).DefaultIfEmpty(-1).First());
         }
 
         /// <summary>The pay-type button wPaymentDoc drew for a pay function.</summary>
@@ -380,12 +387,8 @@ namespace TeldeVan.Tests
                 using (Popup.All.wChooseDoc oChoose = new Popup.All.wChooseDoc("RcvPayment", oCase.tPara))
                 {
                     oChoose.Show();
-                    ComboBox ocbDocType = (ComboBox)oChoose.Controls.Find("ocbDocType", true).First();
-                    ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().First(oItem => oItem.Value == oCase.nType);
-                    C_CALxMethod(oChoose, "ocmRefresh_Click");
-                    C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)oChoose.Controls.Find("ogdDataDoc", true).First();
-                    int nRow = Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed)
-                        .First(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == oCase.tDoc);
+                    var (ogdDataDoc, nRow) = C_GEToChooseRow(oChoose, oCase.nType, oCase.tDoc);
+                    Assert.True(nRow >= 0, oCase.tDoc + " not listed");
                     Assert.Equal(oCase.cTotal, Convert.ToDecimal(ogdDataDoc.GetData(nRow, "otbColTotalAmt")));
                     Assert.Equal(oCase.nType, Convert.ToInt32(ogdDataDoc.GetData(nRow, "otbColDocType")));
                     ((CheckBox)oChoose.Controls.Find("ockSelectAll", true).First()).Checked = true;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TeldeVan.Class;
@@ -76,8 +74,7 @@ namespace TeldeVan.Tests
                     Assert.NotNull(PrintTests.C_GETtPrintedPdf(dStart, tDoc));
                     // one slip, not more: a second job would come within seconds
                     System.Threading.Thread.Sleep(5000);
-                    Assert.Single(Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "*.pdf"), tFile => File.GetLastWriteTimeUtc(tFile) >= dStart
-                        && Process.Start(new ProcessStartInfo("pdftotext", "\"" + tFile + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd().Contains(tDoc));
+                    Assert.Single(PrintTests.C_GETatPrintedPdf(dStart, tDoc));
                     RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 }
             });

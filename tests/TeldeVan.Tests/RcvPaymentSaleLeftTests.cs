@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 namespace TeldeVan.Tests
@@ -61,12 +59,8 @@ namespace TeldeVan.Tests
             using (Popup.All.wChooseDoc oChoose = new Popup.All.wChooseDoc("RcvPayment", ""))
             {
                 oChoose.Show();
-                ComboBox ocbDocType = (ComboBox)oChoose.Controls.Find("ocbDocType", true).First();
-                ocbDocType.SelectedItem = ocbDocType.Items.Cast<KeyValuePair<string, int>>().First(oItem => oItem.Value == 1);
-                RcvPaymentFlowTests.C_CALxMethod(oChoose, "ocmRefresh_Click");
-                C1.Win.C1FlexGrid.C1FlexGrid ogdDataDoc = (C1.Win.C1FlexGrid.C1FlexGrid)oChoose.Controls.Find("ogdDataDoc", true).First();
-                return Enumerable.Range(ogdDataDoc.Rows.Fixed, ogdDataDoc.Rows.Count - ogdDataDoc.Rows.Fixed).Where(n => Convert.ToString(ogdDataDoc.GetData(n, "otbColDocNo")) == "S0000124000003")
-                    .Select(n => Convert.ToDecimal(ogdDataDoc.GetData(n, "otbColLefAmt"))).DefaultIfEmpty(0m).First();
+                var (ogdDataDoc, nRow) = RcvPaymentFlowTests.C_GEToChooseRow(oChoose, 1, "S0000124000003");
+                return nRow < 0 ? 0m : Convert.ToDecimal(ogdDataDoc.GetData(nRow, "otbColLefAmt"));
             }
         }
     }
