@@ -124,6 +124,7 @@ namespace TeldeVan.Forms
                     otbAdd2V2.Text = cExtensionMethods.SP_PRCtParseString(oAddressList[0].FTAddV2Desc2, "");
 
                     otbBchCode.Text = cExtensionMethods.SP_PRCtParseString(oAddressList[0].FTAddStaBchCode, "");
+                    otbRemark.Text = cExtensionMethods.SP_PRCtParseString(oList[0].FTXshRmk, "");
 
                     // Status "1" shows approved and allows cancelling, and "3" shows cancelled and
                     // blocks it. Any other value leaves the label and the cancel button unchanged.
@@ -305,6 +306,9 @@ namespace TeldeVan.Forms
                         // and a grand total of 1040.00. All totals are only set when the document
                         // has item lines.
                         olaGrand.Text = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(oList[0].FCXshVatable) + Convert.ToDecimal(oList[0].FCXshVat) - nWhtAmtSummary, cVB.nVB_DecShow);
+                        // The words of the grand total, as the screen makes them for a new document; the
+                        // print hands them to the report.
+                        otbGrandTxt.Text = cVB.nVB_Language == 2 ? cSale.C_GETtGndTextEN(Convert.ToDecimal(olaGrand.Text)) : cSale.C_GETtGndTextTH(olaGrand.Text);
                     }
 
                     // Column setup runs after the rows are filled, for both grids.
