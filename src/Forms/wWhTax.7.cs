@@ -165,7 +165,7 @@ namespace TeldeVan.Forms
 
                 ogdDataAttach.Enabled = true;
 
-                if (tDatatable != null && tDatatable.Rows.Count > 0)
+                if (tDatatable != null)
                 {
                     ogdDataAttach.DataSource = tDatatable;
                     W_SETxColGrid(ogdDataAttach);
