@@ -140,13 +140,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
-                {
-                    if (!(oDlg is wBwsDoc oBws)) return false;
-                    ((TextBox)C_GEToField(oBws, "otbDocument")).Text = tDocNo;
-                    C_CALxMethod(oBws, "ocmAccept_Click");
-                    return true;
-                });
+                C_OPNxWhTaxDoc(oForm, tDocNo);
                 Assert.Equal(tDocNo, C_GETtText(oForm, "otbDocNo"));
                 Assert.Equal("19.63", C_GETtText(oForm, "otbTotalWhtAmt"));
 

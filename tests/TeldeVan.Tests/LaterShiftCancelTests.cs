@@ -79,13 +79,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
-                {
-                    if (!(oDlg is wBwsDoc oBws)) return false;
-                    ((TextBox)C_GEToField(oBws, "otbDocument")).Text = tWhNo;
-                    C_CALxMethod(oBws, "ocmAccept_Click");
-                    return true;
-                });
+                C_OPNxWhTaxDoc(oForm, tWhNo);
                 Assert.Equal(tWhNo, ((TextBox)C_GEToField(oForm, "otbDocNo")).Text);
                 C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg => false);
             }

@@ -128,6 +128,24 @@ namespace TeldeVan.Tests
         /// <summary>The certificate printed with the screen's print button: the table ptTable that the report is handed.</summary>
         internal static System.Data.DataTable C_PRNoCertificate(Form poForm, string ptTable)
         {
+            return (System.Data.DataTable)C_PRNoReport(poForm).Dictionary.Data.Single(oData => oData.Key == ptTable).Value;
+        }
+
+        /// <summary>The certificate ptDocNo opened on wWhTax with its search, by its number.</summary>
+        internal static void C_OPNxWhTaxDoc(Form poForm, string ptDocNo)
+        {
+            C_RUNxAnswer(() => C_CALxMethod(poForm, "ocmSchDoc_Click"), oDlg =>
+            {
+                if (!(oDlg is Popup.wSaleInternal.wBwsDoc oBws)) return false;
+                ((TextBox)C_GEToField(oBws, "otbDocument")).Text = ptDocNo;
+                C_CALxMethod(oBws, "ocmAccept_Click");
+                return true;
+            });
+        }
+
+        /// <summary>The report that the screen's print button hands the renderer.</summary>
+        internal static Stimulsoft.Report.StiReport C_PRNoReport(Form poForm)
+        {
             Stimulsoft.Report.StiReport oPrinted = null;
             Stimulsoft.Report.StiReport.PrintHandler = (oRpt, oSet) => oPrinted = oRpt;
             try
@@ -139,7 +157,7 @@ namespace TeldeVan.Tests
                 Stimulsoft.Report.StiReport.PrintHandler = null;
             }
             Assert.NotNull(oPrinted);
-            return (System.Data.DataTable)oPrinted.Dictionary.Data.Single(oData => oData.Key == ptTable).Value;
+            return oPrinted;
         }
 
         /// <summary>The screen opened by a button of wHome.</summary>

@@ -30,13 +30,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                Assert.Empty(cTestLog.C_RUNaErrors(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
-                {
-                    if (!(oDlg is wBwsDoc oBws)) return false;
-                    ((TextBox)C_GEToField(oBws, "otbDocument")).Text = "WT0000124000001";
-                    C_CALxMethod(oBws, "ocmAccept_Click");
-                    return true;
-                })));
+                Assert.Empty(cTestLog.C_RUNaErrors(() => C_OPNxWhTaxDoc(oForm, "WT0000124000001")));
                 foreach (string[] atBox in new[] { new[] { "otbDocNo", "WT0000124000001" }, new[] { "otbCstName", "Suda Rakthai" }, new[] { "otbCstTaxName", "Suda Rakthai" },
                     new[] { "otbAddV1No", "99/1" }, new[] { "otbAddV1Road", "Sukhumvit" }, new[] { "otbAddV1PostCode", "10200" }, new[] { "otbTotalWhtAmt", "19.63" }, new[] { "olaGrand", "680.37" } })
                 {
