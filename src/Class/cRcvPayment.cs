@@ -286,7 +286,8 @@ namespace TeldeVan.Class
                 oSql.Clear();
                 // If the header work table is missing, every related work table is dropped so they
                 // are all recreated together. If it exists, all five are dropped only when it
-                // holds no completed ('1') document that is not yet moved to TARTSpHD.
+                // holds no completed ('1') document that is not yet moved to TARTSpHD (a
+                // back-office receipt opened online is still in TARTSpHDTmp and is not kept).
                 oSql.AppendLine("IF OBJECT_ID('" + tC_TblSpHD + "') IS NULL BEGIN ");
                 oSql.AppendLine("	  IF OBJECT_ID('" + tC_TblSpHD + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHD + " END ");
                 oSql.AppendLine("	  IF OBJECT_ID('" + tC_TblSpHDCst + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDCst + " END ");
@@ -297,7 +298,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("ELSE BEGIN ");
                 // A work table holding a completed but not yet moved document is kept, so that
                 // document is not lost.
-                oSql.AppendLine("	  IF NOT EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
+                oSql.AppendLine("	  IF NOT EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHDTmp) ) BEGIN ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHD + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHD + " END ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHDCst + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDCst + " END ");
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpHDDocRef + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpHDDocRef + " END ");
@@ -337,10 +338,10 @@ namespace TeldeVan.Class
                         oSql.AppendLine("	  SELECT '1' ");
                         oSql.AppendLine("END ");
                         oSql.AppendLine("ELSE BEGIN ");
-                        // With at least one completed document not yet moved to TARTSpHD present,
-                        // only the incomplete rows are deleted, children before header, and the
-                        // existing tables are kept.
-                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
+                        // With at least one completed document not yet moved to TARTSpHD (nor
+                        // downloaded into TARTSpHDTmp) present, only the incomplete rows are
+                        // deleted, children before header, and the existing tables are kept.
+                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHDTmp) ) BEGIN ");
                         oSql.AppendLine("		  DELETE RC WITH(ROWLOCK) ");
                         oSql.AppendLine("		  FROM " + tC_TblSpRC + " RC ");
                         oSql.AppendLine("		  INNER JOIN " + tC_TblSpHD + " HD WITH(NOLOCK) ON ");
@@ -405,7 +406,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine("	  SELECT '1' ");
                         oSql.AppendLine("END ");
                         oSql.AppendLine("ELSE BEGIN ");
-                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) ) BEGIN ");
+                        oSql.AppendLine("	  IF EXISTS (SELECT * FROM " + tC_TblSpHD + " WHERE FTXshStaDoc = '1' AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHD) AND FTXshDocNo NOT IN (SELECT FTXshDocNo FROM TARTSpHDTmp) ) BEGIN ");
                         oSql.AppendLine("		  DELETE RC WITH(ROWLOCK) ");
                         oSql.AppendLine("		  FROM " + tC_TblSpRC + " RC ");
                         oSql.AppendLine("		  INNER JOIN " + tC_TblSpHD + " HD WITH(NOLOCK) ON ");

@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using TeldeVan.Class;
+using Xunit;
+
+namespace TeldeVan.Tests
+{
+    /// <summary>
+    /// Receive payment (JOBS 9): a back-office receipt opened from the search's online tab.
+    /// </summary>
+    public class RcvPaymentOnlineTests : IDisposable
+    {
+        // the login and the pay functions' licence rows of the receipt flow tests
+        private readonly RcvPaymentFlowTests oW_Flow = new RcvPaymentFlowTests();
+
+        public void Dispose()
+        {
+            oW_Flow.Dispose();
+        }
+
+        /// <summary>
+        /// Issue 37.1: the back office's SP0000124000001 opened from the online tab and shown;
+        /// New document then starts a receipt of the POS's own numbering that is gathered, paid
+        /// with 600.00 cash and saved, and its slip holds its own sale only.
+        /// </summary>
+        [Fact]
+        public void BackOfficeReceiptOpenedOnline_NewDocument_PaysANewReceipt()
+        {
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToRcv())
+            {
+                RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(oRcv, "ocmSchDoc_Click", oBws =>
+                {
+                    // accepted with no number: the back office's receipts come down into the list; its row picked
+                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)oBws.Controls.Find("ogdDocOnline", true).First();
+                    oBws.nW_RowSelOnline = Enumerable.Range(ogdDocOnline.Rows.Fixed, ogdDocOnline.Rows.Count - ogdDocOnline.Rows.Fixed).First(n => Convert.ToString(ogdDocOnline.GetData(n, "otbColDocNo")) == "SP0000124000001");
+                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
+                });
+                Assert.Equal("SP0000124000001", oRcv.Controls.Find("otbDocNo", true).First().Text);
+
+                cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmNewDoc_Click"));
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.StartsWith("RP", tDocNo);
+                Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
+                typeof(RcvPaymentFlowTests).GetMethod("C_PRCxGather", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { oRcv, true });
+                DateTime dPay = DateTime.UtcNow.AddSeconds(-2);
+                RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
+                {
+                    oPay.Controls.Find("otbAmount", true).First().Text = "600.00";
+                    RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
+                });
+                Assert.Equal("1", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                string tSlip = PrintTests.C_GETtPrintedPdf(dPay, tDocNo);
+                Assert.Contains("S0000124000003", tSlip);
+                Assert.DoesNotContain("SP0000124000001", tSlip);
+                Assert.DoesNotContain("S0000124000001", tSlip);
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
+            }
+        }
+    }
+}
