@@ -23,8 +23,8 @@ namespace TeldeVan.Tests
 
         /// <summary>
         /// The sale's 500.00 are 14.9254 US dollars at 33.50: 30 dollars (505.00 change, 15.07
-        /// dollars) are refused with tMsgChgOver and the popup stays; 20 dollars are taken with
-        /// 170.00 change in baht.
+        /// dollars) are refused with a message that names the limit, 14.93 dollars, and the popup
+        /// stays; 20 dollars are taken with 170.00 change in baht.
         /// </summary>
         [Fact]
         public void PayCurrency_ChangeOverAmountDue_Refused()
@@ -51,7 +51,7 @@ namespace TeldeVan.Tests
                     RcvPaymentFlowTests.C_CALxMethod(oRate, "ocmAccept_Click");
                 };
                 string tDocNo = RcvPaymentFlowTests.C_PRCxPay(oRcv, oPay, oAnswer);
-                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgChgOver") }, atMsg);
+                Assert.Contains("14.93", Assert.Single(atMsg));
                 Assert.Equal(170m, cVB.cVB_Change);
                 DataTable oRC = new cDatabase().C_GEToDataTablePrm("SELECT FCXrcFAmt, FCXrcChg FROM TARTSpRC WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo });
                 Assert.Equal(20m, Convert.ToDecimal(oRC.Rows[0]["FCXrcFAmt"]));

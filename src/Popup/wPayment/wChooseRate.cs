@@ -597,7 +597,7 @@ namespace TeldeVan.Popup.wPayment
                     // and the dialog stays open.
                     if (cAftAmt * -1 > rcMaxChg)
                     {
-                        string tMsg = cVB.oVB_GBResource.GetString("tMsgChgOver");
+                        string tMsg = cVB.oVB_GBResource.GetString("tMsgChgOverLimit");
                         tMsg = String.Format(tMsg, new cSP().SP_SETtDecShwSve(1, rcMaxChg, cVB.nVB_DecShow));
                         new cSP().SP_SHWxMsg(tMsg, 3, null);
                         return;
