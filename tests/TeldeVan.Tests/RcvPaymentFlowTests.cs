@@ -143,7 +143,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>The customer and documents of C_GEToGathered gathered on an open receipt.</summary>
-        private static Forms.wRcvPayment C_PRCxGather(Forms.wRcvPayment oRcv, bool pbSaleOnly)
+        internal static Forms.wRcvPayment C_PRCxGather(Forms.wRcvPayment oRcv, bool pbSaleOnly)
         {
             C_RUNaWithPopup<Popup.All.wCstSearch>(oRcv, "ocmSchCst_Click", oCst =>
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using TeldeVan.Class;
 using Xunit;
 
@@ -43,7 +42,7 @@ namespace TeldeVan.Tests
                 string tDocNo = cRcvPayment.tC_DocNo;
                 Assert.StartsWith("RP", tDocNo);
                 Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
-                typeof(RcvPaymentFlowTests).GetMethod("C_PRCxGather", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { oRcv, true });
+                RcvPaymentFlowTests.C_PRCxGather(oRcv, true);
                 DateTime dPay = DateTime.UtcNow.AddSeconds(-2);
                 RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
                 {
