@@ -19,7 +19,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 37.1: the back office's SP0000124000001 opened from the online tab and shown;
+        /// Issue 37.1: the back office's SP0000124000001 opened by its number on the online tab;
         /// New document then starts a receipt of the POS's own numbering that is gathered, paid
         /// with 600.00 cash and saved, and its slip holds its own sale only.
         /// </summary>
@@ -30,10 +30,8 @@ namespace TeldeVan.Tests
             {
                 RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(oRcv, "ocmSchDoc_Click", oBws =>
                 {
-                    // accepted with no number: the back office's receipts come down into the list; its row picked
-                    RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
-                    C1.Win.C1FlexGrid.C1FlexGrid ogdDocOnline = (C1.Win.C1FlexGrid.C1FlexGrid)oBws.Controls.Find("ogdDocOnline", true).First();
-                    oBws.nW_RowSelOnline = Enumerable.Range(ogdDocOnline.Rows.Fixed, ogdDocOnline.Rows.Count - ogdDocOnline.Rows.Fixed).First(n => Convert.ToString(ogdDocOnline.GetData(n, "otbColDocNo")) == "SP0000124000001");
+                    // its number typed on the online tab: the back office finds it
+                    oBws.Controls.Find("otbDocument", true).First().Text = "SP0000124000001";
                     RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
                 });
                 Assert.Equal("SP0000124000001", oRcv.Controls.Find("otbDocNo", true).First().Text);

@@ -521,7 +521,6 @@ namespace TeldeVan.Popup.wSaleInternal
                                 else
                                 {
                                     //เรียกจาก API ก่อน กรณีถ้าไม่เจอค่อยไปเรียกจาก Table Trans
-                                    rtStaGetDoc = "1";
                                     // The download is narrowed to the typed number. The same Tmp
                                     // query then decides between the grid, a direct pick or the
                                     // live-table fallback.
