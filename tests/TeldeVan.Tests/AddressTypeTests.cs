@@ -109,6 +109,21 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// A certificate of the login's branch and shift, saved as wWhTax saves it, made on POS ptPos:
+        /// CST0002 (Suda Rakthai, 3100100000012), P0003, 19.63 withheld of 700.00.
+        /// </summary>
+        internal static void C_INSxWhTax(string ptDocNo, string ptPos)
+        {
+            Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
+            {
+                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = ptDocNo, FDXshDocDate = DateTime.Now, FTPosCode = ptPos, FTShfCode = cVB.tVB_ShfCode, FTUsrCode = cVB.tVB_UsrCode, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshCshOrCrd = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshStaDocAct = 1, FCXshTotal = 700, FCXshVat = 45.79m, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
+                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = ptDocNo, FTXshCstName = "Suda Rakthai", FTXshAddrTax = "3100100000012" } },
+                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = ptDocNo, FNXsdSeqNo = 1, FTPdtCode = "P0003", FCXsdNet = 700, FCXsdWhtRate = 3, FCXsdWhtAmt = 19.63m, FTXsdWhType = "2" } },
+                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
+            }));
+        }
+
+        /// <summary>
         /// A certificate of another POS (19.63 withheld of 700.00), uploaded, reopened on this POS
         /// from the back office with wWhTax's search: it shows its withheld amount, is reprinted
         /// with it and its total, and the upload of the reprint carries both
@@ -121,13 +136,7 @@ namespace TeldeVan.Tests
             // the back office's log of the certificates received: the headers of this one
             Func<List<Newtonsoft.Json.Linq.JToken>> C_GETaHD = () => !System.IO.File.Exists(tLog) ? new List<Newtonsoft.Json.Linq.JToken>() : Newtonsoft.Json.Linq.JArray.Parse(System.IO.File.ReadAllText(tLog))
                 .SelectMany(oLog => oLog["body"].SelectTokens("$..aoTPSTWhTaxHD[*]")).Where(oHD => (string)oHD["FTXshDocNo"] == tDocNo).ToList();
-            Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
-            {
-                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FDXshDocDate = DateTime.Now, FTPosCode = "T23", FTShfCode = cVB.tVB_ShfCode, FTUsrCode = cVB.tVB_UsrCode, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshCshOrCrd = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FNXshStaDocAct = 1, FCXshTotal = 700, FCXshVat = 45.79m, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
-                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FTXshCstName = "Suda Rakthai", FTXshAddrTax = "3100100000012" } },
-                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tDocNo, FNXsdSeqNo = 1, FTPdtCode = "P0003", FCXsdNet = 700, FCXsdWhtRate = 3, FCXsdWhtAmt = 19.63m, FTXsdWhType = "2" } },
-                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
-            }));
+            C_INSxWhTax(tDocNo, "T23");
             cSale.C_PRCxAdd2TmpLogChg(122, tDocNo, false);
             new cSyncData().C_PRCxSyncUld(false);
             Assert.True(cTestMQ.C_WAITbFor(() => C_GETaHD().Count == 1, 60000));

@@ -1,9 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using TeldeVan.Class;
 using TeldeVan.Forms;
-using TeldeVan.Models.Database;
 using TeldeVan.Models.Webservice.Required.Tax;
 using TeldeVan.Models.Webservice.Required.WithHoldingTax;
 using TeldeVan.Popup.All;
@@ -38,13 +36,7 @@ namespace TeldeVan.Tests
 
             // shift 1: a full tax invoice of a receipt (as FullTaxTests makes it) and a certificate, both uploaded approved
             string tTaxNo = FullTaxTests.C_PRCxApproveFullTax(FullTaxTests.C_INSxSale()).tC_TaxDocNo;
-            Assert.True(new cWhTax().C_DATbInsertWht(new cmlTPSTWhTax
-            {
-                aoTPSTWhTaxHD = new List<cmlTPSTWhTaxHD> { new cmlTPSTWhTaxHD { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FDXshDocDate = DateTime.Now, FTPosCode = cVB.tVB_PosCode, FTShfCode = tShf, FTCstCode = "CST0002", FTXshVATInOrEx = "1", FTXshStaDoc = "1", FTXshStaApv = "1", FCXshTotal = 700, FCXshVatable = 654.21m, FCXshWpTax = 19.63m, FCXshGrand = 700 } },
-                aoTPSTWhTaxHDCst = new List<cmlTPSTWhTaxHDCst> { new cmlTPSTWhTaxHDCst { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FTXshCstName = "Suda Rakthai", FTXshAddrTax = "3100100000012" } },
-                aoTPSTWhTaxDT = new List<cmlTPSTWhTaxDT> { new cmlTPSTWhTaxDT { FTBchCode = cVB.tVB_BchCode, FTXshDocNo = tWhNo, FNXsdSeqNo = 1, FTPdtCode = "P0003", FCXsdNet = 700, FCXsdWhtRate = 3, FCXsdWhtAmt = 19.63m, FTXsdWhType = "2" } },
-                aoTPSTWhTaxHDDocRef = new List<cmlTPSTWhTaxHDDocRef>()
-            }));
+            AddressTypeTests.C_INSxWhTax(tWhNo, cVB.tVB_PosCode);
             cSale.C_PRCxAdd2TmpLogChg(90, tTaxNo);
             cSale.C_PRCxAdd2TmpLogChg(122, tWhNo);
             new cSyncData().C_PRCxSyncUld(false);

@@ -42,11 +42,7 @@ namespace TeldeVan.Tests
                 Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
                 RcvPaymentFlowTests.C_PRCxGather(oRcv, true);
                 DateTime dPay = DateTime.UtcNow.AddSeconds(-2);
-                RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(oRcv, "ocmPayment_Click", oPay =>
-                {
-                    oPay.Controls.Find("otbAmount", true).First().Text = "600.00";
-                    RcvPaymentFlowTests.C_GEToPayButton(oPay, "C_KBDxCash").PerformClick();
-                });
+                Assert.Equal(tDocNo, RcvPaymentPrintCancelTests.C_PRCtPayCash(oRcv));
                 Assert.Equal("1", new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
                 string tSlip = PrintTests.C_GETtPrintedPdf(dPay, tDocNo);
                 Assert.Contains("S0000124000003", tSlip);

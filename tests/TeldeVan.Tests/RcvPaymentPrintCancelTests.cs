@@ -82,7 +82,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>The gathered sale paid with 600.00 cash through wPaymentDoc; the receipt's number.</summary>
-        private static string C_PRCtPayCash(Forms.wRcvPayment poRcv)
+        internal static string C_PRCtPayCash(Forms.wRcvPayment poRcv)
         {
             RcvPaymentFlowTests.C_RUNaWithPopup<Forms.wPaymentDoc>(poRcv, "ocmPayment_Click", oPay =>
             {
@@ -92,10 +92,10 @@ namespace TeldeVan.Tests
             return cRcvPayment.tC_DocNo;
         }
 
-        /// <summary>The receipt ptDocNo opened from the search's tab of this terminal's receipts.</summary>
-        private static void C_OPNxFromSearch(Forms.wRcvPayment poRcv, string ptDocNo)
+        /// <summary>The document ptDocNo opened on a screen (receipt, certificate) from its search's tab of this terminal's documents.</summary>
+        internal static void C_OPNxFromSearch(Form poForm, string ptDocNo)
         {
-            RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poRcv, "ocmSchDoc_Click", oBws =>
+            RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poForm, "ocmSchDoc_Click", oBws =>
             {
                 TabControl opnTapMain = (TabControl)oBws.Controls.Find("opnTapMain", true).First();
                 opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
@@ -103,7 +103,7 @@ namespace TeldeVan.Tests
                 RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmSearch_Click");
                 RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
             });
-            Assert.Equal(ptDocNo, poRcv.Controls.Find("otbDocNo", true).First().Text);
+            Assert.Equal(ptDocNo, poForm.Controls.Find("otbDocNo", true).First().Text);
         }
 
         /// <summary>Print of the receipt on screen lands as a PDF: its number, cash line and change.</summary>
