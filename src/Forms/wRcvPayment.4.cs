@@ -288,13 +288,9 @@ namespace TeldeVan.Forms
                 {
                     if (poPopUp.ShowDialog() == DialogResult.OK)
                     {
-                        // The temp table is cleared before loading so rows of a previously opened
-                        // document do not mix in. It stays cleared if the status check below
-                        // fails.
-                        oW_RcvPayment.C_PRCbSetClearTmp("TSPHD");
-
                         // Status "3" means the document is downloaded first and then moved from
-                        // TARTSpHDTmp. Otherwise it is copied from the local TARTSpHD.
+                        // TARTSpHDTmp. Otherwise it is copied from the local TARTSpHD. It is copied
+                        // next to the document on screen, whose rows stay until the check passes.
                         if (poPopUp.rtStaGetDoc == "3")
                         {
                             loReqRcvPayment.ptDocNo = poPopUp.rtDocNo;
@@ -316,10 +312,20 @@ namespace TeldeVan.Forms
                         loDatTbl = loDB.C_GEToDataQuery(loSql.ToString());
                         if (loDatTbl == null || loDatTbl.Rows.Count == 0)
                         {
+                            // The picked document is taken out of the work table again (unless it
+                            // is the one on screen), so only the document on screen is left there.
+                            foreach (string tTbl in new[] { cRcvPayment.tC_TblSpRC, cRcvPayment.tC_TblSpDT, cRcvPayment.tC_TblSpHDDocRef, cRcvPayment.tC_TblSpHDCst, cRcvPayment.tC_TblSpHD })
+                            {
+                                loDB.C_SETnDataQueryPrm("DELETE FROM " + tTbl + " WHERE FTXshDocNo = @ptDocNo AND FTXshDocNo <> @ptDocShown", new { ptDocNo = poPopUp.rtDocNo, ptDocShown = cRcvPayment.tC_DocNo });
+                            }
                             oW_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgDataNotFound"), 3);
                             return;
                         }
 
+                        // The temp table is cleared so rows of the document on screen do not mix
+                        // in, and the picked document is copied in again.
+                        oW_RcvPayment.C_PRCbSetClearTmp("TSPHD");
+                        cRcvPayment.C_PRCbMoveDataTable(poPopUp.rtStaGetDoc == "3" ? "TARTSpHDTmp" : "TARTSpHD", "TSPHD", poPopUp.rtDocNo);
                         oW_RcvPayment.C_PRCbLoadRcvPaymentTemp();
 
                         if (!string.IsNullOrEmpty(oW_RcvPayment.oC_SpHD.FTCstCode))

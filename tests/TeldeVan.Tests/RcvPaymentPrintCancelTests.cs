@@ -92,10 +92,14 @@ namespace TeldeVan.Tests
             return cRcvPayment.tC_DocNo;
         }
 
-        /// <summary>The document ptDocNo opened on a screen (receipt, certificate) from its search's tab of this terminal's documents.</summary>
-        internal static void C_OPNxFromSearch(Form poForm, string ptDocNo)
+        /// <summary>
+        /// The document ptDocNo picked on a screen (receipt, certificate) from its search's tab of
+        /// this terminal's documents; the screen then shows ptShown (ptDocNo when not given). The
+        /// messages shown.
+        /// </summary>
+        internal static List<string> C_OPNxFromSearch(Form poForm, string ptDocNo, string ptShown = null)
         {
-            RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poForm, "ocmSchDoc_Click", oBws =>
+            List<string> atMsg = RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poForm, "ocmSchDoc_Click", oBws =>
             {
                 TabControl opnTapMain = (TabControl)oBws.Controls.Find("opnTapMain", true).First();
                 opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
@@ -103,7 +107,43 @@ namespace TeldeVan.Tests
                 RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmSearch_Click");
                 RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
             });
-            Assert.Equal(ptDocNo, poForm.Controls.Find("otbDocNo", true).First().Text);
+            Assert.Equal(ptShown ?? ptDocNo, poForm.Controls.Find("otbDocNo", true).First().Text);
+            return atMsg;
+        }
+
+        /// <summary>
+        /// Issue 40.1: a cancelled receipt picked in the search says no data was found; the new
+        /// receipt on screen, its customer and sale chosen then, is paid and saved under its own
+        /// number with its own line and cash, and is what is uploaded; the cancelled one stays
+        /// cancelled with its lines, and the back office gets it no more.
+        /// </summary>
+        [Fact]
+        public void CancelledReceiptPicked_NewReceiptOnScreenPaidAsItself()
+        {
+            cDatabase oDB = new cDatabase();
+            Func<string, string> C_GETtRows = tDoc => string.Join(";", oDB.C_GEToDataTablePrm("SELECT HD.FTXshStaDoc, DT.FTXsdInvNo, DT.FCXsdInvPay, RC.FTRcvCode, RC.FCXrcNet FROM TARTSpHD HD LEFT JOIN TARTSpDT DT ON DT.FTXshDocNo = HD.FTXshDocNo LEFT JOIN TARTSpRC RC ON RC.FTXshDocNo = HD.FTXshDocNo WHERE HD.FTXshDocNo = @ptDoc ORDER BY DT.FNXsdSeqNo, RC.FNXrcSeqNo", new { ptDoc = tDoc })
+                .Rows.Cast<System.Data.DataRow>().Select(oRow => string.Join("|", oRow.ItemArray.Select(oVal => Convert.ToString(oVal, System.Globalization.CultureInfo.InvariantCulture)))));
+            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
+            using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
+            {
+                string tCancelled = C_PRCtPayCash(oRcv);
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
+                string tRows = C_GETtRows(tCancelled);
+                Assert.StartsWith("3|S0000124000003|500", tRows);
+                int nUploads = System.Text.RegularExpressions.Regex.Matches(System.IO.File.ReadAllText(tLog), tCancelled).Count;
+
+                cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmNewDoc_Click"));
+                string tDocNo = cRcvPayment.tC_DocNo;
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgDataNotFound") }, C_OPNxFromSearch(oRcv, tCancelled, tDocNo));
+                RcvPaymentFlowTests.C_PRCxGather(oRcv, true);
+                Assert.Equal(tDocNo, C_PRCtPayCash(oRcv));
+                Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
+                Assert.Equal("1|S0000124000003|500|001|500", C_GETtRows(tDocNo).Replace(".0000", "").Replace(".00", ""));
+                Assert.Equal(tRows, C_GETtRows(tCancelled));
+                Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
+                Assert.Equal(nUploads, System.Text.RegularExpressions.Regex.Matches(System.IO.File.ReadAllText(tLog), tCancelled).Count);
+                RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
+            }
         }
 
         /// <summary>Print of the receipt on screen lands as a PDF: its number, cash line and change.</summary>
