@@ -162,6 +162,7 @@ namespace TeldeVan.Forms
                 ocmAddAttach.Enabled = true;
                 ocmAddPdt.Enabled = true;
                 ocmApprove.Enabled = false;
+                otbPdtScan.Enabled = true;
                 otbCstName.ReadOnly = false;
                 otbCstTaxName.ReadOnly = false;
                 otbCstTel.ReadOnly = false;
