@@ -306,9 +306,11 @@ namespace TeldeVan.Forms
                         // and a grand total of 1040.00. All totals are only set when the document
                         // has item lines.
                         olaGrand.Text = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(oList[0].FCXshVatable) + Convert.ToDecimal(oList[0].FCXshVat) - nWhtAmtSummary, cVB.nVB_DecShow);
-                        // The words of the grand total, as the screen makes them for a new document; the
-                        // print hands them to the report.
-                        otbGrandTxt.Text = cVB.nVB_Language == 2 ? cSale.C_GETtGndTextEN(Convert.ToDecimal(olaGrand.Text)) : cSale.C_GETtGndTextTH(olaGrand.Text);
+                        // The words are made from the header's saved figures (vatable + VAT - FCXshWpTax,
+                        // the withheld total rounded once at creation), as the first print gave them, not
+                        // from the line sum above; the print hands them to the report.
+                        string tGrand = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(oList[0].FCXshVatable) + Convert.ToDecimal(oList[0].FCXshVat) - Convert.ToDecimal(oList[0].FCXshWpTax), cVB.nVB_DecShow);
+                        otbGrandTxt.Text = cVB.nVB_Language == 2 ? cSale.C_GETtGndTextEN(Convert.ToDecimal(tGrand)) : cSale.C_GETtGndTextTH(tGrand);
                     }
 
                     // Column setup runs after the rows are filled, for both grids.
@@ -385,7 +387,7 @@ namespace TeldeVan.Forms
                 oSql.AppendLine("SELECT FTBchCode, FTXshDocNo, FDXshDocDate, FTXshCshOrCrd, FTXshVATInOrEx ");
                 oSql.AppendLine(", FTPosCode, FTShfCode, FTUsrCode, FTXshApvCode, FTCstCode ");
                 oSql.AppendLine(", FTXshRefExt, FDXshRefExtDate, FTXshRefInt, FDXshRefIntDate, FNXshDocPrint ");
-                oSql.AppendLine(", FTRteCode, FCXshTotal, FCXshVat, FCXshVatable, FTXshGndText ");
+                oSql.AppendLine(", FTRteCode, FCXshTotal, FCXshVat, FCXshVatable, FCXshWpTax, FTXshGndText ");
                 oSql.AppendLine(", FTXshRmk, FTXshStaDoc, FTXshStaApv, FNXshStaDocAct, FNXshStaRef ");
                 oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                 oSql.AppendLine(" FROM TPSTWhTaxHD  WITH(NOLOCK) ");
