@@ -132,9 +132,8 @@ namespace TeldeVan.Tests
         public void WhTax_ReopenedFromBackOffice_KeepsWithheldAndGrand()
         {
             string tDocNo = "WTT23" + DateTime.Now.ToString("HHmmssfff");
-            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_WhTax.json");
             // the back office's log of the certificates received: the headers of this one
-            Func<List<Newtonsoft.Json.Linq.JToken>> C_GETaHD = () => !System.IO.File.Exists(tLog) ? new List<Newtonsoft.Json.Linq.JToken>() : Newtonsoft.Json.Linq.JArray.Parse(System.IO.File.ReadAllText(tLog))
+            Func<List<Newtonsoft.Json.Linq.JToken>> C_GETaHD = () => Newtonsoft.Json.Linq.JArray.Parse(cTestUI.C_GETtUploadLog("log_WhTax.json"))
                 .SelectMany(oLog => oLog["body"].SelectTokens("$..aoTPSTWhTaxHD[*]")).Where(oHD => (string)oHD["FTXshDocNo"] == tDocNo).ToList();
             C_INSxWhTax(tDocNo, "T23");
             cSale.C_PRCxAdd2TmpLogChg(122, tDocNo, false);

@@ -45,7 +45,7 @@ namespace TeldeVan.Tests
                 TextBox otbPrice = (TextBox)oPop.Controls.Find("otbPrice", true).Single();
                 Assert.True(otbPrice.Visible, "the POS of the master download shows no amount to top up");
                 otbPrice.Text = ptAmt;
-                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(otbPrice, new object[] { new KeyEventArgs(Keys.Return) });
+                CouponTests.C_PRCxEnter(otbPrice);
             });
         }
 

@@ -55,8 +55,8 @@ namespace TeldeVan.Tests
             Assert.True(bDone, typeof(T).Name + " did not show");
         }
 
-        /// <summary>Enter in the coupon code box (its KeyDown as the keyboard raises it).</summary>
-        private static void C_PRCxEnter(TextBox poBox)
+        /// <summary>Enter in a box (the coupon code, an amount, a product scan): its KeyDown as the keyboard raises it.</summary>
+        internal static void C_PRCxEnter(TextBox poBox)
         {
             typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(poBox, new object[] { new KeyEventArgs(Keys.Return) });
         }

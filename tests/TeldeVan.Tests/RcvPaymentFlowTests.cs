@@ -249,8 +249,7 @@ namespace TeldeVan.Tests
                 Assert.StartsWith(tDocNo + "|", atSlip[1]);
                 Assert.Equal("Change|50.00", atSlip[atSlip.FindIndex(tLine => tLine.EndsWith("|750.00")) + 1]);
                 // uploaded: the back office keeps it (its receipts of payment)
-                string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
-                Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.Exists(tLog) && System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
+                Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
             }

@@ -123,14 +123,13 @@ namespace TeldeVan.Tests
             cDatabase oDB = new cDatabase();
             Func<string, string> C_GETtRows = tDoc => string.Join(";", oDB.C_GEToDataTablePrm("SELECT HD.FTXshStaDoc, DT.FTXsdInvNo, DT.FCXsdInvPay, RC.FTRcvCode, RC.FCXrcNet FROM TARTSpHD HD LEFT JOIN TARTSpDT DT ON DT.FTXshDocNo = HD.FTXshDocNo LEFT JOIN TARTSpRC RC ON RC.FTXshDocNo = HD.FTXshDocNo WHERE HD.FTXshDocNo = @ptDoc ORDER BY DT.FNXsdSeqNo, RC.FNXrcSeqNo", new { ptDoc = tDoc })
                 .Rows.Cast<System.Data.DataRow>().Select(oRow => string.Join("|", oRow.ItemArray.Select(oVal => Convert.ToString(oVal, System.Globalization.CultureInfo.InvariantCulture)))));
-            string tLog = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", "log_RcvPayment.json");
             using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToGathered(true))
             {
                 string tCancelled = C_PRCtPayCash(oRcv);
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 string tRows = C_GETtRows(tCancelled);
                 Assert.StartsWith("3|S0000124000003|500", tRows);
-                int nUploads = System.Text.RegularExpressions.Regex.Matches(System.IO.File.ReadAllText(tLog), tCancelled).Count;
+                int nUploads = System.Text.RegularExpressions.Regex.Matches(cTestUI.C_GETtUploadLog("log_RcvPayment.json"), tCancelled).Count;
 
                 cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmNewDoc_Click"));
                 string tDocNo = cRcvPayment.tC_DocNo;
@@ -140,8 +139,8 @@ namespace TeldeVan.Tests
                 Assert.Equal(tDocNo, oRcv.Controls.Find("otbDocNo", true).First().Text);
                 Assert.Equal("1|S0000124000003|500|001|500", C_GETtRows(tDocNo).Replace(".0000", "").Replace(".00", ""));
                 Assert.Equal(tRows, C_GETtRows(tCancelled));
-                Assert.True(cTestMQ.C_WAITbFor(() => System.IO.File.ReadAllText(tLog).Contains(tDocNo), 10000), tDocNo);
-                Assert.Equal(nUploads, System.Text.RegularExpressions.Regex.Matches(System.IO.File.ReadAllText(tLog), tCancelled).Count);
+                Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
+                Assert.Equal(nUploads, System.Text.RegularExpressions.Regex.Matches(cTestUI.C_GETtUploadLog("log_RcvPayment.json"), tCancelled).Count);
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
         }

@@ -231,9 +231,7 @@ namespace TeldeVan.Tests
             cSale.C_PRCxAdd2TmpLogChg(122, tWhDoc, false);
 
             new cSyncData().C_PRCxSyncUld(false);
-            string tUploads = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads");
-            Func<string, string> C_GETtLog = ptName => File.Exists(Path.Combine(tUploads, ptName)) ? File.ReadAllText(Path.Combine(tUploads, ptName)) : "";
-            Assert.True(cTestMQ.C_WAITbFor(() => C_GETtLog("log_Tax.json").Contains(tTaxDoc) && C_GETtLog("log_WhTax.json").Contains(tWhDoc), 60000), tTaxDoc + " / " + tWhDoc);
+            Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_Tax.json").Contains(tTaxDoc) && cTestUI.C_GETtUploadLog("log_WhTax.json").Contains(tWhDoc), 60000), tTaxDoc + " / " + tWhDoc);
         }
 
         /// <summary>

@@ -81,6 +81,16 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// The text of a log of what the back-office stand-in received (its data/uploads/ptName, a
+        /// JSON list); an empty list before it received any.
+        /// </summary>
+        internal static string C_GETtUploadLog(string ptName)
+        {
+            string tFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BackOffice", "data", "uploads", ptName);
+            return System.IO.File.Exists(tFile) ? System.IO.File.ReadAllText(tFile) : "[]";
+        }
+
+        /// <summary>
         /// Runs an action; any message box it opens is closed, and the texts of the message
         /// boxes shown meanwhile are returned (cSP logs each one as "SP_SHWoMsg : text")
         /// </summary>
