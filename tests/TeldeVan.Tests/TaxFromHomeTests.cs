@@ -187,8 +187,9 @@ namespace TeldeVan.Tests
         {
             // the start, the master download and the login of admin at branch 00002, the branch of
             // the receipts (admin's role allows another day's receipt, the served reasons of group
-            // 017 cancel), and no earlier invoice of these receipts
-            cTestUI.C_PRCoLogin("00002");
+            // 017 cancel), on its POS T01 (a POS serves one branch: the invoices of branch 00001's
+            // POS T17 are numbered alike and read by number), and no earlier invoice of these receipts
+            cTestUI.C_PRCoLogin("00002", "T01");
             cDatabase oDB = new cDatabase();
             oDB.C_SETnDataQueryPrm("DELETE FROM TPSTTaxHDDocRef WHERE FTXshRefDocNo IN ('S0000124000002', 'S0000124000004')", null);
 
@@ -331,8 +332,10 @@ namespace TeldeVan.Tests
         [Fact]
         public void WhTax_FromHome_QuotationPicked_CertificatePrintedWithAddress()
         {
-            // the login at branch 00003: its two approved quotations, referred to by no certificate yet
-            cTestUI.C_PRCoLogin("00003");
+            // the login at branch 00003 on a POS of its own (T03: a certificate is reopened by its
+            // number, which branch 00001's POS T17 numbers alike): its two approved quotations,
+            // referred to by no certificate yet
+            cTestUI.C_PRCoLogin("00003", "T03");
             cVB.tVB_CstCode = "";
             cVB.nVB_DecSave = 4;
             cDatabase oDB = new cDatabase();
