@@ -365,6 +365,7 @@ namespace TeldeVan.Forms
                         }
 
                         W_DATxLoadPayDoc();
+                        W_DATxLoadPaidDoc();
                         W_SETxDesign();
                         W_SETxText();
                         W_DATxLoadSummary();

@@ -167,7 +167,10 @@ namespace TeldeVan.Tests
         /// the back office holds) gathered; the net total is the code's sum of what is left of
         /// each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 cash it gives 50.00
         /// change; the receipt is written to TARTSp* paid in full with its three documents and
-        /// uploaded; cancelling it then writes state 3. Each slip printed carries its pay lines.
+        /// uploaded. Issue 43.2: after "New document", the receipt opened from the search lists its
+        /// credit note on the paid side; cancelling it then writes state 3; the back office's
+        /// SP0000124000001 (no credit note) opened next on the online tab lists none. Each slip
+        /// printed carries its pay lines.
         /// </summary>
         [Fact]
         public void TwoReceipts_CertificateThenCash_NewDocumentStartsEmpty()
@@ -250,8 +253,17 @@ namespace TeldeVan.Tests
                 Assert.Equal("Change|50.00", atSlip[atSlip.FindIndex(tLine => tLine.EndsWith("|750.00")) + 1]);
                 // uploaded: the back office keeps it (its receipts of payment)
                 Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
+                // issue 43.2: after New document, the receipt opened from the search lists its credit note on the paid side
+                C_RUNaAnswerYes(() => C_CALxMethod(oRcv, "ocmNewDoc_Click"));
+                Assert.Equal(ogdPaid.Rows.Fixed, ogdPaid.Rows.Count);
+                RcvPaymentPrintCancelTests.C_OPNxFromSearch(oRcv, tDocNo);
+                Assert.Equal(1, ogdPaid.Rows.Count - ogdPaid.Rows.Fixed);
+                Assert.Equal("CN0000124000001", Convert.ToString(ogdPaid.GetData(ogdPaid.Rows.Fixed, "otbColPayDocNo")));
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
+                // the back office's receipt without a credit note, opened next: the paid side lists none
+                RcvPaymentOnlineTests.C_OPNxOnline(oRcv, "SP0000124000001");
+                Assert.Equal(ogdPaid.Rows.Fixed, ogdPaid.Rows.Count);
             }
         }
 
