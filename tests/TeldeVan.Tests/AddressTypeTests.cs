@@ -6,7 +6,6 @@ using TeldeVan.Class;
 using TeldeVan.Forms;
 using TeldeVan.Models.Database;
 using TeldeVan.Popup.All;
-using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 using static TeldeVan.Tests.TaxFromHomeTests;
 
@@ -148,8 +147,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                C_OPNxWhTaxDoc(oForm, tDocNo);
-                Assert.Equal(tDocNo, C_GETtText(oForm, "otbDocNo"));
+                C_OPNxOnlineDoc(oForm, tDocNo);
                 Assert.Equal("19.63", C_GETtText(oForm, "otbTotalWhtAmt"));
 
                 // reprinted: the report is handed the header with both amounts

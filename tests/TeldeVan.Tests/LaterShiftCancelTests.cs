@@ -6,7 +6,6 @@ using TeldeVan.Models.Webservice.Required.Tax;
 using TeldeVan.Models.Webservice.Required.WithHoldingTax;
 using TeldeVan.Popup.All;
 using TeldeVan.Popup.wFullTax;
-using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 using static TeldeVan.Tests.TaxFromHomeTests;
 
@@ -71,8 +70,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                C_OPNxWhTaxDoc(oForm, tWhNo);
-                Assert.Equal(tWhNo, ((TextBox)C_GEToField(oForm, "otbDocNo")).Text);
+                C_OPNxOnlineDoc(oForm, tWhNo);
                 C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg => false);
             }
             finally

@@ -262,7 +262,7 @@ namespace TeldeVan.Tests
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
                 Assert.Equal("3", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TARTSpHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tDocNo }, 60));
                 // the back office's receipt without a credit note, opened next: the paid side lists none
-                RcvPaymentOnlineTests.C_OPNxOnline(oRcv, "SP0000124000001");
+                TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, "SP0000124000001");
                 Assert.Equal(ogdPaid.Rows.Fixed, ogdPaid.Rows.Count);
             }
         }

@@ -28,7 +28,7 @@ namespace TeldeVan.Tests
         {
             using (Forms.wRcvPayment oRcv = RcvPaymentFlowTests.C_GEToRcv())
             {
-                C_OPNxOnline(oRcv, "SP0000124000001");
+                TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, "SP0000124000001");
 
                 cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmNewDoc_Click"));
                 string tDocNo = cRcvPayment.tC_DocNo;
@@ -44,18 +44,6 @@ namespace TeldeVan.Tests
                 Assert.DoesNotContain("S0000124000001", tSlip);
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
             }
-        }
-
-        /// <summary>The back office's receipt ptDocNo opened by its number on the search's online tab; the screen shows it.</summary>
-        internal static void C_OPNxOnline(Forms.wRcvPayment poRcv, string ptDocNo)
-        {
-            RcvPaymentFlowTests.C_RUNaWithPopup<Popup.wSaleInternal.wBwsDoc>(poRcv, "ocmSchDoc_Click", oBws =>
-            {
-                // its number typed on the online tab: the back office finds it
-                oBws.Controls.Find("otbDocument", true).First().Text = ptDocNo;
-                RcvPaymentFlowTests.C_CALxMethod(oBws, "ocmAccept_Click");
-            });
-            Assert.Equal(ptDocNo, poRcv.Controls.Find("otbDocNo", true).First().Text);
         }
     }
 }

@@ -131,8 +131,11 @@ namespace TeldeVan.Tests
             return (System.Data.DataTable)C_PRNoReport(poForm).Dictionary.Data.Single(oData => oData.Key == ptTable).Value;
         }
 
-        /// <summary>The certificate ptDocNo opened on wWhTax with its search, by its number.</summary>
-        internal static void C_OPNxWhTaxDoc(Form poForm, string ptDocNo)
+        /// <summary>
+        /// The document ptDocNo opened on a screen (certificate, receipt) by its number typed on
+        /// its search's online tab; the screen shows it.
+        /// </summary>
+        internal static void C_OPNxOnlineDoc(Form poForm, string ptDocNo)
         {
             C_RUNxAnswer(() => C_CALxMethod(poForm, "ocmSchDoc_Click"), oDlg =>
             {
@@ -141,6 +144,7 @@ namespace TeldeVan.Tests
                 C_CALxMethod(oBws, "ocmAccept_Click");
                 return true;
             });
+            Assert.Equal(ptDocNo, poForm.Controls.Find("otbDocNo", true).First().Text);
         }
 
         /// <summary>The report that the screen's print button hands the renderer.</summary>

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using TeldeVan.Forms;
-using TeldeVan.Popup.wSaleInternal;
 using Xunit;
 using static TeldeVan.Tests.TaxFromHomeTests;
 
@@ -30,7 +29,7 @@ namespace TeldeVan.Tests
             wWhTax oForm = C_OPNoFromHome<wWhTax>("Withholding Tax");
             try
             {
-                Assert.Empty(cTestLog.C_RUNaErrors(() => C_OPNxWhTaxDoc(oForm, "WT0000124000001")));
+                Assert.Empty(cTestLog.C_RUNaErrors(() => C_OPNxOnlineDoc(oForm, "WT0000124000001")));
                 foreach (string[] atBox in new[] { new[] { "otbDocNo", "WT0000124000001" }, new[] { "otbCstName", "Suda Rakthai" }, new[] { "otbCstTaxName", "Suda Rakthai" },
                     new[] { "otbAddV1No", "99/1" }, new[] { "otbAddV1Road", "Sukhumvit" }, new[] { "otbAddV1PostCode", "10200" }, new[] { "otbTotalWhtAmt", "19.63" }, new[] { "olaGrand", "680.37" } })
                 {
