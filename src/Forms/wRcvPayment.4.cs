@@ -284,9 +284,15 @@ namespace TeldeVan.Forms
 
             try
             {
+                // A receipt on screen that was opened online stands in TARTSpHDTmp, which tells it
+                // from one paid here and not yet moved (cRcvPayment.C_PRCbSetClearTmp). The search's
+                // downloads empty that table, so it is put back there after them.
+                string tDocOnline = loDB.C_GEToDataQueryPrm<string>("SELECT TOP 1 FTXshDocNo FROM TARTSpHDTmp WHERE FTXshDocNo = @ptDocNo", new { ptDocNo = cRcvPayment.tC_DocNo ?? "" });
                 using (Popup.wSaleInternal.wBwsDoc poPopUp = new Popup.wSaleInternal.wBwsDoc("TARTSpHD", "8", ""))
                 {
-                    if (poPopUp.ShowDialog() == DialogResult.OK)
+                    DialogResult oResult = poPopUp.ShowDialog();
+                    if (tDocOnline != null) cRcvPayment.C_PRCbMoveDataTable("TSPHD", "TARTSpHDTmp", tDocOnline);
+                    if (oResult == DialogResult.OK)
                     {
                         // Status "3" means the document is downloaded first and then moved from
                         // TARTSpHDTmp. Otherwise it is copied from the local TARTSpHD. It is copied
@@ -295,6 +301,7 @@ namespace TeldeVan.Forms
                         {
                             loReqRcvPayment.ptDocNo = poPopUp.rtDocNo;
                             loSyncDoc.C_DWNtRcvPayment(loReqRcvPayment);
+                            if (tDocOnline != null && tDocOnline != poPopUp.rtDocNo) cRcvPayment.C_PRCbMoveDataTable("TSPHD", "TARTSpHDTmp", tDocOnline);
                             cRcvPayment.C_PRCbMoveDataTable("TARTSpHDTmp", "TSPHD", poPopUp.rtDocNo);
                         }
                         else

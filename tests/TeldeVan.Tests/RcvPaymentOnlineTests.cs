@@ -21,7 +21,9 @@ namespace TeldeVan.Tests
         /// <summary>
         /// Issue 37.1: the back office's SP0000124000001 opened by its number on the online tab;
         /// New document then starts a receipt of the POS's own numbering that is gathered, paid
-        /// with 600.00 cash and saved, and its slip holds its own sale only.
+        /// with 600.00 cash and saved, and its slip holds its own sale only. Issue 46: opened online
+        /// after the back office's receipt, it stands alone; Cancel cancels it only, and New document
+        /// starts a new receipt.
         /// </summary>
         [Fact]
         public void BackOfficeReceiptOpenedOnline_NewDocument_PaysANewReceipt()
@@ -42,7 +44,16 @@ namespace TeldeVan.Tests
                 Assert.Contains("S0000124000003", tSlip);
                 Assert.DoesNotContain("SP0000124000001", tSlip);
                 Assert.DoesNotContain("S0000124000001", tSlip);
+                // issue 46: the back office's receipt, then this one, opened online: this one alone
+                Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
+                TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, "SP0000124000001");
+                TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, tDocNo);
+                Assert.Equal(new[] { tDocNo }, new cDatabase().C_GETaDataQueryPrm<string>("SELECT FTXshDocNo FROM " + cRcvPayment.tC_TblSpDT, null, 60).Distinct());
                 RcvPaymentSaleLeftTests.C_PRCxCancel(oRcv);
+                Assert.Equal(0, new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TARTSpHD WHERE FTXshDocNo = 'SP0000124000001'", null, 60));
+                cTestUI.C_RUNaCloseMsg(() => RcvPaymentFlowTests.C_CALxMethod(oRcv, "ocmNewDoc_Click"));
+                Assert.NotEqual(tDocNo, cRcvPayment.tC_DocNo);
+                Assert.Equal(cVB.oVB_GBResource.GetString("tNotApprove"), oRcv.Controls.Find("olaStaDoc", true).First().Text);
             }
         }
     }

@@ -142,7 +142,8 @@ namespace TeldeVan.Tests
                 if (!(oDlg is Popup.wSaleInternal.wBwsDoc oBws)) return false;
                 ((TextBox)C_GEToField(oBws, "otbDocument")).Text = ptDocNo;
                 C_CALxMethod(oBws, "ocmAccept_Click");
-                return true;
+                // with a customer chosen, the customer's receipts are listed: the row of the number is picked
+                return oBws.DialogResult != DialogResult.None || C_PRCbPickOnline(oBws, ptDocNo);
             });
             Assert.Equal(ptDocNo, poForm.Controls.Find("otbDocNo", true).First().Text);
         }
