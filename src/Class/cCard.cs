@@ -338,13 +338,13 @@ namespace TeldeVan.Class
                 oSql.AppendLine("    DELETE FROM " + tC_TblTopUpHD + " WITH(ROWLOCK)");
                 oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
 
-                oSql.AppendLine("    DELETE FROM " + tC_TblCrdShiftHD + " WITH(ROWLOCK)");
-                oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
-
                 oSql.AppendLine("    DELETE DT WITH(ROWLOCK)");
                 oSql.AppendLine("    FROM " + tC_TblCrdShiftDT + " DT");
                 oSql.AppendLine("    INNER JOIN " + tC_TblCrdShiftHD + " HD WITH(NOLOCK) ON DT.FTBchCode = HD.FTBchCode AND DT.FTXshDocNo = HD.FTXshDocNo");
                 oSql.AppendLine("    WHERE ISNULL(HD.FTXshStaDoc,'') = '1'");
+
+                oSql.AppendLine("    DELETE FROM " + tC_TblCrdShiftHD + " WITH(ROWLOCK)");
+                oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
 
                 oSql.AppendLine("    COMMIT TRAN");
                 oSql.AppendLine("    SELECT 1");
@@ -740,7 +740,7 @@ namespace TeldeVan.Class
                 cClientService oClientService = new cClientService();
 
                 oClientService = new cClientService(cVB.tVB_APIHeader, cVB.tVB_AgnKeyAPI);
-                HttpResponseMessage response = new HttpResponseMessage();
+                HttpResponseMessage response = null;
 
                 try
                 {
@@ -752,7 +752,7 @@ namespace TeldeVan.Class
                 }
 
 
-                if (response.StatusCode == HttpStatusCode.OK)
+                if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
                     // Only an OK response replaces the result and the cached cVB card info.
                     poCardInfo = JsonConvert.DeserializeObject<cmlResCrdInfoData>(response.Content.ReadAsStringAsync().Result);
@@ -1938,7 +1938,7 @@ namespace TeldeVan.Class
                     cClientService oClientService = new cClientService();
 
                     oClientService = new cClientService(cVB.tVB_APIHeader, cVB.tVB_AgnKeyAPI);
-                    HttpResponseMessage response = new HttpResponseMessage();
+                    HttpResponseMessage response = null;
 
                     try
                     {
@@ -1961,7 +1961,7 @@ namespace TeldeVan.Class
                     {
                         new cLog().C_WRTxLog(nameof(cCard), "C_PRCxSyncUldTopUp : " + ex.Message, true);
                     }
-                    if (response.StatusCode == HttpStatusCode.OK)
+                    if (response != null && response.StatusCode == HttpStatusCode.OK)
                     {
                         string tResult = response.Content.ReadAsStringAsync().Result;
                         new cLog().C_WRTxLog(nameof(cCard), "F_Json : " + tResult, true);
