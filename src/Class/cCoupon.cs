@@ -218,7 +218,7 @@ namespace TeldeVan.Class
                     bC_Publish = W_PRCbPayCoupon(ptBarCode);
                 }
 
-                return true;
+                return bC_Publish;
             }
             catch (Exception ex) { new cLog().C_WRTxLog("wRcvCoupon", MethodBase.GetCurrentMethod().Name + " : " + ex.Message, true); }
             return false;
@@ -388,8 +388,10 @@ namespace TeldeVan.Class
                 }
 
                 //check max use
-                if (oC_CouponHD.aoBarCoupon[0].FNCpdAlwMaxUse > 0
-                    && oC_TblSaleSum.Rows[0].Field<int>("FNSolvenixUse") >= oC_CouponHD.aoBarCoupon[0].FNCpdAlwMaxUse)
+                cmlTPSTCouponDT oBarCoupon = oC_CouponHD.aoBarCoupon == null ? null
+                    : oC_CouponHD.aoBarCoupon.FirstOrDefault(oBar => oBar.FTCpdBarSolvenix == tC_SolvenixBarCode);
+                if (oBarCoupon != null && oBarCoupon.FNCpdAlwMaxUse > 0
+                    && oC_TblSaleSum.Rows[0].Field<int>("FNSolvenixUse") >= oBarCoupon.FNCpdAlwMaxUse)
                 {
                     ptErr = "ไม่สามารถใช้คูปองได้ เนื่องจากมีการใช้สิทธ์ครบตามจำนวนแล้ว";
                     return false;
@@ -1197,10 +1199,11 @@ namespace TeldeVan.Class
             {
                 new cLog().C_WRTxLog("wCouponDis", MethodBase.GetCurrentMethod().Name + " : Start", cVB.bVB_AlwPrnLog);
 
-                // The wallet PayCoupon API is called only when the first barcode has a max-use
+                // The wallet PayCoupon API is called only when the scanned barcode has a max-use
                 // limit or the coupon checks membership. Otherwise tC_XrcRef1 keeps the "OK" set
                 // by the caller, and the coupon is applied directly below.
-                if (oC_CouponHD.aoBarCoupon[0].FNCpdAlwMaxUse != 0
+                cmlTPSTCouponDT oBarCoupon = oC_CouponHD.aoBarCoupon.FirstOrDefault(oBar => oBar.FTCpdBarSolvenix == ptBarCode) ?? oC_CouponHD.aoBarCoupon[0];
+                if (oBarCoupon.FNCpdAlwMaxUse != 0
                     || oC_CouponHD.FTStaChkMember != "2") 
                 {
                     new cLog().C_WRTxLog("wCouponDis", MethodBase.GetCurrentMethod().Name + " : Case Coupon Check MaxUse Or Check Member --> call API ", cVB.bVB_AlwPrnLog);
@@ -1223,7 +1226,7 @@ namespace TeldeVan.Class
                     {
                         ptCphDocNo = oC_CouponHD.FTCphDocNo,
                         ptCpdBarSolvenix = ptBarCode,
-                        ptCpdSeqNo = Convert.ToString(oC_CouponHD.aoBarCoupon[0].FNCpdSeqNo),
+                        ptCpdSeqNo = Convert.ToString(oBarCoupon.FNCpdSeqNo),
                         ptSaleDocNo = cVB.tVB_DocNo,
                         ptCpbFrmBch = cVB.tVB_BchCode,
                         ptCpbFrmPos = cVB.tVB_PosCode,
@@ -1290,6 +1293,7 @@ namespace TeldeVan.Class
                         ptCpbFrmAgn = cVB.tVB_AgnCode
                     };
                 }
+                bool bPaid = false;
                 // Call func after API when rtCode = 200, next to call func PaymentCoupon
                 if (cPayment.tC_XrcRef1 == "OK")
                 {
@@ -1300,17 +1304,17 @@ namespace TeldeVan.Class
                     switch (oC_CouponHD.FTCptType)
                     {
                         case "1":
-                            C_PRCbCashCoupon();
+                            bPaid = C_PRCbCashCoupon();
                             break;
                         case "2":
-                            C_PRCbDiscountCoupon();
+                            bPaid = C_PRCbDiscountCoupon();
                             break;
                     }
                 }
 
 
                 new cLog().C_WRTxLog("wCouponDis", MethodBase.GetCurrentMethod().Name + " : End", cVB.bVB_AlwPrnLog);
-                return true;
+                return bPaid;
             }
             catch (Exception ex) { new cLog().C_WRTxLog("wCouponDis", "W_PRCbPayCoupon : " + ex.Message, true); }
             return false;
