@@ -35,7 +35,7 @@ namespace TeldeVan.Class
                 {
                     nSyncLog = cVB.nVB_OptionSyncLog;
                 }
-                else if (cVB.nVB_OptionSyncLog == cVB.nVB_NotRealtimeLog)
+                else if (cVB.nVB_OptionSyncLog == 1)
                 {
                     nSyncLog = cVB.nVB_OptionSyncLog;
                 }
@@ -421,17 +421,18 @@ namespace TeldeVan.Class
                         // loop, and rows already sent stay marked.
                         if (cRabbitMQ.C_PRCbPubLogQueue(JsonConvert.SerializeObject(oSyncLogPrc), cVB.tVB_QueueLog, true) == true)
                         {
-                            // The update marks every row of the shift and date, not only the
-                            // current row, so it runs once for each row published.
+                            // The update marks only the current row of the shift and date,
+                            // so it runs once for each row published.
                             oSql.Clear();
                             oSql.AppendLine("UPDATE TCNSLogClient");
                             oSql.AppendLine("SET FTLogStaSync = '2'");
                             oSql.AppendLine("WHERE FTShfCode = '" + C_SQLtEscape(ptDocNo) + "'");
                             oSql.AppendLine("AND FDLogDate =  '" + C_SQLtEscape(ptDate) + "'");
+                            oSql.AppendLine("AND FNLogCode = @pnLogCode");
 
                             // Zero rows updated ends the resend with false, even though the
                             // current row was already published.
-                            if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) <= 0)
+                            if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { pnLogCode = Convert.ToInt32(oDbTable.Rows[i]["FNLogCode"].ToString()) }, 60) <= 0)
                             {
                                 return false;
                             }
