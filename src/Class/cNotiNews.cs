@@ -315,6 +315,7 @@ namespace TeldeVan.Class
                 notiItem.opbMore.Click += OpbMore_Click;
                 notiItem.opbMore.MouseHover += OpbMore_Click;
                 this.uC_MainPanel.opnContainer.Controls.Add(notiItem);
+                notiItem.OnReadNoti += C_PRCxOnReadNoti;
             }
         }
 
