@@ -34,6 +34,7 @@ namespace TeldeVan.Class
         private ConnectionFactory oC_SubFactory;
         private IConnection oC_Connection;
         private IModel oC_Channel;
+        private bool bC_InsFailed;
         public string ctMsg_Pos;
         public string ctMsg_Pdt;
         public string ctMsg_Qty;
@@ -313,12 +314,20 @@ namespace TeldeVan.Class
             {
                 string tEventMessage = Encoding.UTF8.GetString(e.Body.ToArray());
                 // Messages are stored and acknowledged only when the queue is the per-user
-                // default. C_INSxNoti logs its own errors, so the ack runs even if no rows were
-                // written.
+                // default. C_INSxNoti logs its own errors, and a message it failed to store is
+                // put back on the queue once, so the broker delivers it again at once (the queue
+                // is auto-deleted with the subscription, so an unacknowledged one would be lost).
                 if (tW_ptQueueName == $"{tC_Queue_CN_GetToNoti}_{cVB.tVB_UsrCode}_{cVB.tVB_PosCode}")
                 {
                     C_INSxNoti(tEventMessage);
-                    oC_Channel.BasicAck(deliveryTag: e.DeliveryTag, multiple: false);
+                    if (!bC_InsFailed)
+                    {
+                        oC_Channel.BasicAck(deliveryTag: e.DeliveryTag, multiple: false);
+                    }
+                    else
+                    {
+                        oC_Channel.BasicNack(deliveryTag: e.DeliveryTag, multiple: false, requeue: !e.Redelivered);
+                    }
                 }
                 // Listeners are told on every delivery, whichever queue it came from. The event is
                 // raised on the consumer's thread, not the UI thread.
@@ -572,6 +581,7 @@ namespace TeldeVan.Class
         {
             cDatabase oDatabase;
             StringBuilder oSql = new StringBuilder();
+            bC_InsFailed = false;
             try
             {
                 oDatabase = new cDatabase();
@@ -622,7 +632,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTNotDesc2) + "'");
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTNotUrlRef2Pos) + "'");
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTStaRead) + "')");
-                        oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                        if (!oDatabase.C_SETbDataQuery(oSql.ToString(), 60)) bC_InsFailed = true;
 
                         foreach (cmlNotiAction oAction in oItem.oNotiAction)
                         {
@@ -644,7 +654,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine(", '" + C_GETtSqlText(oAction.FDNoaDateInsert) + "'");
                             oSql.AppendLine(", '" + C_GETtSqlText(oAction.FTNoaDesc) + "'");
                             oSql.AppendLine(") ");
-                            oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                            if (!oDatabase.C_SETbDataQuery(oSql.ToString(), 60)) bC_InsFailed = true;
                         }
                     }
                 }
@@ -652,6 +662,7 @@ namespace TeldeVan.Class
             catch (Exception Ex)
             {
                 new cLog().C_WRTxLog(MethodInfo.GetCurrentMethod(), Ex.Message, true);
+                bC_InsFailed = true;
             }
         }
 
