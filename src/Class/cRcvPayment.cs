@@ -1781,10 +1781,10 @@ namespace TeldeVan.Class
                 oSql.Clear();
 
                 oSql.AppendLine("UPDATE HD ");
-                oSql.AppendLine("SET FCXshTotal = DT.FCXshTotal ");
-                oSql.AppendLine(", FCXshWht = DT.FCXshWht ");
+                oSql.AppendLine("SET FCXshTotal = ISNULL(DT.FCXshTotal, 0) ");
+                oSql.AppendLine(", FCXshWht = ISNULL(DT.FCXshWht, 0) ");
                 oSql.AppendLine("FROM " + tC_TblSpHD + " HD ");
-                oSql.AppendLine("INNER JOIN ");
+                oSql.AppendLine("LEFT JOIN ");
                 oSql.AppendLine("( ");
                 oSql.AppendLine("    SELECT DT.FTAgnCode, DT.FTBchCode, DT.FTXshDocNo ");
                 // The document total sums the remaining balance of every line except withholding
@@ -1796,9 +1796,8 @@ namespace TeldeVan.Class
                 oSql.AppendLine("    WHERE DT.FTAgnCode = '" + oC_SpHD.FTAgnCode + "' AND DT.FTBchCode = '" + oC_SpHD.FTBchCode + "' ");
                 oSql.AppendLine("        AND DT.FTXshDocNo = '" + tC_DocNo + "' ");
                 oSql.AppendLine("    GROUP BY DT.FTAgnCode, DT.FTBchCode, DT.FTXshDocNo ");
-                // An inner join means a document with no lines keeps its previous FCXshTotal and
-                // FCXshWht. Removing the last bill therefore does not reset these columns to zero
-                // here.
+                // A left join means a document with no lines gets FCXshTotal and FCXshWht of
+                // zero. Removing the last bill therefore resets these columns to zero here.
                 oSql.AppendLine(")DT ON ");
                 oSql.AppendLine("    HD.FTAgnCode = DT.FTAgnCode AND HD.FTBchCode = DT.FTBchCode ");
                 oSql.AppendLine("    AND HD.FTXshDocNo = DT.FTXshDocNo ");
