@@ -184,7 +184,8 @@ namespace TeldeVan.Class
         {
             try
             {
-                cmlReqOrdersByList pI = new cmlReqOrdersByList();
+                cmlReqOrdersByDoc pI = new cmlReqOrdersByDoc();
+                pI.ptDocNo = ptDocNo;
 
                 StringBuilder oSql = new StringBuilder();
                 cDatabase oDatabase = new cDatabase();
@@ -247,7 +248,8 @@ namespace TeldeVan.Class
         {
             try
             {
-                cmlReqOrdersByList pI = new cmlReqOrdersByList();
+                cmlReqOrdersByDoc pI = new cmlReqOrdersByDoc();
+                pI.ptDocNo = ptDocNo;
 
                 StringBuilder oSql = new StringBuilder();
                 cDatabase oDatabase = new cDatabase();
