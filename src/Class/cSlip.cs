@@ -400,9 +400,10 @@ namespace TeldeVan.Class
                                 }
                             }
                             
-                            // Clearing tPrice and tVatType here means a total or VAT mark held
-                            // back for a finished line is dropped if it was not drawn. Only the
-                            // item's last line prints them in their right-hand columns.
+                            // A total or VAT mark held back for a finished line is drawn in its
+                            // right-hand columns here, before tPrice and tVatType are cleared.
+                            if (!string.IsNullOrEmpty(tPrice)) { poGraphic.DrawString(tPrice, cVB.aoVB_PInvLayout[3], Brushes.Black, new RectangleF(pnWidth - 70, pnStartY, 60, 18), poFormatFar); }
+                            if (!string.IsNullOrEmpty(tVatType)) { poGraphic.DrawString(tVatType, cVB.aoVB_PInvLayout[3], Brushes.Black, new RectangleF(pnWidth - 70 + 60, pnStartY, 10, 18), poFormatCenter); }
                             tText = ""; tPrice = ""; tVatType = ""; tNextSub = "";
                             nP = oCfg.nLine.Value;
 
@@ -758,14 +759,14 @@ namespace TeldeVan.Class
 										poGraphic.DrawString("  " + cVB.oVB_GBResource.GetString("tChg") + " (" + drDis.Field<string>("FTXddDisChgTxt") + ")", cVB.aoVB_PInvLayout[2], Brushes.Black, 0, pnStartY);
 										if (oRow.Field<decimal>("FCXsdQty") < 0)
 										{
-											cDisTotal += drDis.Field<decimal>("FCXddValue");
-											cPdtAmt = drDis.Field<decimal>("FCXddNet") - cDisTotal;
+											cDisTotal -= drDis.Field<decimal>("FCXddValue");
+											cPdtAmt = drDis.Field<decimal>("FCXddNet") + cDisTotal;
 											tDisText = poSPFunction.SP_SETtDecShwSve(1, cPdtAmt, cVB.nVB_DecShow);
 										}
 										else
 										{
-											cDisTotal += drDis.Field<decimal>("FCXddValue");
-											cPdtAmt = drDis.Field<decimal>("FCXddNet") + cDisTotal;
+											cDisTotal -= drDis.Field<decimal>("FCXddValue");
+											cPdtAmt = drDis.Field<decimal>("FCXddNet") - cDisTotal;
 											tDisText = poSPFunction.SP_SETtDecShwSve(1, cPdtAmt, cVB.nVB_DecShow);
 										}
 										poGraphic.DrawString(tDisText, cVB.aoVB_PInvLayout[3], Brushes.Black, new RectangleF(pnWidth - 70, pnStartY, 60, 18), poFormatFar);
