@@ -21,7 +21,7 @@ namespace TeldeVan.Class
         private bool C_DWNbCoupon(cmlResItemOfcmlResSolvenixDwn poSolvenix)
         {
             StringBuilder poSql;
-            SqlTransaction podDbTran;
+            SqlTransaction podDbTran = null;
             cDataReaderAdapter<cmlTFNTCouponHDTmp> poCouponHD;
             cDataReaderAdapter<cmlTFNTCouponHDTmp_L> poCouponHDLng;
             cDataReaderAdapter<cmlTFNTCouponHDBchTmp> poCouponHDBch;
@@ -476,6 +476,8 @@ namespace TeldeVan.Class
                 // from the copy handlers.
                 poSolvenix = null;
                 poSql = null;
+                // Disposing rolls back a transaction left pending by an exception.
+                if (podDbTran != null) podDbTran.Dispose();
                 podDbTran = null;
                 poCouponHD = null;
                 poCouponHDLng = null;
