@@ -51,7 +51,7 @@ namespace TeldeVan.Class
         private bool C_DWNbCouponType(cmlResItemOfcmlResSolvenixTypeDwn poSolvenixType)
         {
             StringBuilder oSQL = new StringBuilder();
-            SqlTransaction oKnTransaction;
+            SqlTransaction oKnTransaction = null;
             cDataReaderAdapter<cmlTFNMCouponTypeTmp> oDBTbAdapter;
             cDataReaderAdapter<cmlTFNMCouponTypeTmp_L> oDBTbAdapter_L;
 
@@ -247,6 +247,8 @@ namespace TeldeVan.Class
             }
             finally
             {
+                // Disposing rolls back a transaction left pending by an exception.
+                if (oKnTransaction != null) oKnTransaction.Dispose();
                 poSolvenixType = null;
                 oSQL = null;
                 oKnTransaction = null;
