@@ -397,8 +397,8 @@ namespace TeldeVan.Class {
                     loSql.AppendLine();
 
                     loSql.AppendLine("DELETE SRT ");
-                    loSql.AppendLine("FROM TCNSRateTmp_L SRT WITH(ROWLOCK)");
-                    loSql.AppendLine("INNER JOIN TCNSRate_L SRTT WITH(NOLOCK) ON SRT.FTRteIsoCode = SRTT.FTRteIsoCode");
+                    loSql.AppendLine("FROM TCNSRate_L SRT WITH(ROWLOCK)");
+                    loSql.AppendLine("INNER JOIN TCNSRateTmp_L SRTT WITH(NOLOCK) ON SRT.FTRteIsoCode = SRTT.FTRteIsoCode");
                     loSql.AppendLine();
                     loSql.AppendLine("INSERT INTO TCNSRate_L");
                     loSql.AppendLine("SELECT * FROM TCNSRateTmp_L WITH(NOLOCK) ");
