@@ -721,10 +721,11 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // These assignments only drop local references. Connections, transactions and bulk
-                // copy objects are not disposed here.
+                // The staging transaction is disposed here, which rolls it back if it was neither
+                // committed nor rolled back. The other assignments only drop local references.
                 poPos = null;
                 odbCommand = null;
+                if (odbTnC != null) odbTnC.Dispose();
                 odbTnC = null;
 
                 odrInsertPos = null;
