@@ -456,9 +456,10 @@ namespace TeldeVan.Class
                 //TCNMMediaObj
                 oSql.AppendLine("DELETE MDO");
                 oSql.AppendLine("FROM TCNMMediaObj MDO WITH(ROWLOCK)");
-                // Every live media row whose FTMedRefID appears in the download is deleted,
-                // whatever its FTMedTable value. Only rows for 'TCNMAdMsg' are inserted back.
+                // Only live 'TCNMAdMsg' media rows whose FTMedRefID appears in the download are
+                // deleted, matching the rows that are inserted back.
                 oSql.AppendLine("INNER JOIN TCNMMediaObjTmp MDOT WITH(NOLOCK) ON MDO.FTMedRefID = MDOT.FTMedRefID");
+                oSql.AppendLine("AND MDO.FTMedTable = MDOT.FTMedTable AND MDOT.FTMedTable = 'TCNMAdMsg'");
                 oSql.AppendLine();
                 oSql.AppendLine("INSERT INTO TCNMMediaObj(FTMedRefID,FNMedSeq,FNMedType,FTMedFileType,FTMedTable,FTMedKey,FTMedPath,FDLastUpdOn,FTLastUpdBy,FDCreateOn,FTCreateBy)");
                 oSql.AppendLine("SELECT FTMedRefID,FNMedSeq,FNMedType,FTMedFileType,FTMedTable,FTMedKey,FTMedPath,FDLastUpdOn,FTLastUpdBy,FDCreateOn,FTCreateBy");
