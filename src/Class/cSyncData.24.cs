@@ -16,7 +16,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbProduct(cmlResItemOfcmlResPdtItemDwn poPdt)
         {
             StringBuilder oSql;
-            SqlTransaction oTranDB;
+            SqlTransaction oTranDB = null;
             cDataReaderAdapter<cmlTCNMPdtTmp> oAdaptPdt;
             cDataReaderAdapter<cmlTCNMPdtTmp_L> oAdaptPdtL;
             cDataReaderAdapter<cmlTCNMPdtBarTmp> oAdaptBar;
@@ -541,6 +541,8 @@ namespace TeldeVan.Class
                 // This catch handles failures in the create script, in building the lists, in
                 // opening the transaction, or in reading the max date. In all of those cases the
                 // live tables have not been replaced yet.
+                if (oTranDB != null)
+                    oTranDB.Dispose();
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbProduct : " + oEx.Message, true);
                 return false;
             }
