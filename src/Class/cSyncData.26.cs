@@ -442,9 +442,9 @@ namespace TeldeVan.Class
                 loSql.AppendLine("BEGIN CATCH");
                 loSql.AppendLine("   IF(@@TRANCOUNT > 0)");
                 loSql.AppendLine("       ROLLBACK TRAN;");
-                // Unlike the unit sync, this CATCH does not rethrow, so a failed refresh is rolled
-                // back without reaching C# and the call can still report success. Keep that in
-                // mind before relying on the returned value here.
+                // As in the unit sync, THROW passes the SQL error back to the caller so
+                // C_SETbDataQuery can report failure after the rollback.
+                loSql.AppendLine("   THROW;");
                 loSql.AppendLine("END CATCH");
 
                 return new cDatabase().C_SETbDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
