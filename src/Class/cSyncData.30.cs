@@ -511,12 +511,11 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   INSERT INTO TCNMEventHD_L");
                 loSql.AppendLine("   SELECT * FROM TCNMEventHDTmp_L WITH(NOLOCK) ");
                 loSql.AppendLine();
-                // Detail rows are matched on FTEvhCode plus FNEvdSeqNo. If an event is downloaded
-                // with fewer details than it had before, its extra sequence numbers remain.
+                // Detail rows are matched on FTEvhCode. All existing details of a downloaded event
+                // are replaced, so sequence numbers no longer sent are removed.
                 loSql.AppendLine("   DELETE EDT ");
                 loSql.AppendLine("   FROM TCNMEventDT EDT WITH(ROWLOCK)");
-                loSql.AppendLine("   INNER JOIN TCNMEventDTTmp EDTT WITH(NOLOCK) ON EDT.FTEvhCode = EDTT.FTEvhCode");
-                loSql.AppendLine("      AND EDT.FNEvdSeqNo = EDTT.FNEvdSeqNo");
+                loSql.AppendLine("   WHERE EDT.FTEvhCode IN (SELECT EDTT.FTEvhCode FROM TCNMEventDTTmp EDTT WITH(NOLOCK))");
                 loSql.AppendLine();
                 loSql.AppendLine("   INSERT INTO TCNMEventDT");
                 loSql.AppendLine("   SELECT * FROM TCNMEventDTTmp WITH(NOLOCK) ");
