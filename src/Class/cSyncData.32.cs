@@ -97,6 +97,7 @@ namespace TeldeVan.Class
                 aTable_TmpName.Add(tTmpPmtHDCstPri);
                 aTable_TmpName.Add(tTmpPmtHDChn);
                 aTable_TmpName.Add(tTmpPmtHDPay);
+                aTable_TmpName.Add(tTmpPmtHDCstLev);
                 aTable_TmpName.Add(tTmpPmtDT);
                 aTable_TmpName.Add(tTmpPmtCB);
                 aTable_TmpName.Add(tTmpPmtCG);
