@@ -618,8 +618,9 @@ namespace TeldeVan.Class {
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbPdtPromotion : " + Ex.Message, true);
                 return false;
             } finally {
-                // These assignments only clear local references. They do not dispose the adapters
-                // or the transaction.
+                // Disposing the transaction rolls it back when it was neither committed nor rolled
+                // back. The assignments only clear local references and do not dispose the adapters.
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtPmt = null;
                 loSql = null;
                 loTransaction = null;
