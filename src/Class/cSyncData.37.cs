@@ -81,7 +81,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtFabric(cmlResItemOfcmlResPdtFabricDwn poPdtFabric)
         {
             StringBuilder oSql;
-            SqlTransaction oTna;
+            SqlTransaction oTna = null;
             cDataReaderAdapter<cmlTFHMPdtFabricTmp> oDataReader;
             cDataReaderAdapter<cmlTFHMPdtFabricTmp_L> oDataReaderL;
             try
@@ -236,8 +236,9 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Nulling these locals only drops references; the transaction object is not
-                // disposed here.
+                // The transaction is disposed here, which rolls it back if it is still pending;
+                // the other locals are only dropped.
+                if (oTna != null) oTna.Dispose();
                 oSql = null;
                 oTna = null;
                 oDataReader = null;
@@ -316,7 +317,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtFGroup(cmlResItemOfcmlResFhmPdtGroupDwn poPdtFGroup)
         {
             StringBuilder oSql;
-            SqlTransaction oTna;
+            SqlTransaction oTna = null;
             cDataReaderAdapter<cmlTFHMPdtF4GroupTmp> oDataReader;
             cDataReaderAdapter<cmlTFHMPdtF4GroupTmp_L> oDataReaderL;
             try
@@ -444,6 +445,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTna != null) oTna.Dispose();
                 oSql = null;
                 oTna = null;
                 oDataReader = null;
