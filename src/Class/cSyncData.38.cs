@@ -21,7 +21,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtComLines(cmlResItemOfcmlResFhmPdtComLinesDwn poPdtFComLines)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTFHMPdtF5ComLinesTmp> loDataReaderAdapter;
             cDataReaderAdapter<cmlTFHMPdtF5ComLinesTmp_L> loDataReaderAdapter_L;
             try
@@ -186,6 +186,8 @@ namespace TeldeVan.Class
             finally
             {
                 loSql = null;
+                // Disposing rolls back a transaction left pending by an exception.
+                if (loTransaction != null) loTransaction.Dispose();
                 loTransaction = null;
                 loDataReaderAdapter = null;
                 loDataReaderAdapter_L = null;
