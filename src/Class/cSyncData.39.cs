@@ -176,8 +176,8 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   AND CTR.FNCtrSeq = CTRT.FNCtrSeq");
                 oSql.AppendLine();
                 oSql.AppendLine("INSERT INTO TCNMSplContact_L");
-                oSql.AppendLine("(FTSplCode, FNLngID, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
-                oSql.AppendLine("SELECT FTSplCode, FNLngID, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
+                oSql.AppendLine("(FTSplCode, FNLngID, FNCtrSeq, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
+                oSql.AppendLine("SELECT FTSplCode, FNLngID, FNCtrSeq, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
                 oSql.AppendLine("FROM TCNMSplContactTmp_L WITH(NOLOCK) ");
                 oSql.AppendLine();
                 // The contact staging table is dropped inside the transaction, so it goes only
