@@ -599,6 +599,7 @@ namespace TeldeVan.Class
         {
             StringBuilder poStr;
             cDatabase poDB;
+            SqlTransaction poTransac = null;
             try
             {
                 poStr = new StringBuilder();
@@ -612,7 +613,7 @@ namespace TeldeVan.Class
 
                 // One transaction covers all three bulk copies. A failure in any one rolls back
                 // the others, so the header, language and detail staging stay consistent.
-                SqlTransaction poTransac = cVB.oVB_ConnDB.BeginTransaction();
+                poTransac = cVB.oVB_ConnDB.BeginTransaction();
                 cDataReaderAdapter<cmlTCNSLimitHDTmp> poAdapter1 = new cDataReaderAdapter<cmlTCNSLimitHDTmp>(C_PRCaListSysLimitHD(poSysLimit.roItem.raSysLimitHD));
                 using (SqlBulkCopy bulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, poTransac))
                 {
@@ -749,6 +750,9 @@ namespace TeldeVan.Class
             }
             finally
             {
+                // Disposing rolls back a transaction left pending by an exception.
+                if (poTransac != null) poTransac.Dispose();
+                poTransac = null;
                 poDB = null;
                 poStr = null;
                 poSysLimit = null;
