@@ -270,6 +270,9 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM TSysConfig_L CFGL WITH(ROWLOCK)");
                 oSql.AppendLine("INNER JOIN TSysConfigTmp_L CFGLT WITH(NOLOCK) ON CFGL.FTSysCode = CFGLT.FTSysCode");
                 oSql.AppendLine("   AND CFGL.FNLngID = CFGLT.FNLngID");
+                oSql.AppendLine("   AND CFGL.FTSysApp = CFGLT.FTSysApp");
+                oSql.AppendLine("   AND CFGL.FTSysKey = CFGLT.FTSysKey");
+                oSql.AppendLine("   AND CFGL.FTSysSeq = CFGLT.FTSysSeq");
                 oSql.AppendLine();
                 oSql.AppendLine("INSERT INTO TSysConfig_L");
                 oSql.AppendLine("SELECT * FROM TSysConfigTmp_L WITH(NOLOCK) ");
