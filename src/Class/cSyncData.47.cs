@@ -475,8 +475,15 @@ namespace TeldeVan.Class
                                 string FTAgnCode = string.IsNullOrEmpty(cVB.tVB_AgnCode) ? "Center" : cVB.tVB_AgnCode;
                                 string FTFleObj = new cSP().SP_PRCtUploadFile(FTAgnCode, oItem.FTFleRefID1, oItem.FTFleObj, "");
 
-                                // When the upload returns no path, the row keeps its local value
-                                // and is still sent with that value in the payload.
+                                // When the upload of a file still on disk returns no path, the
+                                // batch is not sent, so it stays at '1' for the next retry. A file
+                                // no longer on disk keeps its local value in the payload.
+                                if (string.IsNullOrEmpty(FTFleObj) && System.IO.File.Exists(oItem.FTFleObj))
+                                {
+                                    new cLog().C_WRTxLog("cSyncData", "C_SYNbFileAttach : upload returned no path for " + oItem.FTFleRefID1, true);
+                                    return false;
+                                }
+
                                 if (!string.IsNullOrEmpty(FTFleObj))
                                 {
                                     oItem.FTFleObj = FTFleObj;
