@@ -91,9 +91,8 @@ namespace TeldeVan.Class
                     laoTPSTWhTax.aoTPSTWhTaxHDDocRef = loDatabase.C_GETaDataQuery<cmlTPSTWhTaxHDDocRef>(loSql.ToString());
                     #endregion
 
-                    // The two address lookups take their keys from the first customer row and the
-                    // first header only. With several claimed documents, addresses for the other
-                    // documents are not collected.
+                    // The two address lookups repeat the claim join, so they return the addresses
+                    // of every claimed document.
                     if(laoTPSTWhTax.aoTPSTWhTaxHDCst != null && laoTPSTWhTax.aoTPSTWhTaxHDCst.Count > 0)
                     {
                         #region Address Tax
@@ -108,8 +107,11 @@ namespace TeldeVan.Class
                         loSql.AppendLine("FROM TCNMTaxAddress_L ADDR WITH(NOLOCK) ");
                         // SP_COVtSQLString is applied to every value placed inside quotes in the
                         // SQL text. Keep it on any new value that is concatenated into a query.
-                        loSql.AppendLine("WHERE ADDR.FTAddTaxNo = '" + laoTPSTWhTax.aoTPSTWhTaxHDCst[0].FTXshAddrTax.SP_COVtSQLString() + "'  ");
-                        loSql.AppendLine("  AND ADDR.FTCstCode = '" + laoTPSTWhTax.aoTPSTWhTaxHD[0].FTCstCode.SP_COVtSQLString() + "'  ");
+                        loSql.AppendLine("WHERE EXISTS (SELECT 1 FROM TPSTWhTaxHDCst HDCst WITH(NOLOCK) ");
+                        loSql.AppendLine("    INNER JOIN TPSTWhTaxHD HD WITH(NOLOCK) ON HDCst.FTBchCode = HD.FTBchCode AND HDCst.FTXshDocNo = HD.FTXshDocNo ");
+                        loSql.AppendLine("    INNER JOIN TCNTTmpLogChg TLC WITH(NOLOCK) ON HD.FTShfCode = TLC.FTLogCode AND HD.FTXshDocNo = TLC.FTLogDocNo ");
+                        loSql.AppendLine("        AND TLC.FNLogType = 122 AND ISNULL(TLC.FTLogStaPrc,'') = '1' ");
+                        loSql.AppendLine("    WHERE HDCst.FTXshAddrTax = ADDR.FTAddTaxNo AND HD.FTCstCode = ADDR.FTCstCode) ");
                         laoTPSTWhTax.aoTCNMTaxAddress = loDatabase.C_GETaDataQuery<cmlTCNMTaxAddress>(loSql.ToString());
 
                         loSql.Clear();
@@ -121,8 +123,11 @@ namespace TeldeVan.Class
                         loSql.AppendLine(", ADDR.FTAddStaBchCode, ADDR.FTAddTel, ADDR.FTAddFax, ADDR.FTAddRefNo, ADDR.FDLastUpdOn ");
                         loSql.AppendLine(", ADDR.FTLastUpdBy, ADDR.FDCreateOn, ADDR.FTCreateBy ");
                         loSql.AppendLine("FROM TPSTWhTaxAddress_L ADDR WITH(NOLOCK) ");
-                        loSql.AppendLine("WHERE ADDR.FTAddTaxNo = '" + laoTPSTWhTax.aoTPSTWhTaxHDCst[0].FTXshAddrTax.SP_COVtSQLString() + "'  ");
-                        loSql.AppendLine("  AND ADDR.FTCstCode = '" + laoTPSTWhTax.aoTPSTWhTaxHD[0].FTCstCode.SP_COVtSQLString() + "'  ");
+                        loSql.AppendLine("WHERE EXISTS (SELECT 1 FROM TPSTWhTaxHDCst HDCst WITH(NOLOCK) ");
+                        loSql.AppendLine("    INNER JOIN TPSTWhTaxHD HD WITH(NOLOCK) ON HDCst.FTBchCode = HD.FTBchCode AND HDCst.FTXshDocNo = HD.FTXshDocNo ");
+                        loSql.AppendLine("    INNER JOIN TCNTTmpLogChg TLC WITH(NOLOCK) ON HD.FTShfCode = TLC.FTLogCode AND HD.FTXshDocNo = TLC.FTLogDocNo ");
+                        loSql.AppendLine("        AND TLC.FNLogType = 122 AND ISNULL(TLC.FTLogStaPrc,'') = '1' ");
+                        loSql.AppendLine("    WHERE HDCst.FTXshAddrTax = ADDR.FTAddTaxNo AND HD.FTCstCode = ADDR.FTCstCode) ");
                         laoTPSTWhTax.aoTPSTWhTaxAddress = loDatabase.C_GETaDataQuery<cmlTPSTWhTaxAddress_L>(loSql.ToString());
                         #endregion
                     }
