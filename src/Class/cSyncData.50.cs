@@ -62,14 +62,13 @@ namespace TeldeVan.Class
 
                 using (SqlConnection oDbCon = new cDatabase().C_CONoDatabase(cVB.oVB_Config))
                 {
-                    oDbTemp.aoTPSTShiftHD = oDbCon.Query<cmlTPSTShiftHD>(lbSql.ToString(), 60).ToList();
+                    oDbTemp.aoTPSTShiftHD = oDbCon.Query<cmlTPSTShiftHD>(lbSql.ToString(), 60).Take(1).ToList();
                     // With no queued shift nothing is sent, the audit log is not uploaded either,
                     // and the method returns false.
                     if (oDbTemp.aoTPSTShiftHD.Count > 0)
                     {
-                        // The detail queries are keyed on the first header row only. If several
-                        // shifts are queued at once, only that shift's details go into the
-                        // payload, but all the headers are sent.
+                        // One queued shift is sent per run. The detail queries are keyed on that
+                        // header row, and other queued shifts stay at '1' for the next run.
                         var oShfPrm = new
                         {
                             FTAgnCode = oDbTemp.aoTPSTShiftHD[0].FTAgnCode ?? "",
@@ -160,14 +159,13 @@ namespace TeldeVan.Class
                             if (oAPIResponse.rtCode == "001")
                             {
                                 lbSql = new StringBuilder();
-                                // This marks every type 81 row still at '1' as done, not only the
-                                // shift sent above. It also stamps FDLastUpdOn, which the
-                                // audit-log query below reads.
+                                // This marks the type 81 row of the shift sent above as done. It
+                                // also stamps FDLastUpdOn, which the audit-log query below reads.
                                 lbSql.AppendLine("UPDATE TCNTTmpLogChg with(rowlock)");
                                 lbSql.AppendLine("SET FTLogStaPrc = '2'");
                                 lbSql.AppendLine(",FDLastUpdOn = GETDATE()");
-                                lbSql.AppendLine("WHERE FNLogType = 81 AND ISNULL(FTLogStaPrc,'') = '1'");
-                                loDB.C_SETxDataQuery(lbSql.ToString(), 60);
+                                lbSql.AppendLine("WHERE FNLogType = 81 AND ISNULL(FTLogStaPrc,'') = '1' AND FTLogCode = @FTShfCode AND FTLogDocNo = @FTPosCode");
+                                oDbCon.Execute(lbSql.ToString(), oShfPrm, commandTimeout: 60);
                                 llRtn = true;
                             }
                             else
