@@ -166,11 +166,10 @@ namespace TeldeVan.Class
                                 oSql.AppendLine("UPDATE TCNTTmpLogChg with(rowlock)");
                                 oSql.AppendLine("SET FTLogStaPrc = '2'");
                                 oSql.AppendLine(",FDLastUpdOn = GETDATE()");
-                                // The mark-sent update matches every pending type-90 row, not only
-                                // the document sent; rows flagged '1' after the header select was
-                                // read are also set to '2' without being uploaded.
-                                oSql.AppendLine("WHERE FNLogType = 90 AND ISNULL(FTLogStaPrc,'') = '1'");
-                                oDatabase.C_SETxDataQuery(oSql.ToString());
+                                // The mark-sent update matches only the pending type-90 rows of
+                                // the document whose child rows were uploaded.
+                                oSql.AppendLine("WHERE FNLogType = 90 AND ISNULL(FTLogStaPrc,'') = '1' AND FTLogCode = @FTLogCode AND FTLogDocNo = @FTLogDocNo");
+                                oConn.Execute(oSql.ToString(), new { FTLogCode = ocmlMaster.aoTPSTTaxHD[0].FTShfCode ?? "", FTLogDocNo = ocmlMaster.aoTPSTTaxHD[0].FTXshDocNo ?? "" });
                                 bStatus = true;
                             }
                             else
