@@ -165,9 +165,9 @@ namespace TeldeVan.Class {
 				// goes through cDatabase rather than the transaction. If it ran before the commit,
 				// it could miss the staged rows. With an empty download, MAX returns NULL.
 				loStr.AppendLine("SELECT MAX(FDLastUpdOn) AS FDLastUpdOn FROM TARTRedeemHDTmp WITH(NOLOCK) ");
-				// The download time is stored even if the live-table replace below then fails, so
-				// a later sync that starts from cVB.dVB_MaxDateDwn can skip these rows.
-				cVB.dVB_MaxDateDwn = new cDatabase().C_GEToDataQuery<DateTime>(loStr.ToString());
+				// The download time is stored only after the live-table replace below succeeds, so
+				// a later sync that starts from cVB.dVB_MaxDateDwn does not skip these rows.
+				var dMaxDateDwn = new cDatabase().C_GEToDataQuery<DateTime>(loStr.ToString());
 
 				loStr.Clear();
 				// This script runs in its own server-side transaction, separate from tnTrans. If
@@ -243,7 +243,9 @@ namespace TeldeVan.Class {
 				loStr.AppendLine("END CATCH");
 				// The 60 passed here allows for large downloads, because all seven replaces run as
 				// one batch.
-				loDB.C_SETxDataQuery(loStr.ToString(), 60);
+				if (!loDB.C_SETbDataQuery(loStr.ToString(), 60))
+					return false;
+				cVB.dVB_MaxDateDwn = dMaxDateDwn;
 
 				/*Last Update Down*/
 
