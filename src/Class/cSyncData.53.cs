@@ -124,7 +124,7 @@ namespace TeldeVan.Class
         {
             StringBuilder tSql;
             cDatabase poDatabase;
-            SqlTransaction poTran;
+            SqlTransaction poTran = null;
             cDataReaderAdapter<cmlTCNMTxnAPITmp> poAdapterTxn;
             cDataReaderAdapter<cmlTCNMTxnAPITmp_L> poAdapterTxnLng;
             cDataReaderAdapter<cmlTCNMTxnSpcAPITmp> poAdapterTxnSpc;
@@ -299,6 +299,7 @@ namespace TeldeVan.Class
                 poAdapterTxn = null;
                 poAdapterTxnLng = null;
                 poAdapterTxnSpc = null;
+                if (poTran != null) poTran.Dispose();
             }
         }
 
