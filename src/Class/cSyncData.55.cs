@@ -202,6 +202,7 @@ namespace TeldeVan.Class
             var oSql = new StringBuilder();
 
             var oDatabase = new cDatabase();
+            SqlTransaction oTransection = null;
             try
             {
                 // Each temp table is created from its master table. The bulk copies and the SELECT
@@ -213,7 +214,7 @@ namespace TeldeVan.Class
 
                 // All four bulk copies below share this one transaction on the shared connection,
                 // so a failure in any of them rolls back every temp-table row loaded before it.
-                SqlTransaction oTransection = cVB.oVB_ConnDB.BeginTransaction();
+                oTransection = cVB.oVB_ConnDB.BeginTransaction();
 
                 //------------- SQL Bulk : TCNMAgencyTmp -------------//
                 var oSetATmp = C_PRCaListAgency(poAgency.roItem.raAgency);
@@ -414,6 +415,7 @@ namespace TeldeVan.Class
                 oSql = null;
                 oDatabase = null;
                 poAgency = null;
+                if (oTransection != null) oTransection.Dispose();
             }
         }
 
