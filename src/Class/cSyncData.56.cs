@@ -570,7 +570,7 @@ namespace TeldeVan.Class
                                 loSql.AppendLine("UPDATE TCNTTmpLogChg with(rowlock)");
                                 loSql.AppendLine("SET FTLogStaPrc = ''");
                                 loSql.AppendLine(",FDLastUpdOn = GETDATE()");
-                                loSql.AppendLine("WHERE FNLogType = 80 AND ISNULL(FTLogStaPrc,'') = '1'");
+                                loSql.AppendLine("WHERE FNLogType = 111 AND ISNULL(FTLogStaPrc,'') = '1'");
                                 loSql.AppendLine("AND FTLogDocNo='" + C_PRCtSqlLiteral(item.FTXshDocNo) + "'");
                                 loSql.AppendLine("AND FTLogCode= '" + C_PRCtSqlLiteral(item.FTShfCode) + "'");
                                 loDB.C_SETxDataQuery(loSql.ToString(), 60);
