@@ -63,7 +63,7 @@ namespace TeldeVan.Class
         private bool C_DWNbNation(cmlResItemOfcmlResNationDwn poNation)
         {
             StringBuilder oSql;
-            SqlTransaction oTnx;
+            SqlTransaction oTnx = null;
             cDataReaderAdapter<cmlTCNMNationTmp> oAdpater;
             cDataReaderAdapter<cmlTCNMNationTmp_L> oAdpaterLng;
 
@@ -220,6 +220,10 @@ namespace TeldeVan.Class
             }
             catch (Exception oEx)
             {
+                if (oTnx != null && oTnx.Connection != null)
+                {
+                    try { oTnx.Rollback(); } catch { }
+                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbNation : " + oEx.Message, true);
                 return false;
             }
@@ -698,9 +702,9 @@ namespace TeldeVan.Class
             }
 
             // This point is reached only after the catch block above has run, so the method
-            // returns true even though an exception was logged and ptMsgErr was set.
+            // returns false because an exception was logged and ptMsgErr was set.
             new cLog().C_WRTxLog("cSyncData", MethodBase.GetCurrentMethod().Name + " : End.", cVB.bVB_AlwPrnLog);
-            return true;
+            return false;
         }
 
         /// <summary>
