@@ -180,7 +180,7 @@ namespace TeldeVan.Class
 
 
             }
-            return true;
+            return false;
         }
 
         /// <summary>
