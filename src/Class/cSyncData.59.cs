@@ -555,6 +555,10 @@ namespace TeldeVan.Class
             }
             catch (Exception oException)
             {
+                if (loTnx != null && loTnx.Connection != null)
+                {
+                    loTnx.Rollback();
+                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbCustomer : " + oException.Message, true);
                 return false;
             }
