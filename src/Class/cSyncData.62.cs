@@ -99,9 +99,9 @@ namespace TeldeVan.Class
                                 new cLog().C_WRTxLog("cSyncData", "C_PRCbSyncDwnMaster: [" + oFileTLGTDownload.rtLogFileName + "] Load file JSON product master to model start.", cVB.bVB_AlwPrnLog);
 
                                 cmlResPdtItemDwn oTmpChkPdt = JsonConvert.DeserializeObject<cmlResPdtItemDwn>(File.ReadAllText(ptDirPath + "\\" + oFileTLGTDownload.rtLogFileName + ".json"));
-                                // For products, only the root object is checked for null. If raPdt
-                                // is missing, Count throws and the remaining files are skipped.
-                                if (oTmpChkPdt != null)
+                                // For products, both the root object and raPdt are checked for
+                                // null before Count is read.
+                                if (oTmpChkPdt != null && oTmpChkPdt.raPdt != null)
                                 {
                                     nTotalTables = oTmpChkPdt.raPdt.Count;
                                     new cLog().C_WRTxLog("cSyncData", "C_PRCbSyncDwnMaster: [" + oFileTLGTDownload.rtLogFileName + "] Total = " + nTotalTables.ToString() + " Items.", cVB.bVB_AlwPrnLog);
