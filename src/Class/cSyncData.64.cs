@@ -187,7 +187,7 @@ namespace TeldeVan.Class
                 // included.
                 loSql.AppendLine("AND ISNULL(FTPmhStaApv, '') = '1'");
                 loSql.AppendLine("AND CONVERT(VARCHAR(10), FDPmhDStop, 121) >= CONVERT(VARCHAR(10), GETDATE(), 121)");
-                loSql.AppendLine("AND CONVERT(VARCHAR(10), FDLastUpdOn, 121) > '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", pdDate) + "'");
+                loSql.AppendLine("AND CONVERT(VARCHAR(19), FDLastUpdOn, 121) > '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", pdDate) + "'");
                 loSql.AppendLine("UNION ");
                 loSql.AppendLine("SELECT HD.FTPmhDocNo FROM TCNTPdtPmtHD HD with(nolock) ");
                 loSql.AppendLine("LEFT JOIN TCNTPdtPmtHDBch BCH WITH(NOLOCK) ON HD.FTBchCode=BCH.FTBchCode AND HD.FTPmhDocNo = BCH.FTPmhDocNo ");
@@ -198,18 +198,22 @@ namespace TeldeVan.Class
                 loSql.AppendLine("AND(ISNULL(FTPmhBchTo, '') = '' OR ISNULL(FTPmhBchTo, '') = '" + C_ESCtSqlValue(ptBchCode) + "') ");
                 loSql.AppendLine("AND ISNULL(HD.FTPmhStaApv, '') = '1' ");
                 loSql.AppendLine("AND CONVERT(VARCHAR(10), FDPmhDStop, 121) >= CONVERT(VARCHAR(10), GETDATE(), 121)");
-                loSql.AppendLine("AND CONVERT(VARCHAR(10), FDLastUpdOn, 121) > '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", pdDate) + "'");
+                loSql.AppendLine("AND CONVERT(VARCHAR(19), FDLastUpdOn, 121) > '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", pdDate) + "'");
                 loSql.AppendLine(") HD ");
                 poDataTemp = poDB.C_GEToDataQuery(loSql.ToString());
 
                 loSql.Clear();
                 loSql.AppendLine("SELECT COUNT(FTPmhDocNo)");
                 loSql.AppendLine("FROM TCNTPdtPmtHD with(nolock)");
-                // When the first query finds no documents, no WHERE clause is added, so the count
-                // covers every header in TCNTPdtPmtHD.
+                // When the first query finds no documents, the WHERE clause matches nothing, so the
+                // count is zero.
                 if (poDataTemp != null && poDataTemp.Rows.Count > 0)
                 {
                     loSql.AppendLine("WHERE FTPmhDocNo IN (" + string.Join(", ", poDataTemp.AsEnumerable().Select(row => string.Format("'{0}'", C_ESCtSqlValue(row.Field<string>("FTPmhDocNo")))).ToArray()) + ")");
+                }
+                else
+                {
+                    loSql.AppendLine("WHERE 1 = 0");
                 }
 
                 pnRow = poDB.C_GEToDataQuery<int>(loSql.ToString());
@@ -417,11 +421,14 @@ namespace TeldeVan.Class
                 loSql.AppendLine("FROM TFNTCouponHD HD WITH(NOLOCK)");
                 loSql.AppendLine("WHERE HD.FTCphStaApv='1' AND HD.FTCphStaPrcDoc = '1' ");
                 loSql.AppendLine("AND CONVERT(VARCHAR(19),HD.FDLastUpdOn,121) > '" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", pdDate) + "'");
-                // When no document is allowed, the IN filter is left off, so the count covers
-                // every approved, processed coupon header changed after pdDate.
+                // When no document is allowed, the filter matches nothing, so the count is zero.
                 if (!string.IsNullOrEmpty(tDocNo))
                 {
                     loSql.AppendLine("AND HD.FTCphDocNo IN (" + tDocNo + ")");
+                }
+                else
+                {
+                    loSql.AppendLine("AND 1 = 0");
                 }
 
                 pnRow = poDB.C_GEToDataQuery<int>(loSql.ToString());
