@@ -22,7 +22,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loStbQuery;
             cDatabase loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMCountryTmp> loCountryTmp;
             cDataReaderAdapter<cmlTCNMCountryTmp_L> loCountryLngTmp;
 
@@ -162,6 +162,10 @@ namespace TeldeVan.Class
                 // Any failure before, during or after the merge ends here. Because the staging
                 // commit happens earlier, an error in the merge can leave the staging rows in
                 // place.
+                if (loTransaction != null && loTransaction.Connection != null)
+                {
+                    loTransaction.Rollback();
+                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbCountry : " + ex.Message, true);
                 return false;
             }
@@ -176,8 +180,7 @@ namespace TeldeVan.Class
         }
         /// <summary>
         /// Maps the service country items one-to-one onto staging rows. If the mapping throws, for
-        /// example on a null list, it logs and returns the empty list it started with, so the bulk
-        /// copy then writes no rows.
+        /// example on a null list, it logs and rethrows, so the sync fails and writes no rows.
         /// </summary>
         private List<cmlTCNMCountryTmp> C_PRCaListCountry(List<cmlResInfoCountry> paoCountry)
         {
@@ -209,6 +212,7 @@ namespace TeldeVan.Class
             catch (Exception ex)
             {
                 new cLog().C_WRTxLog("cSyncData", "C_PRCaListCountry : " + ex.Message, true);
+                throw;
             }
             finally
             {
@@ -217,8 +221,7 @@ namespace TeldeVan.Class
             return laList;
         }
         /// <summary>
-        /// Same mapping rule as the country list: on any error the result is an empty list, not a
-        /// partial one.
+        /// On any error the result is an empty list, not a partial one.
         /// </summary>
         private List<cmlTCNMCountryTmp_L> C_PRCaListCountryLng(List<cmlResInfoCountryLng> paoCountryLng)
         {
@@ -253,7 +256,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loStbQuery;
             cDatabase loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNSJobTaskTmp> loJobTaskTmp;
 
             try
@@ -328,6 +331,10 @@ namespace TeldeVan.Class
             }
             catch (Exception ex)
             {
+                if (loTransaction != null && loTransaction.Connection != null)
+                {
+                    loTransaction.Rollback();
+                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbJobTask : " + ex.Message, true);
                 return false;
             }
@@ -340,8 +347,8 @@ namespace TeldeVan.Class
             }
         }
         /// <summary>
-        /// Maps the service job task items onto staging rows. On any error it returns an empty
-        /// list, which then clears the live table once the merge runs.
+        /// Maps the service job task items onto staging rows. On any error it logs and rethrows,
+        /// so the merge does not run.
         /// </summary>
         private List<cmlTCNSJobTaskTmp> C_PRCaListJobTask(List<cmlResInfoJobTask> paoJobTask)
         {
@@ -364,6 +371,7 @@ namespace TeldeVan.Class
             catch (Exception ex)
             {
                 new cLog().C_WRTxLog("cSyncData", "C_PRCaListJobTask : " + ex.Message, true);
+                throw;
             }
             finally
             {
@@ -556,7 +564,7 @@ namespace TeldeVan.Class
                 loPdtCalAlwHDTmp = null;
                 loPdtCalAlwDTTmp = null;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
