@@ -448,6 +448,7 @@ namespace TeldeVan.Class
                                     // page size, so with 500 per page, page 2 starts at row 1,000.
                                     for (int nPage = 0; nPage < nCount; nPage++)
                                     {
+                                        bComplete = false;
                                         oClient = new cClientService(cVB.tVB_APIHeader, cVB.tVB_AgnKeyAPI);
                                         tValue = JsonConvert.SerializeObject(new TeldeVan.Models.Webservice.Required.AdjustPrice.cmlReqAdjPriItemDwn
                                         {
@@ -473,11 +474,8 @@ namespace TeldeVan.Class
 
                                                 if (C_DWNbAdjustPrice(oRecive))
                                                 {
-                                                    // bComplete is never reset between pages. Once one
-                                                    // page succeeds, every later page adds to the
-                                                    // success count, even pages that fail. Example: with
-                                                    // 4 pages where only the first succeeds, the count
-                                                    // goes up by 4.
+                                                    // bComplete is reset at the start of each page, so
+                                                    // only pages that succeed add to the success count.
                                                     bComplete = true;
                                                 }
                                                 break;
