@@ -174,8 +174,8 @@ namespace TeldeVan.Class
             {
                 // This runs on every path, including the early return when no web service is
                 // configured, and LastOrDefault() on an empty list yields null, so an empty
-                // paoSync raises NullReferenceException here, outside the catch.
-                poBGWorker.ReportProgress(paoSync.LastOrDefault().FNSynSeqNo);
+                // paoSync reports 0 here.
+                poBGWorker.ReportProgress(paoSync.LastOrDefault()?.FNSynSeqNo ?? 0);
 
                 oMsgRemind = null;
                 oMsg = null;
