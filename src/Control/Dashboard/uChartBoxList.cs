@@ -138,11 +138,11 @@ namespace TeldeVan.Control.Dashboard
                     lbRETxDesign = true;
                 }
 
-                // Any non-null value, false included, resizes the font from the first box's area,
+                // A value of true resizes the font from the first box's area,
                 // using integer division before the cast. A 150×150 box gives 22500×18/22500 =
                 // 18pt, and 200×100 gives 16pt. Boxes under 1250 px² give 0, which Font rejects;
                 // that is caught and logged.
-                if (pbAutoFontSize != null && this.opnChartBox.Controls.Count > 0)
+                if (pbAutoFontSize == true && this.opnChartBox.Controls.Count > 0)
                 {
                     this.Font = new Font(
                         this.Font.FontFamily,
