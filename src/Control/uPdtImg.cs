@@ -170,9 +170,12 @@ namespace TeldeVan.Control
             {
                 oW_SP = new cSP();
 
-                // With no image rows the list is empty, this index throws, and the catch below
-                // skips every label set after it.
-                opbPdtImage.Image = aoC_Img[0];
+                // With no image rows the list is empty, so the first image is shown only when
+                // there is one.
+                if (aoC_Img.Count > 0)
+                {
+                    opbPdtImage.Image = aoC_Img[0];
+                }
                 opbPdtImage.SizeMode = PictureBoxSizeMode.Zoom;
                 opbPdtImage.Refresh();
 
