@@ -414,6 +414,12 @@ namespace TeldeVan.Forms
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("wAddPdt", "ocmSubmit_Click : " + oEx.Message, true);
+                if (!otmProgress.Enabled)
+                {
+                    opgWait.Value = 0;
+                    olaStatus.Text = oW_ResourceSync.GetString("tStatus") + " : ";
+                    W_SETxEnbleButton(true);
+                }
             }
             finally
             {
@@ -1166,9 +1172,12 @@ namespace TeldeVan.Forms
                 {
                     new cLog().C_WRTxLog("wAddPdt", "W_PRCxRecceive : Cear grid and load data show in grid", true);
                 }
-                // Reloading reflects the rows deleted above. If 40 or more rows remain, the reload
-                // submits again on its own.
-                this.W_GETxLoadData();
+                // Reloading reflects the rows deleted above and runs only when some rows were
+                // accepted. If 40 or more rows remain, the reload submits again on its own.
+                if (nSuccess > 0)
+                {
+                    this.W_GETxLoadData();
+                }
 
                 if (cVB.bVB_AlwPrnLog)
                 {
@@ -1183,8 +1192,11 @@ namespace TeldeVan.Forms
             finally
             {
                 // The buttons are re-enabled in finally, so a failure while the reply is handled
-                // still gives control back to the user.
-                W_SETxEnbleButton(true);
+                // still gives control back to the user, unless a new send is waiting for its reply.
+                if (!otmProgress.Enabled)
+                {
+                    W_SETxEnbleButton(true);
+                }
                 oSql = null;
                 oDatabase = null;
             }
