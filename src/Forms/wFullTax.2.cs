@@ -171,11 +171,11 @@ namespace TeldeVan.Forms
                     }
                     else
                     {
-                        // Any version other than "1" uses the two free-text fields. Both must be
-                        // non-null, or ToString throws into the catch below.
-                        tW_Addr = oW_Addr.FTAddV2Desc1.ToString() + " " + oW_Addr.FTAddV2Desc2.ToString();
+                        // Any version other than "1" uses the two free-text fields. A null field
+                        // is printed as empty text.
+                        tW_Addr = (oW_Addr.FTAddV2Desc1?.ToString() ?? "") + " " + (oW_Addr.FTAddV2Desc2?.ToString() ?? "");
                     }
-                    tW_AddTaxNo = oW_Addr.FTAddTaxNo.ToString();
+                    tW_AddTaxNo = oW_Addr.FTAddTaxNo?.ToString() ?? "";
                 }
 
 
