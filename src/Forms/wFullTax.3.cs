@@ -248,7 +248,8 @@ namespace TeldeVan.Forms
                 // returned.
                 if (ocbDocType.SelectedIndex == 1 && oW_Tax.aoC_TaxHDDocRef.FirstOrDefault().FTXshRefDocNo.StartsWith("S"))
                 {
-                    ogdDataABB.Rows.Remove(1);
+                    if (ogdDataABB.Rows.Count > 1)
+                        ogdDataABB.Rows.Remove(1);
                 }
                 else
                 {
@@ -304,7 +305,7 @@ namespace TeldeVan.Forms
 
                         otbCstTaxName.Text = cVB.tVB_CstDefName;
 
-                        if (oW_Tax.oC_TaxHDAddr != null)
+                        if (oW_Tax.oC_TaxHDCst != null)
                             W_DATxLoadTaxAddress(oW_Tax.oC_TaxHDCst.FTXshAddrTax, oW_Tax.oC_TaxHDCst.FTXshAddrTax);
                         else
                             W_DATxLoadTaxAddress("", "");
