@@ -233,7 +233,7 @@ namespace TeldeVan.Forms
                     else
                     {
                         oSql.Clear();
-                        oSql.AppendLine(string.Format("SELECT TOP 1 ISNULL(AGN_L.FTAgnName, (SELECT TOP 1 FTAgnName FROM TCNMAgency_L WITH(NOLOCK) WHERE FNLngID = {0})) FTAgnName ,", cVB.nVB_LanguageLocal));
+                        oSql.AppendLine(string.Format("SELECT TOP 1 ISNULL(AGN_L.FTAgnName, (SELECT TOP 1 FTAgnName FROM TCNMAgency_L WITH(NOLOCK) WHERE AGN.FTAgnCode = FTAgnCode AND FNLngID = {0})) FTAgnName ,", cVB.nVB_LanguageLocal));
                         oSql.AppendLine("ADD_L.FTAddTel, ADD_L.FTAddFax, ADD_L.FTAddTaxNo, BCH.FTBchRegNo, ADD_L.FTAddV2Desc1, BCH_L.FTBchName");
                         oSql.AppendLine(", (ADD_L.FTAddV2Desc1 + ' ' + ADD_L.FTAddV2Desc2) AS tAddress");
                         oSql.AppendLine("FROM TCNMAgency AGN WITH(NOLOCK)");
@@ -283,7 +283,7 @@ namespace TeldeVan.Forms
                             oReqEtaxData.poDocBuyer.BUYER_TAX_ID_TYPE = "TXID";
                             break;
                         case "2":
-                            oReqEtaxData.poDocBuyer.BUYER_TAX_ID_TYPE = oDTHD.Rows[0].Field<string>("FTAddTaxNo").Length == 13 ? "NIDN" : "CCPT";
+                            oReqEtaxData.poDocBuyer.BUYER_TAX_ID_TYPE = (oDTHD.Rows[0].Field<string>("FTAddTaxNo") ?? "").Length == 13 ? "NIDN" : "CCPT";
                             break;
                         default:
                             oReqEtaxData.poDocBuyer.BUYER_TAX_ID_TYPE = "OTHR";
