@@ -581,7 +581,13 @@ namespace TeldeVan.Forms
                         W_DATxLoadSaleSummary();
 
                         // ลบข้อมูล fulltax grid
-                        ogdDataFullTax.Rows.Remove(i);
+                        if (i < ogdDataFullTax.Rows.Count)
+                        {
+                            ogdDataFullTax.Rows.Remove(i);
+                        }
+
+                        // The next row has moved up into index i.
+                        i--;
                     }
 
                 }
