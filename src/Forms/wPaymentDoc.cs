@@ -676,7 +676,7 @@ namespace TeldeVan.Forms
                         {
                             for (int j = 0; j < aoPayType[nW_StartRow].FNGdtBtnSizeX; j++)
                             {
-                                if (oCol + j > opnPaymentType.ColumnCount - 1 || nRow + i > opnPaymentType.ColumnCount - 1)
+                                if (oCol + j > opnPaymentType.ColumnCount - 1 || nRow + i > opnPaymentType.RowCount - 1)
                                 {
                                     bSkipCell = true;
                                     j = aoPayType[nW_StartRow].FNGdtBtnSizeX.Value;
@@ -1016,6 +1016,8 @@ namespace TeldeVan.Forms
 
                     olaTitleCashPay.Text = cVB.oVB_GBResource.GetString("tChange");
                     olaCashPayment.Text = oW_SP.SP_SETtDecShwSve(1, cVB.cVB_Change, cVB.nVB_DecShow);
+                    olaTitleCashPay.Refresh();
+                    olaCashPayment.Refresh();
 
                     // บันทึกยอดชำระ
                     if (cVB.oVB_RcvPayment.C_PRCbSetComplete())
