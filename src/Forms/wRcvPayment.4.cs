@@ -177,6 +177,7 @@ namespace TeldeVan.Forms
                         for (int nRow = ogdDataAttach.Rows.Fixed; nRow < ogdDataAttach.Rows.Count; nRow++)
                         {
                             var tFilePath = cExtensionMethods.SP_PRCtParseString(ogdDataAttach.GetData(nRow, "otbColFilePath"), "");
+                            if (W_CHKbFileStored(tFilePath)) continue;
                             new cFileAttach().C_INSbFileAttach("TARTSpDT", cRcvPayment.tC_DocNo, cVB.tVB_BchCode, tFilePath);
                         }
 
@@ -537,6 +538,15 @@ namespace TeldeVan.Forms
         private static string W_PRCtSqlEsc(string ptValue)
         {
             return ptValue == null ? "" : ptValue.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// True when the file path is already stored as an attachment of the current document.
+        /// </summary>
+        private bool W_CHKbFileStored(string ptFilePath)
+        {
+            return new cDatabase().C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNMFleObj WITH(NOLOCK) WHERE FTFleRefTable = 'TARTSpDT' AND FTFleRefID1 = @ptDocNo AND FTFleRefID2 = @ptBchCode AND FTFleObj = @ptFilePath",
+                new { ptDocNo = cRcvPayment.tC_DocNo, ptBchCode = cVB.tVB_BchCode, ptFilePath }) > 0;
         }
 
         public bool C_INSbFileAttach(string ptRefTable, string ptRefID1, string ptRefID2, string ptFullPath)
