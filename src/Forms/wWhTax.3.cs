@@ -140,7 +140,7 @@ namespace TeldeVan.Forms
                             }
                             poGD.Cols["otbColPdtName"].Width = (int)((decimal)nWitdthGD * 0.25m);
                             poGD.Cols["ocbColPdtType"].Width = (int)((decimal)nWitdthGD * 0.1m);
-                            poGD.Cols["otbColPdtVatRate"].Width = (int)((decimal)nWitdthGD * 0.10m);
+                            poGD.Cols["ocbColPdtWhRte"].Width = (int)((decimal)nWitdthGD * 0.10m);
                             poGD.Cols["otbColPdtTotalAmt"].Width = (int)((decimal)nWitdthGD * 0.10m);
                             poGD.Cols["otbColPdtRemark"].Width = (int)((decimal)nWitdthGD * 0.13m);
                             poGD.Cols["otbColPdtWhtAmt"].Width = (int)((decimal)nWitdthGD * 0.16m);
