@@ -253,11 +253,13 @@ namespace TeldeVan.Forms
                 otbTotalVatable.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatable + cTotal_SumV_NV, Class.cVB.nVB_DecSave);
                 otbTotalVat.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatAmt, Class.cVB.nVB_DecSave);
                 otbTotalVatable.Text = oW_SP.SP_SETtDecShwSve(1, cTotVatable + cTotal_SumV_NV, Class.cVB.nVB_DecShow);
-                otbTotalVat.Text = oW_SP.SP_SETtDecShwSve(1, cTotal_SumV_V - (Math.Round(cTotVatable + cTotal_SumV_NV, Class.cVB.nVB_DecShow)), Class.cVB.nVB_DecShow);
+                // With VAT included, the shown VAT is the rows' total less the rounded vatable
+                // amount, so the two boxes add back to the entered total.
+                otbTotalVat.Text = oW_SP.SP_SETtDecShwSve(1, (oW_WhTax.tC_VatInOrEx == "2" ? cTotVatAmt : (cTotal_SumV_V + cTotal_SumV_NV) - Math.Round(cTotVatable + cTotal_SumV_NV, Class.cVB.nVB_DecShow)), Class.cVB.nVB_DecShow);
 
-                olaTotal.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatAmt + cTotVatable, Class.cVB.nVB_DecShow);
+                olaTotal.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatAmt + cTotVatable + cTotal_SumV_NV, Class.cVB.nVB_DecShow);
                 otbTotalWhtAmt.Tag = oW_SP.SP_SETtDecShwSve(1, cTotWhtValue, Class.cVB.nVB_DecShow);
-                olaGrand.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatAmt + cTotVatable - cTotWhtValue, Class.cVB.nVB_DecShow);
+                olaGrand.Tag = oW_SP.SP_SETtDecShwSve(1, cTotVatAmt + cTotVatable + cTotal_SumV_NV - cTotWhtValue, Class.cVB.nVB_DecShow);
 
 
                 // Each label's text is re-rendered from the string just stored in its Tag, so the
@@ -439,6 +441,8 @@ namespace TeldeVan.Forms
                 olaTotal.Tag = oW_SP.SP_SETtDecShwSve(1, cVatAmt + cVatable, Class.cVB.nVB_DecShow);
                 olaGrand.Tag = oW_SP.SP_SETtDecShwSve(1, cVatAmt + cVatable - cTotWhtValue, Class.cVB.nVB_DecShow);
 
+                otbTotalVatable.Tag = oW_SP.SP_SETtDecShwSve(1, cVatable, Class.cVB.nVB_DecShow);
+                otbTotalVat.Tag = oW_SP.SP_SETtDecShwSve(1, cVatAmt, Class.cVB.nVB_DecShow);
                 otbTotalVatable.Text = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(otbTotalVatable.Tag), Class.cVB.nVB_DecShow);
                 otbTotalVat.Text = oW_SP.SP_SETtDecShwSve(1, Convert.ToDecimal(otbTotalVat.Tag), Class.cVB.nVB_DecShow);
 
