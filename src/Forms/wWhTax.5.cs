@@ -265,6 +265,13 @@ namespace TeldeVan.Forms
                             odtRefExtDate.Value = Convert.ToDateTime(oList[0].FDXshDocDate);
                         }
                     }
+                    else
+                    {
+                        otbSQDocNo.Text = "";
+                        odtSqDocDate.Value = Convert.ToDateTime(oList[0].FDXshDocDate);
+                        otbRefExt.Text = "";
+                        odtRefExtDate.Value = Convert.ToDateTime(oList[0].FDXshDocDate);
+                    }
 
                     if (oDTList != null && oDTList.Count != 0)
                     {
