@@ -426,11 +426,11 @@ namespace TeldeVan.Forms
                 // The Tag keeps the summed per-row VAT at save precision (6.542056… in the same
                 // example), so Tag and Text can differ in the last digit.
                 otbTotalVat.Tag = oW_SP.SP_SETtDecShwSve(1, (ldVatNoAll), cVB.nVB_DecSave);
-                // When every row is VAT-inclusive, the shown VAT is the rows' total minus the
+                // With VAT included, the shown VAT is the rows' total minus the
                 // vatable amount rounded to display decimals, so the two boxes add back to the
                 // entered total. Example at 2 decimals: one row of 100 at 7% gives a vatable of
                 // 93.457943…, which rounds to 93.46, so the box shows 6.54.
-                otbTotalVat.Text = oW_SP.SP_SETtDecShwSve(1, (ldSumVat - Math.Round((ldPriceNoVatAll + ldTotalNoVatAll), cVB.nVB_DecShow)), cVB.nVB_DecShow);
+                otbTotalVat.Text = oW_SP.SP_SETtDecShwSve(1, (oW_WhTax.tC_VatInOrEx == "2" ? ldVatNoAll : (ldSumVat + ldTotalNoVatAll) - Math.Round((ldPriceNoVatAll + ldTotalNoVatAll), cVB.nVB_DecShow)), cVB.nVB_DecShow);
             }
             catch (Exception oEx)
             {
