@@ -216,9 +216,9 @@ namespace TeldeVan.Forms
 
                 tSql.Clear();
                 tSql.AppendLine("SELECT DISTINCT FTFleObj,FTFleType,FTFleName FROM TCNMFleObj");
-                // The grid's selected row index is used as FNFleSeq, and the lookup is keyed on
-                // tW_DocRefFile rather than the document number text box.
-                tSql.AppendLine(string.Format("WHERE FTFleRefID1 = '{0}'  AND FNFleSeq = '{1}' ", (tW_DocRefFile ?? "").Replace("'", "''"), nSel));
+                // The sequence shown in the selected grid row is used as FNFleSeq, and the lookup
+                // is keyed on tW_DocRefFile rather than the document number text box.
+                tSql.AppendLine(string.Format("WHERE FTFleRefID1 = '{0}'  AND FNFleSeq = '{1}' ", (tW_DocRefFile ?? "").Replace("'", "''"), Convert.ToString(opGD.GetData(nSel, "otbColFileSeq")).Replace("'", "''")));
 
                 raoDT = roDatabase.C_GEToDataQuery(tSql.ToString());
 
