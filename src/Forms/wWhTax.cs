@@ -690,10 +690,10 @@ namespace TeldeVan.Forms
                     oPdtHD.FDXshRefIntDate = oW_WhTax.atC_SqHD[0].FDXshDocDate;
                 }
 
-                // Unlike the totals above, this box is parsed with no default, so empty or
-                // non-numeric text throws here and ends the approval in the catch below, after the
-                // address save at 195 has already run.
-                oPdtHD.FCXshWpTax = Convert.ToDecimal(otbTotalWhtAmt.Text);
+                // Like the totals above, empty text counts as 0. Non-numeric text throws here and
+                // ends the approval in the catch below, after the address save at 195 has already
+                // run.
+                oPdtHD.FCXshWpTax = Convert.ToDecimal(otbTotalWhtAmt.Text.SP_PRCtParseString("0"));
                 // Grand equals the total and is not reduced by the withholding amount.
                 oPdtHD.FCXshGrand = Convert.ToDecimal(oPdtHD.FCXshTotal);
                 oPdtParam.aoTPSTWhTaxHD.Add(oPdtHD);
@@ -801,9 +801,10 @@ namespace TeldeVan.Forms
             }
             catch (Exception oEx)
             {
-                // Failures are only logged, with no message to the user. Steps that already
+                // Failures are logged and reported to the user. Steps that already
                 // succeeded, such as the address save, stay in place.
                 new cLog().C_WRTxLog("wWhTax", "ocmApprove_Click " + oEx.Message, true);
+                oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMsgApproveFail"), 2);
             }
         }
     }
