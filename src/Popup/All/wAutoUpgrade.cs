@@ -390,6 +390,7 @@ namespace TeldeVan.Popup.All
                                 // The running tools program is killed first because its executable
                                 // cannot be renamed or replaced while the process holds it.
                                 process.Kill();
+                                process.WaitForExit();
                                 oLog.C_WRTxLog("wAutoUpgrade", "ocmAccept_Click : (Auto Upgrade) Find TeldeVanTools.exe", cVB.bVB_AlwPrnLog);
 
                                 currentDirectory = AppDomain.CurrentDomain.BaseDirectory.Split('\\').ToList();
@@ -500,7 +501,11 @@ namespace TeldeVan.Popup.All
                         // case.
                         if (entry.FullName.EndsWith("Readme.txt", StringComparison.OrdinalIgnoreCase))
                         {
-                            entry.Open();
+                            using (StreamReader oReader = new StreamReader(entry.Open()))
+                            {
+                                MessageBox.Show(oReader.ReadToEnd(), tReadmeName);
+                            }
+                            break;
                         }
                     }
                 }
