@@ -199,7 +199,7 @@ namespace TeldeVan.Popup.All
 
                 // Single quotes are doubled because the text is placed inside a quoted literal in
                 // the RowFilter expression. The LIKE wildcards put the text anywhere in the
-                // document number, customer name, product code or product name.
+                // document number, product code or product name.
                 string tSearch = W_SQLtEscape(this.otbSearchPdt.Text);
 
                 oW_SyncDoc = new cSyncDoc();
@@ -209,12 +209,10 @@ namespace TeldeVan.Popup.All
                     case "WHTAX":
                         oQueryFilter.Clear();
                         oQueryFilter.AppendLine("otbColDocNo like '%" + tSearch + "%'");
-                        oQueryFilter.AppendLine("OR otbColCstName like '%" + tSearch + "%'");
                         break;
                     case "ReferRcvDep":
                         oQueryFilter.Clear();
                         oQueryFilter.AppendLine("otbColDocNo like '%" + tSearch + "%'");
-                        oQueryFilter.AppendLine("OR otbColCstName like '%" + tSearch + "%'");
                         break;
                     case "TSDTSet":
                         oQueryFilter.Clear();
@@ -240,9 +238,9 @@ namespace TeldeVan.Popup.All
                 }
                 else
                 {
-                    // For withholding tax and deposits a non-null oW_TblData rebinds the full
-                    // unfiltered table; the filter text is applied only when oW_TblData is null.
-                    if (this.oW_TblData != null)
+                    // For withholding tax and deposits an empty search text (or no loaded table)
+                    // rebinds the full unfiltered table; otherwise the filter text is applied.
+                    if (this.oW_TblData == null || string.IsNullOrEmpty(tSearch))
                     {
                         this.ogdTable.DataSource = null;
                         this.ogdTable.DataSource = this.oW_TblData;
