@@ -155,8 +155,8 @@ namespace TeldeVan.Popup.wAddPdt {
                             if (i != nW_RowSel) {
                                 if (ogdBar.GetData(i, (ogdBar.Cols["otbColUnit"]).Index).ToString() == otbUnitName.Text &&
                                     Convert.ToDecimal(ogdBar.GetData(i, ogdBar.Cols["otbColUnitFactor"].Index)) == Convert.ToDecimal(otbFactor.Text)) {
-                                    if (Convert.ToDecimal(ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index)) != Convert.ToDecimal(otbCostPrice.Text) ||
-                                        Convert.ToDecimal(ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index)) != Convert.ToDecimal(otbPrice.Text)) {
+                                    if (Convert.ToDecimal(ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index)) != Convert.ToDecimal(string.IsNullOrEmpty(otbCostPrice.Text) ? "0" : otbCostPrice.Text) ||
+                                        Convert.ToDecimal(ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index)) != Convert.ToDecimal(string.IsNullOrEmpty(otbPrice.Text) ? "0" : otbPrice.Text)) {
                                         //ถ้าหาก ราคาต้นทุน หรือ ราคาขาย ไม่ตรง ให้ถามว่าจะปรับราคาใหม่เป็นราคาปัจจุบันหรือไม่
                                         if (new cSP().SP_SHWoMsg(cVB.oVB_GBResource.GetString("tMsgAskUseNewPrice"), 1) ==
                                             DialogResult.Yes) {
