@@ -389,7 +389,7 @@ namespace TeldeVan.Popup.wAddPdt
 
         private bool W_PRCbInsertData2Tmp(cmlResSchPdt paoData)
         {
-            SqlTransaction oTns;
+            SqlTransaction oTns = null;
             
             try
             {
@@ -623,10 +623,25 @@ namespace TeldeVan.Popup.wAddPdt
             catch (Exception jEx)
             {
                 new cLog().C_WRTxLog("wNewPdt", "W_GETxLoadData : " + jEx.Message, true);
+                if (oTns != null)
+                {
+                    try
+                    {
+                        oTns.Rollback();
+                    }
+                    catch (Exception oRbEx)
+                    {
+                        new cLog().C_WRTxLog("wNewPdt", "W_GETxLoadData/Rollback : " + oRbEx.Message, true);
+                    }
+                }
                 return false;
             }
             finally
             {
+                if (oTns != null)
+                {
+                    oTns.Dispose();
+                }
                 oTns = null;
             }
         }
@@ -694,7 +709,10 @@ namespace TeldeVan.Popup.wAddPdt
 
                 using (MemoryStream ms = new MemoryStream(oImageBytes, 0, oImageBytes.Length))
                 {
-                    oImage = Image.FromStream(ms, true);
+                    using (Image oTmpImage = Image.FromStream(ms, true))
+                    {
+                        oImage = new Bitmap(oTmpImage);
+                    }
                 }
 
             }
