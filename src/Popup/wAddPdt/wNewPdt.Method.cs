@@ -48,7 +48,7 @@ namespace TeldeVan.Popup.wAddPdt
                 {
                     if (opbPdtImg.Image != null)
                     {
-                        using (Image oOriImage = opbPdtImg.Image)
+                        using (Image oOriImage = (Image)opbPdtImg.Image.Clone())
                         {
                             using (Image oResizeImage = oC_SP.C_PRCoResizeImage(oOriImage))
                             {
