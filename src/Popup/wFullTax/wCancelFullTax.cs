@@ -593,8 +593,8 @@ namespace TeldeVan.Popup.wFullTax
                 tValue = ptCountryCode + ":" + odb.C_GEToDataQuery<string>(otb.ToString());
 
                 otbCountryCode.Text = tValue;
-                // This keeps the bare code for saving. The textbox holds the display form used by
-                // the Thai postcode check.
+                // This keeps the bare code for saving and for the Thai postcode check. The textbox
+                // holds the display form.
                 tW_CountryCode = ptCountryCode;
 
                 return tValue;
@@ -809,6 +809,7 @@ namespace TeldeVan.Popup.wFullTax
 
         private void ocmAccept_Click(object sender, EventArgs e)
         {
+            string tStaRestore = "";
             try
             {
                 string tStaDocNo = "";
@@ -870,13 +871,13 @@ namespace TeldeVan.Popup.wFullTax
                         otbTaxBchCode.Focus();
                         return;
                     }
-                    else if (otbCountryCode.Text.ToLower() == "th:thailand" && string.IsNullOrEmpty(otbPostCode.Text))
+                    else if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && string.IsNullOrEmpty(otbPostCode.Text))
                     {
                         oW_SP.SP_SHWxMsg(oW_ResourceETax.GetString("tPostalCodeEmpty"), 3);
                         otbPostCode.Focus();
                         return;
                     }
-                    else if (otbCountryCode.Text.ToLower() == "th:thailand" && otbPostCode.Text.Length < 5)
+                    else if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && otbPostCode.Text.Length < 5)
                     {
                         oW_SP.SP_SHWxMsg(oW_Resource.GetString("tPostCodeLessFive"), 3);
                         otbPostCode.Focus();
@@ -943,6 +944,7 @@ namespace TeldeVan.Popup.wFullTax
                     // update failure stops the flow here.
                     if (W_PRCbUpdateTaxHD(tW_DocNo, tStaDocNo))
                     {
+                        tStaRestore = tStaDocNo == "1" ? "01" : "04";
                         // The status is re-read after the update, so from here on tStaDocNo holds
                         // "5" or "3" rather than the value shown to staff. The reference key below
                         // depends on this.
@@ -961,6 +963,7 @@ namespace TeldeVan.Popup.wFullTax
                             // Insert ลง TPSTTaxAddress
                             if (!oW_Tax.C_PRCbSaveTaxAddress(oW_TaxAddress))
                             {
+                                W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                                 oW_SP.SP_SHWxMsg(string.Format(oW_Resource.GetString("tMsgNotComplete")));
                                 return;
                             }
@@ -978,9 +981,11 @@ namespace TeldeVan.Popup.wFullTax
                             // มูฟข้อมูลจิง
                             if (!cTax.C_PRCbMoveDataTaxTable("TSTaxHD", tW_TbTaxHD, tW_GenDocNo))
                             {
+                                W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                                 oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMsgApproveFail"));
                                 return;
                             }
+                            tStaRestore = "";
                             // The caller receives "4" through cVB.tVB_StaDoc, which is the status
                             // the reissued document carries.
                             tStaDocNo = "4";
@@ -1001,6 +1006,7 @@ namespace TeldeVan.Popup.wFullTax
                         }
                         else
                         {
+                            W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                             oW_SP.SP_SHWxMsg(string.Format(oW_Resource.GetString("tMsgNotComplete")));
                             return;
                         }
@@ -1020,6 +1026,7 @@ namespace TeldeVan.Popup.wFullTax
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("wCancelFullTax", "ocmAccept_Click : " + oEx.Message, true);
+                if (!string.IsNullOrEmpty(tStaRestore)) W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
             }
         }
 
@@ -1202,7 +1209,7 @@ namespace TeldeVan.Popup.wFullTax
 
         /// <summary>
         /// Maps the current status to the cancelled status and verifies the result by re-reading
-        /// it: "1" becomes "5", "4", "3" and "5" become "3", and "01" puts back "1". Any other
+        /// it: "1" becomes "5", "4", "3" and "5" become "3", "01" puts back "1" and "04" puts back "4". Any other
         /// input returns false without writing.
         /// </summary>
         private bool W_PRCbUpdateTaxHD(string ptDocNo, string ptStaDocNo)
@@ -1270,6 +1277,18 @@ namespace TeldeVan.Popup.wFullTax
                             odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "1")
+                            {
+                                return true;
+                            }
+                        }
+                        break;
+                    case "04":
+                        {
+                            otbSQL.Clear();
+                            otbSQL.AppendLine("UPDATE TPSTTaxHD SET FTXshStaDoc = '4' WHERE FTXshDocNo = @ptDocNo");
+                            odbDatabase.C_SETnDataQueryPrm(otbSQL.ToString(), new { ptDocNo }, 60);
+
+                            if (W_CHKtStaDocNo(ptDocNo) == "4")
                             {
                                 return true;
                             }
@@ -2069,8 +2088,8 @@ namespace TeldeVan.Popup.wFullTax
                 oSearch.ShowDialog();
                 if (oSearch.DialogResult == DialogResult.OK)
                 {
-                    // The country text is kept as "code:name" for display and the Thai check, and
-                    // the bare code is kept for saving.
+                    // The country text is kept as "code:name" for display, and the bare code is
+                    // kept for saving and the Thai check.
                     otbCountryCode.Text = oSearch.oW_DataSearch.tCode + ":" + oSearch.oW_DataSearch.tName;
                     tW_CountryCode = oSearch.oW_DataSearch.tCode;
                 }
