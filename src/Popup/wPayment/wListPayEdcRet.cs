@@ -138,8 +138,8 @@ namespace TeldeVan.Popup.wPayment
                 oSQL.Clear();
                 // FTXrcTransCode is FTXrcRefNo2 up to, not including, the first ';'. Example:
                 // "123456;7890" gives "123456". With no ';', CHARINDEX returns 0, the length
-                // becomes 1 instead of -1, and only the first character is kept.
-                oSQL.AppendLine("SELECT RC.FTXrcRefNo1,SUBSTRING(RC.FTXrcRefNo2,1,IIF(CHARINDEX(';',RC.FTXrcRefNo2)-1<0,1,CHARINDEX(';',RC.FTXrcRefNo2)-1)) AS FTXrcTransCode");
+                // becomes the whole length instead of -1, and the full value is kept.
+                oSQL.AppendLine("SELECT RC.FTXrcRefNo1,SUBSTRING(RC.FTXrcRefNo2,1,IIF(CHARINDEX(';',RC.FTXrcRefNo2)-1<0,LEN(RC.FTXrcRefNo2),CHARINDEX(';',RC.FTXrcRefNo2)-1)) AS FTXrcTransCode");
                 oSQL.AppendLine(", RC.FCXrcNet, HW.FTPhwName,RC.FTXrcRefNo2,HW.FTPhwCodeRef AS FTEdcCode");
                 oSQL.AppendLine("FROM " + cSale.tC_Ref_TblSalRC + " RC WITH(NOLOCK)");
                 oSQL.AppendLine("INNER JOIN TCNMPosHW HW WITH(NOLOCK) ON RC.FTPhwCode = HW.FTPhwCode AND HW.FTShwCode = '004'");
