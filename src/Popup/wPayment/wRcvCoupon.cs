@@ -185,22 +185,16 @@ namespace TeldeVan.Popup.wPayment {
 
         private void W_PRCxOnComplete(object sender, EventArgs e) {
             try {
-                // The completion event can arrive off the UI thread, so the control reset is
+                // The completion event can arrive off the UI thread, so the whole handler is
                 // marshalled with BeginInvoke in that case.
                 if (this.InvokeRequired) {
-                    this.BeginInvoke(new Action(() => {
-                        this.Enabled = true;
-                        this.olaTimeout.Visible = false;
-                        this.otmTimeout.Enabled = false;
-                        this.otmTimeout.Stop();
-                    }));
+                    this.BeginInvoke(new EventHandler(this.W_PRCxOnComplete), sender, e);
+                    return;
                 }
-                else {
-                    this.Enabled = true;
-                    this.olaTimeout.Visible = false;
-                    this.otmTimeout.Enabled = false;
-                    this.otmTimeout.Stop();
-                }
+                this.Enabled = true;
+                this.olaTimeout.Visible = false;
+                this.otmTimeout.Enabled = false;
+                this.otmTimeout.Stop();
                 // A zero countdown means the call came from the timeout path, so no result is
                 // applied.
                 if (this.nW_Timeout == 0) {
