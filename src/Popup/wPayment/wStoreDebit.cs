@@ -514,9 +514,9 @@ namespace TeldeVan.Popup.wPayment
         public bool W_PRCbPayTxn()
         {
             // Sends one pay line for the scanned card to the wallet service and records the card
-            // code and transaction ID in cPayment's reference fields. It returns false only when
-            // an exception escapes; a rejected payment still returns true with the first reference
-            // set to "Fail".
+            // code and transaction ID in cPayment's reference fields. It returns false when an
+            // exception escapes or the service answers with a status other than OK; a rejected
+            // payment still returns true with the first reference set to "Fail".
             string tApiURL = "";
             int nIndex = 0;
             try
@@ -566,8 +566,13 @@ namespace TeldeVan.Popup.wPayment
                 {
                     new cLog().C_WRTxLog("wStoreDebit", "W_PRCbPayTxn : " + oEx.Message, true);
                 }
-                // Any status other than OK falls through without changing the references and still
-                // returns true.
+                // Any status other than OK shows an error, turns Accept back on and returns false.
+                if (oResMsg.StatusCode != HttpStatusCode.OK)
+                {
+                    ocmAccept.Enabled = true;
+                    oW_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgStaCrdFail"), (int)ENB_MsgType.error);
+                    return false;
+                }
                 if (oResMsg.StatusCode == HttpStatusCode.OK)
                 {
                     cmlResBase oCmlResBase = JsonConvert.DeserializeObject<cmlResBase>(oResMsg.Content.ReadAsStringAsync().Result);
@@ -862,6 +867,12 @@ namespace TeldeVan.Popup.wPayment
                 catch (Exception oEx)
                 {
                     new cLog().C_WRTxLog("wStoreDebit", "W_PRCbVoidPayTxn : " + oEx.Message, true);
+                }
+                if (oResMsg.StatusCode != HttpStatusCode.OK)
+                {
+                    ocmAccept.Enabled = true;
+                    oW_SP.SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgStaCrdFail"), (int)ENB_MsgType.error);
+                    return false;
                 }
                 if (oResMsg.StatusCode == HttpStatusCode.OK)
                 {
@@ -1773,7 +1784,7 @@ namespace TeldeVan.Popup.wPayment
 
         private void otbPay_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return) ocmAccept_Click(ocmAccept, new EventArgs());
+            if (e.KeyCode == Keys.Return && ocmAccept.Enabled) ocmAccept_Click(ocmAccept, new EventArgs());
         }
         #endregion
         #endregion
