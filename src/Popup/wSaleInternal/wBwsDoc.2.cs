@@ -177,7 +177,7 @@ namespace TeldeVan.Popup.wSaleInternal
                                             oSql.AppendLine("FROM TPSTTaxHD");
                                             oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' AND FTXshDocNo = '" + oReqTax.ptXshDocNo.Replace("'", "''") + "' ");
                                             oW_TblData = oDB.C_GEToDataQuery(oSql.ToString());
-                                            if (oW_TblData == null)
+                                            if (oW_TblData == null || oW_TblData.Rows.Count == 0)
                                             {
                                                 new cSP().SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgDataNotFound"), 3);
                                                 cVB.tVB_DocNo = "";
@@ -243,7 +243,7 @@ namespace TeldeVan.Popup.wSaleInternal
                                             oSql.AppendLine("FROM TPSTTaxHD");
                                             oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' AND FTXshDocNo = '" + oReqTax.ptXshDocNo.Replace("'", "''") + "' ");
                                             oW_TblData = oDB.C_GEToDataQuery(oSql.ToString());
-                                            if (oW_TblData == null)
+                                            if (oW_TblData == null || oW_TblData.Rows.Count == 0)
                                             {
                                                 new cSP().SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgDataNotFound"), 3);
                                                 cVB.tVB_DocNo = "";
@@ -426,7 +426,8 @@ namespace TeldeVan.Popup.wSaleInternal
                                     }
                                     else if (oTblData.Rows.Count == 1)
                                     {
-                                        oTblData = cRcvPayment.C_GEToRcvDepositFrmAPI(otbDocument.Text);
+                                        string tDocNo = oTblData.Rows[0].Field<string>("FTXshDocNo");
+                                        oTblData = cRcvPayment.C_GEToRcvDepositFrmAPI(tDocNo);
 
                                         if (oTblData == null || oTblData.Rows.Count == 0)
                                         {
@@ -443,7 +444,7 @@ namespace TeldeVan.Popup.wSaleInternal
                                             return;
                                         }
                                         else {
-                                            rtDocNo = otbDocument.Text;
+                                            rtDocNo = tDocNo;
                                             DialogResult = DialogResult.OK;
                                         }
                                         return;
@@ -485,11 +486,9 @@ namespace TeldeVan.Popup.wSaleInternal
                                 oDB = new cDatabase();
                                 cmlReqRcvPayment oReqRcvPayment = new cmlReqRcvPayment();
 
-                                // Because of the ||, the customer download runs when the box is
-                                // empty or when a customer is set. A typed number together with a
-                                // customer therefore takes this branch, not the typed-number
-                                // branch below.
-                                if (string.IsNullOrEmpty(otbDocument.Text) || !string.IsNullOrEmpty(cVB.tVB_CstCode))
+                                // The customer download runs when the box is empty. A typed
+                                // number takes the typed-number branch below.
+                                if (string.IsNullOrEmpty(otbDocument.Text))
                                 {
                                     oReqRcvPayment.ptCstCode = cVB.tVB_CstCode;
                                     oReqRcvPayment.pnLimit = cVB.nVB_MaxData;
