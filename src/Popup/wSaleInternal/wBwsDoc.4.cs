@@ -98,9 +98,9 @@ namespace TeldeVan.Popup.wSaleInternal
                                 oSQL.AppendLine("WHERE HD.FNXshDocType = '" + W_SQLtEscape(tW_DocType) + "' ");
                                 // CONVERT style 121 yields 'yyyy-mm-dd', so only the calendar day
                                 // is compared, not the time. The C# side is formatted with the
-                                // current culture, so the two strings match only when that culture
-                                // uses the Gregorian calendar.
-                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                                // invariant culture, so both strings use the Gregorian
+                                // calendar.
+                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                                 // Status index 0 keeps active documents (FNXshStaDocAct 1) with
                                 // status 1 or 3. Index 1 keeps only status 1, and index 2 only
                                 // status 3. Any other index adds no status filter. These queries
@@ -150,7 +150,7 @@ namespace TeldeVan.Popup.wSaleInternal
                                 oSQL.AppendLine(" HD.FTXshDocNo = HDC.FTXshDocNo");
                                 oSQL.AppendLine(" AND HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' ");
                                 oSQL.AppendLine("WHERE HD.FNXshDocType = '" + W_SQLtEscape(tW_DocType) + "'");
-                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                                 if (ocbDocStatus.SelectedIndex == 0) { oSQL.AppendLine("AND HD.FNXshStaDocAct = '1'"); oSQL.AppendLine("AND (HD.FTXshStaDoc = '1' OR HD.FTXshStaDoc = '3')"); }
                                 else if (ocbDocStatus.SelectedIndex == 1) { oSQL.AppendLine("AND HD.FTXshStaDoc = '1'"); }
                                 else if (ocbDocStatus.SelectedIndex == 2) { oSQL.AppendLine("AND HD.FTXshStaDoc = '3'"); }
@@ -193,7 +193,7 @@ namespace TeldeVan.Popup.wSaleInternal
                                 // Modes 3 and 6 take document types 4 and 5 together and do not
                                 // use tW_DocType.
                                 oSQL.AppendLine("WHERE HD.FNXshDocType IN ('4','5') ");
-                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                                oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                                 // The customer filter applies only when a customer code is set;
                                 // otherwise every customer of the branch is listed.
                                 if (!string.IsNullOrEmpty(cVB.tVB_CstCode)) { oSQL.AppendLine("AND HD.FTCstCode = '" + W_SQLtEscape(cVB.tVB_CstCode) + "' "); }
@@ -232,7 +232,7 @@ namespace TeldeVan.Popup.wSaleInternal
                         oSQL.AppendLine("INNER JOIN TPSTWhTaxHDCst HDC WITH(NOLOCK) ON");
                         oSQL.AppendLine("HD.FTXshDocNo = HDC.FTXshDocNo");
                         oSQL.AppendLine("WHERE HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "'");
-                        oSQL.AppendLine("AND CONVERT(VARCHAR(10), HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
+                        oSQL.AppendLine("AND CONVERT(VARCHAR(10), HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
                         // Status 2 is excluded whatever the combo says. The combo mapping below
                         // then narrows the result as in the tax-invoice modes 4 and 5.
                         oSQL.AppendLine("AND HD.FTXshStaDoc != '2'");
@@ -270,7 +270,7 @@ namespace TeldeVan.Popup.wSaleInternal
                         // language. The NULL name becomes an empty cell in the grid.
                         oSQL.AppendLine("LEFT JOIN TCNMCst_L CSTL WITH(NOLOCK) ON HD.FTCstCode = CSTL.FTCstCode AND CSTL.FNLngID =" + cVB.nVB_Language.ToString());
                         oSQL.AppendLine("WHERE HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' ");
-                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                         // tStaDoc is "1", "2" or "3" from the first switch, for combo index 0, 1,
                         // or 2 and higher.
                         oSQL.AppendLine("AND HD.FTXshStaDoc = '" + tStaDoc + "' ");
@@ -312,7 +312,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSQL.AppendLine("FROM " + cSale.tC_TblSalHD + " HD WITH(NOLOCK) ");
                             oSQL.AppendLine("LEFT JOIN " + cSale.tC_TblSalHDCst + " HDCst WITH(NOLOCK) ON ");
                             oSQL.AppendLine("    HD.FTBchCode = HDCst.FTBchCode AND HD.FTXshDocNo = HDCst.FTXshDocNo ");
-                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd") + "' ");
+                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' ");
                             // ISNULL(..., '') = '' matches both NULL and empty, so only sales
                             // without a full tax-invoice number appear.
                             oSQL.AppendLine("    AND HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' AND ISNULL(HD.FTXshDocVatFull,'') = '' ");
@@ -345,7 +345,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSQL.AppendLine("FROM TPSTSalHD HD WITH(NOLOCK) ");
                             oSQL.AppendLine("LEFT JOIN TPSTSalHDCst HDCst WITH(NOLOCK) ON ");
                             oSQL.AppendLine("    HD.FTBchCode = HDCst.FTBchCode AND HD.FTXshDocNo = HDCst.FTXshDocNo ");
-                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd") + "' ");
+                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' ");
                             oSQL.AppendLine("    AND HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' AND ISNULL(HD.FTXshDocVatFull,'') = '' ");
                             oSQL.AppendLine("    AND HD.FTXshStaDoc = '1' ");
                             if (!string.IsNullOrEmpty(cVB.tVB_CstCode)) { oSQL.AppendLine("    AND (ISNULL(HD.FTCstCode,'') = '' OR ISNULL(HD.FTCstCode,'') = '" + W_SQLtEscape(cVB.tVB_CstCode) + "') "); }
@@ -382,7 +382,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSQL.AppendLine("FROM TPSTSalHD HD WITH(NOLOCK) ");
                             oSQL.AppendLine("LEFT JOIN TPSTSalHDCst HDCst WITH(NOLOCK) ON ");
                             oSQL.AppendLine("    HD.FTBchCode = HDCst.FTBchCode AND HD.FTXshDocNo = HDCst.FTXshDocNo ");
-                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd") + "' ");
+                            oSQL.AppendLine("WHERE CONVERT(VARCHAR(10), HD.FDXshDocDate, 121) = '" + odtSaleDate.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "' ");
                             oSQL.AppendLine("    AND HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' AND ISNULL(HD.FTXshDocVatFull,'') = '' ");
                             oSQL.AppendLine("    AND HD.FTXshStaDoc = '1' ");
                             // Unlike today's list, sales without a customer are left out when a
@@ -422,7 +422,7 @@ namespace TeldeVan.Popup.wSaleInternal
                         oSQL.AppendLine("FROM TARTRcvDepositHD HD WITH(NOLOCK) ");
                         oSQL.AppendLine("LEFT JOIN TCNMCst_L CSTL WITH(NOLOCK) ON HD.FTCstCode = CSTL.FTCstCode AND CSTL.FNLngID =" + cVB.nVB_Language.ToString());
                         oSQL.AppendLine("WHERE HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' ");
-                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                         // tStaDoc comes from the default branch of the first switch. Index 0, and
                         // any index above 1, give "1"; index 1 gives "3".
                         oSQL.AppendLine("AND HD.FTXshStaDoc = '" + tStaDoc + "' ");
@@ -452,7 +452,7 @@ namespace TeldeVan.Popup.wSaleInternal
                         oSQL.AppendLine("FROM TARTSpHD HD WITH(NOLOCK) ");
                         oSQL.AppendLine("LEFT JOIN TCNMCst_L CSTL WITH(NOLOCK) ON HD.FTCstCode = CSTL.FTCstCode AND CSTL.FNLngID =" + cVB.nVB_Language.ToString());
                         oSQL.AppendLine("WHERE HD.FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "' ");
-                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
+                        oSQL.AppendLine("AND CONVERT(VARCHAR(10),HD.FDXshDocDate,121) = '" + string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "' ");
                         if (ocbDocStatus.SelectedIndex == 0) { oSQL.AppendLine("AND HD.FNXshStaDocAct = '1'"); oSQL.AppendLine("AND (HD.FTXshStaDoc = '1' OR HD.FTXshStaDoc = '3')"); }
                         else if (ocbDocStatus.SelectedIndex == 1) { oSQL.AppendLine("AND HD.FTXshStaDoc = '1'"); }
                         else if (ocbDocStatus.SelectedIndex == 2) { oSQL.AppendLine("AND HD.FTXshStaDoc = '3'"); }
@@ -493,7 +493,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             // listed. No paging is added in this branch.
                             if (string.IsNullOrEmpty(cVB.tVB_CstCode))
                             {
-                                oSQL.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = CONVERT(VARCHAR(10), '" + odtDateOnline.Value.ToString("yyyy-MM-dd") + "', 121)");
+                                oSQL.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = CONVERT(VARCHAR(10), '" + odtDateOnline.Value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "', 121)");
                             }
                             else
                             {
