@@ -679,14 +679,11 @@ namespace TeldeVan.Popup.wSaleInternal
                         break;
                 }
 
-                // The pattern is rendered with the UI culture, so "/" becomes that culture's date
-                // separator and yyyy counts years in that culture's calendar. Both pickers get the
-                // same text for today.
-                var cInfo = System.Globalization.CultureInfo.CurrentUICulture;
+                // Both pickers are given today's date, at midnight, directly as their value.
                 DateTime dtNow = new DateTime();
                 dtNow = DateTime.Now;
-                odtSaleDate.Text = dtNow.ToString("dd/MM/yyyy", cInfo);
-                odtDateOnline.Text = dtNow.ToString("dd/MM/yyyy", cInfo);
+                odtSaleDate.Value = dtNow.Date;
+                odtDateOnline.Value = dtNow.Date;
 
             }
             catch (Exception oEx)
