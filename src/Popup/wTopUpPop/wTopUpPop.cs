@@ -285,8 +285,8 @@ namespace TeldeVan.Popup.wTopUpPop
                             cW_ValuePmt = new cCard().C_PRCcPromotion(cVB.oVB_CardInfo.rtCtyCode, cW_Price, out tW_PmtDocNo, out cW_NoRefund, out tW_PmtSolvenixDoc, out tW_PmtDocType);
 
                             // A zero or negative amount keeps the form open and selects the text
-                            // for re-entry. A text that failed to parse leaves cW_Price at its
-                            // last good value, because otbPrice_TextChanged only logs the error.
+                            // for re-entry. A text that failed to parse sets cW_Price to 0 in
+                            // otbPrice_TextChanged, so it is refused the same way.
                             if (cW_Price <= 0)
                             {
                                 new cSP().SP_SHWxMsg(cVB.oVB_GBResource.GetString("tMsgCardTopUp"), 3, null, "");
@@ -353,16 +353,17 @@ namespace TeldeVan.Popup.wTopUpPop
             try
             {
                 // This runs on every keystroke and numpad change. Convert.ToDecimal throws on
-                // empty or partial text such as "", which is logged, and the old values remain.
+                // empty or partial text such as "", which is logged, and the amount becomes 0.
                 cW_Price = Convert.ToDecimal(otbPrice.Text);
-                // This reads otbOldPrice, which keeps its designer default "0.00" because nothing
-                // here sets it. The after-top-up total is therefore the entered amount plus that
+                // This reads otbOldPrice, which W_SETxCardInfo fills with the card balance. The
+                // after-top-up total is therefore the entered amount plus that
                 // box.
                 cW_NewPrice = Convert.ToDecimal(otbOldPrice.Text) + Convert.ToDecimal(otbPrice.Text);
                 otbNewPrice.Text = cW_NewPrice.ToString();
             }
             catch (Exception oEx)
             {
+                cW_Price = 0;
                 new cLog().C_WRTxLog(nameof(wTopUpPop), $"{nameof(otbPrice_TextChanged)} {oEx.Message}", true);
             }
         }
@@ -667,6 +668,7 @@ namespace TeldeVan.Popup.wTopUpPop
                 olaCrdExpire.Text = cVB.oVB_CardInfo.rdCrdExpireDate.ToString();
 
                 olaCrdAmt.Text = new cSP().SP_SETtDecShwSve(1, cVB.oVB_CardInfo.rcCardAmt, cVB.nVB_DecShow);
+                otbOldPrice.Text = new cSP().SP_SETtDecShwSve(1, cVB.oVB_CardInfo.rcCardAmt, cVB.nVB_DecShow);
 
                 //Set Data Source.
                 ogdCardType.DataSource = null;
