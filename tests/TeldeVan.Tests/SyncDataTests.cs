@@ -197,6 +197,29 @@ namespace TeldeVan.Tests
         }
 
         [Fact]
+        public void DwnCouponType_ReplyWithoutItem_ReturnsFalseAndNextDownloadLoads()
+        {
+            // a coupon type reply with no item: the staging transaction is open when it fails
+            MethodInfo oCouponType = typeof(cSyncData).GetMethod("C_DWNbCouponType", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False((bool)oCouponType.Invoke(new cSyncData(), new object[] { new Models.Webservice.Respond.Coupon.cmlResItemOfcmlResSolvenixTypeDwn { rtCode = "1" } }));
+
+            // the next download on the same connection still loads its rows
+            new cDatabase().C_SETxDataQuery("DELETE FROM TFNMCardType_L WHERE FTCtyCode = '009'");
+            cmlResItemOfcmlResCardTypeDwn oDwn = new cmlResItemOfcmlResCardTypeDwn
+            {
+                rtCode = "1",
+                roItem = new cmlResCardTypeDwn
+                {
+                    raCardType = new List<cmlResInfoCardType> { new cmlResInfoCardType { rtCtyCode = "009", rdLastUpdOn = DateTime.Now } },
+                    raCardTypeLng = new List<cmlResInfoCardTypeLng> { new cmlResInfoCardTypeLng { rtCtyCode = "009", rnLngID = 1, rtCtyName = "Gift card" } },
+                }
+            };
+            MethodInfo oCardType = typeof(cSyncData).GetMethod("C_DWNbCardType", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.True((bool)oCardType.Invoke(new cSyncData(), new object[] { oDwn }));
+            Assert.Equal(new[] { "009|Gift card" }, C_GETaRows("SELECT FTCtyCode, FTCtyName FROM TFNMCardType_L WHERE FTCtyCode = '009'"));
+        }
+
+        [Fact]
         public void DownloadMaster_FromHome_RunsEveryServedTaskAndLoadsItsTable()
         {
             C_CLRxServedSets();
