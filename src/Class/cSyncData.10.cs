@@ -83,7 +83,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSalePerson(TeldeVan.Models.Webservice.Respond.SalePerson.cmlResItemOfcmlResSpnDwn poSpn)
         {
             StringBuilder oSql;
-            SqlTransaction oTrans;
+            SqlTransaction oTrans = null;
             try
             {
                 #region Create Table for Temp.
@@ -384,6 +384,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTrans != null) oTrans.Dispose();
                 poSpn = null;
                 oSql = null;
                 oTrans = null;
