@@ -21,7 +21,7 @@ namespace TeldeVan.Class
         private bool C_DWNbReason(cmlResItemOfcmlResRsnDwn poRsn)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTCNMRsnTmp> oAdapter;
             cDataReaderAdapter<cmlTCNMRsnTmp_L> oAdapterLng;
             cDataReaderAdapter<cmlTSysRsnGrp_L> oAdapterGrpLng;
@@ -232,8 +232,9 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 // Clearing these references only affects local variables; it does not close the
-                // transaction or the shared connection.
+                // shared connection.
                 poRsn = null;
                 oSql = null;
                 oTransaction = null;
@@ -338,7 +339,7 @@ namespace TeldeVan.Class
         private bool C_DWNbReceive(cmlResItemOfcmlResRcvDwn poRcv)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTFNMRcvTmp> oAdapter;
             cDataReaderAdapter<cmlTFNMRcvTmp_L> oAdapterLng;
             try
@@ -573,6 +574,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poRcv = null;
                 oSql = null;
                 oTransaction = null;
