@@ -201,7 +201,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbBank(TeldeVan.Models.Webservice.Respond.Bank.cmlResItemOfcmlResBankDwn poBnk)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTFNMBankTmp> oTableAdapter;
             cDataReaderAdapter<cmlTFNMBankTmp_L> oTableAdapter_L;
 
@@ -354,6 +354,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 //clear ram
                 poBnk = null;
                 oSql = null;
@@ -446,7 +447,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbCredit(TeldeVan.Models.Webservice.Respond.CreditCard.cmlResItemOfcmlResCreditCardDwn poCrd)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTFNMCreditCardTmp> oTableAdapter;
             cDataReaderAdapter<cmlTFNMCreditCardTmp_L> oTableAdapter_L;
 
@@ -578,6 +579,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 //clear ram
                 poCrd = null;
                 oSql = null;
