@@ -247,7 +247,6 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Disposing rolls back a transaction left pending by an exception.
                 if (oKnTransaction != null) oKnTransaction.Dispose();
                 poSolvenixType = null;
                 oSQL = null;
@@ -391,7 +390,7 @@ namespace TeldeVan.Class
         private bool C_DWNbVoucher(cmlResItemOfcmlResVchDwn poVch)
         {
             StringBuilder oSQL = new StringBuilder();
-            SqlTransaction oKnTransaction;
+            SqlTransaction oKnTransaction = null;
             cDataReaderAdapter<cmlTFNMVoucherTmp> oDBTbAdapter;
             cDataReaderAdapter<cmlTFNMVoucherTmp_L> oDBTbAdapter_L;
             cDataReaderAdapter<cmlTFNMVoucherTypeTmp> oDBTbAdapter_VoucherType;
@@ -658,6 +657,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oKnTransaction != null) oKnTransaction.Dispose();
                 poVch = null;
                 oSQL = null;
                 oKnTransaction = null;
