@@ -133,7 +133,7 @@ namespace TeldeVan.Class {
         /// </summary>
         private Boolean C_DWNbRate(cmlResItemOfcmlResRateDwn poRate) {
             StringBuilder loSql;
-            SqlTransaction loTran;
+            SqlTransaction loTran = null;
             cDataReaderAdapter<cmlTFNMRateTmp> loTbl = null;
             cDataReaderAdapter<cmlTFNMRateTmp_L> loTblRateLng = null;
             cDataReaderAdapter<cmlTFNMRateUnitTmp> loTblRateUnit = null;
@@ -418,11 +418,12 @@ namespace TeldeVan.Class {
                 }
             } catch (Exception ex) {
                 // Exceptions thrown outside the bulk-copy blocks, including from setup or commit,
-                // are logged and reported as false. In that case no rollback is issued here.
+                // are logged and reported as false.
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbRate : " + ex.Message, true);
                 return false;
             } finally {
-                // Clearing these locals does not dispose the adapters or the transaction object.
+                if (loTran != null) loTran.Dispose();
+                // Clearing these locals does not dispose the adapters.
                 poRate = null;
                 loSql = null;
                 loTran = null;
