@@ -248,6 +248,7 @@ namespace TeldeVan.Class {
             }
             finally
             {
+                if (loTnx != null) loTnx.Dispose();
                 poBnt = null;
                 loStr = null;
                 loTnx = null;
@@ -489,6 +490,7 @@ namespace TeldeVan.Class {
             }
             finally
             {
+                if (loTnx != null) loTnx.Dispose();
                 poCard = null;
                 loStr = null;
                 loTnx = null;
