@@ -217,7 +217,7 @@ namespace TeldeVan.Class
                 new cLog().C_WRTxLog(GetType().Name, $"C_DWNbSlipMsg : {ex.Message}", true);
                 return false;
             }
-            finally { poSlipMsg = null; loSql = null; loTnx = null; loSlipMsgHD = null; loSlipMsgDT = null; }
+            finally { poSlipMsg = null; loSql = null; if (loTnx != null) loTnx.Dispose(); loTnx = null; loSlipMsgHD = null; loSlipMsgDT = null; }
         }
 
         /// <summary>
@@ -503,7 +503,7 @@ namespace TeldeVan.Class
                 new cLog().C_WRTxLog(GetType().Name, $"C_DWNbFunction : {ex.Message}", true);
                 return false;
             }
-            finally { poFunc = null; loSql = null; loTnx = null; loFuncDT = null; loFuncDTLng = null; loFuncHD = null; }
+            finally { poFunc = null; loSql = null; if (loTnx != null) loTnx.Dispose(); loTnx = null; loFuncDT = null; loFuncDTLng = null; loFuncHD = null; }
         }
 
         /// <summary>
