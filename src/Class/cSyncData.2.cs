@@ -320,9 +320,7 @@ namespace TeldeVan.Class {
                     try {
                         loBulkInsert.WriteToServer(loTCNMCompTmp);
                     } catch (Exception oEx) {
-                        // Each bulk insert rolls back and returns false itself. The outer catch
-                        // cannot roll back, because the transaction object is not visible to it as
-                        // active.
+                        // Each bulk insert rolls back and returns false itself.
                         loSqlTransaction.Rollback();
                         new cLog().C_WRTxLog(nameof(cSyncData), nameof(C_DWNbCompany) + " : " + oEx.Message, true);
                         return false;
@@ -458,6 +456,7 @@ namespace TeldeVan.Class {
                 new cLog().C_WRTxLog(nameof(cSyncData), nameof(C_DWNbCompany) + " : " + oEx.Message, true);
                 return false;
             } finally {
+                if (loSqlTransaction != null) loSqlTransaction.Dispose();
                 // Clearing locals in finally only drops this method's references. The caller's
                 // objects stay as they are.
                 poCompany = null;
