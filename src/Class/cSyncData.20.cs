@@ -61,7 +61,7 @@ namespace TeldeVan.Class
         private bool C_DWNbFunctionLic(cmlResLicOfcmlResFuncLic poFunc)
         {
             StringBuilder oSql;
-            SqlTransaction poTransaction;
+            SqlTransaction poTransaction = null;
 
             try
             {
@@ -208,6 +208,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransaction != null) poTransaction.Dispose();
                 poFunc = null;
                 oSql = null;
                 poTransaction = null;
@@ -253,7 +254,7 @@ namespace TeldeVan.Class
         private bool C_DWNbAdMsg(cmlResItemOfcmlResAdvMsgDwn poAdMsg)
         {
             StringBuilder oSql;
-            SqlTransaction poTransaction;
+            SqlTransaction poTransaction = null;
             cDataReaderAdapter<TeldeVan.Models.DatabaseTmp.cmlTCNMAdMsgTmp> oBulkAdMsg;
             cDataReaderAdapter<TeldeVan.Models.DatabaseTmp.cmlTCNMAdMsgTmp_L> oBulkAdMsgLng;
             cDataReaderAdapter<TeldeVan.Models.DatabaseTmp.cmlTCNMMediaObjTmp> oBulkMediaObj;
@@ -503,6 +504,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransaction != null) poTransaction.Dispose();
                 poAdMsg = null;
                 oSql = null;
                 poTransaction = null;
