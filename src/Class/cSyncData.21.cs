@@ -395,7 +395,7 @@ namespace TeldeVan.Class
         /// <returns></returns>
         private Boolean C_DWNbCstGroup(cmlResItemOfcmlResCstGrpDwn poCstGroup) {
             StringBuilder oSql;
-            SqlTransaction oTnx;
+            SqlTransaction oTnx = null;
             cDataReaderAdapter<cmlTCNMCstGrpTmp> oCstGrpDataAdapter;
             cDataReaderAdapter<cmlTCNMCstGrpTmp_L> oCstGrpLngDataAdapter;
 
@@ -558,9 +558,7 @@ namespace TeldeVan.Class
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbCstGroup : " + oEx.Message, true);
                 return bState;
             } finally {
-                // If an exception is thrown after BeginTransaction but outside the two guarded
-                // bulk copies, this only drops the reference. It does not roll the transaction
-                // back.
+                if (oTnx != null) oTnx.Dispose();
                 poCstGroup = null;
                 oSql = null;
                 oTnx = null;
