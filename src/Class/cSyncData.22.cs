@@ -234,6 +234,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSdl != null) oSdl.Dispose();
                 poCstType = null;
                 oSql = null;
                 oSdl = null;
@@ -455,6 +456,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSdl != null) oSdl.Dispose();
                 poCstLev = null;
                 oSql = null;
                 oSdl = null;
@@ -643,6 +645,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSdl != null) oSdl.Dispose();
                 poCstAddress = null;
                 oSql = null;
                 oSdl = null;
