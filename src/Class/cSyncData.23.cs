@@ -165,6 +165,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTnn != null) oTnn.Dispose();
                 poCstOcp = null;
                 oSql = null;
                 oTnn = null;
