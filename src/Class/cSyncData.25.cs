@@ -308,7 +308,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbRental(cmlResItem<cmlResPdtRentalDwn> poRental)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTCNMPdtRentalTmp> oDataReader;
             try
             {
@@ -432,6 +432,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poRental = null;
                 oSql = null;
                 oTransaction = null;
