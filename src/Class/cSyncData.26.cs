@@ -17,6 +17,7 @@ namespace TeldeVan.Class
 
         public bool C_DWNbPdtUnit(cmlResItemOfcmlResPdtUnitDwn poPdtUnit)
         {
+            SqlTransaction loTransaction = null;
             try
             {
                 StringBuilder loSql = new StringBuilder();
@@ -66,7 +67,7 @@ namespace TeldeVan.Class
 
                 // Both bulk loads share this transaction on the shared connection, so either both
                 // staging tables are filled or neither is.
-                SqlTransaction loTransaction = cVB.oVB_ConnDB.BeginTransaction();
+                loTransaction = cVB.oVB_ConnDB.BeginTransaction();
 
                 cDataReaderAdapter<cmlTCNMPdtUnitTmp> loAdapter = new cDataReaderAdapter<cmlTCNMPdtUnitTmp>(loListPdtUnit);
                 using (SqlBulkCopy bulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, loTransaction))
@@ -186,6 +187,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 // Clearing the parameter only drops this local reference; the caller's object is
                 // unaffected.
                 poPdtUnit = null;
@@ -259,6 +261,7 @@ namespace TeldeVan.Class
         /// </summary>
         private bool C_DWNbPdtGroup(cmlResItemOfcmlResPdtGrpDwn poPdtGrp)
         {
+            SqlTransaction loTransaction = null;
             try
             {
                 StringBuilder loSql = new StringBuilder();
@@ -314,7 +317,7 @@ namespace TeldeVan.Class
 
                 List<cmlTCNMPdtGrpTmp> loListPdtGroup = C_PRCaListPdtGrp(poPdtGrp.roItem.raPdtGrp);
 
-                SqlTransaction loTransaction = cVB.oVB_ConnDB.BeginTransaction();
+                loTransaction = cVB.oVB_ConnDB.BeginTransaction();
 
                 cDataReaderAdapter<cmlTCNMPdtGrpTmp> loAdapter = new cDataReaderAdapter<cmlTCNMPdtGrpTmp>(loListPdtGroup);
                 using (SqlBulkCopy bulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, loTransaction))
@@ -456,6 +459,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtGrp = null;
             }
         }
