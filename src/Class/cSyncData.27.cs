@@ -308,7 +308,7 @@ namespace TeldeVan.Class
             // committed straight after the two bulk copies.
             StringBuilder loStr;
             
-            SqlTransaction oTransSQL;
+            SqlTransaction oTransSQL = null;
             cDataReaderAdapter<cmlTCNMPdtPmtGrpTmp> loPdtPmtGrpTmp;
             cDataReaderAdapter<cmlTCNMPdtPmtGrpTmp_L> loPdtPmtGrpTmpLng;
             
@@ -458,13 +458,12 @@ namespace TeldeVan.Class
             }
             catch (Exception oEx)
             {
-                // There is no rollback here. An exception after line 302 but before the commit
-                // leaves oTransSQL open on the shared connection.
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbPdtPmtGrp : " + oEx.Message, true);
                 return false;
             }
             finally
             {
+                if (oTransSQL != null) oTransSQL.Dispose();
                 poPdtPmtGrp = null;
                 loStr = null;
                 oTransSQL = null;
