@@ -21,7 +21,7 @@ namespace TeldeVan.Class
         public Boolean C_DWNbPdtTouchGrp(Models.Webservice.Respond.ProductTouchGroup.cmlResItemOfcmlResPdtTouchGrpDwn poPdtTouchGrp)
         {
             StringBuilder loSb;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMPdtTouchGrpTmp> loDRA;
             cDataReaderAdapter<cmlTCNMPdtTouchGrpTmp_L> loDRALng;
             cDataReaderAdapter<cmlTCNMImgPdtTmp> loDRAImgPdt;
@@ -234,6 +234,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtTouchGrp = null;
                 loSb = null;
                 loTransaction = null;
@@ -342,7 +343,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbPdtType(Models.Webservice.Respond.ProductType.cmlResItemOfcmlResPdtTypeDwn poPdtType)
         {
             StringBuilder loSb;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMPdtTypeTmp> loDRA;
             cDataReaderAdapter<cmlTCNMPdtTypeTmp_L> loDRALng;
             try
@@ -487,6 +488,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtType = null;
                 loSb = null;
                 loTransaction = null;
