@@ -189,8 +189,7 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Clearing these locals does not dispose anything; the transaction object is not
-                // disposed here.
+                if (oTranDwnData != null) oTranDwnData.Dispose();
                 poPdtBrand = null;
                 oSql = null;
                 oTranDwnData = null;
@@ -406,6 +405,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTranDwnData != null) oTranDwnData.Dispose();
                 poPdtModel = null;
                 oSql = null;
                 oTranDwnData = null;
@@ -609,6 +609,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTranDwnData != null) oTranDwnData.Dispose();
                 poPdtColor = null;
                 oSql = null;
                 oTranDwnData = null;
