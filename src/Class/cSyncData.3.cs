@@ -29,7 +29,7 @@ namespace TeldeVan.Class
         private bool C_DWNbBranch(cmlResItemOfcmlResBchDwn poBch)
         {
             StringBuilder loBuilder;
-            SqlTransaction loSql;
+            SqlTransaction loSql = null;
             cDataReaderAdapter<cmlTCNMBranchTmp> DataReader;
             cDataReaderAdapter<cmlTCNMBranchTmp_L> DataReader_L;
             cDataReaderAdapter<cmlTCNMImgObjTmp> DataReader_IMG;
@@ -417,6 +417,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSql != null) loSql.Dispose();
                 // Clearing the locals and the parameter has no effect on the caller's reference.
                 poBch = null;
                 loBuilder = null;
