@@ -85,7 +85,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbPdtSize(cmlResItemOfcmlResPdtSizeDwn poPdtSize)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMPdtSizeTmp> loDataPdtSize;
             cDataReaderAdapter<cmlTCNMPdtSizeTmp_L> loDataPdtSizeLng;
             try
@@ -155,8 +155,7 @@ namespace TeldeVan.Class
                     }
                     catch (Exception oEx)
                     {
-                        // The transaction is rolled back here before returning. The outer finally
-                        // only clears references and never ends the transaction.
+                        // The transaction is rolled back here before returning.
                         loTransaction.Rollback();
                         new cLog().C_WRTxLog(nameof(cSyncData), "C_DWNbPdtSize : " + oEx.Message, true);
                         return false;
@@ -239,6 +238,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtSize = null;
                 loSql = null;
                 loTransaction = null;
@@ -316,7 +316,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbPdtEvent(cmlResItemOfcmlResEventDwn poEvnDwn)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMEventHDTmp> loDataEventHD;
             cDataReaderAdapter<cmlTCNMEventHDTmp_L> loDataEventHDLng;
             cDataReaderAdapter<cmlTCNMEventDTTmp> loDataEventDT;
@@ -549,6 +549,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poEvnDwn = null;
                 loSql = null;
                 loTransaction = null;
