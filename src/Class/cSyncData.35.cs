@@ -20,7 +20,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtFashion(cmlResItemOfcmlResPdtFhnDwn poPdtFhn)
         {
             StringBuilder oSql;
-            SqlTransaction oDbTrans;
+            SqlTransaction oDbTrans = null;
             cDataReaderAdapter<cmlTFHMPdtFhnTmp> oPdtFhnReader;
             try
             {
@@ -942,6 +942,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oDbTrans != null) oDbTrans.Dispose();
                 poPdtFhn = null;
                 oSql = null;
                 oDbTrans = null;
