@@ -97,7 +97,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtFSeason(cmlResItemOfcmlResPdtSeasonDwn poPdtFSeason)
         {
             StringBuilder ooSql;
-            SqlTransaction oTrn;
+            SqlTransaction oTrn = null;
             cDataReaderAdapter<cmlTFHMPdtSeasonTmp> oListReader;
             cDataReaderAdapter<cmlTFHMPdtSeasonTmp_L> oListReaderLng;
             try
@@ -257,6 +257,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTrn != null) oTrn.Dispose();
                 // Setting these to null only clears the local references. The caller's objects are
                 // unaffected.
                 poPdtFSeason = null;
@@ -334,7 +335,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtF0DCS(cmlResItemOfcmlResPdtDCSDwn poPdtF0DCS)
         {
             StringBuilder ooSql;
-            SqlTransaction oTrn;
+            SqlTransaction oTrn = null;
             cDataReaderAdapter<cmlTCNMPdtF0DCSTmp> oListReader;
             cDataReaderAdapter<cmlTCNMPdtF0DCSTmp_L> oListReaderLng;
             try
@@ -470,6 +471,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTrn != null) oTrn.Dispose();
                 poPdtF0DCS = null;
                 ooSql = null;
                 oTrn = null;
