@@ -186,7 +186,6 @@ namespace TeldeVan.Class
             finally
             {
                 loSql = null;
-                // Disposing rolls back a transaction left pending by an exception.
                 if (loTransaction != null) loTransaction.Dispose();
                 loTransaction = null;
                 loDataReaderAdapter = null;
@@ -266,7 +265,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSupplier(cmlResItemOfcmlResSplItemDwn poSpl)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNMSplTmp> loDataReaderAdapter;
             cDataReaderAdapter<cmlTCNMSplTmp_L> loDataReaderAdapter_L;
             cDataReaderAdapter<cmlTCNMSplCardTmp> loDataReaderAdapter_Card;
@@ -509,6 +508,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poSpl = null;
                 loSql = null;
                 loTransaction = null;
