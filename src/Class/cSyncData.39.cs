@@ -203,6 +203,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSplContact    = null;
                 oSql            = null;
                 oTransaction    = null;
@@ -391,6 +392,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSplGrp        = null;
                 oSql            = null;
                 oTransaction    = null;
@@ -595,6 +597,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSplLev        = null;
                 oSql            = null;
                 oTransaction    = null;
