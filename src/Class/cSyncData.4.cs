@@ -66,7 +66,7 @@ namespace TeldeVan.Class
         private bool C_DWNbShop(Models.Webservice.Respond.Shop.cmlResItemOfcmlResShopDwn poShp)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<Models.DatabaseTmp.cmlTCNMShopTmp> loDataShpTmp;
             cDataReaderAdapter<Models.DatabaseTmp.cmlTCNMShopTmp_L> loDataShpLngTmp;
             cDataReaderAdapter<Models.DatabaseTmp.cmlTCNMImgObjTmp> loDataImgTmp;
@@ -335,6 +335,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poShp = null;
                 loSql = null;
                 loTransaction = null;
@@ -434,7 +435,7 @@ namespace TeldeVan.Class
         private bool C_DWNbVatRate(Models.Webservice.Respond.VatRate.cmlResListOfcmlResInfoVatRate poVatRate)
         {
             StringBuilder loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<Models.DatabaseTmp.cmlTCNMVatRateTmp> loDataTmp;
 
             try
@@ -532,6 +533,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poVatRate = null;
                 loSql = null;
                 loTransaction = null;
