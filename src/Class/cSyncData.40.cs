@@ -252,6 +252,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loDbTransaction != null) loDbTransaction.Dispose();
                 poSplType = null;
                 loSql = null;
                 loDbTransaction = null;
@@ -482,6 +483,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loDbTransaction != null) loDbTransaction.Dispose();
                 poShipVia = null;
                 loSql = null;
                 loDbTransaction = null;
