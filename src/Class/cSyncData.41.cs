@@ -158,6 +158,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransac != null) poTransac.Dispose();
                 // These assignments only drop local references. The caller's response object is
                 // not changed.
                 paoSplAddress = null;
@@ -275,6 +276,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransac != null) poTransac.Dispose();
                 paoSysDocType = null;
                 poStr = null;
                 poTransac = null;
@@ -416,6 +418,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransac != null) poTransac.Dispose();
                 paoSysEdc = null;
                 poStr = null;
                 poTransac = null;
@@ -551,6 +554,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransac != null) poTransac.Dispose();
                 paoSysLanguage = null;
                 poStr = null;
                 poTransac = null;
@@ -750,7 +754,6 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Disposing rolls back a transaction left pending by an exception.
                 if (poTransac != null) poTransac.Dispose();
                 poTransac = null;
                 poDB = null;
