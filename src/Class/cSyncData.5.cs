@@ -20,7 +20,7 @@ namespace TeldeVan.Class
         private bool C_DWNbWarehouse(cmlResItemOfcmlResWahDwn poWarehouse)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTransaction;
+            SqlTransaction loSqlTransaction = null;
             cDataReaderAdapter<cmlTCNMWahouseTmp> loDataReaderWarehouse;
             cDataReaderAdapter<cmlTCNMWahouseTmp_L> loDataReaderAreaLng;
 
@@ -190,6 +190,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTransaction != null) loSqlTransaction.Dispose();
                 // Clearing locals and the parameter only drops references held by this method; the
                 // caller's object is unaffected.
                 poWarehouse = null;
@@ -275,7 +276,7 @@ namespace TeldeVan.Class
         private bool C_DWNbZone(cmlResItemOfcmlResZoneDwn poZone)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTransaction;
+            SqlTransaction loSqlTransaction = null;
             cDataReaderAdapter<cmlTCNMZoneTmp> loDataReaderZone;
             cDataReaderAdapter<cmlTCNMZoneTmp_L> loDataReaderAreaLng;
 
@@ -412,6 +413,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTransaction != null) loSqlTransaction.Dispose();
                 poZone = null;
                 loSql = null;
                 loSqlTransaction = null;
@@ -490,7 +492,7 @@ namespace TeldeVan.Class
         private bool C_DWNbArea(cmlResItemOfcmlResAreaDwn poArea)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTransaction;
+            SqlTransaction loSqlTransaction = null;
             cDataReaderAdapter<cmlTCNMAreaTmp> loDataReaderArea;
             cDataReaderAdapter<cmlTCNMAreaTmp_L> loDataReaderAreaLng;
 
@@ -626,6 +628,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTransaction != null) loSqlTransaction.Dispose();
                 poArea = null;
                 loSql = null;
                 loSqlTransaction = null;
