@@ -74,7 +74,7 @@ namespace TeldeVan.Class
         private bool C_DWNbProvince(cmlResItemOfcmlResPvnDwn poPvn)
         {
             StringBuilder asSql;
-            SqlTransaction poTransaction;
+            SqlTransaction poTransaction = null;
             cDataReaderAdapter<cmlTCNMProvinceTmp> aoDataReader;
             cDataReaderAdapter<cmlTCNMProvinceTmp_L> aoDataReaderL;
 
@@ -246,12 +246,13 @@ namespace TeldeVan.Class
             catch (Exception ex)
             {
                 // This handler catches failures in staging setup, in conversion, and in the
-                // max-date read. The transaction is not rolled back here.
+                // max-date read.
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbProvince : " + ex.Message, true);
                 return false;
             }
             finally
             {
+                if (poTransaction != null) poTransaction.Dispose();
                 // These assignments only clear locals. The bulk copy objects are already disposed
                 // by their using blocks.
                 poPvn = null;
@@ -335,7 +336,7 @@ namespace TeldeVan.Class
         private bool C_DWNbDistrict(cmlResItemOfcmlResDistrictDwn poDst)
         {
             StringBuilder asSql;
-            SqlTransaction poTransaction;
+            SqlTransaction poTransaction = null;
             cDataReaderAdapter<cmlTCNMDistrictTmp> aoDataReader;
             cDataReaderAdapter<cmlTCNMDistrictTmp_L> aoDataReaderL;
 
@@ -497,6 +498,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (poTransaction != null) poTransaction.Dispose();
                 poDst = null;
                 asSql = null;
                 poTransaction = null;
