@@ -19,7 +19,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSubDistrict(cmlResItemOfcmlResSubDistDwn poSud)
         {
             StringBuilder oSql;
-            SqlTransaction oTran;
+            SqlTransaction oTran = null;
             cDataReaderAdapter<cmlTCNMSubDistrictTmp> odrList;
             cDataReaderAdapter<cmlTCNMSubDistrictTmp_L> odrListLng;
             try
@@ -169,6 +169,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTran != null) oTran.Dispose();
                 poSud = null;
                 oSql = null;
                 oTran = null;
