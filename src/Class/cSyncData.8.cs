@@ -23,7 +23,7 @@ namespace TeldeVan.Class
             // when the final replace script reports success; any failure is logged and gives
             // false.
             StringBuilder oSql;
-            SqlTransaction oTrans;
+            SqlTransaction oTrans = null;
             cDataReaderAdapter<cmlTCNMUserTmp> roader;
             cDataReaderAdapter<cmlTCNMUserTmp_L> roaderUserLng;
             cDataReaderAdapter<cmlTCNMImgPersonTmp> roaderImg;
@@ -389,6 +389,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTrans != null) oTrans.Dispose();
                 // Clears local references only. The shared connection is not closed here.
                 poUser = null;                
                 oSql = null;
