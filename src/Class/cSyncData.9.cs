@@ -101,7 +101,7 @@ namespace TeldeVan.Class
         private bool C_DWNbRole(cmlResItemOfcmlResRoleDwn poRole)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTranDwn;
+            SqlTransaction oSqlTranDwn = null;
             cDataReaderAdapter<cmlTCNTUsrFuncRpt> oDTRdr;
             cDataReaderAdapter<cmlTCNTUsrMenu> oDTRdrUsr;
 
@@ -269,8 +269,8 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Setting these to null only clears local references and does not dispose
-                // anything.
+                if (oSqlTranDwn != null) oSqlTranDwn.Dispose();
+                // Setting these to null only clears local references.
                 poRole = null;
                 oSql = null;
                 oSqlTranDwn = null;
@@ -376,7 +376,7 @@ namespace TeldeVan.Class
         private bool C_DWNbUsrDepart(cmlResItemOfcmlResUsrDepDwn poDpt)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTranDwn;
+            SqlTransaction oSqlTranDwn = null;
             cDataReaderAdapter<cmlTCNMUsrDepartTmp> oDTRdr;
             cDataReaderAdapter<cmlTCNMUsrDepartTmp_L> oDTRdrLng;
             try
@@ -512,6 +512,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTranDwn != null) oSqlTranDwn.Dispose();
                 poDpt = null;
                 oSql = null;
                 oSqlTranDwn = null;
@@ -595,7 +596,7 @@ namespace TeldeVan.Class
         private bool C_DWNbUsrRole(cmlResItemOfcmlResUserRoleDwn poRole)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTranDwn;
+            SqlTransaction oSqlTranDwn = null;
             cDataReaderAdapter<cmlTCNMUsrActRoleTmp> oDTRdr;
             try
             {
@@ -668,6 +669,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTranDwn != null) oSqlTranDwn.Dispose();
                 poRole = null;
                 oSql = null;
                 oSqlTranDwn = null;
