@@ -282,9 +282,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("END CATCH");
 
                 //UpdateTCNMTxnAPITmp
-                poDatabase.C_SETxDataQuery(tSql.ToString(), 60);
-
-                return true;
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
@@ -506,9 +504,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("END CATCH");
 
                 //UpdateTLKMWaHouseTmp
-                poDatabase.C_SETxDataQuery(tSql.ToString(), 60);
-
-                return true;
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
@@ -716,9 +712,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("   THROW;");
                 tSql.AppendLine("END CATCH");
 
-                poDatabase.C_SETxDataQuery(tSql.ToString(), 60);
-
-                return true;
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
