@@ -236,8 +236,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       ROLLBACK TRAN;");
                 oSql.AppendLine("   THROW;");
                 oSql.AppendLine("END CATCH");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
-                return true;
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
@@ -538,9 +537,8 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   THROW;");
                 oSql.AppendLine("END CATCH");
                 // The whole swap is sent as one batch with 60 as the second argument. A failure
-                // inside it is re-thrown and reaches the catch below.
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
-                return true;
+                // inside it is re-thrown, so false is returned.
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
