@@ -397,8 +397,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       ROLLBACK TRAN;");
                 oSql.AppendLine("   THROW;");
                 oSql.AppendLine("END CATCH");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
-                return true;
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
