@@ -196,8 +196,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   THROW;");
                 loSql.AppendLine("END CATCH");
                 // The merge script runs with a timeout value of 60.
-                loDB.C_SETxDataQuery(loSql.ToString(), 60);
-                return true;
+                return loDB.C_SETbDataQuery(loSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
@@ -696,8 +695,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("       ROLLBACK TRAN;");
                 loSql.AppendLine("   THROW;");
                 loSql.AppendLine("END CATCH");
-                loDB.C_SETxDataQuery(loSql.ToString(), 60);
-                return true;
+                return loDB.C_SETbDataQuery(loSql.ToString(), 60);
             }
             catch (Exception oEx)
             {
