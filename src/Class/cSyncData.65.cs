@@ -102,8 +102,8 @@ namespace TeldeVan.Class
                 loStbQuery.Clear();
 
                 // Errors inside the script roll it back and are re-raised by THROW, so
-                // C_SETxDataQuery fails, the outer catch logs the error, and the method returns
-                // false with the live tables unchanged.
+                // C_SETbDataQuery logs the error and returns false, and so does the method, with
+                // the live tables unchanged.
                 loStbQuery.AppendLine("BEGIN TRY");
                 loStbQuery.AppendLine("BEGIN TRANSACTION");
                 loStbQuery.AppendLine();
@@ -146,7 +146,8 @@ namespace TeldeVan.Class
                 loStbQuery.AppendLine("       ROLLBACK TRAN;");
                 loStbQuery.AppendLine("   THROW;");
                 loStbQuery.AppendLine("END CATCH");
-                loSql.C_SETxDataQuery(loStbQuery.ToString(), 60);
+                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), 60))
+                    return false;
 
                 loStbQuery = new StringBuilder();
                 // The newest change date of this batch becomes the starting point of the next
@@ -320,7 +321,8 @@ namespace TeldeVan.Class
                 loStbQuery.AppendLine("       ROLLBACK TRAN;");
                 loStbQuery.AppendLine("   THROW;");
                 loStbQuery.AppendLine("END CATCH");
-                loSql.C_SETxDataQuery(loStbQuery.ToString(), 60);
+                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), 60))
+                    return false;
 
                 loStbQuery = new StringBuilder();
                 // If the batch was empty, the table has just been emptied and the stored date
