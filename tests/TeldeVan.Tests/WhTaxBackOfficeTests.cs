@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using TeldeVan.Class;
 using TeldeVan.Forms;
 using Xunit;
 using static TeldeVan.Tests.TaxFromHomeTests;
@@ -47,6 +50,37 @@ namespace TeldeVan.Tests
             {
                 oForm.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Two certificates of this POS found claimed by one upload pass, each with its buyer's
+        /// tax address: the upload carries the address of each, not of the first only
+        /// </summary>
+        [Fact]
+        public void WhTax_TwoClaimedInOnePass_UploadCarriesEachAddress()
+        {
+            cTestUI.C_PRCoLogin();
+            string tRun = DateTime.Now.ToString("HHmmssfff");
+            string[] atDoc = { "WTA1" + tRun, "WTA2" + tRun }, atTaxNo = { "A1" + tRun, "A2" + tRun };
+            cDatabase oDB = new cDatabase();
+            for (int nDoc = 0; nDoc < 2; nDoc++)
+            {
+                AddressTypeTests.C_INSxWhTax(atDoc[nDoc], cVB.tVB_PosCode);
+                oDB.C_SETnDataQueryPrm("UPDATE TPSTWhTaxHDCst SET FTXshAddrTax = @ptTaxNo WHERE FTXshDocNo = @ptDoc", new { ptTaxNo = atTaxNo[nDoc], ptDoc = atDoc[nDoc] });
+                oDB.C_SETnDataQueryPrm("INSERT INTO TPSTWhTaxAddress_L (FTAddTaxNo, FNLngID, FTCstCode, FTAddName) VALUES (@ptTaxNo, 1, 'CST0002', 'Suda Rakthai')", new { ptTaxNo = atTaxNo[nDoc] });
+                cSale.C_PRCxAdd2TmpLogChg(122, atDoc[nDoc]);
+            }
+            // both claimed, as a pass finds them after an upload that did not go through
+            oDB.C_SETnDataQueryPrm("UPDATE TCNTTmpLogChg SET FTLogStaPrc = '1' WHERE FNLogType = 122 AND FTLogDocNo IN (@ptDoc1, @ptDoc2)", new { ptDoc1 = atDoc[0], ptDoc2 = atDoc[1] });
+            new cSyncData().C_PRCxSyncUld(false);
+
+            // the back office's log of the certificates received: the addresses sent with the first
+            Func<List<string>> C_GETaTaxNo = () => JArray.Parse(cTestUI.C_GETtUploadLog("log_WhTax.json")).Select(oLog => oLog["body"])
+                .Where(oBody => oBody.SelectTokens("$..aoTPSTWhTaxHD[*].FTXshDocNo").Any(oDoc => (string)oDoc == atDoc[0]))
+                .SelectMany(oBody => oBody.SelectTokens("$..aoTPSTWhTaxAddress[*].FTAddTaxNo")).Select(oNo => (string)oNo).ToList();
+            Assert.True(cTestMQ.C_WAITbFor(() => C_GETaTaxNo().Count > 0, 60000));
+            Assert.Contains(atTaxNo[0], C_GETaTaxNo());
+            Assert.Contains(atTaxNo[1], C_GETaTaxNo());
         }
     }
 }
