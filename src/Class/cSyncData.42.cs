@@ -112,7 +112,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysPmt(cmlResItemOfcmlResSysPmtDwn poSysPmt)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTran;
+            SqlTransaction oSqlTran = null;
             cDataReaderAdapter<cmlTSysPmtTmp> oResultSet;
             cDataReaderAdapter<cmlTSysPmtTmp_L> oResultSetLng;
 
@@ -274,7 +274,8 @@ namespace TeldeVan.Class
             }
             finally
             {
-                // Cleared references only; nothing is disposed here.
+                if (oSqlTran != null) oSqlTran.Dispose();
+                // Cleared references only.
                 poSysPmt = null;
                 oSql = null;
                 oSqlTran = null;
@@ -370,7 +371,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysPosHW(cmlResListOfcmlResInfoSysPosHW poSysPosHW)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTran;
+            SqlTransaction oSqlTran = null;
             cDataReaderAdapter<cmlTSysPosHW> oResultSet;
 
             try
@@ -456,6 +457,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTran != null) oSqlTran.Dispose();
                 poSysPosHW = null;
                 oSql = null;
                 oSqlTran = null;
@@ -503,7 +505,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysPrinter(cmlResItemOfcmlResSysPrnDwn poSysPrinter)
         {
             StringBuilder oSql;
-            SqlTransaction oSqlTran;
+            SqlTransaction oSqlTran = null;
             cDataReaderAdapter<cmlTSysPrinterTmp> oResultSet;
             cDataReaderAdapter<cmlTSysPrinterTmp_L> oResultSetLng;
 
@@ -637,6 +639,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTran != null) oSqlTran.Dispose();
                 poSysPrinter = null;
                 oSql = null;
                 oSqlTran = null;
