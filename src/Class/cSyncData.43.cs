@@ -86,7 +86,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysConfig(cmlResItemOfcmlResSysConfigDwn poSysConfig)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTSysConfigTmp> oTSysConfigTmp;
             cDataReaderAdapter<cmlTSysConfigTmp_L> oTSysConfigTmp_L;
             try
@@ -309,6 +309,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSysConfig = null;
                 oSql = null;
                 oTransaction = null;
@@ -431,7 +432,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysRcvFmt(cmlResItemOfcmlResSysRcvFmtDwn poSysRcvFmt)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTSysRcvFmtTmp> oTSysRcvFmtTmp;
             cDataReaderAdapter<cmlTSysRcvFmtTmp_L> oTSysRcvFmtTmp_L;
 
@@ -566,6 +567,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSysRcvFmt = null;
                 oSql = null;
                 oTransaction = null;
