@@ -23,7 +23,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysScale(cmlResListOfcmlResInfoSysScale poSysScale)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTran;
+            SqlTransaction loSqlTran = null;
             cDataReaderAdapter<cmlTSysScaleTmp> loReader;
             try
             {
@@ -119,6 +119,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTran != null) loSqlTran.Dispose();
                 poSysScale = null;
                 loSql = null;
                 loSqlTran = null;
@@ -166,7 +167,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysScaleMap(cmlResListOfcmlResInfoSysScaleMap poSysScaleMap)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTran;
+            SqlTransaction loSqlTran = null;
             cDataReaderAdapter<cmlTSysScaleMapTmp> loReader;
             try
             {
@@ -252,6 +253,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTran != null) loSqlTran.Dispose();
                 poSysScaleMap = null;
                 loSql = null;
                 loSqlTran = null;
@@ -301,7 +303,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysSyncData(cmlResItemOfcmlResSyncDataDwn poSysSync)
         {
             StringBuilder loSql;
-            SqlTransaction loSqlTran;
+            SqlTransaction loSqlTran = null;
             cDataReaderAdapter<cmlTSysSyncDataTmp> loReaderSync;
             cDataReaderAdapter<cmlTSysSyncDataTmp_L> loReaderSyncL;
             cDataReaderAdapter<cmlTSysSyncModuleTmp> loReaderSyncM;
@@ -463,6 +465,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTran != null) loSqlTran.Dispose();
                 poSysSync = null;
                 loSql = null;
                 loSqlTran = null;
