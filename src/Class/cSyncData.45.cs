@@ -353,6 +353,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTran != null) oTran.Dispose();
                 poPdtPrice4PDT = null;
                 oSQL = null;
                 oTran = null;
@@ -504,6 +505,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTran != null) oTran.Dispose();
                 poPdtPrice4CST = null;
                 oSQL = null;
                 oTran = null;
