@@ -18,6 +18,7 @@ namespace TeldeVan.Class
 		  //Create Temp To Database
 		  private Boolean C_DWNbMerchant(cmlResItemOfcmlResMerchant poMerchant)
 		  {
+			    SqlTransaction poXthTran = null;
 			    try
 			    {
 				      //drop create table if change structures
@@ -100,7 +101,7 @@ namespace TeldeVan.Class
 				      List<cmlTCNMMerchantTmp> paoList = C_PRCaListMerchant(poMerchant.roItem.raTCNMMerchant);
 				      // All four bulk copies below share this one transaction. If any copy fails,
 				      // the rollback also removes the rows the earlier copies staged.
-				      SqlTransaction poXthTran = cVB.oVB_ConnDB.BeginTransaction();
+				      poXthTran = cVB.oVB_ConnDB.BeginTransaction();
 				      cDataReaderAdapter<cmlTCNMMerchantTmp> dataReader = new cDataReaderAdapter<cmlTCNMMerchantTmp>(paoList);
 
 				      #region TCNMMerchantTmp
@@ -322,6 +323,7 @@ namespace TeldeVan.Class
 			    }
 			    finally
 			    {
+				      if (poXthTran != null) poXthTran.Dispose();
 				      // Setting the parameter to null only clears the local reference. The
 				      // caller's object is unaffected.
 				      poMerchant = null;
@@ -404,6 +406,7 @@ namespace TeldeVan.Class
 		  //Create Temp To Database
 		  private Boolean C_DWNbCostAvg(cmlResListOfcmlTCNMPdtCostAvg poCostAvg)
 		  {
+			    SqlTransaction poXthTran = null;
 			    try
 			    {
 				      //drop create table if change structures
@@ -431,7 +434,7 @@ namespace TeldeVan.Class
 				      // If C_PRCaListCostAvg fails, it returns an empty list. The bulk copy then
 				      // stages nothing and the swap deletes no cost rows.
 				      List<cmlTCNMPdtCostAvgTmp> paoList = C_PRCaListCostAvg(poCostAvg.raItems);
-				      SqlTransaction poXthTran = cVB.oVB_ConnDB.BeginTransaction();
+				      poXthTran = cVB.oVB_ConnDB.BeginTransaction();
 				      cDataReaderAdapter<cmlTCNMPdtCostAvgTmp> dataReader = new cDataReaderAdapter<cmlTCNMPdtCostAvgTmp>(paoList);
 
 				      #region TCNMPdtCostAvgTmp
@@ -504,6 +507,7 @@ namespace TeldeVan.Class
 			    }
 			    finally
 			    {
+				      if (poXthTran != null) poXthTran.Dispose();
 				      poCostAvg = null;
 			    }
 		  }
@@ -551,6 +555,7 @@ namespace TeldeVan.Class
 		  //Create Temp To Database
 		  private Boolean C_DWNbPosAds(cmlResListOfcmlTCNMPosAds poPosAds)
 		  {
+			    SqlTransaction poXthTran = null;
 			    try
 			    {
 				      //drop create table if change structures
@@ -575,7 +580,7 @@ namespace TeldeVan.Class
 				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), 60);
 
 				      List<cmlTCNMPosAdsTmp> paoList = C_PRCaListPosAds(poPosAds.raItems);
-				      SqlTransaction poXthTran = cVB.oVB_ConnDB.BeginTransaction();
+				      poXthTran = cVB.oVB_ConnDB.BeginTransaction();
 				      cDataReaderAdapter<cmlTCNMPosAdsTmp> dataReader = new cDataReaderAdapter<cmlTCNMPosAdsTmp>(paoList);
 
 				      #region TCNMPosAdsTmp
@@ -654,6 +659,7 @@ namespace TeldeVan.Class
 			    }
 			    finally
 			    {
+				      if (poXthTran != null) poXthTran.Dispose();
 				      poPosAds = null;
 			    }
 		  }
