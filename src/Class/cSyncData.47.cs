@@ -72,7 +72,7 @@ namespace TeldeVan.Class
         private bool C_DWNbSysRcvConfig(cmlResListOfcmlTSysRcvConfig poSysRcvConfig)
         {
             StringBuilder oSql;
-            SqlTransaction oTransaction;
+            SqlTransaction oTransaction = null;
             cDataReaderAdapter<cmlTSysRcvConfigTmp> oData;
 
             try
@@ -180,6 +180,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTransaction != null) oTransaction.Dispose();
                 poSysRcvConfig = null;
                 oSql = null;
                 oTransaction = null;
