@@ -303,7 +303,7 @@ namespace TeldeVan.Class
         private Boolean C_DWNbRcvSpc(Models.Webservice.Respond.Receive.cmlResItemOfcmlResRcvSpcDwn poRcvSpc)
         {
             StringBuilder oSql;
-            SqlTransaction oTrans;
+            SqlTransaction oTrans = null;
             cDataReaderAdapter<Models.DatabaseTmp.cmlTFNMRcvSpcTmp> oDatReader;
             try
             {
@@ -400,6 +400,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTrans != null) oTrans.Dispose();
                 poRcvSpc = null;
                 oSql = null;
                 oTrans = null;
