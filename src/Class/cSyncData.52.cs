@@ -20,6 +20,7 @@ namespace TeldeVan.Class {
 		private bool C_DWNboRedeem(cmlResItemOfcmlResRedeemPointDwn poRedeem) {
 			StringBuilder loStr;
 			cDatabase loDB;
+			SqlTransaction tnTrans = null;
 
 			try {
 				loStr = new StringBuilder();
@@ -35,7 +36,7 @@ namespace TeldeVan.Class {
 				new cDatabase().C_PRCxCreateDatabaseTmp("TARTRedeemHDCstLev", "TARTRedeemHDCstLevTmp");
 				/*=========== End Create DatabaseTmp =============*/
 
-				SqlTransaction tnTrans = cVB.oVB_ConnDB.BeginTransaction();
+				tnTrans = cVB.oVB_ConnDB.BeginTransaction();
 
 				/*RedeemHD Copy To Tmp*/
 				var loDataRedeemHD = new cDataReaderAdapter<cmlTARTRedeemHDTmp>(C_PRCaListRedeemHD(poRedeem.roItem.raRedeemHD));
@@ -255,6 +256,7 @@ namespace TeldeVan.Class {
 				new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 				return false;
 			} finally {
+				if (tnTrans != null) tnTrans.Dispose();
 				loDB = null;
 				loStr = null;
 				poRedeem = null;
