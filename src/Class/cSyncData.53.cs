@@ -430,7 +430,7 @@ namespace TeldeVan.Class
         {
             StringBuilder tSql;
             cDatabase poDatabase;
-            SqlTransaction oTran;
+            SqlTransaction oTran = null;
             cDataReaderAdapter<cmlTLKMWaHouseTmp> poAdapterWahouse;
 
             try
@@ -513,6 +513,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTran != null) oTran.Dispose();
                 tSql = null;
                 poDatabase = null;
                 paoWah = null;
@@ -569,7 +570,7 @@ namespace TeldeVan.Class
         {
             StringBuilder tSql;
             cDatabase poDatabase;
-            SqlTransaction oTran;
+            SqlTransaction oTran = null;
             cDataReaderAdapter<cmlTSysDisPolicyTmp> poAdapterDis;
             cDataReaderAdapter<cmlTSysDisPolicyTmp_L> poAdapterDisLng;
 
@@ -721,6 +722,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTran != null) oTran.Dispose();
                 tSql = null;
                 poDatabase = null;
                 poDisPolicy = null;
