@@ -108,7 +108,7 @@ namespace TeldeVan.Class
         {
             StringBuilder oSql;
             cDatabase oDatabase;
-            SqlTransaction oSqlTransection;
+            SqlTransaction oSqlTransection = null;
             cDataReaderAdapter<cmlTCNTUrlObjectTmp> oNewUrlObject;
             cDataReaderAdapter<cmlTCNTUrlObjectLoginTmp> oNewUrlObjectLOgin;
             try
@@ -245,6 +245,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTransection != null) oSqlTransection.Dispose();
                 oSql = null;
                 oDatabase = null;
                 oNewUrlObject = null;
@@ -323,7 +324,7 @@ namespace TeldeVan.Class
         {
             StringBuilder oSql;
             cDatabase oDatabase;
-            SqlTransaction oSqlTransection;
+            SqlTransaction oSqlTransection = null;
             cDataReaderAdapter<cmlTFNTCrdPmtHDTmp> oNewTFNTCardPmtHD;
             cDataReaderAdapter<cmlTFNTCrdPmtDTTmp> oNewTFNTCardPmtDT;
             cDataReaderAdapter<cmlTFNTCrdPmtCDTmp> oNewTFNTCardPmtCD;
@@ -547,6 +548,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oSqlTransection != null) oSqlTransection.Dispose();
                 oSql = null;
                 oDatabase = null;
                 poCardPmtDwn = null;
