@@ -27,7 +27,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loSql;
             cDatabase loDB;
-            SqlTransaction loDBTran;
+            SqlTransaction loDBTran = null;
             cDataReaderAdapter<cmlTCNMChannelTmp> loTbl;
             cDataReaderAdapter<cmlTCNMChannelTmp_L> loTblL;
             cDataReaderAdapter<cmlTCNMChannelSpcTmp> loTbls;
@@ -205,6 +205,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loDBTran != null) loDBTran.Dispose();
                 loSql = null;
                 loDB = null;
                 poChannel = null;
@@ -612,6 +613,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loSql;
             cDatabase loDB;
+            SqlTransaction loDBTran = null;
             try
             {
                 loSql = new StringBuilder();
@@ -620,7 +622,7 @@ namespace TeldeVan.Class
                 new cDatabase().C_PRCxCreateDatabaseTmp("TCNMLimitRole", "TCNMLimitRoleTmp");
 
                 //SQL TRAN
-                SqlTransaction loDBTran = cVB.oVB_ConnDB.BeginTransaction();
+                loDBTran = cVB.oVB_ConnDB.BeginTransaction();
 
                 //1. TCNMLimitRoleTmp
                 //-------------------------------------------------------------
@@ -704,6 +706,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loDBTran != null) loDBTran.Dispose();
                 loDB = null;
                 loSql = null;
                 poLimitRole = null;
