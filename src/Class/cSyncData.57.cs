@@ -304,7 +304,7 @@ namespace TeldeVan.Class
         private bool C_DWNbPdtScale(cmlResListOfcmlResPdtScale poPdtScale)
         {
             StringBuilder oSql;
-            SqlTransaction oTnx;
+            SqlTransaction oTnx = null;
             cDataReaderAdapter<cmlTCNMPdtScaleTmp> oAdpater;
 
             try
@@ -398,6 +398,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (oTnx != null) oTnx.Dispose();
                 poPdtScale = null;
                 oSql = null;
                 oTnx = null;
