@@ -21,7 +21,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loSql;
             cDatabase loDatabase;
-            SqlTransaction loSqlTransaction;
+            SqlTransaction loSqlTransaction = null;
             cDataReaderAdapter<cmlTCNTPdtAdjPriHDTmp> oDataReaderAPHDTmp;
             cDataReaderAdapter<cmlTCNTPdtAdjPriDTTmp> oDataReaderAPDTTmp;
             try
@@ -169,6 +169,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loSqlTransaction != null) loSqlTransaction.Dispose();
                 // Clearing the references lets the downloaded lists and readers be released after
                 // the call.
                 poAdjPri = null;
