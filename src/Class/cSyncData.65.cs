@@ -391,7 +391,7 @@ namespace TeldeVan.Class
         {
             StringBuilder loStbQuery;
             cDatabase loSql;
-            SqlTransaction loTransaction;
+            SqlTransaction loTransaction = null;
             cDataReaderAdapter<cmlTCNTPdtCalAlwHDTmp> loPdtCalAlwHDTmp;
             cDataReaderAdapter<cmlTCNTPdtCalAlwHD_LTmp> loPdtCalAlwHDLngTmp;
             cDataReaderAdapter<cmlTCNTPdtCalAlwDTTmp> loPdtCalAlwDTTmp;
@@ -559,6 +559,7 @@ namespace TeldeVan.Class
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 poPdtCalAlw = null;
                 loStbQuery = null;
                 loSql = null;
