@@ -451,8 +451,8 @@ namespace TeldeVan.Class
                 loSb.AppendLine("");
 
                 loSb.AppendLine("INSERT INTO TCNMCstContact_L");
-                loSb.AppendLine("(FTCstCode, FNLngID, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
-                loSb.AppendLine("SELECT FTCstCode, FNLngID, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
+                loSb.AppendLine("(FTCstCode, FNLngID, FNCtrSeq, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
+                loSb.AppendLine("SELECT FTCstCode, FNLngID, FNCtrSeq, FTCtrName, FTCtrFax, FTCtrTel, FTCtrEmail, FTCtrRmk, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
                 loSb.AppendLine("FROM TCNMCstContactTmp_L WITH(NOLOCK) ");
                 loSb.AppendLine("");
                 loSb.AppendLine("");
