@@ -386,6 +386,29 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// JOBS 9: the sale gathered, then removed again as the pay list's delete removes it
+        /// (ogdDataPayDoc_Click): nothing is left to pay, the net total is 0.00 again.
+        /// </summary>
+        [Fact]
+        public void RemoveLastDocument_NetTotalBackToZero()
+        {
+            using (Forms.wRcvPayment oRcv = C_GEToGathered(true))
+            {
+                System.Windows.Forms.Control olaNetTotalAmt = oRcv.Controls.Find("olaNetTotalAmt", true).First();
+                Assert.Equal(500m, Convert.ToDecimal(olaNetTotalAmt.Text));
+
+                cRcvPayment oW_RcvPayment = (cRcvPayment)typeof(Forms.wRcvPayment).GetField("oW_RcvPayment", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(oRcv);
+                Assert.True(oW_RcvPayment.C_PRCbDeleteDocument("S0000124000003"));
+                oW_RcvPayment.C_PRCbSummaryRcvPayment();
+                oW_RcvPayment.C_PRCbLoadRcvPaymentTemp();
+                typeof(Forms.wRcvPayment).GetMethod("W_DATxLoadSummary", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(oRcv, null);
+
+                Assert.Equal(0m, oW_RcvPayment.oC_SpHD.FCXshTotal);
+                Assert.Equal(0m, Convert.ToDecimal(olaNetTotalAmt.Text));
+            }
+        }
+
+        /// <summary>
         /// JOBS 7: the back office's credit note (Paid list) and debit note (Pay list) are listed by
         /// wChooseDoc with their amounts in their own columns; ticked, the footer totals the
         /// credit note's amount and what is left of the debit note (0.00: paid).
