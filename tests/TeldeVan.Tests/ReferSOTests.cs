@@ -100,6 +100,27 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// The order reserved and freed is the one named, not the one the branch loaded last
+        /// </summary>
+        [Fact]
+        public void OrdersReserve_NamedOrder_NotTheOneLoadedLast()
+        {
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc("SO0000124000001");
+            Assert.Equal("SO0000124000001", cVB.tVB_RefDocNo);
+            try
+            {
+                Assert.True(oRefer.C_PRCbOrdersReserve(tC_SO));
+                Assert.DoesNotContain(tC_SO, C_GETaOpenOrders(""));
+            }
+            finally
+            {
+                Assert.True(oRefer.C_PRCbOrdersCancel(tC_SO));
+            }
+            Assert.Contains(tC_SO, C_GETaOpenOrders(""));
+        }
+
+        /// <summary>
         /// An order already reserved cannot be reserved again: the cashier is told it failed
         /// </summary>
         [Fact]
