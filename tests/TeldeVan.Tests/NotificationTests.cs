@@ -169,6 +169,48 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// After "View more" the notice read from the rebuilt list is shown too
+        /// </summary>
+        [Fact]
+        public void Notice_ReadAfterViewMore_IsShown()
+        {
+            using (Form oForm = C_GEToHome(tC_Queue, out uNotiButton uBell, out cNotification oNoti, out cRabbitMQNoti oSub))
+            {
+                int nBefore = uBell.nCount;
+                Assert.True(cRabbitMQNoti.C_PRCxPubQueue(C_GETtNotice(nC_ID, "Promotion starts"), tC_Queue, true));
+                Assert.True(cTestMQ.C_WAITbFor(() => uBell.nCount == nBefore + 1));
+
+                typeof(PictureBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uBell.opbNotifyButton, new object[] { EventArgs.Empty });
+                uNotiPanel uPanel = oForm.Controls.OfType<uNotiPanel>().Single();
+                typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uPanel.olaViewMore, new object[] { EventArgs.Empty });
+                uNotiItem uItem = uPanel.opnContainer.Controls.OfType<uNotiItem>().Single(oItem => oItem.oC_NotiModel.FTNotID == nC_ID.ToString());
+
+                List<string> atShown = new List<string>();
+                Timer oClose = new Timer { Interval = 200 };
+                oClose.Tick += (s, e) =>
+                {
+                    foreach (wNotify oShown in Application.OpenForms.OfType<wNotify>().ToList())
+                    {
+                        atShown.Add(oShown.Text);
+                        oShown.Close();
+                    }
+                };
+                oClose.Start();
+                try
+                {
+                    uItem.C_PRCxReadNoti();
+                }
+                finally
+                {
+                    oClose.Stop();
+                    oClose.Dispose();
+                }
+
+                Assert.Single(atShown);
+            }
+        }
+
+        /// <summary>
         /// A notice sent again under the same ID replaces the stored one
         /// </summary>
         [Fact]
