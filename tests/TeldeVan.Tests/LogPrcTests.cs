@@ -111,9 +111,24 @@ namespace TeldeVan.Tests
         public void SyncLog_NotRealtime_WritesUnsentWithoutPublishing()
         {
             cVB.nVB_NotRealtimeLog = 2;
+            cVB.nVB_OptionSyncLog = 2;
             Assert.False(new cLogPrc().C_PRCbSyncLog(C_GEToLog("Price changed")));
             Assert.Equal("", C_GEToRows().Rows[0]["FTLogStaSync"]);
             Assert.Null(cTestMQ.C_GETtMessage(tC_Queue, 300));
+        }
+
+        /// <summary>
+        /// The option set to real time (1) while the not-real-time value is 2: the log is still
+        /// published and kept as sent
+        /// </summary>
+        [Fact]
+        public void SyncLog_OptionRealtime_IsPublished()
+        {
+            cVB.nVB_NotRealtimeLog = 2;
+            cVB.nVB_OptionSyncLog = 1;
+            Assert.True(new cLogPrc().C_PRCbSyncLog(C_GEToLog("Till counted")));
+            Assert.Equal("2", C_GEToRows().Rows[0]["FTLogStaSync"]);
+            Assert.NotNull(cTestMQ.C_GETtMessage(tC_Queue));
         }
 
         /// <summary>
