@@ -466,12 +466,12 @@ namespace TeldeVan.Forms
                 // With only fixed rows there is nothing to save.
                 if (opGD.Rows.Count == opGD.Rows.Fixed) return;
 
-                // The selected row index is used as FNFleSeq in the lookup below.
+                // The sequence shown in the selected row is used as FNFleSeq in the lookup below.
                 nRowSelect = opGD.RowSel;
 
                 tSql.Clear();
                 tSql.AppendLine("SELECT DISTINCT FTFleObj,FTFleType,FTFleName FROM TCNMFleObj");
-                tSql.AppendLine(string.Format("WHERE FTFleRefID1 = '{0}'  AND FNFleSeq = '{1}' ", W_PRCtSqlEsc(otbDocNo.Text), nRowSelect));
+                tSql.AppendLine(string.Format("WHERE FTFleRefID1 = '{0}'  AND FNFleSeq = '{1}' ", W_PRCtSqlEsc(otbDocNo.Text), W_PRCtSqlEsc(Convert.ToString(opGD.GetData(nRowSelect, "otbColFileSeq")))));
 
                 dtDatabase = oDatabase.C_GEToDataQuery(tSql.ToString());
                 // Only the first match is used. With no match, nothing is shown and the method
