@@ -391,7 +391,7 @@ namespace TeldeVan.Forms
 							for (int i = 0; i < list5.Count; i++)
 							{
 								ogdDataAttach.Rows.Add();
-								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileSeq", (i + 1).ToString());
+								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileSeq", list5[i].FNFleSeq.ToString());
 								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileName", list5[i].FTFleName.Split(new char[]
 								{
 									'\\'
