@@ -503,9 +503,8 @@ namespace TeldeVan.Forms
 
                 otSQL.Clear();
                 otSQL.AppendLine("SELECT DISTINCT FTFleObj,FTFleType,FTFleName FROM TCNMFleObj");
-                // The selected grid row number is used as FNFleSeq, so the grid rows must stay in
-                // the stored sequence order or the wrong file is matched.
-                otSQL.AppendLine($"WHERE FTFleRefID1 = '{W_SQLtEscape(tW_DocRefFile)}'  AND FNFleSeq = '{rtRow}'");
+                // The sequence shown in the selected grid row is used as FNFleSeq.
+                otSQL.AppendLine($"WHERE FTFleRefID1 = '{W_SQLtEscape(tW_DocRefFile)}'  AND FNFleSeq = '{W_SQLtEscape(Convert.ToString(opGD.GetData(rtRow, "otbColFileSeq")))}'");
 
                 dt = poDB.C_GEToDataQuery(otSQL.ToString());
 
