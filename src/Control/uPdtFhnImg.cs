@@ -168,9 +168,11 @@ namespace TeldeVan.Control
             try
             {
                 this.oW_SP = new cSP();
-                // Index 0 is read directly, so an empty picture table throws here and the labels
-                // below are never filled.
-                this.opbPdtImage.Image = this.aoC_Img[0];
+                // With an empty picture table the first image is shown only when there is one.
+                if (this.aoC_Img.Count > 0)
+                {
+                    this.opbPdtImage.Image = this.aoC_Img[0];
+                }
                 this.opbPdtImage.SizeMode = PictureBoxSizeMode.Zoom;
                 this.opbPdtImage.Refresh();
 
