@@ -77,6 +77,31 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// Create from a quotation with VAT excluded: a VAT line of 100.00 (7 %) and a non-VAT
+        /// line of 50.00; the VAT box shows the 7.00 of the VAT line, the total takes in both lines
+        /// (100 + 7 + 50 = 157.00) and the grand total is 157 - 3 = 154.00
+        /// </summary>
+        [Fact]
+        public void W_DATxLoadQuotation_VatExcludedWithNonVatLine_ShowsVatAndWholeTotal()
+        {
+            C_SETxQuotation();
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("UPDATE TARTSqHD SET FTXshVATInOrEx = '2' WHERE FTXshDocNo = 'T08SQ0001'", null);
+            oDB.C_SETnDataQueryPrm("UPDATE TARTSqDT SET FCXsdNetAfHD = 100, FCXsdSetPrice = 100 WHERE FTXshDocNo = 'T08SQ0001'", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSqDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FTXsdBarCode, FTXsdVatType, FCXsdVatRate, FCXsdNetAfHD, FCXsdQty, FCXsdSetPrice)"
+                + " VALUES (@ptBch, 'T08SQ0001', 2, 'WHT01', 'Fee', 'WHT01', '2', 0, 50, 1, 50)", new { ptBch = tC_Bch });
+            using (wWhTax oForm = new wWhTax())
+            {
+                Assert.True(oForm.W_DATxLoadQuotation("T08SQ0001"));
+                Assert.Equal("150.00", ((TextBox)C_GEToField(oForm, "otbTotalVatable")).Text);
+                Assert.Equal("7.00", ((TextBox)C_GEToField(oForm, "otbTotalVat")).Text);
+                Assert.Equal("3.00", ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text);
+                Assert.Equal("157.00", ((Label)C_GEToField(oForm, "olaTotal")).Text);
+                Assert.Equal("154.00", ((Label)C_GEToField(oForm, "olaGrand")).Text);
+            }
+        }
+
+        /// <summary>
         /// Create from a quotation only the back office holds (/Quotation/Download of the
         /// stand-in): the download lands in the TARTSq*Tmp tables with every field of its models
         /// and its two lines come onto the screen
