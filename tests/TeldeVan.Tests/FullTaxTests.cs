@@ -87,6 +87,34 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// JOBS 5 on wFullTax: two receipts taken onto a new invoice are listed; the delete picture
+        /// of one, agreed to, takes every receipt off the screen and out of the invoice.
+        /// </summary>
+        [Fact]
+        public void Job5_TwoReceiptsListed_DeleteTakesEveryReceiptOff()
+        {
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic;
+            using (Forms.wFullTax oForm = new Forms.wFullTax())
+            {
+                cTax oTax = (cTax)typeof(Forms.wFullTax).GetField("oW_Tax", nFlags).GetValue(oForm);
+                foreach (string tSale in new[] { C_INSxSale(), C_INSxSale() })
+                {
+                    Assert.True(oTax.C_PRCbSaleDoc2ABBTemp(tSale));
+                }
+                Assert.True(oTax.C_PRCbSummaryABBtoTax());
+                Assert.True(oTax.C_PRCbLoadTaxTemp());
+                typeof(Forms.wFullTax).GetMethod("W_DATxLoadSaleHD", nFlags).Invoke(oForm, null);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataABB = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(Forms.wFullTax).GetField("ogdDataABB", nFlags).GetValue(oForm);
+                Assert.Equal(2, ogdDataABB.Rows.Count - ogdDataABB.Rows.Fixed);
+
+                ogdDataABB.Select(ogdDataABB.Rows.Fixed, ogdDataABB.Cols["otbColABBDel"].Index);
+                TaxFromHomeTests.C_RUNxAnswer(() => TaxFromHomeTests.C_CALxMethod(oForm, "ogdDataABB_Click"), oDlg => false);
+                Assert.Equal(0, ogdDataABB.Rows.Count - ogdDataABB.Rows.Fixed);
+                Assert.Empty(oTax.aoC_TaxHDDocRef);
+            }
+        }
+
+        /// <summary>
         /// JOBS 5 rule: the next number follows the highest posted one of the same prefix; a credit
         /// note has its own prefix.
         /// </summary>
