@@ -153,6 +153,43 @@ namespace TeldeVan.Tests
             Assert.True(Application.OpenForms.OfType<wHome>().Single().Visible);
         }
 
+        /// <summary>
+        /// From wHome, a certificate of P0003 whose withheld total box the user emptied is
+        /// approved: it is saved under its number with nothing withheld in its header.
+        /// </summary>
+        [Fact]
+        public void FromHome_WithheldBoxEmptied_ApprovedWithNothingWithheld()
+        {
+            // on a POS of its own: the certificates of POS T17 are numbered alike and reopened by number
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin(tC_Bch, "T08");
+            wWhTax oForm = TaxFromHomeTests.C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                ((ComboBox)C_GEToField(oForm, "ocbSchPdtBy")).SelectedIndex = 0;
+                ((TextBox)C_GEToField(oForm, "otbPdtScan")).Text = "P0003";
+                oForm.W_PRCxScan();
+                foreach (string[] atBox in new[] { new[] { "otbRefExt", "PO-38" }, new[] { "otbCstTaxName", "Buyer Co." }, new[] { "otbCstTaxID", "0105553700001" }, new[] { "otbAddV1PostCode", "10200" } })
+                {
+                    ((TextBox)C_GEToField(oForm, atBox[0])).Text = atBox[1];
+                }
+                foreach (string[] atBox in new[] { new[] { "otbAddV1PvnCode", "10", "Bangkok" }, new[] { "otbAddV1DstCode", "1001", "Phra Nakhon" }, new[] { "otbAddV1SubDist", "100101", "Phra Borom Maha Ratchawang" } })
+                {
+                    TextBox otbBox = (TextBox)C_GEToField(oForm, atBox[0]);
+                    otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
+                }
+                ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text = "";
+                TaxFromHomeTests.C_RUNxAnswer(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+
+                string tDocNo = ((TextBox)C_GEToField(oForm, "otbDocNo")).Text;
+                Assert.Equal(0m, new cDatabase().C_GEToDataQueryPrm<decimal?>("SELECT FCXshWpTax FROM TPSTWhTaxHD WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
+        }
+
         /// <summary>A line removed from the grid leaves no WHT: totals go back to zero.</summary>
         [Fact]
         public void W_DATxDeletePdt_TotalsAgain()
