@@ -539,7 +539,7 @@ namespace TeldeVan.Popup.wSaleInternal
                         oSql.AppendLine("WHERE FTBchCode ='" + tBchCode + "' AND FTXshDocNo = '" + tDocNo + "'");
                         // Style 121 begins with yyyy-mm-dd, so its first 10 characters compare as
                         // text against the picker date in the same layout.
-                        oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
+                        oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
                         tDbTbl = oDatabase.C_GEToDataQuery(oSql.ToString());
 
                         if (tDbTbl.Rows.Count == 1)
@@ -577,7 +577,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSql.AppendLine("FTXshStaRefund,FTXshStaDoc,FTXshStaApv,FTXshStaPrcStk,FTXshStaPaid,FNXshStaDocAct,FNXshStaRef");
                             oSql.AppendLine("FROM TPSTTaxHD");
                             oSql.AppendLine("WHERE FTBchCode = '" + tBchCode + "' AND FTXshDocNo = '" + tDocNo + "'");
-                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
+                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
 
                             tDbTbl = oDatabase.C_GEToDataQuery(oSql.ToString());
 
@@ -615,7 +615,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSql.AppendLine("FTXshStaRefund,FTXshStaDoc,FTXshStaApv,FTXshStaPrcStk,FTXshStaPaid,FNXshStaDocAct,FNXshStaRef");
                             oSql.AppendLine("FROM TPSTTaxHD");
                             oSql.AppendLine("WHERE FTBchCode = '" + tBchCode + "' AND FTXshDocNo = '" + tDocNo + "'");
-                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
+                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
 
                             tDbTbl = oDatabase.C_GEToDataQuery(oSql.ToString());
 
@@ -649,7 +649,7 @@ namespace TeldeVan.Popup.wSaleInternal
                             oSql.AppendLine("SELECT FTXshStaDoc, FNXshStaDocAct, FNXshStaRef");
                             oSql.AppendLine("FROM TARTSpHD");
                             oSql.AppendLine("WHERE FTBchCode = '" + tBchCode + "' AND FTXshDocNo = '" + tDocNo + "'");
-                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format("{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
+                            oSql.AppendLine("AND CONVERT(VARCHAR(10), FDXshDocDate,121) = '" + string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:yyyy-MM-dd}", odtSaleDate.Value) + "'");
 
                             tDbTbl = oDatabase.C_GEToDataQuery(oSql.ToString());
 
