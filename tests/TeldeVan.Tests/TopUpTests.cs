@@ -156,6 +156,31 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// JOBS 11 top-up popup: the new balance shown is the card's balance plus the amount typed;
+        /// an amount typed and then cleared is refused on accept instead of topping up the old amount.
+        /// </summary>
+        [Fact]
+        public void TopUpPop_NewBalanceAddsCard_ClearedAmountRefused()
+        {
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                using (wTopUpPop oPop = new wTopUpPop("C_KBDxCardTopUp", "Top up"))
+                {
+                    TextBox otbPrice = (TextBox)oPop.Controls.Find("otbPrice", true).Single();
+                    otbPrice.Text = "50";
+                    Assert.Equal(cVB.oVB_CardInfo.rcCardAmt + 50m, Convert.ToDecimal(oPop.Controls.Find("otbNewPrice", true).Single().Text));
+
+                    otbPrice.Text = "";
+                    List<string> atMsg = cTestUI.C_RUNaCloseMsg(() => ProductTests.C_CALxMethod(oPop, "ocmAccept_Click"));
+                    Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgCardTopUp") }, atMsg);
+                    Assert.NotEqual(DialogResult.OK, oPop.DialogResult);
+                }
+                oW.Hide();
+            }
+        }
+
+        /// <summary>
         /// JOBS 11 slip: a top-up document printed through a print controller gives a page with its
         /// number, its line and a Code 128 barcode of the number.
         /// </summary>
