@@ -324,6 +324,26 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// A second barcode of a unit and pack size already in the grid, its cost left empty, is
+        /// taken as cost 0: the popup asks whether to use the new price and the row is added
+        /// </summary>
+        [Fact]
+        public void NewPdt_SameUnitEmptyCost_AsksAndAdds()
+        {
+            C_SETxProducts();
+            using (wAddPdt oAdd = new wAddPdt())
+            using (wNewPdt oNew = new wNewPdt(oAdd, 0))
+            {
+                C1FlexGrid ogdBar = C_GEToField<C1FlexGrid>(oNew, "ogdBar");
+                Assert.Empty(C_SCNxNewBarcode(oNew, "P11COST1"));
+                Assert.Empty(C_ADDxBarcode(oNew, "P11COST1", "P11BX", "P11 Box", "12", "120", "150"));
+                List<string> atMsg = C_ADDxBarcode(oNew, "P11COST2", "P11BX", "P11 Box", "12", "", "150");
+                Assert.Equal(new[] { cVB.oVB_GBResource.GetString("tMsgAskUseNewPrice") }, atMsg);
+                Assert.Equal(new[] { "P11COST1", "P11COST2" }, C_GETaGridNames(ogdBar, "otbColBarcode"));
+            }
+        }
+
+        /// <summary>
         /// JOBS 12: wPdtImage shows a colour image of a product, in the fashion view for system 5
         /// </summary>
         [Fact]
