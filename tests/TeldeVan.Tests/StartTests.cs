@@ -205,6 +205,33 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// Browse Full Tax as Full Tax's search opens it, on a machine whose culture counts years in
+        /// the Buddhist calendar (th-TH): today's saved invoice is listed
+        /// </summary>
+        [Fact]
+        public void BrowseFullTax_ThaiCulture_ListsTodaysInvoice()
+        {
+            cTestUI.C_PRCoLogin();
+            string tTaxDoc = C_PRCtSaveFullTax();
+            CultureInfo oCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                using (wBwsDoc oBws = new wBwsDoc("TPSTTaxHD", "3", ""))
+                {
+                    C1.Win.C1FlexGrid.C1FlexGrid ogdTable = (C1.Win.C1FlexGrid.C1FlexGrid)C_GEToControl(oBws, "ogdTable");
+                    List<string> atDoc = new List<string>();
+                    for (int nRow = ogdTable.Rows.Fixed; nRow < ogdTable.Rows.Count; nRow++) atDoc.Add(Convert.ToString(ogdTable.GetData(nRow, "otbColDocNo")));
+                    Assert.Contains(tTaxDoc, atDoc);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = oCulture;
+            }
+        }
+
+        /// <summary>
         /// A full tax invoice and a certificate saved after the login carry the login's shift, as
         /// do their change-log rows, so the upload sends both to the back office (its upload log)
         /// </summary>
