@@ -235,6 +235,8 @@ namespace TeldeVan.Tests
                     if (atTaxNo.Count == 1)
                     {
                         // cancel the first: the reason is chosen from the list, the address is the invoice's
+                        string tNoPostCode = null, tStaNoPostCode = null;
+                        List<string> atNoPostCode = null;
                         C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg =>
                         {
                             if (oDlg is wCancelFullTax oCancel)
@@ -248,11 +250,18 @@ namespace TeldeVan.Tests
                                     return true;
                                 });
                                 Assert.Equal("Wrong tax invoice", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
+                                // e-tax needs the postcode of an address in Thailand: without it the cancel is refused
+                                tNoPostCode = ((ResourceManager)C_GEToField(oCancel, "oW_ResourceETax")).GetString("tPostalCodeEmpty");
+                                atNoPostCode = C_RUNaMsg(() => C_CALxMethod(oCancel, "ocmAccept_Click"));
+                                tStaNoPostCode = oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo });
+                                ((TextBox)C_GEToField(oCancel, "otbPostCode")).Text = "10200";
                                 C_CALxMethod(oCancel, "ocmAccept_Click");
                                 return true;
                             }
                             return false;
                         });
+                        Assert.Contains(tNoPostCode, atNoPostCode);
+                        Assert.Equal("1", tStaNoPostCode);
                         Assert.Equal("5", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
                         Assert.Equal("00001", oDB.C_GEToDataQueryPrm<string>("SELECT H.FTRsnCode FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = @ptDoc AND R.FTXshRefKey = 'ABBFULLTAX'", new { ptDoc = tTaxNo }));
                     }
