@@ -353,6 +353,21 @@ namespace TeldeVan.Tests
             }
         }
 
+        /// <summary>
+        /// The search box of the withholding-tax list keeps the documents whose number holds the text
+        /// </summary>
+        [Fact]
+        public void ShowTable_WhTaxSearch_KeepsMatchingDocs()
+        {
+            C_SETxWhTaxDocs();
+            using (wShowTable oForm = new wShowTable("WHTAX"))
+            {
+                C_GEToField<TextBox>(oForm, "otbSearchPdt").Text = "WHT2";
+                C_CALxMethod(oForm, "ocmSearch_Click");
+                Assert.Equal(new[] { "T20WHT2" }, C_GETaColumn(C_GEToField<C1FlexGrid>(oForm, "ogdTable"), "otbColDocNo"));
+            }
+        }
+
         #endregion
     }
 }
