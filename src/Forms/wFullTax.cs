@@ -89,13 +89,13 @@ namespace TeldeVan.Forms
 						}
 						// The country match ignores case. An empty postcode is caught here, before
 						// the length check, so each case gets its own message.
-						if (otbCountryCode.Text.ToLower() == "th:thailand" && string.IsNullOrEmpty(otbPostalCode.Text))
+						if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && string.IsNullOrEmpty(otbPostalCode.Text))
 						{
 							oW_SP.SP_SHWxMsg(oW_Resource.GetString("tPostalCodeEmpty"), 3, null, "");
 							otbPostalCode.Focus();
 							return;
 						}
-						if (otbCountryCode.Text.ToLower() == "th:thailand" && otbPostalCode.Text.Length < 5)
+						if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && otbPostalCode.Text.Length < 5)
 						{
 							oW_SP.SP_SHWxMsg(oW_Resource.GetString("tPostCodeLessFive"), 3, null, "");
 							otbPostalCode.Focus();
