@@ -218,6 +218,12 @@ namespace TeldeVan.Tests
                         otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
                     }
                     ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10200";
+                    // e-tax needs the postcode of an address in Thailand: without it the approval is refused
+                    if (atTaxNo.Count == 0)
+                    {
+                        Assert.Contains(((ResourceManager)C_GEToField(oForm, "oW_Resource")).GetString("tPostalCodeEmpty"), C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false)));
+                    }
+                    ((TextBox)C_GEToField(oForm, "otbPostalCode")).Text = "10200";
                     // the approval sends the invoice to the e-tax gateway: connected (the stand-in's own setting) for the first, not for the second
                     PrinoniaETax.cETax.GatewayConnected = atTaxNo.Count == 0;
                     List<string> atMsg = C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false));
@@ -250,7 +256,8 @@ namespace TeldeVan.Tests
                                     return true;
                                 });
                                 Assert.Equal("Wrong tax invoice", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
-                                // e-tax needs the postcode of an address in Thailand: without it the cancel is refused
+                                // e-tax needs the postcode of an address in Thailand: with it cleared the cancel is refused
+                                ((TextBox)C_GEToField(oCancel, "otbPostCode")).Text = "";
                                 tNoPostCode = ((ResourceManager)C_GEToField(oCancel, "oW_ResourceETax")).GetString("tPostalCodeEmpty");
                                 atNoPostCode = C_RUNaMsg(() => C_CALxMethod(oCancel, "ocmAccept_Click"));
                                 tStaNoPostCode = oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo });
@@ -304,6 +311,7 @@ namespace TeldeVan.Tests
                 ((TextBox)C_GEToField(oTax, "otbCstTaxName")).Text = "Somchai Jaidee";
                 ((TextBox)C_GEToField(oTax, "otbCstTel")).Text = "021234567";
                 ((TextBox)C_GEToField(oTax, "otbAddV1Road")).Text = "Sukhumvit Road";
+                ((TextBox)C_GEToField(oTax, "otbPostalCode")).Text = "10110";
                 C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmApprove_Click"), oDlg => false);
                 Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT H.FCXshVat FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = 'S0000124000003' AND R.FTXshRefKey = 'ABB'", null));
             }
