@@ -1,4 +1,4 @@
--- Withholding-tax certificate (JOBS row 8): the certificate, its lines, customer, references
+-- Withholding-tax certificate: the certificate, its lines, customer, references
 -- and address; the quotations it is made from; the tax addresses it saves; VAT rates and
 -- price changes of the product search. The certificate's *Tmp copies are made here, since the
 -- withholding-tax download fills only the copies that exist; the others are made by

@@ -1,4 +1,4 @@
--- Receive payment (JOBS 9, 10): the receipt of documents (TARTSp*), its pay types, rates,
+-- Receive payment: the receipt of documents (TARTSp*), its pay types, rates,
 -- bank notes, functions of the payment screen, number format, printers of documents.
 -- The per-POS work tables (TSPHD<pos> ...) and TARTSp*Tmp are copied from these by the program.
 

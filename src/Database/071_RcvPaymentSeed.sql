@@ -1,4 +1,4 @@
--- Receive payment (JOBS 9, 10): the rows the payment screen needs to pay from the screen.
+-- Receive payment: the rows the payment screen needs to pay from the screen.
 -- The number format of the receipt (TCNTAuto for TARTSpHD: RP + POS + 5-digit running number)
 -- and the quick amounts (TFNMBankNote). The pay types (TFNMRcv / _L), the pay functions of group
 -- '031' (TPSMFuncDT / _L) and the currencies (TFNMRate / _L) come with the master download.

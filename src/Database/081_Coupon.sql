@@ -1,4 +1,4 @@
--- Coupon pay type (JOBS 10: cCoupon, wRcvCoupon): the coupons of the POS (TPSTCouponHDTmp), their
+-- Coupon pay type (cCoupon, wRcvCoupon): the coupons of the POS (TPSTCouponHDTmp), their
 -- types, the price groups and products they are limited to, and the uses booked on sales. Only
 -- the columns cCoupon reads. The barcodes of a coupon (TFNTCouponDT) and its names (TFNTCouponHD_L):
 -- 080_TopUp.sql.

@@ -57,7 +57,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 30 item 4: two top-ups and a void in a row through wTopUp's buttons; after each the
+        /// Two top-ups and a void in a row through wTopUp's buttons; after each the
         /// screen shows the balance the wallet holds.
         /// </summary>
         [Fact]
@@ -85,7 +85,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 30 item 5: after wHome's "Download master" a top-up of 500 on card C000000002 (type
+        /// After wHome's "Download master" a top-up of 500 on card C000000002 (type
         /// 002) gets the 50 of promotion CPM500: booked at the wallet, on the slip and in the
         /// history; a top-up of 100 gets none. Downloaded again (all, as from 1999), the promotion is
         /// replaced, not doubled.

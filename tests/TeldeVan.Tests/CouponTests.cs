@@ -13,7 +13,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// JOBS 10 popups of the payment: the coupon (wRcvCoupon, from wPaymentDoc's coupon button)
+    /// Popups of the payment: the coupon (wRcvCoupon, from wPaymentDoc's coupon button)
     /// and the EDC list of a return (wListPayEdcRet, opened as the sale screen would).
     /// </summary>
     public class CouponTests : IDisposable

@@ -10,7 +10,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Sales dashboard (JOBS 15) and the shared controls: exchange rate, pin and toggle panels (JOBS 16)
+    /// Sales dashboard and the shared controls: exchange rate, pin and toggle panels
     /// </summary>
     public class DashboardTests : IDisposable
     {

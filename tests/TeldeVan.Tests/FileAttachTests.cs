@@ -8,7 +8,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// File attachment (JOBS 22): a file attached to a document is recorded in TCNMFleObj and
+    /// File attachment: a file attached to a document is recorded in TCNMFleObj and
     /// uploaded to the back office by the upload sync
     /// </summary>
     public class FileAttachTests
@@ -29,7 +29,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 22: the file chosen for a withholding-tax document is recorded with its path,
+        /// The file chosen for a withholding-tax document is recorded with its path,
         /// name and type, first of the document
         /// </summary>
         [Fact]
@@ -66,7 +66,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 22: two files attached to a withholding-tax certificate, as wWhTax saves them
+        /// Two files attached to a withholding-tax certificate, as wWhTax saves them
         /// (files, then the change log of its files, then the upload sync): both are uploaded, the
         /// back office holds them and their rows keep its address
         /// </summary>

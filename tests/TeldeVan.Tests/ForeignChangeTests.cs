@@ -10,7 +10,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Issue 30, item 1: the change of a foreign currency is at most the amount due in that currency.
+    /// The change of a foreign currency is at most the amount due in that currency.
     /// </summary>
     public class ForeignChangeTests : IDisposable
     {

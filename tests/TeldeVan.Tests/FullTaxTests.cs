@@ -9,8 +9,8 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Full tax invoice from short receipts (JOBS 5), its cancel (JOBS 6) and browsing the saved
-    /// invoices (JOBS 7), through cTax as wFullTax / wCancelFullTax run it.
+    /// Full tax invoice from short receipts, its cancel and browsing the saved
+    /// invoices, through cTax as wFullTax / wCancelFullTax run it.
     /// </summary>
     public class FullTaxTests : IDisposable
     {
@@ -66,11 +66,11 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 5: the invoice is numbered FT + branch, its header carries the receipt's amounts,
+        /// The invoice is numbered FT + branch, its header carries the receipt's amounts,
         /// its lines, payment and address rows are posted, and the receipt names the invoice.
         /// </summary>
         [Fact]
-        public void Job5_SaveFullTax_PostsHeaderLinesAddressAndMarksReceipt()
+        public void SaveFullTax_PostsHeaderLinesAddressAndMarksReceipt()
         {
             string tSale = C_INSxSale();
             cTax oTax = C_PRCxApproveFullTax(tSale);
@@ -87,11 +87,11 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 5 on wFullTax: two receipts taken onto a new invoice are listed; the delete picture
+        /// On wFullTax: two receipts taken onto a new invoice are listed; the delete picture
         /// of one, agreed to, takes every receipt off the screen and out of the invoice.
         /// </summary>
         [Fact]
-        public void Job5_TwoReceiptsListed_DeleteTakesEveryReceiptOff()
+        public void TwoReceiptsListed_DeleteTakesEveryReceiptOff()
         {
             BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic;
             using (Forms.wFullTax oForm = new Forms.wFullTax())
@@ -115,11 +115,11 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 5 rule: the next number follows the highest posted one of the same prefix; a credit
+        /// Rule: the next number follows the highest posted one of the same prefix; a credit
         /// note has its own prefix.
         /// </summary>
         [Fact]
-        public void Job5_DocNo_FollowsHighestPostedNumber()
+        public void DocNo_FollowsHighestPostedNumber()
         {
             cTax oTax = new cTax();
             string tFirst = oTax.C_GENtDocNo(4);
@@ -130,12 +130,12 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 6: cancelling through wCancelFullTax's own status update marks the approved
+        /// Cancelling through wCancelFullTax's own status update marks the approved
         /// invoice "5", and the reissue under a new number is posted with status "4" and an
         /// ABBFULLTAX reference to the old number.
         /// </summary>
         [Fact]
-        public void Job6_CancelFullTax_OldCancelledNewReissued()
+        public void CancelFullTax_OldCancelledNewReissued()
         {
             cTax oTax = C_PRCxApproveFullTax(C_INSxSale());
             string tOld = oTax.tC_TaxDocNo;
@@ -162,13 +162,13 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 7: wBwsDoc opened as wFullTax opens it lists today's invoices of the branch; the
+        /// WBwsDoc opened as wFullTax opens it lists today's invoices of the branch; the
         /// saved invoice is found by the search box, and accepting it hands its number back
         /// (DialogResult OK, rtDocNo) with the document copied to the emptied TPSTTaxHDTmp, from
         /// where wFullTax.ocmSchDoc_Click loads it.
         /// </summary>
         [Fact]
-        public void Job7_BrowseSavedFullTax_ListsAndReturnsTheDocument()
+        public void BrowseSavedFullTax_ListsAndReturnsTheDocument()
         {
             cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
             cVB.tVB_CstCode = "";

@@ -12,7 +12,7 @@ using static TeldeVan.Tests.TaxFromHomeTests;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Issue 34, 3: a full tax invoice and a certificate made and uploaded in one shift, cancelled
+    /// A full tax invoice and a certificate made and uploaded in one shift, cancelled
     /// after logging in again (a new shift): the back office's copies show the cancel.
     /// </summary>
     public class LaterShiftCancelTests : IDisposable

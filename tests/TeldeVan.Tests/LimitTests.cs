@@ -7,7 +7,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Limits by role (JOBS 21): bill and item discounts held to the maximum of the cashier's
+    /// Limits by role: bill and item discounts held to the maximum of the cashier's
     /// roles, as the master download brings them (stubs/BackOffice/data/master/LimitRole.json,
     /// SysLimit.json); disk space of the drives
     /// </summary>
@@ -52,7 +52,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 21: a bill discount that takes the bill's discounts over the 500 of the user's role
+        /// A bill discount that takes the bill's discounts over the 500 of the user's role
         /// (ADMIN) is refused with the limit's message; one that stays under passes. The cash in
         /// the drawer over its limit is warned of and let go on.
         /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Log upload (JOBS 4): process logs kept in TCNSLogClient and sent to the head office log
+    /// Log upload: process logs kept in TCNSLogClient and sent to the head office log
     /// queue, their sync state, manual re-sync, TeldeVanTool logs
     /// </summary>
     public class LogPrcTests : IDisposable
@@ -55,7 +55,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 4: a sale log is sent to the log queue and kept as sent ('2'); the answer of head
+        /// A sale log is sent to the log queue and kept as sent ('2'); the answer of head
         /// office then marks it synced ('1')
         /// </summary>
         [Fact]

@@ -14,7 +14,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Notifications over RabbitMQ (JOBS 17): messages of the user's queue are stored, counted on
+    /// Notifications over RabbitMQ: messages of the user's queue are stored, counted on
     /// the bell and listed; reading marks them read; old ones are cleared
     /// </summary>
     public class NotificationTests : IDisposable
@@ -104,7 +104,7 @@ namespace TeldeVan.Tests
         #endregion
 
         /// <summary>
-        /// JOBS 17: a notice published to the user's queue is received, stored for the user and
+        /// A notice published to the user's queue is received, stored for the user and
         /// counted on the bell
         /// </summary>
         [Fact]

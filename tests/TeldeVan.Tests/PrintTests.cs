@@ -66,7 +66,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 8 print: a saved withholding-tax certificate printed with the screen's print
+        /// Print: a saved withholding-tax certificate printed with the screen's print
         /// button (cPrint.C_PRNbTaxByReport through the report engine to the default printer)
         /// comes out with its number, its amounts and its line.
         /// </summary>

@@ -20,8 +20,8 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Products: list, new / edit with units, barcodes, image (JOBS 12) and the fashion item
-    /// popup (JOBS 13)
+    /// Products: list, new / edit with units, barcodes, image and the fashion item
+    /// popup
     /// </summary>
     public class ProductTests : IDisposable
     {
@@ -138,7 +138,7 @@ namespace TeldeVan.Tests
         #endregion
 
         /// <summary>
-        /// JOBS 12: from the product list, a new product with two units (barcode, cost, price) is
+        /// From the product list, a new product with two units (barcode, cost, price) is
         /// written to the tables waiting to be sent and listed; edited, its new name is saved
         /// </summary>
         [Fact]
@@ -208,7 +208,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 12: the product list's send uploads a new product to the back office; on its reply
+        /// The product list's send uploads a new product to the back office; on its reply
         /// (RabbitMQ) the waiting rows go and the product comes back from the back office with its
         /// code, barcode and price, put on sale (TPSTPdtPrice) with no database error logged
         /// </summary>
@@ -344,7 +344,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 12: wPdtImage shows a colour image of a product, in the fashion view for system 5
+        /// WPdtImage shows a colour image of a product, in the fashion view for system 5
         /// </summary>
         [Fact]
         public void PdtImage_ShowsColourImage_StandardAndFashion()
@@ -396,7 +396,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 13: wChooseItemFhn lists the sizes and colours of a fashion line; accepting
+        /// WChooseItemFhn lists the sizes and colours of a fashion line; accepting
         /// returns the line's quantity (change mode) or the ticked variant (refund mode)
         /// </summary>
         [Fact]

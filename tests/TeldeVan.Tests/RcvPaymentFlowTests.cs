@@ -10,7 +10,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment end to end (JOBS 9, 10, 20) on the back office's documents of branch 00001:
+    /// Receive payment end to end on the back office's documents of branch 00001:
     /// customer, documents gathered through wChooseDoc, each pay type through wPaymentDoc's own
     /// buttons, the receipt written, uploaded and cancelled.
     /// </summary>
@@ -159,7 +159,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9, 10, 20, two receipts in a row. The first: the sale only, paid with a
+        /// Two receipts in a row. The first: the sale only, paid with a
         /// certificate of the customer (wShowTable "WHTAX", 21.00: the pay line's reference) and
         /// 479.00 cash; the certificate paid is offered no more; cancelled, the sale is offered whole
         /// again. "New document" then starts empty,
@@ -167,7 +167,7 @@ namespace TeldeVan.Tests
         /// the back office holds) gathered; the net total is the code's sum of what is left of
         /// each (500.00 + 200.00 + the credit note's 0.00). Paid with 750.00 cash it gives 50.00
         /// change; the receipt is written to TARTSp* paid in full with its three documents and
-        /// uploaded. Issue 43.2: after "New document", the receipt opened from the search lists its
+        /// uploaded. After "New document", the receipt opened from the search lists its
         /// credit note on the paid side; cancelling it then writes state 3; the back office's
         /// SP0000124000001 (no credit note) opened next on the online tab lists none. Each slip
         /// printed carries its pay lines.
@@ -253,7 +253,7 @@ namespace TeldeVan.Tests
                 Assert.Equal("Change|50.00", atSlip[atSlip.FindIndex(tLine => tLine.EndsWith("|750.00")) + 1]);
                 // uploaded: the back office keeps it (its receipts of payment)
                 Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
-                // issue 43.2: after New document, the receipt opened from the search lists its credit note on the paid side
+                // After New document, the receipt opened from the search lists its credit note on the paid side
                 C_RUNaAnswerYes(() => C_CALxMethod(oRcv, "ocmNewDoc_Click"));
                 Assert.Equal(ogdPaid.Rows.Fixed, ogdPaid.Rows.Count);
                 RcvPaymentPrintCancelTests.C_OPNxFromSearch(oRcv, tDocNo);
@@ -306,7 +306,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 10 currency: the currency button opens wChooseRate; 25 US dollars at 33.50 are
+        /// Currency: the currency button opens wChooseRate; 25 US dollars at 33.50 are
         /// 837.50, which pay the sale's 500.00 with 337.50 change in baht.
         /// </summary>
         [Fact]
@@ -339,7 +339,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 10 store debit card: the card button opens wStoreDebit; card C000000011 (150.00 to
+        /// Store debit card: the card button opens wStoreDebit; card C000000011 (150.00 to
         /// use: 200.00 less its 50.00 deposit) pays 100.00 of the sale's 500.00 through the
         /// wallet, the line refers to the card, and 400.00 cash completes it.
         /// </summary>
@@ -372,7 +372,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9 mistake: Payment with nothing gathered says so and opens no payment screen.
+        /// Mistake: Payment with nothing gathered says so and opens no payment screen.
         /// </summary>
         [Fact]
         public void Payment_NothingGathered_SaysAmountMustBeOverZero()
@@ -386,7 +386,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9: the sale gathered, then removed again as the pay list's delete removes it
+        /// The sale gathered, then removed again as the pay list's delete removes it
         /// (ogdDataPayDoc_Click): nothing is left to pay, the net total is 0.00 again.
         /// </summary>
         [Fact]
@@ -409,7 +409,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 7: the back office's credit note (Paid list) and debit note (Pay list) are listed by
+        /// The back office's credit note (Paid list) and debit note (Pay list) are listed by
         /// wChooseDoc with their amounts in their own columns; ticked, the footer totals the
         /// credit note's amount and what is left of the debit note (0.00: paid).
         /// </summary>

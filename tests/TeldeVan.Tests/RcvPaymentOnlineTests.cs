@@ -6,7 +6,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment (JOBS 9): a back-office receipt opened from the search's online tab.
+    /// Receive payment: a back-office receipt opened from the search's online tab.
     /// </summary>
     public class RcvPaymentOnlineTests : IDisposable
     {
@@ -19,9 +19,9 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 37.1: the back office's SP0000124000001 opened by its number on the online tab;
+        /// The back office's SP0000124000001 opened by its number on the online tab;
         /// New document then starts a receipt of the POS's own numbering that is gathered, paid
-        /// with 600.00 cash and saved, and its slip holds its own sale only. Issue 46: opened online
+        /// with 600.00 cash and saved, and its slip holds its own sale only. Opened online
         /// after the back office's receipt, it stands alone; Cancel cancels it only, and New document
         /// starts a new receipt.
         /// </summary>
@@ -44,7 +44,7 @@ namespace TeldeVan.Tests
                 Assert.Contains("S0000124000003", tSlip);
                 Assert.DoesNotContain("SP0000124000001", tSlip);
                 Assert.DoesNotContain("S0000124000001", tSlip);
-                // issue 46: the back office's receipt, then this one, opened online: this one alone
+                // The back office's receipt, then this one, opened online: this one alone
                 Assert.True(cTestMQ.C_WAITbFor(() => cTestUI.C_GETtUploadLog("log_RcvPayment.json").Contains(tDocNo), 10000), tDocNo);
                 TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, "SP0000124000001");
                 TaxFromHomeTests.C_OPNxOnlineDoc(oRcv, tDocNo);

@@ -8,7 +8,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment (JOBS 9, 20): Print of a completed receipt, and the certificate a cancelled
+    /// Receive payment: Print of a completed receipt, and the certificate a cancelled
     /// receipt was paid with.
     /// </summary>
     public class RcvPaymentPrintCancelTests : IDisposable
@@ -22,7 +22,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9 print: the sale paid with 600.00 cash prints its slip on completion, and Print
+        /// Print: the sale paid with 600.00 cash prints its slip on completion, and Print
         /// prints it again (number, cash line, 100.00 change) to the default printer, also when
         /// the receipt is opened again from its search; a receipt not completed prints nothing
         /// and says no data was found.
@@ -51,7 +51,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 34.1: a completed receipt opened from the search right after the program starts
+        /// A completed receipt opened from the search right after the program starts
         /// and logs in, no pay button pressed since, prints one slip on Print. The start runs in
         /// an application domain of its own: the program's globals as a new start has them.
         /// </summary>
@@ -112,7 +112,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// Issue 40.1: a cancelled receipt picked in the search says no data was found; the new
+        /// A cancelled receipt picked in the search says no data was found; the new
         /// receipt on screen, its customer and sale chosen then, is paid and saved under its own
         /// number with its own line and cash, and is what is uploaded; the cancelled one stays
         /// cancelled with its lines, and the back office gets it no more.
@@ -157,7 +157,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 20 cancel: the customer's certificate WTT... pays 21.00 of a receipt, which is
+        /// Cancel: the customer's certificate WTT... pays 21.00 of a receipt, which is
         /// cancelled; the next receipt for the customer is offered the certificate again and paid
         /// with it; used once, it is not offered a third time.
         /// </summary>

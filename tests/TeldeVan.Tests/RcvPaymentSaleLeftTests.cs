@@ -5,7 +5,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment (JOBS 9, 20): what the receipts uploaded paid of a sale is no longer
+    /// Receive payment: what the receipts uploaded paid of a sale is no longer
     /// offered to the next receipt of its customer.
     /// </summary>
     public class RcvPaymentSaleLeftTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Receive payment (JOBS 9) and payment of a document (JOBS 10): the pay lines and their
+    /// Receive payment and payment of a document: the pay lines and their
     /// change, the currency rate of wChooseRate, the slip, cancel.
     /// </summary>
     public class RcvPaymentTests : IDisposable
@@ -46,7 +46,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 10: paying 150.00 cash on 100.00 due writes a line of 100.00 net with 50.00 change
+        /// Paying 150.00 cash on 100.00 due writes a line of 100.00 net with 50.00 change
         /// and completes the receipt; a pay type that gives no change pays at most what is due.
         /// </summary>
         [Fact]
@@ -79,7 +79,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 10, rate rule: wChooseRate (mode 2) shows the amount due in the currency
+        /// Rate rule: wChooseRate (mode 2) shows the amount due in the currency
         /// (1000.00 at 33.5 = 29.8507), and tendering 40 in it gives the change in that currency.
         /// </summary>
         [Fact]
@@ -116,7 +116,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9 print: the receipt slip printed on a page (cRcvPayment prints it through
+        /// Print: the receipt slip printed on a page (cRcvPayment prints it through
         /// System.Drawing.Printing) carries the number, customer, the documents paid, the total
         /// and the pay line with its change.
         /// </summary>
@@ -151,7 +151,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 9 cancel: cancelling the receipt on the screen writes it to TARTSpHD with state 3.
+        /// Cancel: cancelling the receipt on the screen writes it to TARTSpHD with state 3.
         /// </summary>
         [Fact]
         public void ocmCancel_WritesReceiptCancelled()

@@ -12,7 +12,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Sale-order reference (JOBS 14): open orders of the branch from the back office, one order
+    /// Sale-order reference: open orders of the branch from the back office, one order
     /// loaded by its number, reserved and freed again
     /// </summary>
     public class ReferSOTests : IDisposable
@@ -38,7 +38,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 14: the order is listed, loaded by its number, reserved (no longer listed) and
+        /// The order is listed, loaded by its number, reserved (no longer listed) and
         /// cancelled (listed again)
         /// </summary>
         [Fact]
@@ -65,7 +65,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 14: the picker opened as the sale screen opens it (wBwsDoc("TARTSoHD", "1", ""))
+        /// The picker opened as the sale screen opens it (wBwsDoc("TARTSoHD", "1", ""))
         /// lists the orders of the branch ready for pick-up, and the one chosen is taken
         /// </summary>
         [Fact]

@@ -21,7 +21,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Automatic upgrade (JOBS 18), report preview (JOBS 19), table view (JOBS 20)
+    /// Automatic upgrade, report preview, table view
     /// </summary>
     public class SmallScreenTests : IDisposable
     {
@@ -165,10 +165,10 @@ namespace TeldeVan.Tests
 
         #endregion
 
-        #region wAutoUpgrade (JOBS 18)
+        #region wAutoUpgrade
 
         /// <summary>
-        /// JOBS 18: the waiting update is shown (release, programs and versions, a version "null"
+        /// The waiting update is shown (release, programs and versions, a version "null"
         /// blank); accepted, the upgrade task 009 goes to this terminal's TeldeVanTool queue (and
         /// none when no update waits)
         /// </summary>
@@ -245,10 +245,10 @@ namespace TeldeVan.Tests
 
         #endregion
 
-        #region wReportPreview (JOBS 19)
+        #region wReportPreview
 
         /// <summary>
-        /// JOBS 19: the preview of a full tax invoice shows the document's data under the full
+        /// The preview of a full tax invoice shows the document's data under the full
         /// tax title
         /// </summary>
         [Fact]
@@ -313,10 +313,10 @@ namespace TeldeVan.Tests
 
         #endregion
 
-        #region wShowTable (JOBS 20)
+        #region wShowTable
 
         /// <summary>
-        /// JOBS 20: the withholding-tax list of the home screen lists the branch's document;
+        /// The withholding-tax list of the home screen lists the branch's document;
         /// double-clicked, it becomes the payment's reference with its amount
         /// </summary>
         [Fact]

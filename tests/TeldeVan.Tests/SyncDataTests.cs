@@ -15,7 +15,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Master-data download (JOBS 3): the task list from the back office (stubs/BackOffice,
+    /// Master-data download: the task list from the back office (stubs/BackOffice,
     /// data/tasks.json), each task's table loaded through the SQL Server stand-in
     /// </summary>
     public class SyncDataTests

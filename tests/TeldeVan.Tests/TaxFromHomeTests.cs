@@ -14,7 +14,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Full tax invoices (JOBS 5, 6) and a withholding-tax certificate (JOBS 8) from wHome, on the
+    /// Full tax invoices and a withholding-tax certificate from wHome, on the
     /// receipts and quotations of the back office (stand-in): the dialogs they open are answered
     /// as a user would (a timer acts on the one shown).
     /// </summary>
@@ -176,7 +176,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 5 and 6 from wHome: each of the two receipts of branch 00002 that have no full tax
+        /// From wHome: each of the two receipts of branch 00002 that have no full tax
         /// invoice (S0000124000002 of 189.00, S0000124000004 of 120.00) is picked from the back
         /// office's list, shows its own VAT (12.36, 7.85) and is approved as a full tax invoice;
         /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled);
@@ -346,7 +346,7 @@ namespace TeldeVan.Tests
         }
     
         /// <summary>
-        /// JOBS 8 from wHome: a quotation of the back office is picked from the list (approved ones
+        /// From wHome: a quotation of the back office is picked from the list (approved ones
         /// are listed), its lines come on the screen, the rate column offers the rates, the
         /// certificate is approved with the buyer's address (it refers to the quotation), printed
         /// with that address handed to the report, and the address is found again by tax number.
@@ -436,7 +436,7 @@ namespace TeldeVan.Tests
         }
     
         /// <summary>
-        /// JOBS 7 from wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
+        /// From wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
         /// it ("add paid document", mode "1"); the paid deposit of the back office ticked in it is
         /// handed back (OK, oW_TblDataSelect) to that screen, which reads the chosen rows.
         /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Card top-up (JOBS 11): card info, top-up, void, history and slip (wTopUp, wTopUpPop, cCard)
+    /// Card top-up: card info, top-up, void, history and slip (wTopUp, wTopUpPop, cCard)
     /// against the wallet of the back-office stand-in (card C000000011) and the SQL Server stand-in.
     /// </summary>
     public class TopUpTests : IDisposable
@@ -61,7 +61,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 11 card info: a card the wallet knows comes back with its balance; an unknown card
+        /// Card info: a card the wallet knows comes back with its balance; an unknown card
         /// comes back without a code, which wTopUp and wStoreDebit take as "not found".
         /// </summary>
         [Fact]
@@ -77,7 +77,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 11 from wHome's "Top Up": an unknown card gives the scanning message; two top-ups
+        /// From wHome's "Top Up": an unknown card gives the scanning message; two top-ups
         /// numbered one after the other from the top-up format of the schema, each moved to
         /// TFNTCrdTopUpHD and booked by the wallet, the slip of each printed with its number, the
         /// card and the POS registration of the master download; the history lists the last, and
@@ -156,7 +156,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 11 top-up popup: the new balance shown is the card's balance plus the amount typed;
+        /// Top-up popup: the new balance shown is the card's balance plus the amount typed;
         /// an amount typed and then cleared is refused on accept instead of topping up the old amount.
         /// </summary>
         [Fact]
@@ -181,7 +181,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 11 slip: a top-up document printed through a print controller gives a page with its
+        /// Slip: a top-up document printed through a print controller gives a page with its
         /// number, its line and a Code 128 barcode of the number.
         /// </summary>
         [Fact]

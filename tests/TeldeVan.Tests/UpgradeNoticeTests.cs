@@ -15,7 +15,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// wHome's Upgrade (JOBS 18) and the notices head office holds (JOBS 17), at a branch and POS of
+    /// wHome's Upgrade and the notices head office holds, at a branch and POS of
     /// their own: T31 (the branch of the notices of stubs/BackOffice/data/notices.json)
     /// </summary>
     public class UpgradeNoticeTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Issue 31: a second VAT rate of a VAT code (item 2) and products sent from the POS (item 4)
+    /// A second VAT rate of a VAT code and products sent from the POS
     /// as they come back with "Download master"
     /// </summary>
     public class VatRatePdtTests : IDisposable

@@ -6,7 +6,7 @@ using static TeldeVan.Tests.TaxFromHomeTests;
 
 namespace TeldeVan.Tests
 {
-    /// <summary>A reopened certificate lists its own attached files only (issue 37, part 3).</summary>
+    /// <summary>A reopened certificate lists its own attached files only.</summary>
     public class WhTaxReopenFilesTests : IDisposable
     {
         public void Dispose()

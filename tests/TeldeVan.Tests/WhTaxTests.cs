@@ -11,7 +11,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Withholding-tax certificate (JOBS 8): made from a quotation, saved, cancelled; the amounts
+    /// Withholding-tax certificate: made from a quotation, saved, cancelled; the amounts
     /// the screen computes
     /// </summary>
     public class WhTaxTests : IDisposable
