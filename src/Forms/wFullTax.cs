@@ -152,9 +152,9 @@ namespace TeldeVan.Forms
 					// document is not reused.
 					if (oW_Tax.nC_DocType == 5)
 					{
-						using (wReason wReason = new wReason("018"))
+						using (wReason oReason = new wReason("018"))
 						{
-							if (wReason.ShowDialog() != DialogResult.OK)
+							if (oReason.ShowDialog() != DialogResult.OK)
 							{
 								return;
 							}
@@ -164,68 +164,68 @@ namespace TeldeVan.Forms
 					{
 						cVB.oVB_Reason = null;
 					}
-					cmlTCNMTaxAddress cmlTCNMTaxAddress = new cmlTCNMTaxAddress();
-					cmlTCNMTaxAddress.FTAddTaxNo = otbCstTaxID.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FNLngID = new long?((long)cVB.nVB_Language);
-					cmlTCNMTaxAddress.FTCstCode = otbCstName.Tag.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTAddName = otbCstTaxName.Text.SP_PRCtParseString("");
+					cmlTCNMTaxAddress oTaxAddr = new cmlTCNMTaxAddress();
+					oTaxAddr.FTAddTaxNo = otbCstTaxID.Text.SP_PRCtParseString("");
+					oTaxAddr.FNLngID = cVB.nVB_Language;
+					oTaxAddr.FTCstCode = otbCstName.Tag.SP_PRCtParseString("");
+					oTaxAddr.FTAddName = otbCstTaxName.Text.SP_PRCtParseString("");
 					if (cVB.nVB_AddressTypeCst == 1)
 					{
-						cmlTCNMTaxAddress.FTAddVersion = cVB.nVB_AddressTypeCst.ToString();
+						oTaxAddr.FTAddVersion = cVB.nVB_AddressTypeCst.ToString();
 						if (!string.IsNullOrEmpty(otbAddV1No.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1No = otbAddV1No.Text.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1No = otbAddV1No.Text.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1Village.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1Village = otbAddV1Village.Text.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1Village = otbAddV1Village.Text.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1Soi.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1Soi = otbAddV1Soi.Text.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1Soi = otbAddV1Soi.Text.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1Road.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1Road = otbAddV1Road.Text.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1Road = otbAddV1Road.Text.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1SubDist.Text))
 						{
 							// Sub-district, district and province store the code held in Tag. The
 							// check above only tests the displayed name in Text. The cancel path
 							// fills both the same way.
-							cmlTCNMTaxAddress.FTAddV1SubDist = otbAddV1SubDist.Tag.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1SubDist = otbAddV1SubDist.Tag.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1DstCode.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1DstCode = otbAddV1DstCode.Tag.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1DstCode = otbAddV1DstCode.Tag.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1PvnCode.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1PvnCode = otbAddV1PvnCode.Tag.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1PvnCode = otbAddV1PvnCode.Tag.SP_PRCtParseString("");
 						}
 						if (!string.IsNullOrEmpty(otbAddV1PostCode.Text))
 						{
-							cmlTCNMTaxAddress.FTAddV1PostCode = otbAddV1PostCode.Text.SP_PRCtParseString("");
+							oTaxAddr.FTAddV1PostCode = otbAddV1PostCode.Text.SP_PRCtParseString("");
 						}
 					}
 					else
 					{
-						cmlTCNMTaxAddress.FTAddVersion = cVB.nVB_AddressTypeCst.ToString();
-						cmlTCNMTaxAddress.FTAddV2Desc1 = otbCstAddr.Text.SP_PRCtParseString("");
-						cmlTCNMTaxAddress.FTAddV2Desc2 = otbCstAddr2.Text.SP_PRCtParseString("");
+						oTaxAddr.FTAddVersion = cVB.nVB_AddressTypeCst.ToString();
+						oTaxAddr.FTAddV2Desc1 = otbCstAddr.Text.SP_PRCtParseString("");
+						oTaxAddr.FTAddV2Desc2 = otbCstAddr2.Text.SP_PRCtParseString("");
 					}
 					// Combo indexes are stored one-based: index 0 is saved as "1" and index 1 as
 					// "2". The cancel path maps "1" back to 0 and anything else to 1.
-					cmlTCNMTaxAddress.FTAddStaBusiness = (ocbBsnType.SelectedIndex + 1).ToString();
-					cmlTCNMTaxAddress.FTAddStaHQ = (ocbStaHQ.SelectedIndex + 1).ToString();
-					cmlTCNMTaxAddress.FTAddStaBchCode = otbBchCode.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTAddTel = otbCstTel.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTAddFax = otbCstFax.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTLastUpdBy = cVB.tVB_UsrCode;
-					cmlTCNMTaxAddress.FTCreateBy = cVB.tVB_UsrCode;
-					cmlTCNMTaxAddress.FTAddPostCode = otbPostalCode.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTAddEmail = otbEmail.Text.SP_PRCtParseString("");
-					cmlTCNMTaxAddress.FTAddCountry = tW_CountryCode.SP_PRCtParseString("");
+					oTaxAddr.FTAddStaBusiness = (ocbBsnType.SelectedIndex + 1).ToString();
+					oTaxAddr.FTAddStaHQ = (ocbStaHQ.SelectedIndex + 1).ToString();
+					oTaxAddr.FTAddStaBchCode = otbBchCode.Text.SP_PRCtParseString("");
+					oTaxAddr.FTAddTel = otbCstTel.Text.SP_PRCtParseString("");
+					oTaxAddr.FTAddFax = otbCstFax.Text.SP_PRCtParseString("");
+					oTaxAddr.FTLastUpdBy = cVB.tVB_UsrCode;
+					oTaxAddr.FTCreateBy = cVB.tVB_UsrCode;
+					oTaxAddr.FTAddPostCode = otbPostalCode.Text.SP_PRCtParseString("");
+					oTaxAddr.FTAddEmail = otbEmail.Text.SP_PRCtParseString("");
+					oTaxAddr.FTAddCountry = tW_CountryCode.SP_PRCtParseString("");
 					// Session customer values are filled only when empty. Existing values are
 					// never overwritten.
 					if (string.IsNullOrEmpty(cVB.tVB_CstCardID))
@@ -243,7 +243,7 @@ namespace TeldeVan.Forms
 					// These steps run in order: save the address, move TSTaxHD into TPSTTaxHD,
 					// approve the header, then update the referenced documents. The first failure
 					// stops the chain with the same message.
-					if (!oW_Tax.C_PRCbSaveTaxAddress(cmlTCNMTaxAddress))
+					if (!oW_Tax.C_PRCbSaveTaxAddress(oTaxAddr))
 					{
 						oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMsgApproveFail"), 2, null, "");
 					}
@@ -312,25 +312,24 @@ namespace TeldeVan.Forms
 
 		private void ocmSchDoc_Click(object sender, EventArgs e)
 		{
-			List<cmlTCNMFleObj> list5 = new List<cmlTCNMFleObj>();
+			List<cmlTCNMFleObj> aoFleObj = new List<cmlTCNMFleObj>();
 			try
 			{
 				// The browse filter is "6" for document type 5 and "3" otherwise.
-				using (wBwsDoc wBwsDoc = new wBwsDoc("TPSTTaxHD", (oW_Tax.nC_DocType == 5) ? "6" : "3", ""))
+				using (wBwsDoc oBws = new wBwsDoc("TPSTTaxHD", (oW_Tax.nC_DocType == 5) ? "6" : "3", ""))
 				{
-					if (wBwsDoc.ShowDialog() == DialogResult.OK)
+					if (oBws.ShowDialog() == DialogResult.OK)
 					{
 						// The working table is cleared before the selected document is copied in.
 						// Without this, the load would pick up rows from the previous document.
 						oW_Tax.C_PRCbSetClearTaxTmp("TSTaxHD");
-						cTax.C_PRCbMoveDataTaxTable("TPSTTaxHDTmp", "TSTaxHD", wBwsDoc.rtDocNo);
+						cTax.C_PRCbMoveDataTaxTable("TPSTTaxHDTmp", "TSTaxHD", oBws.rtDocNo);
 						oW_Tax.C_PRCbLoadTaxTemp();
 						if (oW_Tax.nC_DocType == 5)
 						{
 							// Type 5 loads its header through the reference document number held
 							// in the session.
-							DataTable dataTable2 = new cTaxCn().C_GEToFullTax(cVB.tVB_RefDocNo);
-							W_DATxLoadTaxHD(dataTable2);
+							W_DATxLoadTaxHD(new cTaxCn().C_GEToFullTax(cVB.tVB_RefDocNo));
 							olaTitle.Text = oW_Resource.GetString("tCnFullTax");
 						}
 						else
@@ -385,19 +384,19 @@ namespace TeldeVan.Forms
 						// "14:07:09".
 						otbDocDate.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("dd/MM/yyyy", new CultureInfo("en-US"));
 						otbDocTime.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("HH:mm:ss", new CultureInfo("en-US"));
-						if (list5 != null)
+						if (aoFleObj != null)
 						{
 							ogdDataAttach.Rows.Count = ogdDataAttach.Rows.Fixed;
-							for (int i = 0; i < list5.Count; i++)
+							for (int i = 0; i < aoFleObj.Count; i++)
 							{
 								ogdDataAttach.Rows.Add();
-								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileSeq", list5[i].FNFleSeq.ToString());
-								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileName", list5[i].FTFleName.Split(new char[]
+								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileSeq", aoFleObj[i].FNFleSeq.ToString());
+								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFileName", aoFleObj[i].FTFleName.Split(new char[]
 								{
 									'\\'
-								}).Last<string>());
+								}).Last());
 								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "ocmColFileDel", Resources.DeleteB_32);
-								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFilePath", list5[i].FTFleObj);
+								ogdDataAttach.SetData(ogdDataAttach.Rows.Count - 1, "otbColFilePath", aoFleObj[i].FTFleObj);
 								ogdDataAttach.Enabled = true;
 							}
 						}
@@ -446,49 +445,49 @@ namespace TeldeVan.Forms
 				// Any answer other than No opens the cancel dialog.
 				if (oW_SP.SP_SHWoMsg(oW_Resource.GetString("tMsgChkB4CancelTax"), 1, cVB.oVB_GBResource.GetString("tTitleCancel")) != DialogResult.No)
 				{
-					using (wCancelFullTax wCancelFullTax = new wCancelFullTax(oW_Tax.tC_TaxDocNo, cVB.tVB_CstCode))
+					using (wCancelFullTax oCancel = new wCancelFullTax(oW_Tax.tC_TaxDocNo, cVB.tVB_CstCode))
 					{
 						// The screen reloads only when the dialog returns Yes. The
 						// related-document panel below is updated whatever the result.
-						if (wCancelFullTax.ShowDialog() == DialogResult.Yes)
+						if (oCancel.ShowDialog() == DialogResult.Yes)
 						{
 							oW_Tax.C_PRCbLoadTaxTemp();
 							// From here on, the form and the tax object use the document number
 							// returned by the dialog.
-							otbDocNo.Text = wCancelFullTax.oW_CanCelFullTax.FTXshDocNo;
-							oW_Tax.tC_TaxDocNo = wCancelFullTax.oW_CanCelFullTax.FTXshDocNo;
+							otbDocNo.Text = oCancel.oW_CanCelFullTax.FTXshDocNo;
+							oW_Tax.tC_TaxDocNo = oCancel.oW_CanCelFullTax.FTXshDocNo;
 							otbDocDate.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("dd/MM/yyyy", new CultureInfo("en-US"));
 							otbDocTime.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("HH:mm:ss", new CultureInfo("en-US"));
-							otbCstName.Tag = wCancelFullTax.oW_CanCelFullTax.FTCstCode;
-							otbCstName.Text = wCancelFullTax.oW_CanCelFullTax.FTCstName;
-							otbCstTaxName.Text = wCancelFullTax.oW_CanCelFullTax.FTAddName;
-							otbCstTaxID.Text = wCancelFullTax.oW_CanCelFullTax.FTAddTaxNo;
-							otbCstTaxID.Tag = wCancelFullTax.oW_CanCelFullTax.FTCstCode;
-							otbAddV1No.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1No;
-							otbAddV1Village.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1Village;
-							otbAddV1Soi.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1Soi;
-							otbAddV1Road.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1Road;
+							otbCstName.Tag = oCancel.oW_CanCelFullTax.FTCstCode;
+							otbCstName.Text = oCancel.oW_CanCelFullTax.FTCstName;
+							otbCstTaxName.Text = oCancel.oW_CanCelFullTax.FTAddName;
+							otbCstTaxID.Text = oCancel.oW_CanCelFullTax.FTAddTaxNo;
+							otbCstTaxID.Tag = oCancel.oW_CanCelFullTax.FTCstCode;
+							otbAddV1No.Text = oCancel.oW_CanCelFullTax.FTAddV1No;
+							otbAddV1Village.Text = oCancel.oW_CanCelFullTax.FTAddV1Village;
+							otbAddV1Soi.Text = oCancel.oW_CanCelFullTax.FTAddV1Soi;
+							otbAddV1Road.Text = oCancel.oW_CanCelFullTax.FTAddV1Road;
 							// Codes go into Tag and names into Text, matching how the approve path
 							// reads them.
-							otbAddV1PvnCode.Tag = wCancelFullTax.oW_CanCelFullTax.FTAddV1PvnCode;
-							otbAddV1DstCode.Tag = wCancelFullTax.oW_CanCelFullTax.FTAddV1DstCode;
-							otbAddV1SubDist.Tag = wCancelFullTax.oW_CanCelFullTax.FTAddV1SubDist;
-							otbAddV1PostCode.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1PostCode;
-							otbCstAddr.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV2Desc1;
-							otbCstAddr2.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV2Desc2;
-							otbAddV1PvnCode.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1PvnName;
-							otbAddV1DstCode.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1DstName;
-							otbAddV1SubDist.Text = wCancelFullTax.oW_CanCelFullTax.FTAddV1SubDistName;
-							otbBchCode.Text = wCancelFullTax.oW_CanCelFullTax.FTAddStaBchCode;
-							ocbBsnType.SelectedIndex = ((!(wCancelFullTax.oW_CanCelFullTax.FTAddStaBusiness == "1")) ? 1 : 0);
-							ocbStaHQ.SelectedIndex = ((!(wCancelFullTax.oW_CanCelFullTax.FTAddStaHQ == "1")) ? 1 : 0);
-							otbCstTel.Text = wCancelFullTax.oW_CanCelFullTax.FTAddTel;
-							otbCstFax.Text = wCancelFullTax.oW_CanCelFullTax.FTAddFax;
+							otbAddV1PvnCode.Tag = oCancel.oW_CanCelFullTax.FTAddV1PvnCode;
+							otbAddV1DstCode.Tag = oCancel.oW_CanCelFullTax.FTAddV1DstCode;
+							otbAddV1SubDist.Tag = oCancel.oW_CanCelFullTax.FTAddV1SubDist;
+							otbAddV1PostCode.Text = oCancel.oW_CanCelFullTax.FTAddV1PostCode;
+							otbCstAddr.Text = oCancel.oW_CanCelFullTax.FTAddV2Desc1;
+							otbCstAddr2.Text = oCancel.oW_CanCelFullTax.FTAddV2Desc2;
+							otbAddV1PvnCode.Text = oCancel.oW_CanCelFullTax.FTAddV1PvnName;
+							otbAddV1DstCode.Text = oCancel.oW_CanCelFullTax.FTAddV1DstName;
+							otbAddV1SubDist.Text = oCancel.oW_CanCelFullTax.FTAddV1SubDistName;
+							otbBchCode.Text = oCancel.oW_CanCelFullTax.FTAddStaBchCode;
+							ocbBsnType.SelectedIndex = ((!(oCancel.oW_CanCelFullTax.FTAddStaBusiness == "1")) ? 1 : 0);
+							ocbStaHQ.SelectedIndex = ((!(oCancel.oW_CanCelFullTax.FTAddStaHQ == "1")) ? 1 : 0);
+							otbCstTel.Text = oCancel.oW_CanCelFullTax.FTAddTel;
+							otbCstFax.Text = oCancel.oW_CanCelFullTax.FTAddFax;
 							otbRemark.Text = oW_Tax.oC_TaxHD.FTXshRmk;
 							otbRemark.ReadOnly = true;
-							otbPostalCode.Text = wCancelFullTax.oW_CanCelFullTax.FTAddPostCode;
-							otbCountryCode.Text = W_GETxCountry(wCancelFullTax.oW_CanCelFullTax.FTAddCountry);
-							otbEmail.Text = wCancelFullTax.oW_CanCelFullTax.FTAddEmail;
+							otbPostalCode.Text = oCancel.oW_CanCelFullTax.FTAddPostCode;
+							otbCountryCode.Text = W_GETxCountry(oCancel.oW_CanCelFullTax.FTAddCountry);
+							otbEmail.Text = oCancel.oW_CanCelFullTax.FTAddEmail;
 							oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMsgPrcComplete"), 1, null, "");
 							// Approve and save stay disabled whatever the status. Cancel stays
 							// enabled only for approved documents.
@@ -536,9 +535,8 @@ namespace TeldeVan.Forms
 						}
 						if (oW_Tax.oC_TaxHD != null)
 						{
-							int? fNXshDocType = oW_Tax.oC_TaxHD.FNXshDocType;
 							// The document must have a type and that type must be 5.
-							if (fNXshDocType.GetValueOrDefault() == 5 && fNXshDocType != null)
+							if (oW_Tax.oC_TaxHD.FNXshDocType == 5)
 							{
 								oucFullTax.Visible = true;
 							}
@@ -546,10 +544,10 @@ namespace TeldeVan.Forms
 							{
 								// For other types, the panel shows only when a referencing
 								// document number comes back.
-								string text = W_PRCbCheckDocRefFullTax(oW_Tax.tC_TaxDocNo);
-								if (!string.IsNullOrEmpty(text))
+								string tDocRefNo = W_PRCbCheckDocRefFullTax(oW_Tax.tC_TaxDocNo);
+								if (!string.IsNullOrEmpty(tDocRefNo))
 								{
-									W_PRCxSetDataGridFullTax(oW_Tax.tC_TaxDocNo, text);
+									W_PRCxSetDataGridFullTax(oW_Tax.tC_TaxDocNo, tDocRefNo);
 									oucFullTax.Visible = true;
 								}
 								else
