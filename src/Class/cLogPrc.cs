@@ -395,8 +395,8 @@ namespace TeldeVan.Class
                         oLogPrc.ptLogDescription= oDbTable.Rows[i]["FTLogDescription"].ToString();
                         // The date goes through DateTime and back to text in the same format
                         // C_PRCbSyncLog uses, so head office sees one date shape from both paths.
-                        DateTime DateTime       = Convert.ToDateTime(oDbTable.Rows[i]["FDLogDate"].ToString());
-                        oLogPrc.ptLogDate       = Convert.ToString(DateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                        DateTime dLogDate       = Convert.ToDateTime(oDbTable.Rows[i]["FDLogDate"].ToString());
+                        oLogPrc.ptLogDate       = dLogDate.ToString("yyyy-MM-dd HH:mm:ss");
                         oLogPrc.ptUsrCode       = oDbTable.Rows[i]["FTUsrCode"].ToString();
                         oLogPrc.ptUsrApvCode    = oDbTable.Rows[i]["FTUsrApvCode"].ToString();
                         oLogPrc.ptLogStaSync    = oDbTable.Rows[i]["FTLogStaSync"].ToString();
