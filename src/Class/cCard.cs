@@ -2071,7 +2071,7 @@ namespace TeldeVan.Class
         public decimal C_PRCcPromotion(string ptCardtype, decimal pcValue, out string ptPmtDocNo, out decimal pcAmtNoRfn, out string ptPmtSolvenixDoc,out string ptPmtDocType)
         {
             decimal cBonus = 0;
-            decimal cmlValOnPro = 0;
+            decimal cValOnPro = 0;
             decimal cNoRefund = 0;
 
             cDatabase oDatabase = new cDatabase();
@@ -2120,7 +2120,7 @@ namespace TeldeVan.Class
 
                     ptPmtDocNo = odtTmp.Rows[0].Field<string>("FTPmhDocNo");
 
-                    cmlValOnPro = odtTmp.Rows[0].Field<decimal>("FCPmcAmtPay");
+                    cValOnPro = odtTmp.Rows[0].Field<decimal>("FCPmcAmtPay");
 
                     cVal = odtTmp.Rows[0].Field<decimal>("FCPmcAmtGet");
 
@@ -2128,11 +2128,11 @@ namespace TeldeVan.Class
                     // The bonus is earned per whole pay step. With pcValue 250, FCPmcAmtPay 100
                     // and FCPmcAmtGet 10, floor(2.5) is 2, so the bonus is 20. A pay step of zero
                     // throws; the catch then returns 0.
-                    cAmt = ((int)Math.Floor(pcValue / cmlValOnPro)) * cVal;
+                    cAmt = ((int)Math.Floor(pcValue / cValOnPro)) * cVal;
 
                     // The non-refundable part of the paid amount covers whole steps only. In the
                     // same example it is 2 × 100 = 200, and the leftover 50 stays refundable.
-                    cNoRefund = ((int)Math.Floor(pcValue / cmlValOnPro)) * cmlValOnPro;
+                    cNoRefund = ((int)Math.Floor(pcValue / cValOnPro)) * cValOnPro;
 
                     if (!string.IsNullOrEmpty(odtTmp.Rows[0].Field<string>("FTPmcRefIn")))
                     {
