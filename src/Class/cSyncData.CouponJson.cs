@@ -83,7 +83,7 @@ namespace TeldeVan.Class
             string tDatabaseTmpCpTy = "";
             string tDatabaseTmpCpTyLng = "";
             string tDatabaseTmpImgObj = "";
-            string tMethodSaveToDB = "";
+            string tErrQry = "";
             string tClassName = nameof(cSyncData);
 
             List<string> aoTableTmpAll = new List<string>();
@@ -485,8 +485,8 @@ namespace TeldeVan.Class
                 // The batch returns an empty string when every statement succeeds and the error
                 // text when the CATCH block runs, so the result doubles as a status flag. A null
                 // result means the query gave back no value, and the branch below then falls back
-                // to the message reported through tMethodSaveToDB.
-                string tUpdErr = new cDatabase().C_GEToDataQuery<string>(oSql.ToString(), out tMethodSaveToDB);
+                // to the message reported through tErrQry.
+                string tUpdErr = new cDatabase().C_GEToDataQuery<string>(oSql.ToString(), out tErrQry);
 
                 if (tUpdErr == "")
                 {
@@ -518,7 +518,7 @@ namespace TeldeVan.Class
                     new cLog().C_WRTxLog(tClassName, "C_DWNbPdtPromotion : Insert ข้อมูลจาก Temp ลงตารางจริงไม่สำเร็จ. Error/" + tUpdErr, true);
                     if (string.IsNullOrEmpty(tUpdErr))
                     {
-                        ptMsgErr = tMethodSaveToDB;
+                        ptMsgErr = tErrQry;
                     }
                     else
                     {

@@ -253,7 +253,7 @@ namespace TeldeVan.Class
             string tTmpPdtPackSize = "";
             string tTmpPdtImg = "";
             string tTmpPdtSpcBch = "";
-            string id, msg;
+            string tRes, tErrQry;
             StringBuilder oSql;
             SqlTransaction oTnn = null;
             cDataReaderAdapter<cmlTCNMPdtTmp> odrPdt = null;
@@ -559,9 +559,9 @@ namespace TeldeVan.Class
                 oSql.AppendLine("    SELECT ERROR_MESSAGE() ");
                 oSql.AppendLine("END CATCH");
 
-                id = new cDatabase().C_GEToDataQuery<string>(oSql.ToString(), out msg);
+                tRes = new cDatabase().C_GEToDataQuery<string>(oSql.ToString(), out tErrQry);
                 // An empty result means the merge was committed.
-                if (id == "")
+                if (tRes == "")
                 {
 
                     oSql.Clear();
@@ -585,13 +585,13 @@ namespace TeldeVan.Class
                 {
                     // The non-empty value returned by the merge batch is the SQL error text, and
                     // it is logged here.
-                    new cLog().C_WRTxLog("cSyncData", "C_DWNbProduct : Insert ข้อมูลจาก Temp ลงตารางจริงไม่สำเร็จ. Error/" + id, true);
+                    new cLog().C_WRTxLog("cSyncData", "C_DWNbProduct : Insert ข้อมูลจาก Temp ลงตารางจริงไม่สำเร็จ. Error/" + tRes, true);
                     // ptMsgErr gets the SQL error text, or the query helper's own message when no
                     // text was returned.
-                    if (string.IsNullOrEmpty(id))
-                        ptMsgErr = msg;
+                    if (string.IsNullOrEmpty(tRes))
+                        ptMsgErr = tErrQry;
                     else
-                        ptMsgErr = id;
+                        ptMsgErr = tRes;
                     return false;
                 }
 

@@ -469,7 +469,7 @@ namespace TeldeVan.Class
 
             string tTCNTPdtAdjPriHDTmp = "";
             string tTCNTPdtAdjPriDTTmp = "";
-            string tSispQMgr = "";
+            string tErrQry = "";
             List<string> atTTempTabel = new List<string>();
 
             try
@@ -636,7 +636,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("SELECT ERROR_MESSAGE()");
                 oSql.AppendLine("END CATCH");
 
-                tRes = oDb.C_GEToDataQuery<string>(oSql.ToString(), out tSispQMgr);
+                tRes = oDb.C_GEToDataQuery<string>(oSql.ToString(), out tErrQry);
                 // The merge batch selects an empty string only after COMMIT, and selects
                 // ERROR_MESSAGE() from its CATCH block, so only an exact empty string counts as
                 // success. Any other text, or no value at all, goes to the failure branch.
@@ -662,11 +662,11 @@ namespace TeldeVan.Class
                 else
                 {
                     // A null or empty result means the batch returned no usable row, so the
-                    // message written to tSispQMgr by the query helper is reported instead of the
+                    // message written to tErrQry by the query helper is reported instead of the
                     // batch text.
                     if (string.IsNullOrEmpty(tRes))
                     {
-                        ptMsgErr = tSispQMgr;
+                        ptMsgErr = tErrQry;
                     }
                     else
                     {

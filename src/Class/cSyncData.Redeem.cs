@@ -20,7 +20,7 @@ namespace TeldeVan.Class {
 		private bool C_DWNboRedeem(cmlResItemOfcmlResRedeemPointDwn poRedeem) {
 			StringBuilder loStr;
 			cDatabase loDB;
-			SqlTransaction tnTrans = null;
+			SqlTransaction oTrans = null;
 
 			try {
 				loStr = new StringBuilder();
@@ -36,13 +36,13 @@ namespace TeldeVan.Class {
 				new cDatabase().C_PRCxCreateDatabaseTmp("TARTRedeemHDCstLev", "TARTRedeemHDCstLevTmp");
 				/*=========== End Create DatabaseTmp =============*/
 
-				tnTrans = cVB.oVB_ConnDB.BeginTransaction();
+				oTrans = cVB.oVB_ConnDB.BeginTransaction();
 
 				/*RedeemHD Copy To Tmp*/
 				var loDataRedeemHD = new cDataReaderAdapter<cmlTARTRedeemHDTmp>(C_PRCaListRedeemHD(poRedeem.roItem.raRedeemHD));
-				// The bulk copy is enlisted in tnTrans, so cVB.oVB_ConnDB must be open and must
+				// The bulk copy is enlisted in oTrans, so cVB.oVB_ConnDB must be open and must
 				// not already have a transaction running.
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					// Each source property is mapped to a destination column of the same name, so
 					// the model property names must match the staging column names exactly.
 					foreach (var loMap in loDataRedeemHD.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
@@ -52,9 +52,9 @@ namespace TeldeVan.Class {
 						loBulk.WriteToServer(loDataRedeemHD);
 					}catch (Exception ex) {
 						// Any bulk-copy failure rolls back every staging insert made so far on
-						// tnTrans and returns without touching the live tables. The other six
+						// oTrans and returns without touching the live tables. The other six
 						// blocks follow the same rule.
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -63,14 +63,14 @@ namespace TeldeVan.Class {
 
 				/*RedeemHD Language Copy To Tmp*/
 				var loDataRedeemHDLng = new cDataReaderAdapter<cmlTARTRedeemHDTmp_L>(C_PRCaListRedeemHDLng(poRedeem.roItem.raRedeemHDLng));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemHDLng.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemHDTmp_L";
 					try {
 						loBulk.WriteToServer(loDataRedeemHDLng);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -79,14 +79,14 @@ namespace TeldeVan.Class {
 
 				/*RedeemHD Branch Copy To Tmp*/
 				var loDataRedeemHDBch = new cDataReaderAdapter<cmlTARTRedeemHDBchTmp>(C_PRCaListRedeemHDBch(poRedeem.roItem.raRedeemHDBch));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemHDBch.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemHDBchTmp";
 					try {
 						loBulk.WriteToServer(loDataRedeemHDBch);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -95,14 +95,14 @@ namespace TeldeVan.Class {
 
 				/*RedeemHD Customer Price Copy To Tmp*/
 				var loDataRedeemHDCstPri = new cDataReaderAdapter<cmlTARTRedeemHDCstPriTmp>(C_PRCaListRedeemHDCstPri(poRedeem.roItem.raRedeemHDCstPri));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemHDCstPri.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemHDCstPriTmp";
 					try {
 						loBulk.WriteToServer(loDataRedeemHDCstPri);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -111,14 +111,14 @@ namespace TeldeVan.Class {
 
 				/*RedeemHD Detail Copy To Tmp*/
 				var loDataRedeemDT = new cDataReaderAdapter<cmlTARTRedeemDTTmp>(C_PRCaListRedeemDT(poRedeem.roItem.raRedeemDT));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemDT.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemDTTmp";
 					try {
 						loBulk.WriteToServer(loDataRedeemDT);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -127,14 +127,14 @@ namespace TeldeVan.Class {
 
 				/*RedeemCoupon Copy To Tmp*/
 				var loDataRedeemCD = new cDataReaderAdapter<cmlTARTRedeemCDTmp>(C_PRCaListRedeemCD(poRedeem.roItem.raRedeemCD));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemCD.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemCDTmp";
 					try {
 						loBulk.WriteToServer(loDataRedeemCD);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 						return false;
 					}
@@ -143,26 +143,26 @@ namespace TeldeVan.Class {
 
 				/*RedeemHD Customer Level Copy To Tmp*/
 				var loDataRedeemHDDCstLevTmp = new cDataReaderAdapter<cmlTARTRedeemHDCstLevTmp>(C_PRCaListRedeemHDCstLev(poRedeem.roItem.raRedeemHDCstLev));
-				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, tnTrans)) {
+				using (var loBulk = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oTrans)) {
 					foreach (var loMap in loDataRedeemHDDCstLevTmp.ColumnNames) loBulk.ColumnMappings.Add(loMap, loMap);
 					loBulk.BatchSize = 100;
 					loBulk.DestinationTableName = "dbo.TARTRedeemHDCstLevTmp";
 					try {
 						loBulk.WriteToServer(loDataRedeemHDDCstLevTmp);
 					}catch (Exception ex) {
-						tnTrans.Rollback();
+						oTrans.Rollback();
 						new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem/TARTRedeemHDCstLevTmp : " +ex.Message, true);
 						return false;
 					}
 				}
 				/*RedeemHD Customer Level Copy To Tmp*/
 
-				tnTrans.Commit();
+				oTrans.Commit();
 
 
 				/*Last Update Down*/
 				loStr = new StringBuilder();
-				// Reads the newest FDLastUpdOn only after tnTrans is committed, because this query
+				// Reads the newest FDLastUpdOn only after oTrans is committed, because this query
 				// goes through cDatabase rather than the transaction. If it ran before the commit,
 				// it could miss the staged rows. With an empty download, MAX returns NULL.
 				loStr.AppendLine("SELECT MAX(FDLastUpdOn) AS FDLastUpdOn FROM TARTRedeemHDTmp WITH(NOLOCK) ");
@@ -171,7 +171,7 @@ namespace TeldeVan.Class {
 				var dMaxDateDwn = new cDatabase().C_GEToDataQuery<DateTime>(loStr.ToString());
 
 				loStr.Clear();
-				// This script runs in its own server-side transaction, separate from tnTrans. If
+				// This script runs in its own server-side transaction, separate from oTrans. If
 				// any delete or insert fails, all seven live tables roll back together and THROW
 				// sends the error back to the catch below, so the method returns false.
 				loStr.AppendLine("BEGIN TRY");
@@ -256,7 +256,7 @@ namespace TeldeVan.Class {
 				new cLog().C_WRTxLog("cSyncData", "C_DWNboRedeem : " + ex.Message, true);
 				return false;
 			} finally {
-				if (tnTrans != null) tnTrans.Dispose();
+				if (oTrans != null) oTrans.Dispose();
 				loDB = null;
 				loStr = null;
 				poRedeem = null;
