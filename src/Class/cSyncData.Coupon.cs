@@ -20,20 +20,20 @@ namespace TeldeVan.Class
         /// </summary>
         private bool C_DWNbCoupon(cmlResItemOfcmlResSolvenixDwn poSolvenix)
         {
-            StringBuilder poSql;
-            SqlTransaction podDbTran = null;
-            cDataReaderAdapter<cmlTFNTCouponHDTmp> poCouponHD;
-            cDataReaderAdapter<cmlTFNTCouponHDTmp_L> poCouponHDLng;
-            cDataReaderAdapter<cmlTFNTCouponHDBchTmp> poCouponHDBch;
-            cDataReaderAdapter<cmlTFNTCouponHDCstPriTmp> poCouponHDCstPri;
-            cDataReaderAdapter<cmlTFNTCouponHDPdtTmp> poCouponHDPdt;
-            cDataReaderAdapter<cmlTFNTCouponDTTmp> poCouponDT;
-            cDataReaderAdapter<cmlTFNMCouponTypeTmp> poCouponType;
-            cDataReaderAdapter<cmlTFNMCouponTypeTmp_L> poCouponTypeLng;
+            StringBuilder oSql;
+            SqlTransaction oDbTran = null;
+            cDataReaderAdapter<cmlTFNTCouponHDTmp> oCouponHD;
+            cDataReaderAdapter<cmlTFNTCouponHDTmp_L> oCouponHDLng;
+            cDataReaderAdapter<cmlTFNTCouponHDBchTmp> oCouponHDBch;
+            cDataReaderAdapter<cmlTFNTCouponHDCstPriTmp> oCouponHDCstPri;
+            cDataReaderAdapter<cmlTFNTCouponHDPdtTmp> oCouponHDPdt;
+            cDataReaderAdapter<cmlTFNTCouponDTTmp> oCouponDT;
+            cDataReaderAdapter<cmlTFNMCouponTypeTmp> oCouponType;
+            cDataReaderAdapter<cmlTFNMCouponTypeTmp_L> oCouponTypeLng;
 
             try
             {
-                poSql = new StringBuilder();
+                oSql = new StringBuilder();
                 // The temporary tables are created from their live counterparts before any data is
                 // written, and every table is prepared before the transaction starts. The final
                 // batch uses "INSERT ... SELECT *", which depends on each temp table having the
@@ -51,19 +51,19 @@ namespace TeldeVan.Class
                 // Every bulk copy below joins this one transaction. If any copy fails, the
                 // rollback in its catch also discards the temp rows already loaded by the earlier
                 // copies, so no partial set reaches stage two.
-                podDbTran = cVB.oVB_ConnDB.BeginTransaction();
+                oDbTran = cVB.oVB_ConnDB.BeginTransaction();
 
                 //Record type Coupon Head
-                poCouponHD = new cDataReaderAdapter<cmlTFNTCouponHDTmp>(C_PRCaListCouponHD(poSolvenix.roItem.raSolvenixHD));
+                oCouponHD = new cDataReaderAdapter<cmlTFNTCouponHDTmp>(C_PRCaListCouponHD(poSolvenix.roItem.raSolvenixHD));
                 // The bulk copy must be given the transaction explicitly. It is opened on a
                 // connection that already has a pending transaction, and it has to take part in
                 // that transaction.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
                     // Columns are mapped by name, not by position. Each adapter column name must
                     // therefore exactly match a column in the destination temp table, or
                     // WriteToServer throws and the whole load is rolled back.
-                    foreach (var lcColumn in poCouponHD.ColumnNames)
+                    foreach (var lcColumn in oCouponHD.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -77,12 +77,12 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponHDTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponHD);
+                        loBulkCopy.WriteToServer(oCouponHD);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         // The table name in the log text shows which record set failed, since all
                         // of these copies share one rollback path.
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponHDTmp : " + oEx.Message, true);
@@ -91,12 +91,12 @@ namespace TeldeVan.Class
                 }
 
                 //Record type HD_Lng
-                poCouponHDLng = new cDataReaderAdapter<cmlTFNTCouponHDTmp_L>(C_PRCaListCouponHD_L(poSolvenix.roItem.raSolvenixHD_L));
+                oCouponHDLng = new cDataReaderAdapter<cmlTFNTCouponHDTmp_L>(C_PRCaListCouponHD_L(poSolvenix.roItem.raSolvenixHD_L));
                 // Language rows are loaded as their own record set. In the live table they are
                 // replaced per document number and language ID.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponHDLng.ColumnNames)
+                    foreach (var lcColumn in oCouponHDLng.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -107,24 +107,24 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponHDTmp_L";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponHDLng);
+                        loBulkCopy.WriteToServer(oCouponHDLng);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponHDTmp_L : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type HDBch
-                poCouponHDBch = new cDataReaderAdapter<cmlTFNTCouponHDBchTmp>(C_PRCaListCouponHDBch(poSolvenix.roItem.raSolvenixHDBch));
+                oCouponHDBch = new cDataReaderAdapter<cmlTFNTCouponHDBchTmp>(C_PRCaListCouponHDBch(poSolvenix.roItem.raSolvenixHDBch));
                 // Branch target rows are replaced per source branch, document, target branch,
                 // merchant and shop.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponHDBch.ColumnNames)
+                    foreach (var lcColumn in oCouponHDBch.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -135,23 +135,23 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponHDBchTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponHDBch);
+                        loBulkCopy.WriteToServer(oCouponHDBch);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponHDBchTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type CouponHDCstPri
-                poCouponHDCstPri = new cDataReaderAdapter<cmlTFNTCouponHDCstPriTmp>(C_PRCaListCouponHDCstPri(poSolvenix.roItem.raSolvenixHDCstPri));
+                oCouponHDCstPri = new cDataReaderAdapter<cmlTFNTCouponHDCstPriTmp>(C_PRCaListCouponHDCstPri(poSolvenix.roItem.raSolvenixHDCstPri));
                 // Price group rows are replaced per branch, document and price group code.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponHDCstPri.ColumnNames)
+                    foreach (var lcColumn in oCouponHDCstPri.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -162,23 +162,23 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponHDCstPriTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponHDCstPri);
+                        loBulkCopy.WriteToServer(oCouponHDCstPri);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponHDCstPriTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type HDPdt
-                poCouponHDPdt = new cDataReaderAdapter<cmlTFNTCouponHDPdtTmp>(C_PRCaListCouponHDPdt(poSolvenix.roItem.raSolvenixHDPdt));
+                oCouponHDPdt = new cDataReaderAdapter<cmlTFNTCouponHDPdtTmp>(C_PRCaListCouponHDPdt(poSolvenix.roItem.raSolvenixHDPdt));
                 // Product rows are replaced per branch, document, product code and unit code.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponHDPdt.ColumnNames)
+                    foreach (var lcColumn in oCouponHDPdt.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -189,23 +189,23 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponHDPdtTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponHDPdt);
+                        loBulkCopy.WriteToServer(oCouponHDPdt);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponHDPdtTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type DT
-                poCouponDT = new cDataReaderAdapter<cmlTFNTCouponDTTmp>(C_PRCaListCouponDT(poSolvenix.roItem.raSolvenixDT));
+                oCouponDT = new cDataReaderAdapter<cmlTFNTCouponDTTmp>(C_PRCaListCouponDT(poSolvenix.roItem.raSolvenixDT));
                 // Detail rows are replaced per branch, document and coupon barcode.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponDT.ColumnNames)
+                    foreach (var lcColumn in oCouponDT.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -216,24 +216,24 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNTCouponDTTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponDT);
+                        loBulkCopy.WriteToServer(oCouponDT);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNTCouponDTTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type CouponType
-                poCouponType = new cDataReaderAdapter<cmlTFNMCouponTypeTmp>(C_PRCaListCouponType(poSolvenix.roItem.raSolvenixType));
+                oCouponType = new cDataReaderAdapter<cmlTFNMCouponTypeTmp>(C_PRCaListCouponType(poSolvenix.roItem.raSolvenixType));
                 // Coupon type rows are keyed only by type code, so they are shared across branches
                 // and documents.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponType.ColumnNames)
+                    foreach (var lcColumn in oCouponType.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -244,22 +244,22 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNMCouponTypeTmp";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponType);
+                        loBulkCopy.WriteToServer(oCouponType);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNMCouponTypeTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Record type CouponType_L
-                poCouponTypeLng = new cDataReaderAdapter<cmlTFNMCouponTypeTmp_L>(C_PRCaListCouponTypeLng(poSolvenix.roItem.raSolvenixType_L));
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                oCouponTypeLng = new cDataReaderAdapter<cmlTFNMCouponTypeTmp_L>(C_PRCaListCouponTypeLng(poSolvenix.roItem.raSolvenixType_L));
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
-                    foreach (var lcColumn in poCouponTypeLng.ColumnNames)
+                    foreach (var lcColumn in oCouponTypeLng.ColumnNames)
                     {
                         //Column check
                         loBulkCopy.ColumnMappings.Add(lcColumn, lcColumn);
@@ -270,12 +270,12 @@ namespace TeldeVan.Class
                     loBulkCopy.DestinationTableName = "dbo.TFNMCouponTypeTmp_L";
                     try
                     {
-                        loBulkCopy.WriteToServer(poCouponTypeLng);
+                        loBulkCopy.WriteToServer(oCouponTypeLng);
                     }
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TFNMCouponTypeTmp_L : " + oEx.Message, true);
                         return false;
                     }
@@ -285,7 +285,7 @@ namespace TeldeVan.Class
                 var loCouponImageObj = new cDataReaderAdapter<cmlTCNMImgObjTmp>(C_PRCaListImageObject(poSolvenix.roItem.raImage));
                 // Images are matched on reference ID and owning table name. A new image therefore
                 // replaces every sequence number stored for that reference, not just one row.
-                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, podDbTran))
+                using (var loBulkCopy = new SqlBulkCopy(cVB.oVB_ConnDB, SqlBulkCopyOptions.Default, oDbTran))
                 {
                     foreach (var lcColumn in loCouponImageObj.ColumnNames)
                     {
@@ -303,165 +303,165 @@ namespace TeldeVan.Class
                     catch (Exception oEx)
                     {
                         //Roll back
-                        podDbTran.Rollback();
+                        oDbTran.Rollback();
                         new cLog().C_WRTxLog(GetType().Name, "C_DWNbCoupon/TCNMImgObjTmp : " + oEx.Message, true);
                         return false;
                     }
                 }
 
                 //Commit
-                podDbTran.Commit();
+                oDbTran.Commit();
 
                 //Create max date
-                poSql = new StringBuilder();
+                oSql = new StringBuilder();
                 // The temp rows must be committed before this read and before the replacement
                 // batch, because those statements are issued through separate cDatabase calls. The
                 // newest header update time is kept as the download watermark. Only the header
                 // temp table is consulted, so updates that carry no header row do not move it.
-                poSql.AppendLine("SELECT MAX(FDLastUpdOn) AS FDLastUpdOn FROM TFNTCouponHDTmp WITH(NOLOCK) ");
-                cVB.dVB_MaxDateDwn = new cDatabase().C_GEToDataQuery<DateTime>(poSql.ToString());
+                oSql.AppendLine("SELECT MAX(FDLastUpdOn) AS FDLastUpdOn FROM TFNTCouponHDTmp WITH(NOLOCK) ");
+                cVB.dVB_MaxDateDwn = new cDatabase().C_GEToDataQuery<DateTime>(oSql.ToString());
 
-                poSql.Clear();
+                oSql.Clear();
 
                 //Run query
-                poSql.AppendLine("BEGIN TRY");
+                oSql.AppendLine("BEGIN TRY");
                 // The whole replacement runs as one server-side transaction. Live tables therefore
                 // never show a state where old rows are deleted but new rows are not yet inserted.
-                poSql.AppendLine("BEGIN TRANSACTION");
+                oSql.AppendLine("BEGIN TRANSACTION");
 
                 // Replacement is done as delete-then-insert, not as update. Every live row whose
                 // key appears in the temp table is removed first. Keys that are in the live table
                 // but not in the download are left untouched.
-                poSql.AppendLine("DELETE HD ");
-                poSql.AppendLine("FROM TFNTCouponHD HD WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponHDTmp HDT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" HD.FTBchCode = HDT.FTBchCode AND ");
-                poSql.AppendLine(" HD.FTCphDocNo = HDT.FTCphDocNo");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE HD ");
+                oSql.AppendLine("FROM TFNTCouponHD HD WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponHDTmp HDT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" HD.FTBchCode = HDT.FTBchCode AND ");
+                oSql.AppendLine(" HD.FTCphDocNo = HDT.FTCphDocNo");
+                oSql.AppendLine();
 
                 // Column order between the live and temp tables must match here, because no column
                 // list is given.
-                poSql.AppendLine("INSERT INTO TFNTCouponHD");
-                poSql.AppendLine("SELECT * FROM TFNTCouponHDTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponHD");
+                oSql.AppendLine("SELECT * FROM TFNTCouponHDTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("DELETE HD_L ");
-                poSql.AppendLine("FROM TFNTCouponHD_L HD_L WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponHDTmp_L HDT_L WITH(NOLOCK) ON  ");
-                poSql.AppendLine(" HD_L.FTCphDocNo = HDT_L.FTCphDocNo AND ");
-                poSql.AppendLine(" HD_L.FNLngID = HDT_L.FNLngID");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE HD_L ");
+                oSql.AppendLine("FROM TFNTCouponHD_L HD_L WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponHDTmp_L HDT_L WITH(NOLOCK) ON  ");
+                oSql.AppendLine(" HD_L.FTCphDocNo = HDT_L.FTCphDocNo AND ");
+                oSql.AppendLine(" HD_L.FNLngID = HDT_L.FNLngID");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNTCouponHD_L");
-                poSql.AppendLine("SELECT * FROM TFNTCouponHDTmp_L WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponHD_L");
+                oSql.AppendLine("SELECT * FROM TFNTCouponHDTmp_L WITH(NOLOCK) ");
+                oSql.AppendLine();
 
                 // The branch key leaves out FTCphAgnTo. Rows that differ only in that column count
                 // as the same row and are replaced together.
-                poSql.AppendLine("DELETE HDB ");
-                poSql.AppendLine("FROM TFNTCouponHDBch HDB WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponHDBchTmp HDBT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" HDB.FTBchCode = HDBT.FTBchCode AND ");
-                poSql.AppendLine(" HDB.FTCphDocNo = HDBT.FTCphDocNo AND ");
-                poSql.AppendLine(" HDB.FTCphBchTo = HDBT.FTCphBchTo AND ");
-                poSql.AppendLine(" HDB.FTCphMerTo = HDBT.FTCphMerTo AND ");
-                poSql.AppendLine(" HDB.FTCphShpTo = HDBT.FTCphShpTo ");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE HDB ");
+                oSql.AppendLine("FROM TFNTCouponHDBch HDB WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponHDBchTmp HDBT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" HDB.FTBchCode = HDBT.FTBchCode AND ");
+                oSql.AppendLine(" HDB.FTCphDocNo = HDBT.FTCphDocNo AND ");
+                oSql.AppendLine(" HDB.FTCphBchTo = HDBT.FTCphBchTo AND ");
+                oSql.AppendLine(" HDB.FTCphMerTo = HDBT.FTCphMerTo AND ");
+                oSql.AppendLine(" HDB.FTCphShpTo = HDBT.FTCphShpTo ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNTCouponHDBch");
-                poSql.AppendLine("SELECT * FROM TFNTCouponHDBchTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponHDBch");
+                oSql.AppendLine("SELECT * FROM TFNTCouponHDBchTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("DELETE HDCP ");
-                poSql.AppendLine("FROM TFNTCouponHDCstPri HDCP WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponHDCstPriTmp HDCPT WITH(NOLOCK) ON  ");
-                poSql.AppendLine(" HDCP.FTBchCode = HDCPT.FTBchCode AND ");
-                poSql.AppendLine(" HDCP.FTCphDocNo = HDCPT.FTCphDocNo AND ");
-                poSql.AppendLine(" HDCP.FTPplCode = HDCPT.FTPplCode ");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE HDCP ");
+                oSql.AppendLine("FROM TFNTCouponHDCstPri HDCP WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponHDCstPriTmp HDCPT WITH(NOLOCK) ON  ");
+                oSql.AppendLine(" HDCP.FTBchCode = HDCPT.FTBchCode AND ");
+                oSql.AppendLine(" HDCP.FTCphDocNo = HDCPT.FTCphDocNo AND ");
+                oSql.AppendLine(" HDCP.FTPplCode = HDCPT.FTPplCode ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNTCouponHDCstPri");
-                poSql.AppendLine("SELECT * FROM TFNTCouponHDCstPriTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponHDCstPri");
+                oSql.AppendLine("SELECT * FROM TFNTCouponHDCstPriTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("DELETE HDP ");
-                poSql.AppendLine("FROM TFNTCouponHDPdt HDP WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponHDPdtTmp HDPT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" HDP.FTBchCode = HDPT.FTBchCode AND ");
-                poSql.AppendLine(" HDP.FTCphDocNo = HDPT.FTCphDocNo AND ");
-                poSql.AppendLine(" HDP.FTPdtCode = HDPT.FTPdtCode AND ");
-                poSql.AppendLine(" HDP.FTPunCode = HDPT.FTPunCode ");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE HDP ");
+                oSql.AppendLine("FROM TFNTCouponHDPdt HDP WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponHDPdtTmp HDPT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" HDP.FTBchCode = HDPT.FTBchCode AND ");
+                oSql.AppendLine(" HDP.FTCphDocNo = HDPT.FTCphDocNo AND ");
+                oSql.AppendLine(" HDP.FTPdtCode = HDPT.FTPdtCode AND ");
+                oSql.AppendLine(" HDP.FTPunCode = HDPT.FTPunCode ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNTCouponHDPdt");
-                poSql.AppendLine("SELECT * FROM TFNTCouponHDPdtTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponHDPdt");
+                oSql.AppendLine("SELECT * FROM TFNTCouponHDPdtTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("DELETE DT ");
-                poSql.AppendLine("FROM TFNTCouponDT DT WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNTCouponDTTmp DTT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" DT.FTBchCode = DTT.FTBchCode AND ");
-                poSql.AppendLine(" DT.FTCphDocNo = DTT.FTCphDocNo AND ");
-                poSql.AppendLine(" DT.FTCpdBarSolvenix = DTT.FTCpdBarSolvenix ");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE DT ");
+                oSql.AppendLine("FROM TFNTCouponDT DT WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNTCouponDTTmp DTT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" DT.FTBchCode = DTT.FTBchCode AND ");
+                oSql.AppendLine(" DT.FTCphDocNo = DTT.FTCphDocNo AND ");
+                oSql.AppendLine(" DT.FTCpdBarSolvenix = DTT.FTCpdBarSolvenix ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNTCouponDT");
-                poSql.AppendLine("SELECT * FROM TFNTCouponDTTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNTCouponDT");
+                oSql.AppendLine("SELECT * FROM TFNTCouponDTTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine("DELETE CPT ");
-                poSql.AppendLine("FROM TFNMCouponType CPT WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNMCouponTypeTmp CPTT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" CPT.FTCptCode = CPTT.FTCptCode");
-                poSql.AppendLine();
+                oSql.AppendLine("DELETE CPT ");
+                oSql.AppendLine("FROM TFNMCouponType CPT WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNMCouponTypeTmp CPTT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" CPT.FTCptCode = CPTT.FTCptCode");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNMCouponType");
-                poSql.AppendLine("SELECT * FROM TFNMCouponTypeTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNMCouponType");
+                oSql.AppendLine("SELECT * FROM TFNMCouponTypeTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine();
-                poSql.AppendLine("DELETE CPTL ");
-                poSql.AppendLine("FROM TFNMCouponType_L CPTL WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TFNMCouponTypeTmp_L CPTLT WITH(NOLOCK) ON ");
-                poSql.AppendLine(" CPTL.FTCptCode = CPTLT.FTCptCode");
-                poSql.AppendLine(" AND  CPTL.FNLngID = CPTLT.FNLngID");
-                poSql.AppendLine();
+                oSql.AppendLine();
+                oSql.AppendLine("DELETE CPTL ");
+                oSql.AppendLine("FROM TFNMCouponType_L CPTL WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TFNMCouponTypeTmp_L CPTLT WITH(NOLOCK) ON ");
+                oSql.AppendLine(" CPTL.FTCptCode = CPTLT.FTCptCode");
+                oSql.AppendLine(" AND  CPTL.FNLngID = CPTLT.FNLngID");
+                oSql.AppendLine();
 
-                poSql.AppendLine("INSERT INTO TFNMCouponType_L");
-                poSql.AppendLine("SELECT * FROM TFNMCouponTypeTmp_L WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TFNMCouponType_L");
+                oSql.AppendLine("SELECT * FROM TFNMCouponTypeTmp_L WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine();
-                poSql.AppendLine("DELETE IMG ");
-                poSql.AppendLine("FROM TCNMImgObj IMG WITH(ROWLOCK)");
-                poSql.AppendLine("INNER JOIN TCNMImgObjTmp IMGT WITH(NOLOCK) ON IMG.FTImgRefID = IMGT.FTImgRefID");
-                poSql.AppendLine("AND IMG.FTImgTable = IMGT.FTImgTable");
-                poSql.AppendLine();
+                oSql.AppendLine();
+                oSql.AppendLine("DELETE IMG ");
+                oSql.AppendLine("FROM TCNMImgObj IMG WITH(ROWLOCK)");
+                oSql.AppendLine("INNER JOIN TCNMImgObjTmp IMGT WITH(NOLOCK) ON IMG.FTImgRefID = IMGT.FTImgRefID");
+                oSql.AppendLine("AND IMG.FTImgTable = IMGT.FTImgTable");
+                oSql.AppendLine();
 
                 // Only the image insert names its columns. Any other column in the live image
                 // table is left to its default.
-                poSql.AppendLine("INSERT INTO TCNMImgObj");
-                poSql.AppendLine("(FTImgRefID, FNImgSeq, FTImgTable, FTImgKey, FTImgObj, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
-                poSql.AppendLine("SELECT FTImgRefID, FNImgSeq, FTImgTable, FTImgKey, FTImgObj, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
-                poSql.AppendLine("FROM TCNMImgObjTmp WITH(NOLOCK) ");
-                poSql.AppendLine();
+                oSql.AppendLine("INSERT INTO TCNMImgObj");
+                oSql.AppendLine("(FTImgRefID, FNImgSeq, FTImgTable, FTImgKey, FTImgObj, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)");
+                oSql.AppendLine("SELECT FTImgRefID, FNImgSeq, FTImgTable, FTImgKey, FTImgObj, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
+                oSql.AppendLine("FROM TCNMImgObjTmp WITH(NOLOCK) ");
+                oSql.AppendLine();
 
-                poSql.AppendLine();
-                poSql.AppendLine("COMMIT TRANSACTION");
-                poSql.AppendLine("END TRY");
+                oSql.AppendLine();
+                oSql.AppendLine("COMMIT TRANSACTION");
+                oSql.AppendLine("END TRY");
 
-                poSql.AppendLine("BEGIN CATCH");
+                oSql.AppendLine("BEGIN CATCH");
                 // If an error occurs partway through, anything already done is undone. THROW then
                 // re-raises the error, so C_SETbDataQuery sees the failure instead of a silent
                 // success.
-                poSql.AppendLine("   IF(@@TRANCOUNT > 0)");
-                poSql.AppendLine("       ROLLBACK TRAN;");
-                poSql.AppendLine("   THROW;");
-                poSql.AppendLine("END CATCH");
+                oSql.AppendLine("   IF(@@TRANCOUNT > 0)");
+                oSql.AppendLine("       ROLLBACK TRAN;");
+                oSql.AppendLine("   THROW;");
+                oSql.AppendLine("END CATCH");
 
                 // The command timeout is applied here because this batch can touch many rows in
                 // nine tables in one go.
-                return new cDatabase().C_SETbDataQuery(poSql.ToString(), cVB.nVB_CmdTimeout);
+                return new cDatabase().C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -475,18 +475,18 @@ namespace TeldeVan.Class
                 // All references are cleared on every exit path, including the early false returns
                 // from the copy handlers.
                 poSolvenix = null;
-                poSql = null;
+                oSql = null;
                 // Disposing rolls back a transaction left pending by an exception.
-                if (podDbTran != null) podDbTran.Dispose();
-                podDbTran = null;
-                poCouponHD = null;
-                poCouponHDLng = null;
-                poCouponHDBch = null;
-                poCouponHDCstPri = null;
-                poCouponHDPdt = null;
-                poCouponDT = null;
-                poCouponType = null;
-                poCouponTypeLng = null;
+                if (oDbTran != null) oDbTran.Dispose();
+                oDbTran = null;
+                oCouponHD = null;
+                oCouponHDLng = null;
+                oCouponHDBch = null;
+                oCouponHDCstPri = null;
+                oCouponHDPdt = null;
+                oCouponDT = null;
+                oCouponType = null;
+                oCouponTypeLng = null;
             }
         }
 
