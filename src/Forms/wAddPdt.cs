@@ -813,7 +813,7 @@ namespace TeldeVan.Forms
             HttpResponseMessage poResult;
             cmlResBase oResult;
             bool pbRes = false;
-            string ptMeSssage = "";
+            string tMsg = "";
 
             try
             {
@@ -835,11 +835,11 @@ namespace TeldeVan.Forms
                     return false;
                 }
 
-                ptMeSssage = cVB.tVB_API2PSMaster + "/Product/Upload/AddProduct";
+                tMsg = cVB.tVB_API2PSMaster + "/Product/Upload/AddProduct";
 
                 if (cVB.bVB_AlwPrnLog)
                 {
-                    new cLog().C_WRTxLog("wAddPdt", "W_PRCbSendToServ : Url = " + ptMeSssage, true);
+                    new cLog().C_WRTxLog("wAddPdt", "W_PRCbSendToServ : Url = " + tMsg, true);
                 }
 
                 oService = new cClientService();
@@ -849,7 +849,7 @@ namespace TeldeVan.Forms
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    poResult = oService.C_POSToInvoke(ptMeSssage, ptJSonMsg, 50);
+                    poResult = oService.C_POSToInvoke(tMsg, ptJSonMsg, 50);
                     Cursor.Current = Cursors.Default;
                 }
                 catch (Exception oEx)
@@ -860,9 +860,9 @@ namespace TeldeVan.Forms
 
                 if (poResult.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    ptMeSssage = poResult.Content.ReadAsStringAsync().Result;
+                    tMsg = poResult.Content.ReadAsStringAsync().Result;
                     oResult = new cmlResBase();
-                    oResult = JsonConvert.DeserializeObject<cmlResBase>(ptMeSssage);
+                    oResult = JsonConvert.DeserializeObject<cmlResBase>(tMsg);
 
                     // Only rtCode "1" counts as success. Any other code is logged with its
                     // description.
