@@ -170,19 +170,15 @@ namespace TeldeVan.Popup.wAddPdt {
                                             }
                                             // The boxes are reloaded from the grid, so they now
                                             // show the stored decimal values.
-                                            otbCostPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index).ToString()
-                                                .ToString();
-                                            otbPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index).ToString().ToString();
+                                            otbCostPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index).ToString();
+                                            otbPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index).ToString();
                                         } else {
                                             // On No, a new row takes the existing row's prices so
                                             // it still matches. An edit is abandoned with no
                                             // change to the grid.
                                             if (nW_FlagEditBar == 1) {
-                                                otbCostPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index)
-                                                    .ToString()
-                                                    .ToString();
-                                                otbPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index).ToString()
-                                                    .ToString();
+                                                otbCostPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColCostPrice"].Index).ToString();
+                                                otbPrice.Text = ogdBar.GetData(i, ogdBar.Cols["otbColPrice"].Index).ToString();
                                             } else {
                                                 return;
                                             }
