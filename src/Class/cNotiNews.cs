@@ -143,13 +143,11 @@ namespace TeldeVan.Class
 
         private Rectangle C_GEToBottonPanelScrRect()
         {
-            var oRect = uC_ButtonPanel.RectangleToScreen(uC_ButtonPanel.ClientRectangle);
-            return oRect;
+            return uC_ButtonPanel.RectangleToScreen(uC_ButtonPanel.ClientRectangle);
         }
         private Rectangle C_GEToMoreBottonScrRect(PictureBox popbButton)
         {
-            var oRect = popbButton.RectangleToScreen(popbButton.ClientRectangle);
-            return oRect;
+            return popbButton.RectangleToScreen(popbButton.ClientRectangle);
         }
 
         // Noti_Click
