@@ -12,7 +12,7 @@ namespace TeldeVan.Class
 {
     public partial class cSyncData
     {
-        #region Line369 : PC - Convert & Download Product Data [(SZ : Size), (CLR : Color)]
+        #region PC - Convert & Download Product Data [(SZ : Size), (CLR : Color)]
 
         /// <summary>
         /// Maps the colour rows from the service into staging rows. If the mapping throws, the
@@ -306,7 +306,7 @@ namespace TeldeVan.Class
 
         #endregion
 
-        #region Line392 : PC - Convert & Download Event Master Data (Events)
+        #region PC - Convert & Download Event Master Data (Events)
 
         /// <summary>
         /// Downloads event master data into four tables: the header, header language, detail and
