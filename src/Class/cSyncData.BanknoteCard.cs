@@ -78,7 +78,7 @@ namespace TeldeVan.Class {
 
                 loStr.AppendLine("TRUNCATE TABLE TCNMImgObjTmp");
 
-                new cDatabase().C_SETxDataQuery(loStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTFNMBankNoteTmp> laoReaderBnt;
                 laoReaderBnt = C_PRCaListBanknote(poBnt.roItem.raBankNote);
@@ -383,7 +383,7 @@ namespace TeldeVan.Class {
                 loStr.AppendLine("   END");
                 loStr.AppendLine("TRUNCATE TABLE TFNMCardTmp_L");
 
-                new cDatabase().C_SETxDataQuery(loStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTFNMCardTmp> laoReaderBnt;
                 laoReaderBnt = C_PRCaListCard(poCard.roItem.raCard);

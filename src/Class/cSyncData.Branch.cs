@@ -154,7 +154,7 @@ namespace TeldeVan.Class
                 // This DDL batch runs outside the bulk-load transaction, with a 60 second timeout.
                 // Staging tables therefore exist and are empty before the transaction starts, and
                 // a later rollback does not undo this step.
-                new cDatabase().C_SETxDataQuery(loBuilder.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loBuilder.ToString(), cVB.nVB_CmdTimeout);
                 // If mapping fails, the helper returns an empty list. An empty list loads no rows,
                 // and the merge then deletes and inserts nothing for that section.
                 List<cmlTCNMBranchTmp> loData = C_PRCaListBranch(poBch.roItem.raBch);

@@ -397,7 +397,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       ROLLBACK TRAN;");
                 oSql.AppendLine("   THROW;");
                 oSql.AppendLine("END CATCH");
-                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

@@ -68,7 +68,7 @@ namespace TeldeVan.Class
                 // Runs outside the bulk-load transaction with a fixed 60 second timeout. The
                 // schema repair and truncate are therefore already applied even if the load below
                 // fails.
-                new cDatabase().C_SETxDataQuery(loSb.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout);
 
                 // If mapping fails, the helper logs and returns an empty list. The load then
                 // writes nothing, and the swap below changes nothing.
@@ -322,7 +322,7 @@ namespace TeldeVan.Class
                 loSb.AppendLine($"TRUNCATE TABLE TFNMCrdSolvenixListTmp_L");
                 // Applied outside the load transaction, so the truncate stands even when the load
                 // fails.
-                new cDatabase().C_SETxDataQuery(loSb.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTFNMCrdSolvenixListTmp> laoListTmp = C_PRCaListCouponList(poCrdSolvenixList.roItem.raCrdSolvenixList);
 

@@ -196,7 +196,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   THROW;");
                 loSql.AppendLine("END CATCH");
                 // The merge script runs with a timeout value of 60.
-                return loDB.C_SETbDataQuery(loSql.ToString(), 60);
+                return loDB.C_SETbDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -371,7 +371,7 @@ namespace TeldeVan.Class
                         loSql.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                         loSql.AppendLine("SET FTLogStaPrc = '1'");
                         loSql.AppendLine("WHERE FNLogType = 111 AND ISNULL(FTLogStaPrc,'') = '' ");
-                        loDB.C_SETxDataQuery(loSql.ToString(), 60);
+                        loDB.C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                         // The same false result that ends the loop also leaves the claimed entry
                         // at '1'. The next call retries it through the branch above.
@@ -557,7 +557,7 @@ namespace TeldeVan.Class
                                 loSql.AppendLine("WHERE FNLogType = 111 AND ISNULL(FTLogStaPrc,'') = '1'");
                                 loSql.AppendLine("AND FTLogDocNo='" + C_PRCtSqlLiteral(item.FTXshDocNo) + "'");
                                 loSql.AppendLine("AND FTLogCode= '" + C_PRCtSqlLiteral(item.FTShfCode) + "'");
-                                loDB.C_SETxDataQuery(loSql.ToString(), 60);
+                                loDB.C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                                 pbSync = true;
                             }
@@ -573,7 +573,7 @@ namespace TeldeVan.Class
                                 loSql.AppendLine("WHERE FNLogType = 111 AND ISNULL(FTLogStaPrc,'') = '1'");
                                 loSql.AppendLine("AND FTLogDocNo='" + C_PRCtSqlLiteral(item.FTXshDocNo) + "'");
                                 loSql.AppendLine("AND FTLogCode= '" + C_PRCtSqlLiteral(item.FTShfCode) + "'");
-                                loDB.C_SETxDataQuery(loSql.ToString(), 60);
+                                loDB.C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                                 new cLog().C_WRTxLog("cSyncData", "C_SYNxCrdTopUp : " + poRes.rtMsg, true);
                                 pbSync = false;
@@ -697,7 +697,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("       ROLLBACK TRAN;");
                 loSql.AppendLine("   THROW;");
                 loSql.AppendLine("END CATCH");
-                return loDB.C_SETbDataQuery(loSql.ToString(), 60);
+                return loDB.C_SETbDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

@@ -570,7 +570,7 @@ namespace TeldeVan.Class
                 // database. Otherwise all statements go together in a single call, with 60 passed
                 // as the second argument to C_SETxDataQuery.
                 if(!string.IsNullOrEmpty(loSb.ToString()))
-                { loDatabase.C_SETxDataQuery(loSb.ToString(), 60); }
+                { loDatabase.C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout); }
             }
             catch (Exception ex)
             { new cLog().C_WRTxLog(GetType().Name, "C_PRCxClearData : " + ex.Message, true); }

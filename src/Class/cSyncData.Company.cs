@@ -292,7 +292,7 @@ namespace TeldeVan.Class {
                 // This schema batch runs in its own call, before the transaction below is opened.
                 // So its CREATE, DROP and TRUNCATE steps are not undone if a later bulk insert
                 // rolls back.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
                 #endregion
 
                 #region Insert TCNMCompTmp

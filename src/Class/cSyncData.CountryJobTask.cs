@@ -146,7 +146,7 @@ namespace TeldeVan.Class
                 loStbQuery.AppendLine("       ROLLBACK TRAN;");
                 loStbQuery.AppendLine("   THROW;");
                 loStbQuery.AppendLine("END CATCH");
-                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), 60))
+                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), cVB.nVB_CmdTimeout))
                     return false;
 
                 loStbQuery = new StringBuilder();
@@ -321,7 +321,7 @@ namespace TeldeVan.Class
                 loStbQuery.AppendLine("       ROLLBACK TRAN;");
                 loStbQuery.AppendLine("   THROW;");
                 loStbQuery.AppendLine("END CATCH");
-                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), 60))
+                if (!loSql.C_SETbDataQuery(loStbQuery.ToString(), cVB.nVB_CmdTimeout))
                     return false;
 
                 loStbQuery = new StringBuilder();

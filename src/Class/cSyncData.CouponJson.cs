@@ -500,7 +500,7 @@ namespace TeldeVan.Class
                     // Sequence 103 selects the sync-status row that this coupon download updates.
                     // Other numbers belong to other sync jobs.
                     oSql.AppendLine("WHERE FNSynSeqNo = 103 ");
-                    new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     // This counts the staged detail rows that now have a matching live row, keyed

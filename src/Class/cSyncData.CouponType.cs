@@ -95,7 +95,7 @@ namespace TeldeVan.Class
                 oSQL.AppendLine("TRUNCATE TABLE TFNMCouponTypeTmp_L");
                 // The staging DDL runs outside the bulk-copy transaction, with a fixed 60 second
                 // timeout instead of cVB.nVB_CmdTimeout.
-                new cDatabase().C_SETxDataQuery(oSQL.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSQL.ToString(), cVB.nVB_CmdTimeout);
 
                 #region Header
 
@@ -457,7 +457,7 @@ namespace TeldeVan.Class
                 oSQL.AppendLine("       END");
                 oSQL.AppendLine("   END");
                 oSQL.AppendLine("TRUNCATE TABLE TFNMVoucherTypeTmp_L");
-                new cDatabase().C_SETxDataQuery(oSQL.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSQL.ToString(), cVB.nVB_CmdTimeout);
 
                 // The voucher list is built before the transaction starts, so a mapping failure
                 // happens before any database work. Per the mapper's catch, that failure gives an

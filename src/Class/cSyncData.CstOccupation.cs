@@ -59,7 +59,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMCstOcpTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMCstOcpTmp> aoCstOcp = C_PRCaListCstOcp(poCstOcp.roItem.raCstOcp);
 
@@ -571,7 +571,7 @@ namespace TeldeVan.Class
                     // returns nothing.
                     oSql.AppendLine("SET FDSynLast = ISNULL((SELECT TOP 1 ISNULL(MAX(FDLastUpdOn),GETDATE()) AS FDLastUpdOn FROM TCNMPdt WITH(NOLOCK)), FDSynLast) ");
                     oSql.AppendLine("WHERE FNSynSeqNo = 37 ");
-                    new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     // This counts the staging rows whose code now exists in TCNMPdt. For example,

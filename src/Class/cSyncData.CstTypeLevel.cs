@@ -102,7 +102,7 @@ namespace TeldeVan.Class
                 // Schema preparation runs outside the bulk-copy transaction with a fixed 60 second
                 // timeout; a failure here throws and is caught by the outer handler, returning
                 // false.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #endregion
 
@@ -349,7 +349,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMCstLevTmp_L");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 #endregion
 
                 #region "Del TCNMCstLevel"
@@ -562,7 +562,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TCNMCstAddressTmp_L");
                 oSql.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 #endregion
 
                 #region "Del TCNMCstAdd"

@@ -170,7 +170,7 @@ namespace TeldeVan.Class
                 // All eight staging checks go to the server as one batch with a 60 second timeout.
                 // This runs outside the later transaction, so a truncate stays in effect even if a
                 // later bulk load fails.
-                new cDatabase().C_SETxDataQuery(loSb.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout);
 
                 #endregion CheckTable
 

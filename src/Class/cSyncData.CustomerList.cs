@@ -443,7 +443,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("");
                 // This runs on its own, outside the bulk-load transaction. A failure further down
                 // leaves empty staging tables behind, not a half-loaded mix.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 #endregion
 
                 // The group list is mapped before the transaction starts. If mapping fails, an

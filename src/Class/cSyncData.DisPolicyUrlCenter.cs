@@ -236,7 +236,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       ROLLBACK TRAN;");
                 oSql.AppendLine("   THROW;");
                 oSql.AppendLine("END CATCH");
-                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -539,7 +539,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("END CATCH");
                 // The whole swap is sent as one batch with 60 as the second argument. A failure
                 // inside it is re-thrown, so false is returned.
-                return oDatabase.C_SETbDataQuery(oSql.ToString(), 60);
+                return oDatabase.C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

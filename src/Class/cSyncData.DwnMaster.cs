@@ -388,7 +388,7 @@ namespace TeldeVan.Class
                 // SQL text.
                 oSql.AppendLine("VALUES(" + pnSynSeqNo.ToString() + ")");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

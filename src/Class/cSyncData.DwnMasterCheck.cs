@@ -33,7 +33,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   FNSynSeqNo INT ");
                 loSql.AppendLine("   ) ON[PRIMARY] ");
                 loSql.AppendLine("END ");
-                poDB.C_SETxDataQuery(loSql.ToString(), 60);
+                poDB.C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -258,7 +258,7 @@ namespace TeldeVan.Class
                 // table already exists.
                 loSql.AppendLine("IF OBJECT_ID(N'" + ptTblName + "') IS NOT NULL");
                 loSql.AppendLine("   DROP TABLE " + ptTblName + "");
-                new cDatabase().C_SETbDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETbDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 loSql.Clear();
                 loSql.AppendLine("SELECT PDT.FTPdtCode");
@@ -279,7 +279,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("	) PDT");
                 // The inner join keeps only codes that still exist in the product master.
                 loSql.AppendLine("INNER JOIN TCNMPdt PDTM with(nolock) ON PDTM.FTPdtCode = PDT.FTPdtCode ");
-                new cDatabase().C_SETbDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETbDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 loSql.Clear();
                 loSql.AppendLine("SELECT COUNT(PdtPrice.rtPdtCode) ");
@@ -410,7 +410,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("WHERE FTStaAlw='1'");
                 loSql.AppendLine("ORDER BY KeyAlw.FTCphDocNo");
 
-                paCode = poDB.C_GETaDataQuery<string>(loSql.ToString(), 60);
+                paCode = poDB.C_GETaDataQuery<string>(loSql.ToString(), cVB.nVB_CmdTimeout);
                 if (paCode != null && paCode.Count > 0)
                 {
                     tDocNo = string.Join(",", paCode.Select(tDocNo => "'" + C_ESCtSqlValue(tDocNo) + "'"));

@@ -324,7 +324,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMImgObjTmp");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //บันทึก Table AdMsg
                 List<cmlTCNMAdMsgTmp> aoAdMsg = C_PRCaListAdMsg(poAdMsg.roItem.raAdvMsg);

@@ -96,7 +96,7 @@ namespace TeldeVan.Class
 				      // This schema script runs on its own, outside the bulk-copy transaction,
 				      // with a 60 second timeout. DROP, SELECT INTO and TRUNCATE are therefore
 				      // already applied before any rows are loaded.
-				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), 60);
+				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), cVB.nVB_CmdTimeout);
 
 				      List<cmlTCNMMerchantTmp> paoList = C_PRCaListMerchant(poMerchant.roItem.raTCNMMerchant);
 				      // All four bulk copies below share this one transaction. If any copy fails,
@@ -429,7 +429,7 @@ namespace TeldeVan.Class
 				      loCmd.AppendLine("   END");
 				      loCmd.AppendLine("TRUNCATE TABLE TCNMPdtCostAvgTmp");
 
-				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), 60);
+				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), cVB.nVB_CmdTimeout);
 
 				      // If C_PRCaListCostAvg fails, it returns an empty list. The bulk copy then
 				      // stages nothing and the swap deletes no cost rows.
@@ -577,7 +577,7 @@ namespace TeldeVan.Class
 				      loCmd.AppendLine("   END");
 				      loCmd.AppendLine("TRUNCATE TABLE TCNMPosAdsTmp");
 
-				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), 60);
+				      new cDatabase().C_SETxDataQuery(loCmd.ToString(), cVB.nVB_CmdTimeout);
 
 				      List<cmlTCNMPosAdsTmp> paoList = C_PRCaListPosAds(poPosAds.raItems);
 				      poXthTran = cVB.oVB_ConnDB.BeginTransaction();

@@ -105,7 +105,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMNationTmp_L");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // Both staging tables are written under one transaction on the shared connection,
                 // so a failure in the language table also discards the nation rows.
@@ -326,7 +326,7 @@ namespace TeldeVan.Class
 
                 // The staging table is prepared before the transaction starts. TRUNCATE empties
                 // any rows left by an earlier run.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtScaleTmp> aoResPdtScale = this.C_PRCaListPdtScale(poPdtScale.raItems);
 
@@ -649,7 +649,7 @@ namespace TeldeVan.Class
                     // table is empty.
                     oSql.AppendLine("SET FDSynLast = (SELECT TOP 1 ISNULL(MAX(FDLastUpdOn),GETDATE()) AS FDLastUpdOn FROM TCNTPdtAdjPriHD WITH(NOLOCK)) ");
                     oSql.AppendLine("WHERE FNSynSeqNo = 134 ");
-                    oDb.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDb.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     // Counts staged detail rows that now match a live row by key. This value is

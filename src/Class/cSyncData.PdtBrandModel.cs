@@ -64,7 +64,7 @@ namespace TeldeVan.Class
                 // Schema setup runs in its own call with a 60 second timeout, outside the
                 // bulk-copy transaction, so a later rollback leaves the staging tables created and
                 // empty.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // An exception while mapping is only logged inside C_PRCaListPdtBrand, which then
                 // returns an empty list; the bulk copy then loads nothing and the master step
@@ -312,7 +312,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMPdtModelTmp_L");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // A mapping failure yields an empty list, so nothing is staged and no master model
                 // row is touched.
@@ -516,7 +516,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMPdtColorTmp_L");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtColorTmp> olist = C_PRCaListPdtColor(poPdtColor.roItem.raPdtColor);
                 oTranDwnData = cVB.oVB_ConnDB.BeginTransaction();

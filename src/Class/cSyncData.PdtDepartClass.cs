@@ -71,7 +71,7 @@ namespace TeldeVan.Class
                 // This preparation batch has its own 60 second timeout. It runs before the
                 // transaction starts, so a rollback later does not undo the rebuild or the
                 // truncate.
-                new cDatabase().C_SETxDataQuery(loSql.ToString() , 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString() , cVB.nVB_CmdTimeout);
 
                 #endregion Prepare Table Tmp
 
@@ -318,7 +318,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   END");
                 loSql.AppendLine("TRUNCATE TABLE TFHMPdtF2ClassTmp_L");
                 // This runs outside the transaction below, with a 60 second timeout.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #endregion Prepare Table Tmp
 
@@ -543,7 +543,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TFHMPdtF3SubClassTmp_L");
                 // The staging rebuild and truncate are not covered by the transaction started
                 // below.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #endregion Prepare Table Tmp
 

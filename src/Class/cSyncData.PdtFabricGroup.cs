@@ -125,7 +125,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TFHMPdtFabricTmp_L");
                 // This setup runs outside the bulk-load transaction, so a later rollback leaves
                 // the staging tables created and truncated, not restored.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(),60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(),cVB.nVB_CmdTimeout);
                 // Both bulk copies share this one transaction: if the language rows fail, the
                 // header rows already copied are rolled back too, leaving staging empty rather
                 // than half-filled.
@@ -353,7 +353,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TFHMPdtF4GroupTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 // Both group bulk copies share this transaction so staging is filled completely or
                 // left empty.
                 oTna = cVB.oVB_ConnDB.BeginTransaction();

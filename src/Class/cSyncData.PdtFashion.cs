@@ -274,7 +274,7 @@ namespace TeldeVan.Class
                 // The whole staging setup runs as one batch before the client transaction begins.
                 // Every staging table therefore exists with the live table's shape before any bulk
                 // copy targets it.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
 
                 // One transaction covers all fourteen bulk copies. A failure in any of them rolls

@@ -77,7 +77,7 @@ namespace TeldeVan.Class
                 #endregion
                 // Runs with a 60 second timeout and outside oTransSQL, so the DROP, CREATE and
                 // TRUNCATE are already applied before the bulk copy starts.
-                new cDatabase().C_SETxDataQuery(loStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loStr.ToString(), cVB.nVB_CmdTimeout);
 
                 #region PdtList 
                 // Columns are mapped by name to name. Every property name on the staging model has
@@ -346,7 +346,7 @@ namespace TeldeVan.Class
                 loStr.AppendLine("TRUNCATE TABLE TCNMPdtPmtGrpTmp_L");
                 loStr.AppendLine("");
                 #endregion
-                new cDatabase().C_SETxDataQuery(loStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtPmtGrpTmp> loList = C_PRCaListPdtPmtGrp(poPdtPmtGrp.roItem.raPdtPmtGrp);
 

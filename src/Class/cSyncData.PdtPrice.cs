@@ -172,7 +172,7 @@ namespace TeldeVan.Class
                         // current time.
                         oSQL.AppendLine("SET FDSynLast = ISNULL((SELECT TOP 1 ISNULL(MAX(FDLastUpdOn),GETDATE()) AS FDLastUpdOn FROM " + (tTablename) + " WITH(NOLOCK)), FDSynLast) ");
                         oSQL.AppendLine("WHERE FNSynSeqNo = 73 ");
-                        new cDatabase().C_SETxDataQuery(oSQL.ToString(), 60);
+                        new cDatabase().C_SETxDataQuery(oSQL.ToString(), cVB.nVB_CmdTimeout);
                                                   
                         oSQL.Clear();
                         // Counts the batch rows that now exist in the real table on the full key.
@@ -263,7 +263,7 @@ namespace TeldeVan.Class
                 oSQL.AppendLine("   END");
                 // Clears rows left by an earlier run, so only this download gets merged.
                 oSQL.AppendLine("TRUNCATE TABLE TCNTPdtPrice4PDTTmp");
-                new cDatabase().C_SETxDataQuery(oSQL.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSQL.ToString(), cVB.nVB_CmdTimeout);
                 List<cmlTCNTPdtPrice4PDTTmp> aResListOfPdt = C_PRCaListPdtPrice4PDT(poPdtPrice4PDT.raItems);
 
 
@@ -429,7 +429,7 @@ namespace TeldeVan.Class
                 oSQL.AppendLine("       END");
                 oSQL.AppendLine("   END");
                 oSQL.AppendLine("TRUNCATE TABLE TCNTPdtPrice4CSTTmp");
-                new cDatabase().C_SETxDataQuery(oSQL.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSQL.ToString(), cVB.nVB_CmdTimeout);
                 List<cmlTCNTPdtPrice4CSTTmp> aResListOfPdt = C_PRCaListPdtPrice4CST(poPdtPrice4CST.raItems);
 
 

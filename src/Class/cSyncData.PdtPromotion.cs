@@ -213,7 +213,7 @@ namespace TeldeVan.Class {
 
                 // All eleven staging tables are prepared in one batch with a 60 second timeout,
                 // before any bulk load starts.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60); //Exc Query
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout); //Exc Query
 
                 //Call Transaction For Bulk data========================================================
                 loTransaction = cVB.oVB_ConnDB.BeginTransaction();

@@ -546,7 +546,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("WHERE FNSynSeqNo = 49 ");
                     // This update runs outside the merge transaction. If it fails, the catch below
                     // reports an error even though the promotion data is already live.
-                    new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     //จำนวนที่ insert
                     oSql.Clear();

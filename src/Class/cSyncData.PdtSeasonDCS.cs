@@ -142,7 +142,7 @@ namespace TeldeVan.Class
 
                 // This schema work runs outside the bulk-copy transaction, so it stays in effect
                 // even when the load below is rolled back.
-                new cDatabase().C_SETxDataQuery(ooSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(ooSql.ToString(), cVB.nVB_CmdTimeout);
                 // Both bulk copies share this transaction, so either both staging tables are
                 // filled or neither is.
                 oTrn = cVB.oVB_ConnDB.BeginTransaction();
@@ -372,7 +372,7 @@ namespace TeldeVan.Class
                 ooSql.AppendLine("   END");
                 ooSql.AppendLine("TRUNCATE TABLE TCNMPdtF0DCSTmp_L");
 
-                new cDatabase().C_SETxDataQuery(ooSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(ooSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // Unlike the season load, the list is built before the transaction opens.
                 List<cmlTCNMPdtF0DCSTmp> oList = C_PRCaListPdtF0DCS(poPdtF0DCS.roItem.raPdtDCS);

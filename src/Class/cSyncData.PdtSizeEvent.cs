@@ -128,7 +128,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TCNMPdtSizeTmp_L");
                 // This runs before the transaction below begins, because it creates and drops
                 // tables outside the bulk load.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtSizeTmp> laPdtSize = C_PRCaListPdtSize(poPdtSize.roItem.raPdtSize);
                 // Both bulk loads share this transaction. A failure in the second load rolls back
@@ -386,7 +386,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TCNMEventDTTmp_L");
                 #endregion
                 // Table creation and dropping run here, before the bulk-load transaction starts.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // EventHD Tmp
                 List<cmlTCNMEventHDTmp> laEvnHD = C_PRCaListPdtEventHD(poEvnDwn.roItem.raEvnHD);

@@ -78,7 +78,7 @@ namespace TeldeVan.Class
                 loSb.AppendLine("TRUNCATE TABLE TCNMImgPdtTmp");
                 // The staging setup runs on its own with a 60 second timeout, before the
                 // transaction below. The tables must already exist when the bulk copies start.
-                new cDatabase().C_SETxDataQuery(loSb.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout);
 
                 // The mapping helpers return an empty list instead of throwing, for example when
                 // the response list is null. Then nothing is staged for that table, and its master
@@ -380,7 +380,7 @@ namespace TeldeVan.Class
                 loSb.AppendLine("TRUNCATE TABLE TCNMPdtTypeTmp_L");
                 // Staging tables are created outside the transaction below, with a 60 second
                 // timeout.
-                new cDatabase().C_SETxDataQuery(loSb.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSb.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtTypeTmp> loListMst = C_PRCaListPdtType(poPdtType.roItem.raPdtType);
                 // Both bulk copies share this transaction, so staging gets both lists or neither.

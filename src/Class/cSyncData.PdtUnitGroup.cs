@@ -61,7 +61,7 @@ namespace TeldeVan.Class
 
                 // Staging setup runs outside the transaction below, so the truncate stays in
                 // effect even if the bulk load fails.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtUnitTmp> loListPdtUnit = this.C_PRCaListPdtUnit(poPdtUnit.roItem.raPdtUnit);
 
@@ -313,7 +313,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TCNMImgPdtTmp");
 
                 // All three staging tables are prepared in one batch before any rows are loaded.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMPdtGrpTmp> loListPdtGroup = C_PRCaListPdtGrp(poPdtGrp.roItem.raPdtGrp);
 

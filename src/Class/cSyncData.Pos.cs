@@ -185,7 +185,7 @@ namespace TeldeVan.Class
                 // rebuilt when its column count differs from the live table, so a schema change on
                 // the live side is picked up. It is always truncated, so rows from an earlier run
                 // never reach the live tables.
-                new cDatabase().C_SETxDataQuery(odbCommand.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(odbCommand.ToString(), cVB.nVB_CmdTimeout);
 
                 // The slip layout staging tables are prepared by a separate helper instead of the
                 // inline script above, so whether they are cleared between runs depends on that
@@ -707,7 +707,7 @@ namespace TeldeVan.Class
                 odbCommand.AppendLine("   THROW;");
                 odbCommand.AppendLine("END CATCH");
 
-                new cDatabase().C_SETxDataQuery(odbCommand.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(odbCommand.ToString(), cVB.nVB_CmdTimeout);
 
                 // The download time is recorded only after both phases succeed, so a failed sync
                 // leaves the last successful time unchanged.

@@ -177,7 +177,7 @@ namespace TeldeVan.Class
                 // The whole create and truncate script runs as one command with a 60 second
                 // timeout, outside the bulk copy transaction. The truncates are already committed
                 // before any rows are loaded.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //tCNMPdt
                 List<cmlTCNMPdtTmp> aoPdt = C_PRCaListProduct(poPdt.roItem.raPdt);

@@ -342,7 +342,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("");
                 // This script runs outside the bulk-copy transaction, so the staging table is
                 // created and emptied even if the load that follows fails.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #endregion
 

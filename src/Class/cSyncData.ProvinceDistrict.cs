@@ -117,7 +117,7 @@ namespace TeldeVan.Class
                 asSql.AppendLine("TRUNCATE TABLE TCNMProvinceTmp_L");
                 // This setup runs on its own, outside the bulk-copy transaction, with a 60 second
                 // timeout. A failure here throws and is caught by the outer handler.
-                new cDatabase().C_SETxDataQuery(asSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(asSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // A failed conversion yields an empty list. The staging table then stays empty,
                 // and the merge deletes and inserts nothing.
@@ -374,7 +374,7 @@ namespace TeldeVan.Class
                 asSql.AppendLine("       END");
                 asSql.AppendLine("   END");
                 asSql.AppendLine("TRUNCATE TABLE TCNMDistrictTmp_L");
-                new cDatabase().C_SETxDataQuery(asSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(asSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // A failed conversion gives an empty list. The merge then changes nothing for
                 // districts.

@@ -83,7 +83,7 @@ namespace TeldeVan.Class
 
                 // Staging tables are prepared outside the bulk-copy transaction, so they exist
                 // before any copy begins.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //cmlTCNMRsnTmp
                 List<cmlTCNMRsnTmp> oRsnTmp = C_PRCaListReason(poRsn.roItem.raRsn);

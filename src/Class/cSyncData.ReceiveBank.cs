@@ -242,7 +242,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TFNMBankTmp_L");
                 // Runs with a 60-second timeout, separate from cVB.nVB_CmdTimeout used for the
                 // replace batch.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //เอาข้อมูลที่ลงใน temp แล้ว มาใส่ตาราง temp ใน database
                 List<cmlTFNMBankTmp> aoBnk = C_PRCaListBank(poBnk.roItem.raBank);
@@ -484,7 +484,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TFNMCreditCardTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //เอาข้อมูลที่ลงใน temp แล้ว มาใส่ตาราง temp ใน database
                 List<cmlTFNMCreditCardTmp> aoCrd = C_PRCaListCredit(poCrd.roItem.raCreditCard);

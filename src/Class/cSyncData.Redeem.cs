@@ -244,7 +244,7 @@ namespace TeldeVan.Class {
 				loStr.AppendLine("END CATCH");
 				// The 60 passed here allows for large downloads, because all seven replaces run as
 				// one batch.
-				if (!loDB.C_SETbDataQuery(loStr.ToString(), 60))
+				if (!loDB.C_SETbDataQuery(loStr.ToString(), cVB.nVB_CmdTimeout))
 					return false;
 				cVB.dVB_MaxDateDwn = dMaxDateDwn;
 

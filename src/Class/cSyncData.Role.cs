@@ -148,7 +148,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TCNTUsrMenuTmp");
                 // The staging preparation has its own 60-second timeout and is finished before the
                 // bulk-copy transaction begins.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNTUsrFuncRpt> poListRole = C_PRCaListRole(poRole.roItem.raFuncRpt);
 
@@ -413,7 +413,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMUsrDepartTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMUsrDepartTmp> poListDpt = C_PRCaListUsrDepart(poDpt.roItem.raUsrDep);
 

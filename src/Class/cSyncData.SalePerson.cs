@@ -162,7 +162,7 @@ namespace TeldeVan.Class
 
                 // All four staging tables are prepared before the transaction starts, because the
                 // bulk copies below expect them to exist and be empty.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 #endregion
 
                 #region Transaction Save Temp.

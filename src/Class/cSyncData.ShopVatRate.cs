@@ -144,7 +144,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TCNMAddressTmp_L");
                 //--End
 
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //Get List Shop to Import
                 List<Models.DatabaseTmp.cmlTCNMShopTmp> loShp = C_PRCaListShop(poShp.roItem.raShop);
@@ -457,7 +457,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("       END");
                 loSql.AppendLine("   END");
                 loSql.AppendLine("TRUNCATE TABLE TCNMVatRateTmp");
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //Get List VatRate to Import
                 List<Models.DatabaseTmp.cmlTCNMVatRateTmp> loVatRate = C_PRCaListVatRate(poVatRate.raItems);

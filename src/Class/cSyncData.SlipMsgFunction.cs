@@ -375,7 +375,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TPSMFuncHDTmp");
 
                 //ยิง SQL ตรวจสอบ, ลบ, สร้าง Table
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //เอา List ข้อมูล Function DT
                 List<cmlTPSMFuncDTTmp> aoFuncDT = C_PRCaListFuncDT(poFunc.roItem.raFuncDT);

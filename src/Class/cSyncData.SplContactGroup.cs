@@ -120,7 +120,7 @@ namespace TeldeVan.Class
                 // only when the column counts differ; a renamed or retyped column with an
                 // unchanged count keeps the old staging shape. The TRUNCATE always runs, so rows
                 // left over from an earlier run are never merged.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 var aoSplContact = C_PRCaListSplContactLng(poSplContact.raItems);
                 // The bulk load runs in a transaction on the shared connection. A failed write
@@ -289,7 +289,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TCNMSplGrpTmp_L");
                 oSql.AppendLine("");
                 // Both staging tables are prepared in one batch before any rows are loaded.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 var aoSplGrp = C_PRCaListSplGrp(poSplGrp.roItem.raSplGrp);
 
@@ -500,7 +500,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMSplLevTmp_L");
                 oSql.AppendLine("");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 var aoSplLev = C_PRCaListSplLev(poSplLev.roItem.raSplLev);
 

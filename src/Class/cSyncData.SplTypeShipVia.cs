@@ -123,7 +123,7 @@ namespace TeldeVan.Class
 
                 // This setup runs outside the bulk-copy transaction, so the staging tables are
                 // already created and emptied even if the import below fails.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //2. Import tmp
                 List<Models.DatabaseTmp.cmlTCNMSplTypeTmp> laSplType = C_PRCaListSplType(poSplType.roItem.raSplType);
@@ -366,7 +366,7 @@ namespace TeldeVan.Class
 
                 // This runs outside the transaction, so the staging tables are reset even if the
                 // import below fails.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //2. Import tmp
                 List<Models.DatabaseTmp.cmlTCNMShipViaTmp> laShipVia = C_PRCaListShipVia(poShipVia.roItem.raSplShipVia);

@@ -55,7 +55,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TCNMSubDistrictTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMSubDistrictTmp> paoSudTmp = C_PRCaListSubDistrict(poSud.roItem.raSubDist);
 

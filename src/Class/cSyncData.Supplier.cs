@@ -66,7 +66,7 @@ namespace TeldeVan.Class
 
                 // The staging DDL runs outside the bulk copy transaction, so the Tmp tables exist
                 // and are empty before any rows are copied.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // Both bulk copies share this transaction. A failure in either rolls back
                 // everything staged so far, so the merge never sees half a download.
@@ -333,7 +333,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TCNMSplCreditTmp");
                 loSql.AppendLine("");
                 // All four staging tables are prepared in one batch before any rows are copied.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // The supplier list is built before the transaction starts. A mapping failure
                 // yields an empty list rather than an exception, so it never leaves an open

@@ -127,7 +127,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TSysConfigTmp_L");
                 // This DDL runs outside the bulk-copy transaction, so staging tables exist and are
                 // empty before any rows are written.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #region Database Tmp
 
@@ -466,7 +466,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TSysRcvFmtTmp_L");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysRcvFmtTmp> olist = C_PRCaListSysRcvFmt(poSysRcvFmt.roItem.raSysRcvFmt);
                 oTransaction = cVB.oVB_ConnDB.BeginTransaction();

@@ -55,7 +55,7 @@ namespace TeldeVan.Class
                 // This step runs outside any transaction, with a 60 second timeout, before the
                 // download is mapped. A failure here throws into the outer catch and returns
                 // false, and no data has been staged.
-                new cDatabase().C_SETxDataQuery(poStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
 
                 // Each supplier address item is turned into staging rows. The key used later is
                 // supplier code, language, address group type and reference number.
@@ -201,7 +201,7 @@ namespace TeldeVan.Class
                 poStr.AppendLine("TRUNCATE TABLE TSysDocTypeTmp");
                 poStr.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(poStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysDocType> poData = C_PRCaListSysDocType(paoSysDocType.raItems);
 
@@ -346,7 +346,7 @@ namespace TeldeVan.Class
                 poStr.AppendLine("TRUNCATE TABLE TSysEdcTmp");
                 poStr.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(poStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysEdc> poData = C_PRCaListSysEdc(paoSysEdc.raItems);
 
@@ -491,7 +491,7 @@ namespace TeldeVan.Class
                 poStr.AppendLine("TRUNCATE TABLE TSysLanguageTmp");
                 poStr.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(poStr.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysLanguage> poData = C_PRCaListSysLanguage(paoSysLanguage.raItems);
 
@@ -742,7 +742,7 @@ namespace TeldeVan.Class
                 // C_SETxDataQuery returns nothing, so success here rests on it throwing on
                 // failure. The limits replace runs with a fixed 60 second timeout, not
                 // nVB_CmdTimeout.
-                poDB.C_SETxDataQuery(poStr.ToString(), 60);
+                poDB.C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
 
                 // The method reports true once the replace command has returned without throwing.
                 return true;

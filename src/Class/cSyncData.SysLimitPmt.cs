@@ -157,7 +157,7 @@ namespace TeldeVan.Class
 
                 // The staging tables must exist before the bulk copy opens. Failures here are
                 // handled by cDatabase and not by this method's return value.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // If the mapping fails, this is an empty list, and the staging table stays empty
                 // after the truncate.
@@ -392,7 +392,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("TRUNCATE TABLE TSysPosHWTmp");
                 oSql.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysPosHW> oWah = C_PRCaListSysPosHW(poSysPosHW.raItems);
 
@@ -541,7 +541,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TSysPrinterTmp_L");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTSysPrinterTmp> oCst = C_PRCaListSysPrinter(poSysPrinter.roItem.raSysPrn);
 

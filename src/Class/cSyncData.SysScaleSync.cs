@@ -48,7 +48,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TSysScaleTmp");
                 loSql.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // If mapping fails, this is the empty list, so the bulk copy and merge find no
                 // rows and live data is unchanged.
@@ -189,7 +189,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("TRUNCATE TABLE TSysScaleMapTmp");
                 loSql.AppendLine("");
 
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // An empty list here, from no items or a mapping error, leaves TSysScaleMap
                 // unchanged.

@@ -282,7 +282,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("END CATCH");
 
                 //UpdateTCNMTxnAPITmp
-                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -504,7 +504,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("END CATCH");
 
                 //UpdateTLKMWaHouseTmp
-                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -713,7 +713,7 @@ namespace TeldeVan.Class
                 tSql.AppendLine("   THROW;");
                 tSql.AppendLine("END CATCH");
 
-                return poDatabase.C_SETbDataQuery(tSql.ToString(), 60);
+                return poDatabase.C_SETbDataQuery(tSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

@@ -99,7 +99,7 @@ namespace TeldeVan.Class
                 // merged.
                 oSql.AppendLine("TRUNCATE TABLE TSysRcvConfigTmp");
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 #region BULK INSERT
 
@@ -416,7 +416,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                             oSql.AppendLine("SET FTLogStaPrc = '1'");
                             oSql.AppendLine("WHERE FNLogType = 121 AND ISNULL(FTLogStaPrc,'') = '' ");
-                            oDb.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDb.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                             
                             if (!C_SYNbFileAttach(poSync))
                                 break;
@@ -557,7 +557,7 @@ namespace TeldeVan.Class
                                 // between the SELECT and this UPDATE is marked sent without being
                                 // uploaded.
                                 oSql.AppendLine("WHERE FNLogType = 121 AND ISNULL(FTLogStaPrc,'') = '1'");
-                                oDb.C_SETxDataQuery(oSql.ToString(), 60);
+                                oDb.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                                 bResult = true;
                             }
@@ -631,7 +631,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                             oSql.AppendLine("SET FTLogStaPrc = '1'");
                             oSql.AppendLine("WHERE FNLogType = 122 AND ISNULL(FTLogStaPrc,'') = '' ");
-                            oDb.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDb.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             if (!C_SYNbWhTax(poSync))
                                 break;

@@ -275,7 +275,7 @@ namespace TeldeVan.Class
                                 oStrBld.AppendLine("WHERE FNLogType = 80 AND ISNULL(FTLogStaPrc,'') = '1'");
                                 oStrBld.AppendLine("AND FTLogDocNo='" + tDocNo + "'");
                                 oStrBld.AppendLine("AND FTLogCode= '" + tShfCode + "'");
-                                oDB.C_SETxDataQuery(oStrBld.ToString(), 60);
+                                oDB.C_SETxDataQuery(oStrBld.ToString(), cVB.nVB_CmdTimeout);
                                 rbSyn = true;
                             }
                             else
@@ -290,7 +290,7 @@ namespace TeldeVan.Class
                                 oStrBld.AppendLine("WHERE FNLogType = 80 AND ISNULL(FTLogStaPrc,'') = '1'");
                                 oStrBld.AppendLine("AND FTLogDocNo='" + tDocNo + "'");
                                 oStrBld.AppendLine("AND FTLogCode= '" + tShfCode + "'");
-                                oDB.C_SETxDataQuery(oStrBld.ToString(), 60);
+                                oDB.C_SETxDataQuery(oStrBld.ToString(), cVB.nVB_CmdTimeout);
 
                                 new cLog().C_WRTxLog("cSyncData", "C_SYNxSale : " + oResult.rtMsg, true);
                                 rbSyn = false;
@@ -372,7 +372,7 @@ namespace TeldeVan.Class
                         oStrBld.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                         oStrBld.AppendLine("SET FTLogStaPrc = '1'");
                         oStrBld.AppendLine("WHERE FNLogType = 81 AND ISNULL(FTLogStaPrc,'') = '' ");
-                        oDB.C_SETxDataQuery(oStrBld.ToString(), 60);
+                        oDB.C_SETxDataQuery(oStrBld.ToString(), cVB.nVB_CmdTimeout);
                         // If the upload does not move the claimed row out of '1' or empty status,
                         // the next pass finds it again. Only a false return stops the loop.
                         if (!C_SYNbShift(poSync))

@@ -165,7 +165,7 @@ namespace TeldeVan.Class
                                 lbSql.AppendLine("SET FTLogStaPrc = '2'");
                                 lbSql.AppendLine(",FDLastUpdOn = GETDATE()");
                                 lbSql.AppendLine("WHERE FNLogType = 81 AND ISNULL(FTLogStaPrc,'') = '1' AND FTLogCode = @FTShfCode AND FTLogDocNo = @FTPosCode");
-                                oDbCon.Execute(lbSql.ToString(), oShfPrm, commandTimeout: 60);
+                                oDbCon.Execute(lbSql.ToString(), oShfPrm, commandTimeout: cVB.nVB_CmdTimeout);
                                 llRtn = true;
                             }
                             else
@@ -281,7 +281,7 @@ namespace TeldeVan.Class
                         lbSql.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                         lbSql.AppendLine("SET FTLogStaPrc = '1'");
                         lbSql.AppendLine("WHERE FNLogType = 82 AND ISNULL(FTLogStaPrc,'') = '' ");
-                        loDB.C_SETxDataQuery(lbSql.ToString(), 60);
+                        loDB.C_SETxDataQuery(lbSql.ToString(), cVB.nVB_CmdTimeout);
 
                         if (!C_SYNbVoid(poSync: poSync)) return;
                     }
@@ -375,7 +375,7 @@ namespace TeldeVan.Class
                                 lbSql.AppendLine("SET FTLogStaPrc = '2'");
                                 lbSql.AppendLine(",FDLastUpdOn = GETDATE()");
                                 lbSql.AppendLine("WHERE FNLogType = 82 AND ISNULL(FTLogStaPrc,'') = '1'");
-                                loDB.C_SETxDataQuery(lbSql.ToString(), 60);
+                                loDB.C_SETxDataQuery(lbSql.ToString(), cVB.nVB_CmdTimeout);
                                 llRtn = true;
                             }
                             else
@@ -439,7 +439,7 @@ namespace TeldeVan.Class
                         lbSql.AppendLine("UPDATE TOP(1) TCNTTmpLogChg with(rowlock)");
                         lbSql.AppendLine("SET FTLogStaPrc = '1'");
                         lbSql.AppendLine("WHERE FNLogType = 90 AND ISNULL(FTLogStaPrc,'') = '' ");
-                        loDB.C_SETxDataQuery(lbSql.ToString(), 60);
+                        loDB.C_SETxDataQuery(lbSql.ToString(), cVB.nVB_CmdTimeout);
 
                         if (!C_SYNbTax(poSync: poSync)) return;
                     }

@@ -325,7 +325,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("       END");
                 oSql.AppendLine("   END");
                 oSql.AppendLine("TRUNCATE TABLE TFNMRcvSpcTmp");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<Models.DatabaseTmp.cmlTFNMRcvSpcTmp> aoRcvSpc = C_PRCaListRcvSpc(poRcvSpc.roItem.raRcvSpc);
 

@@ -144,7 +144,7 @@ namespace TeldeVan.Class
 
                 // Runs as its own batch, outside the transaction opened below, with a 60-second
                 // timeout. The staging tables must exist before SqlBulkCopy can target them.
-                new cDatabase().C_SETxDataQuery(oSql.ToString(),60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(),cVB.nVB_CmdTimeout);
 
                 //Load List Data
                 List<cmlTCNMUserTmp> paoListUserTmp = C_PRCaListUser(poUser.roItem.raUser);

@@ -214,7 +214,7 @@ namespace TeldeVan.Class {
                     loSql.AppendLine("TRUNCATE TABLE TFNMRateUnitTmp");
                     // All of the drop, create and truncate statements run as one batch with a
                     // 60-second timeout. They run before any transaction is opened.
-                    new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                     // This must run after the drops above, so these staging tables exist again
                     // before the bulk copies target them.

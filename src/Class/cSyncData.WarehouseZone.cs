@@ -65,7 +65,7 @@ namespace TeldeVan.Class
                 // a staging table that lagged behind a schema change would misalign or fail there.
                 // Only the count is compared, so a rename or type change with the same count keeps
                 // the old staging table.
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // If the conversion fails, the helper logs the error and returns an empty list.
                 // The sync then goes ahead with nothing staged, so no live rows are replaced.
@@ -313,7 +313,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   END");
                 loSql.AppendLine("TRUNCATE TABLE TCNMZoneTmp_L");
 
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMZoneTmp> laoZone = C_PRCaListZone(poZone.roItem.raZone);
                 // Same staging, swap and rollback flow as the warehouse download, with zone
@@ -529,7 +529,7 @@ namespace TeldeVan.Class
                 loSql.AppendLine("   END");
                 loSql.AppendLine("TRUNCATE TABLE TCNMAreaTmp_L");
 
-                new cDatabase().C_SETxDataQuery(loSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(loSql.ToString(), cVB.nVB_CmdTimeout);
 
                 List<cmlTCNMAreaTmp> laoArea = C_PRCaListArea(poArea.roItem.raArea);
                 // Same staging, swap and rollback flow as the warehouse download, with area

@@ -561,7 +561,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine("AND SYN.FNSynSeqNo NOT IN (37,73,103,49,134)");
                     }
                 
-            aoData = new cDatabase().C_GETaDataQuery<Models.Database.cmlTSysSyncData>(oSql.ToString(), 60);
+            aoData = new cDatabase().C_GETaDataQuery<Models.Database.cmlTSysSyncData>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
 
             }
@@ -597,7 +597,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("AND SYN.FTSynStaUse = '1'");
                 oSql.AppendLine("AND SYN.FNSynSeqNo IN (37,73,103,49,134)");
                   
-                aoData = new cDatabase().C_GETaDataQuery<Models.Database.cmlTSysSyncData>(oSql.ToString(), 60);
+                aoData = new cDatabase().C_GETaDataQuery<Models.Database.cmlTSysSyncData>(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -626,7 +626,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("SET FDSynLast = '" + oDate.ToString("yyyy-MM-dd HH:mm:ss:fff") + "' ");
                 oSql.AppendLine("WHERE FNSynSeqNo = " + pnSynSeqNo);
 
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
