@@ -22,7 +22,7 @@ namespace TeldeVan.Class
                     " LEFT JOIN TCNMImgObj IMG WITH(NOLOCK) ON IMG.FTImgRefID = BNT.FTBntCode AND IMG.FTImgTable = 'TFNMBankNote'" +
                     " WHERE ISNULL(BNT.FTBntStaShw,'1') = '1' AND (ISNULL(@ptRteCode,'') = '' OR BNT.FTRteCode = @ptRteCode)" +
                     " ORDER BY BNT.FCBntRateAmt",
-                    new { ptRteCode = cVB.tVB_RateCode ?? "" }, 60) ?? new List<cmlTFNMBankNote>();
+                    new { ptRteCode = cVB.tVB_RateCode ?? "" }, cVB.nVB_CmdTimeout) ?? new List<cmlTFNMBankNote>();
             }
             catch (Exception oEx)
             {

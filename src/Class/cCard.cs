@@ -154,7 +154,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   ROLLBACK");
                 oSql.AppendLine("END CATCH");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -202,7 +202,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("\tEXECUTE sp_executesql @tSql");
                 oSql.AppendLine("END");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -370,7 +370,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdTopUp', '',70)");
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdShiftDT', '',70)");
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdShiftHD', '',70)");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -668,7 +668,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -921,7 +921,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "'");
                     oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "'");
 
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
                 else
                 {
@@ -938,7 +938,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "'");
                     oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "'");
 
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
 
 
@@ -1818,7 +1818,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   ," + pcFCTxnNoRfn.ToString() + ",'" + cVB.tVB_UsrCode + "'");
                 oSql.AppendLine(")");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -1847,7 +1847,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTTxnDocNoRef = '" + cVB.tVB_DocNo + "' ");
                 oSql.AppendLine("AND FTCrdCode = '" + tCrdCode + "' ");
                 oSql.AppendLine("");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -2271,7 +2271,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {

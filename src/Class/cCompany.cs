@@ -49,7 +49,7 @@ namespace TeldeVan.Class
             {
                 string tPath = new cDatabase().C_GEToDataQueryPrm<string>(
                     "SELECT TOP 1 FTImgObj FROM TCNMImgObj WITH(NOLOCK) WHERE FTImgTable = 'TCNMComp' AND FTImgRefID = @ptCmpCode ORDER BY FNImgSeq",
-                    new { ptCmpCode = cVB.tVB_CmpCode ?? "" }, 60);
+                    new { ptCmpCode = cVB.tVB_CmpCode ?? "" }, cVB.nVB_CmdTimeout);
                 if (!string.IsNullOrEmpty(tPath) && System.IO.File.Exists(tPath))
                 {
                     using (System.Drawing.Image oImg = System.Drawing.Image.FromFile(tPath))

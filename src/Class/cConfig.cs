@@ -22,7 +22,7 @@ namespace TeldeVan.Class
             string tValue;
             try
             {
-                foreach (IDictionary<string, object> oRow in new cDatabase().C_GETaDataQueryPrm<object>("SELECT FTSysCode, FTSysStaUsrValue, FTSysStaDefValue FROM TSysConfig WITH(NOLOCK)", null, 60))
+                foreach (IDictionary<string, object> oRow in new cDatabase().C_GETaDataQueryPrm<object>("SELECT FTSysCode, FTSysStaUsrValue, FTSysStaDefValue FROM TSysConfig WITH(NOLOCK)", null, cVB.nVB_CmdTimeout))
                 {
                     oField = typeof(cVB).GetField(Convert.ToString(oRow["FTSysCode"]) ?? "", BindingFlags.Public | BindingFlags.Static);
                     if (oField == null || oField.IsInitOnly || oField.IsLiteral) continue;

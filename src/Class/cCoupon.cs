@@ -127,20 +127,20 @@ namespace TeldeVan.Class
                 oSql.AppendLine("SELECT FTCpdBarSolvenix, FNCpdSeqNo, FNCpdAlwMaxUse ");
                 oSql.AppendLine("FROM TFNTCouponDT WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTCphDocNo = '" + C_FMTtSqlText(ptDocNo) + "' ");
-                oCoupon.aoBarCoupon = oDatabase.C_GETaDataQuery<cmlTPSTCouponDT>(oSql.ToString(), 60);
+                oCoupon.aoBarCoupon = oDatabase.C_GETaDataQuery<cmlTPSTCouponDT>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 //Coupon Kor
                 oSql.Clear();
                 oSql.AppendLine("SELECT FTPplCode, FTCphStaType ");
                 oSql.AppendLine("FROM TFNTCouponHDCstPri WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTCphDocNo = '" + C_FMTtSqlText(ptDocNo) + "' ");
-                oCoupon.aoCstPriCond = oDatabase.C_GETaDataQuery<cmlTPSTCouponHDCstPri>(oSql.ToString(), 60);
+                oCoupon.aoCstPriCond = oDatabase.C_GETaDataQuery<cmlTPSTCouponHDCstPri>(oSql.ToString(), cVB.nVB_CmdTimeout);
                 //Coupon Pdt
                 oSql.Clear();
                 oSql.AppendLine("SELECT FTPdtCode, FTPunCode, FTCphStaType ");
                 oSql.AppendLine("FROM TFNTCouponHDPdt WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTCphDocNo = '" + C_FMTtSqlText(ptDocNo) + "' ");
-                oCoupon.aoPdtCond = oDatabase.C_GETaDataQuery<cmlTPSTCouponHDPdt>(oSql.ToString(), 60);
+                oCoupon.aoPdtCond = oDatabase.C_GETaDataQuery<cmlTPSTCouponHDPdt>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 new cLog().C_WRTxLog("cCoupon", MethodBase.GetCurrentMethod().Name + " : End.", cVB.bVB_AlwPrnLog);
                 return oCoupon;
@@ -298,7 +298,7 @@ namespace TeldeVan.Class
                 {
                     oSql.AppendLine("  AND ISNULL(PD.FTXshDocNo,'') = '' ");
                 }
-                aoSalAlwDis = oDatabase.C_GETaDataQuery<cmlProrateDT>(oSql.ToString(), 60);
+                aoSalAlwDis = oDatabase.C_GETaDataQuery<cmlProrateDT>(oSql.ToString(), cVB.nVB_CmdTimeout);
                 if (aoSalAlwDis == null || aoSalAlwDis.Count == 0) return new List<cmlProrateDT>();
 
                 if (oC_CouponHD.aoPdtCond != null && oC_CouponHD.aoPdtCond.Count > 0)
@@ -1008,7 +1008,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("  ,GETDATE()");
                 oSql.AppendLine("  ,'" + cVB.tVB_UsrCode + "'");
                 oSql.AppendLine("  ,'" + cVB.tVB_AgnCode + "' )");
-                oDatabase.C_SETnDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex) { new cLog().C_WRTxLog("cCoupon", MethodBase.GetCurrentMethod().Name + " : " + ex.Message, true); }
         }
@@ -1153,7 +1153,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine(" ,'" + cPayment.tC_RcvName + "' ");
                             oSql.AppendLine(" ,'" + cVB.tVB_AgnCode + "' ");
                             oSql.AppendLine(")");
-                            oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                             oSql.Clear();
                             oSql.AppendLine("UPDATE " + cSale.tC_TblSalDT + " WITH(ROWLOCK) SET ");
                             // tIsc sets the direction of the change to FCXsdNetAfHD: "-" lowers
@@ -1161,7 +1161,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine(" FCXsdNetAfHD=FCXsdNetAfHD " + tIsc + " " + cDisc + "");
                             oSql.AppendLine("WHERE FTXshDocNo='" + cVB.tVB_DocNo + "' AND FNXsdSeqNo=" + orw.Field<int>("FNXsdSeqNo").ToString() + " AND FTBchCode='" + cVB.tVB_BchCode + "'");
                             oSql.AppendLine("AND FTAgnCode='" + cVB.tVB_AgnCode + "'");
-                            oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                         }
                     }
                 }

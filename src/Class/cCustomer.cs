@@ -29,7 +29,7 @@ namespace TeldeVan.Class
                     " AND (@ptTel = '' OR C.FTCstTel = @ptTel) AND (@ptCardID = '' OR C.FTCstCardID = @ptCardID)" +
                     " AND (@ptTaxNo = '' OR C.FTCstTaxNo = @ptTaxNo) AND (@ptEmail = '' OR C.FTCstEmail = @ptEmail)" +
                     " AND (@ptStaActive <> '1' OR ISNULL(C.FTCstStaActive,'1') = '1') ORDER BY C.FTCstCode",
-                    new { pnLng = cVB.nVB_Language, ptName = ptName ?? "", ptCstCode = ptCstCode ?? "", ptTel = ptTel ?? "", ptCardID = ptCardID ?? "", ptTaxNo = ptTaxNo ?? "", ptEmail = ptEmail ?? "", ptStaActive = ptStaActive ?? "" }, 60);
+                    new { pnLng = cVB.nVB_Language, ptName = ptName ?? "", ptCstCode = ptCstCode ?? "", ptTel = ptTel ?? "", ptCardID = ptCardID ?? "", ptTaxNo = ptTaxNo ?? "", ptEmail = ptEmail ?? "", ptStaActive = ptStaActive ?? "" }, cVB.nVB_CmdTimeout);
                 foreach (cmlResCstSch oCst in aoCst)
                 {
                     oCst.roCstAddrLng = oDatabase.C_GETaDataQueryPrm<cmlResInfoCstAddrLng>(
@@ -37,7 +37,7 @@ namespace TeldeVan.Class
                         ", FTAddV1Road AS rtAddV1Road, FTAddV1SubDist AS rtAddV1SubDist, FTAddV1DstCode AS rtAddV1DstCode, FTAddV1PvnCode AS rtAddV1PvnCode" +
                         ", FTAddV1PostCode AS rtAddV1PostCode, FTAddV2Desc1 AS rtAddV2Desc1, FTAddV2Desc2 AS rtAddV2Desc2, FTAddName AS rtAddName" +
                         " FROM TCNMCstAddress_L WHERE FTCstCode = @ptCstCode AND FNLngID = @pnLng ORDER BY FNAddSeqNo",
-                        new { ptCstCode = oCst.rtCstCode, pnLng = cVB.nVB_Language }, 60).FirstOrDefault();
+                        new { ptCstCode = oCst.rtCstCode, pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout).FirstOrDefault();
                 }
                 return aoCst;
             }
@@ -84,8 +84,8 @@ namespace TeldeVan.Class
                     "DELETE FROM TCNMBranchTmp " +
                     "INSERT INTO TCNMBranchTmp (FTBchCode, FTBchName, FTAgnCode) SELECT B.FTBchCode, L.FTBchName, B.FTAgnCode FROM TCNMBranch B " +
                     "LEFT JOIN TCNMBranch_L L ON B.FTBchCode = L.FTBchCode AND L.FNLngID = @pnLng WHERE B.FTAgnCode = @ptAgnCode",
-                    new { ptAgnCode = ptAgnCode ?? "", pnLng = cVB.nVB_Language }, 60);
-                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNMBranchTmp", null, 60) > 0;
+                    new { ptAgnCode = ptAgnCode ?? "", pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
+                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TCNMBranchTmp", null, cVB.nVB_CmdTimeout) > 0;
             }
             catch (Exception oEx)
             {

@@ -42,7 +42,7 @@ namespace TeldeVan.Class
                     return cVB.cVB_AmtTotalCal;
                 }
                 return new cDatabase().C_GEToDataQueryPrm<decimal>("SELECT ISNULL(SUM(FCXsdNetAfHD),0) FROM " + cSale.tC_TblSalDT +
-                    " WHERE FTXshDocNo = @ptDocNo AND FTXsdStaAlwDis = '1' AND FTXsdStaPdt <> '4'", new { ptDocNo = cVB.tVB_DocNo ?? "" }, 60);
+                    " WHERE FTXshDocNo = @ptDocNo AND FTXsdStaAlwDis = '1' AND FTXsdStaPdt <> '4'", new { ptDocNo = cVB.tVB_DocNo ?? "" }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

@@ -35,7 +35,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   , '" + C_ESCtSql(tFleType) + "' , '" + C_ESCtSql(ptFullPath) + "' , '" + C_ESCtSql(tFilename) + "' ");
                 oSql.AppendLine("   , GETDATE() , '" + C_ESCtSql(cVB.tVB_UsrCode) + "'  ");
                 oSql.AppendLine("   , GETDATE() , '" + C_ESCtSql(cVB.tVB_UsrCode) + "'  ) ");
-                pDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                pDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return true;
             }

@@ -63,7 +63,7 @@ namespace TeldeVan.Class
                     " LEFT JOIN TCNMImgObj IMG WITH(NOLOCK) ON IMG.FTImgRefID = DT.FTSysCode AND IMG.FTImgTable = 'TPSMFuncDT'" +
                     " WHERE DT.FTGhdCode = @ptGhdCode AND ISNULL(DT.FTGdtStaUse,'1') = '1' AND DTL.FNLngID = @pnLngID" +
                     " ORDER BY DT.FNGdtUsrSeq, DT.FTSysCode, DTL.FNLngID",
-                    new { ptGhdCode = ptGhdCode ?? "", pnLngID = cVB.nVB_Language }, 60) ?? new List<cmlTPSMFunc>();
+                    new { ptGhdCode = ptGhdCode ?? "", pnLngID = cVB.nVB_Language }, cVB.nVB_CmdTimeout) ?? new List<cmlTPSMFunc>();
             }
             catch (Exception oEx)
             {
@@ -88,7 +88,7 @@ namespace TeldeVan.Class
                     " INNER JOIN TPSMFuncDT_L DTL WITH(NOLOCK) ON DTL.FTGhdCode = DT.FTGhdCode AND DTL.FTSysCode = DT.FTSysCode" +
                     " WHERE HD.FTKbdScreen = @ptKbdScreen AND ISNULL(DT.FTGdtStaUse,'1') = '1'" +
                     " ORDER BY DT.FNGdtUsrSeq, DT.FTSysCode",
-                    new { ptKbdScreen = ptKbdScreen ?? "" }, 60) ?? new List<cmlTPSMFunc>();
+                    new { ptKbdScreen = ptKbdScreen ?? "" }, cVB.nVB_CmdTimeout) ?? new List<cmlTPSMFunc>();
             }
             catch (Exception oEx)
             {
@@ -158,7 +158,7 @@ namespace TeldeVan.Class
                 };
                 // The coupon document the pay type takes (TFNMRcv.FTRcvRefDoc).
                 oReq.FTRcvRefDoc = new cDatabase().C_GEToDataQueryPrm<string>("SELECT FTRcvRefDoc FROM TFNMRcv WITH(NOLOCK) WHERE FTRcvCode = @ptRcvCode",
-                    new { ptRcvCode = cPayment.tC_RcvCode ?? "" }, 60) ?? "";
+                    new { ptRcvCode = cPayment.tC_RcvCode ?? "" }, cVB.nVB_CmdTimeout) ?? "";
                 cPayment.tC_XrcRef1 = "";
                 // The coupon popup shows the coupon on the payment screen open now.
                 cVB.oVB_Payment = Application.OpenForms.OfType<Forms.wPaymentDoc>().LastOrDefault();

@@ -39,7 +39,7 @@ namespace TeldeVan.Class
                     "SELECT COUNT(*) FROM TCNTUsrFuncRpt UFR WITH(NOLOCK)" +
                     " INNER JOIN TCNMUsrActRole UAR WITH(NOLOCK) ON UAR.FTRolCode = UFR.FTRolCode" +
                     " WHERE UAR.FTUsrCode = @ptUsrCode AND UFR.FTUfrRef = @ptCallByName AND ISNULL(UFR.FTUfrStaAlw,'') = '1'",
-                    new { ptUsrCode = tUsrCode ?? "", ptCallByName = ptCallByName ?? "" }, 60);
+                    new { ptUsrCode = tUsrCode ?? "", ptCallByName = ptCallByName ?? "" }, cVB.nVB_CmdTimeout);
                 if (nAlw > 0)
                 {
                     return true;

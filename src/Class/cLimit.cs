@@ -187,7 +187,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("AND LROL.FTRolCode IN (" + C_SETtSqlInList(ptRolCodes) + ",'')"); //มี Role
                 oSql.AppendLine("AND HD.FTLhdCode='" + C_SETtSqlStr(ptLhdCode) + "'");
 
-                return oDb.C_GETaDataQuery<cmlLimitRole>(oSql.ToString(), 60);
+                return oDb.C_GETaDataQuery<cmlLimitRole>(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -385,7 +385,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("     AND LDT.FTLdtRefCode='" + C_SETtSqlStr(ptDisCode) + "' ");
                 oSql.AppendLine(") INGRP ON DT.FTLhdCode=INGRP.FTLhdCode");
 
-                return oDb.C_GETaDataQuery<cmlLimitSumGrp>(oSql.ToString(), 60);
+                return oDb.C_GETaDataQuery<cmlLimitSumGrp>(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

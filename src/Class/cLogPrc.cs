@@ -149,7 +149,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
                         // A return of 0 from C_SETnDataQuery counts as a failed insert.
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                         {
                             new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                             return false;
@@ -191,7 +191,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine(")");
                         oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                         {
                             new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                             return false;
@@ -238,7 +238,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine(")");
                     oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
-                    if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                    if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                     {
                         new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                         return false;
@@ -321,7 +321,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("AND FDLogDate = '" + C_SQLtEscape(ptDate) + "'");
 
                 // ถ้าหากว่าไม่มีการอัพเดท ให้รีเทิร์น false ให้ทำการเช็คใหม่
-                if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) <= 0)
+                if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) <= 0)
                 {
                     return false;
                 }
@@ -432,7 +432,7 @@ namespace TeldeVan.Class
 
                             // Zero rows updated ends the resend with false, even though the
                             // current row was already published.
-                            if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { pnLogCode = Convert.ToInt32(oDbTable.Rows[i]["FNLogCode"].ToString()) }, 60) <= 0)
+                            if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { pnLogCode = Convert.ToInt32(oDbTable.Rows[i]["FNLogCode"].ToString()) }, cVB.nVB_CmdTimeout) <= 0)
                             {
                                 return false;
                             }

@@ -53,7 +53,7 @@ namespace TeldeVan.Class
                     ptCreateBy = poMsg.FTCreateBy,
                     ptNameTH = poMsgLng?.ptNameTH,
                     ptNameEN = poMsgLng?.ptNameEN
-                }, 60);
+                }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

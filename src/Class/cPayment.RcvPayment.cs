@@ -92,7 +92,7 @@ namespace TeldeVan.Class
                 cDatabase oDatabase = new cDatabase();
                 nC_SeqRC = oDatabase.C_GEToDataQueryPrm<int>("SELECT ISNULL(MAX(FNXrcSeqNo),0) FROM " + cRcvPayment.tC_TblSpRC +
                     " WHERE FTAgnCode = @ptAgnCode AND FTBchCode = @ptBchCode AND FTXshDocNo = @ptDocNo",
-                    new { ptAgnCode = oRcv.oC_SpHD.FTAgnCode ?? "", ptBchCode = oRcv.oC_SpHD.FTBchCode ?? "", ptDocNo = oRcv.oC_SpHD.FTXshDocNo ?? "" }, 60) + 1;
+                    new { ptAgnCode = oRcv.oC_SpHD.FTAgnCode ?? "", ptBchCode = oRcv.oC_SpHD.FTBchCode ?? "", ptDocNo = oRcv.oC_SpHD.FTXshDocNo ?? "" }, cVB.nVB_CmdTimeout) + 1;
 
                 DynamicParameters oPrm = new DynamicParameters();
                 oPrm.Add("ptAgnCode", oRcv.oC_SpHD.FTAgnCode ?? "");
@@ -120,7 +120,7 @@ namespace TeldeVan.Class
                     ", FTXrcStaPrc, FTXrcRmk, FTRteCode, FCXrcRteAmt, FCXrcRteFac, FTXrcStaChg, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)" +
                     " VALUES (@ptAgnCode, @ptBchCode, @ptDocNo, @pnSeqNo, @ptDocType, @pdDocDate, @ptRcvCode, @ptRcvName" +
                     ", @ptRef1, @ptRef2, 0, 0, @pcFAmt, @pcAmt, @pcNet, @pcChg" +
-                    ", '1', @ptRmk, @ptRteCode, @pcRteAmt, @pcRteFac, CASE WHEN @pcChg > 0 THEN '1' ELSE '0' END, GETDATE(), @ptUsrCode, GETDATE(), @ptUsrCode)", oPrm, 60);
+                    ", '1', @ptRmk, @ptRteCode, @pcRteAmt, @pcRteFac, CASE WHEN @pcChg > 0 THEN '1' ELSE '0' END, GETDATE(), @ptUsrCode, GETDATE(), @ptUsrCode)", oPrm, cVB.nVB_CmdTimeout);
 
                 // Header money bucket of the pay type's format (a foreign currency line is cash).
                 switch (string.IsNullOrEmpty(ptRteCode) || ptRteCode == cVB.tVB_RateCode ? tC_FmtCode : "001")
@@ -149,7 +149,7 @@ namespace TeldeVan.Class
                         pcCrd = Convert.ToDecimal(oRcv.oC_SpHD.FCXshMnyCrd), pcCtf = Convert.ToDecimal(oRcv.oC_SpHD.FCXshMnyCtf),
                         pcSol = Convert.ToDecimal(oRcv.oC_SpHD.FCXshMnySolvenix), pcCxx = Convert.ToDecimal(oRcv.oC_SpHD.FCXshMnyCxx),
                         ptAgnCode = oRcv.oC_SpHD.FTAgnCode ?? "", ptBchCode = oRcv.oC_SpHD.FTBchCode ?? "", ptDocNo = oRcv.oC_SpHD.FTXshDocNo ?? ""
-                    }, 60);
+                    }, cVB.nVB_CmdTimeout);
 
                 // wPaymentDoc lowers the amount due by cVB.cVB_Amount after a successful pay.
                 cVB.cVB_Amount = cNet;

@@ -29,7 +29,7 @@ namespace TeldeVan.Class
                     " LEFT JOIN TCNMPdtUnit_L U ON B.FTPunCode = U.FTPunCode AND U.FNLngID = @pnLng" +
                     " LEFT JOIN TCNMVatRate V ON P.FTVatCode = V.FTVatCode AND V.FDVatStart = (SELECT MAX(R.FDVatStart) FROM TCNMVatRate R WHERE R.FTVatCode = P.FTVatCode AND R.FDVatStart <= GETDATE())" +
                     " WHERE " + tWhere + " ORDER BY P.FTPdtCode, B.FTBarCode",
-                    new { ptValue = ptValue ?? "", pnLng = cVB.nVB_Language }, 60);
+                    new { ptValue = ptValue ?? "", pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -50,7 +50,7 @@ namespace TeldeVan.Class
                     "SELECT FTSpePdtCode AS tPdtCode, FTUnitCode AS tPunCode, FCB4PriOff AS cB4PriOff, FCPriVal AS cPriVal, FCAfPriOff AS cAfPriOff" +
                     ", FCB4PriOff - FCAfPriOff AS cPriDiff, FTAprStaAdj AS tPriStaAdj, FTRemark AS tRemark" +
                     " FROM TCNTPdtPriceOff WHERE FTSpePdtCode = @ptPdtCode AND FTUnitCode = @ptPunCode AND FTAprStaAdj = '1' ORDER BY FDLastUpdOn DESC",
-                    new { ptPdtCode = ptPdtCode ?? "", ptPunCode = ptPunCode ?? "" }, 60);
+                    new { ptPdtCode = ptPdtCode ?? "", ptPunCode = ptPunCode ?? "" }, cVB.nVB_CmdTimeout);
                 return aoOff != null && aoOff.Count > 0 ? aoOff[0] : null;
             }
             catch (Exception oEx)

@@ -24,13 +24,13 @@ namespace TeldeVan.Class
             {
                 cDatabase oDatabase = new cDatabase();
                 object oPrm = new { ptDocNo = ptDocNo ?? "", ptBchCode = ptBchCode ?? "" };
-                DataTable oHD = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, 60);
+                DataTable oHD = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHD WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, cVB.nVB_CmdTimeout);
                 if (oHD == null || oHD.Rows.Count == 0) return false;
-                DataTable oCst = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHDCst WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, 60);
+                DataTable oCst = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxHDCst WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", oPrm, cVB.nVB_CmdTimeout);
                 // the certificate's address: TPSTWhTaxAddress_L of the customer's tax number (as the upload takes it)
                 DataTable oAddr = oDatabase.C_GEToDataTablePrm("SELECT AD.* FROM TPSTWhTaxAddress_L AD INNER JOIN TPSTWhTaxHDCst HDC ON AD.FTAddTaxNo = HDC.FTXshAddrTax WHERE HDC.FTXshDocNo = @ptDocNo AND HDC.FTBchCode = @ptBchCode AND AD.FNLngID = @pnLngID",
-                    new { ptDocNo = ptDocNo ?? "", ptBchCode = ptBchCode ?? "", pnLngID = cVB.nVB_Language }, 60);
-                DataTable oDT = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxDT WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode ORDER BY FNXsdSeqNo", oPrm, 60);
+                    new { ptDocNo = ptDocNo ?? "", ptBchCode = ptBchCode ?? "", pnLngID = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
+                DataTable oDT = oDatabase.C_GEToDataTablePrm("SELECT * FROM TPSTWhTaxDT WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode ORDER BY FNXsdSeqNo", oPrm, cVB.nVB_CmdTimeout);
                 oHD.TableName = "TPSTWhTaxHD";
                 if (oCst != null) oCst.TableName = "TPSTWhTaxHDCst";
                 if (oAddr != null) oAddr.TableName = "TPSTWhTaxAddress_L";

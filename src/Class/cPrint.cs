@@ -21,7 +21,7 @@ namespace TeldeVan.Class
             {
                 return new cDatabase().C_GEToDataTablePrm(
                     "SELECT FTPrnDriver FROM TCNMPrnDoc WITH(NOLOCK) WHERE FTPdcTable = @ptTable AND FTPdcField = @ptField AND FTPdcDocType = @ptDocType AND ISNULL(FTPrnDriver,'') <> ''",
-                    new { ptTable = ptTable ?? "", ptField = ptField ?? "", ptDocType = ptDocType ?? "" }, 60);
+                    new { ptTable = ptTable ?? "", ptField = ptField ?? "", ptDocType = ptDocType ?? "" }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

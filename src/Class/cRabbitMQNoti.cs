@@ -102,12 +102,12 @@ namespace TeldeVan.Class
                 oSql.AppendLine("ON UNA.FTUsrCode = UNO.FTUsrCode");
                 oSql.AppendLine("AND UNA.FNNotID = UNO.FNNotID");
                 oSql.AppendLine("WHERE ISNULL(UNA.FTUsrCode,'')='" + C_GETtSqlText(cVB.tVB_UsrCode) + "' ");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(),60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(),cVB.nVB_CmdTimeout);
                 oSql.Clear();
 
                 oSql.AppendLine("DELETE FROM TCNTUsrNoti");
                 oSql.AppendLine("WHERE ISNULL(FTUsrCode,'')='" + C_GETtSqlText(cVB.tVB_UsrCode) + "'");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
             }
             catch (Exception oEx)
@@ -493,7 +493,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE EXISTS(SELECT FTRolCode FROM TCNMUsrActRole WITH(NOLOCK) WHERE FTUsrCode = '" + C_GETtSqlText(cVB.tVB_UsrCode) + "' AND FTRolCode = NOTI.FTRolCode)");
                 oSql.AppendLine("AND NOTI.FTRptStaActive = '1'");
 
-                List<string> poRpt = oDatabase.C_GETaDataQuery<string>(oSql.ToString(), 60);
+                List<string> poRpt = oDatabase.C_GETaDataQuery<string>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // The request goes to the shared request queue as a durable queue. The reply
                 // arrives on the per-user GetToNoti queue this class listens on.
@@ -566,7 +566,7 @@ namespace TeldeVan.Class
                 // Sets the read flag on TCNTMsgNews rows keyed by FNMsnId, which is a different
                 // table from the one C_INSxNoti writes.
                 oSql.AppendLine("WHERE FNMsnId='" + C_GETtSqlText(ptNotiID) + "'");
-                new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -632,7 +632,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTNotDesc2) + "'");
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTNotUrlRef2Pos) + "'");
                         oSql.AppendLine(", '" + C_GETtSqlText(oItem.FTStaRead) + "')");
-                        if (!oDatabase.C_SETbDataQuery(oSql.ToString(), 60)) bC_InsFailed = true;
+                        if (!oDatabase.C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout)) bC_InsFailed = true;
 
                         foreach (cmlNotiAction oAction in oItem.oNotiAction)
                         {
@@ -654,7 +654,7 @@ namespace TeldeVan.Class
                             oSql.AppendLine(", '" + C_GETtSqlText(oAction.FDNoaDateInsert) + "'");
                             oSql.AppendLine(", '" + C_GETtSqlText(oAction.FTNoaDesc) + "'");
                             oSql.AppendLine(") ");
-                            if (!oDatabase.C_SETbDataQuery(oSql.ToString(), 60)) bC_InsFailed = true;
+                            if (!oDatabase.C_SETbDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout)) bC_InsFailed = true;
                         }
                     }
                 }

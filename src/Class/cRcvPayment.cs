@@ -306,7 +306,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("		  IF OBJECT_ID('" + tC_TblSpRC + "') IS NOT NULL BEGIN DROP TABLE " + tC_TblSpRC + " END ");
                 oSql.AppendLine("	  END ");
                 oSql.AppendLine("END ");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 return true;
             }
             catch (Exception oEx)
@@ -1756,7 +1756,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  AND FTXshDocNo = '" + tC_DocNo + "' AND FTXshRefDocNo = '" + C_SETtSqlText(ptDocNo) + "' ");
 
                 // This pair runs without an explicit transaction, unlike the insert methods.
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return true;
             }
@@ -1841,7 +1841,7 @@ namespace TeldeVan.Class
 
                 // All three statements go in one call, in the order totals, derived totals, then
                 // renumbering.
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return true;
             }
@@ -1880,7 +1880,7 @@ namespace TeldeVan.Class
 
                 // The work tables are read without a document filter. Each one is expected to hold
                 // a single in-progress document for this terminal.
-                aoC_SpRC = oDatabase.C_GETaDataQuery<cmlTARTSpRC>(oSql.ToString(), 60);
+                aoC_SpRC = oDatabase.C_GETaDataQuery<cmlTARTSpRC>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 oSql.Clear();
                 oSql.AppendLine("SELECT FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTXsdInvNo ");
@@ -1890,14 +1890,14 @@ namespace TeldeVan.Class
                 oSql.AppendLine(", FDCreateOn, FTCreateBy ");
                 oSql.AppendLine("FROM " + tC_TblSpDT + "  WITH(NOLOCK) ");
 
-                aoC_SpDT = oDatabase.C_GETaDataQuery<cmlTARTSpDT>(oSql.ToString(), 60);
+                aoC_SpDT = oDatabase.C_GETaDataQuery<cmlTARTSpDT>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 oSql.Clear();
                 oSql.AppendLine("SELECT FTAgnCode, FTBchCode, FTXshDocNo, FTXshRefDocNo, FTXshRefType ");
                 oSql.AppendLine(", FTXshRefKey, FDXshRefDocDate ");
                 oSql.AppendLine("FROM " + tC_TblSpHDDocRef + "  WITH(NOLOCK) ");
 
-                aoC_SpHDDocRef = oDatabase.C_GETaDataQuery<cmlTARTSpHDDocRef>(oSql.ToString(), 60);
+                aoC_SpHDDocRef = oDatabase.C_GETaDataQuery<cmlTARTSpHDDocRef>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 oSql.Clear();
                 oSql.AppendLine("SELECT FTAgnCode, FTBchCode, FTXshDocNo, FTXshCardID, FTXshCardNo ");
@@ -2179,7 +2179,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTAgnCode = '" + oC_SpHD.FTAgnCode + "' AND FTBchCode = '" + oC_SpHD.FTBchCode + "' ");
                 oSql.AppendLine("	  AND FTXshDocNo = '" + oC_SpHD.FTXshDocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 // The certificates those lines paid (cFunctionKeyboard.C_KBDxWhTax) are offered again.
                 oDatabase.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalHDDocRef + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'WHTAX'", new { ptDocNo = oC_SpHD.FTXshDocNo ?? "" });
 
@@ -2196,7 +2196,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  AND FTBchCode = '" + oC_SpHD.FTBchCode + "' ");
                 oSql.AppendLine("	  AND FTXshDocNo = '" + oC_SpHD.FTXshDocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // Resets the tender line counter so that the next tender starts numbering again.
                 cPayment.nC_SeqRC = 0;
@@ -2297,7 +2297,7 @@ namespace TeldeVan.Class
 
                 // The header is written before the detail rows so that its status and totals
                 // persist even if allocating to the lines throws part way through.
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // The money spread across the bills is capped at the document total. Change or
                 // overpayment is never pushed onto a bill. Example: total 1000 and tenders 1200
@@ -2347,7 +2347,7 @@ namespace TeldeVan.Class
                     // Rows are matched by FNXsdSeqNo. This relies on C_PRCbSummaryRcvPayment
                     // having renumbered the lines and on aoC_SpDT having been loaded after that.
                     oSql.AppendLine(string.Format("	  AND FNXsdSeqNo = {0} ", oDT.FNXsdSeqNo));
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     // The loop stops once the pool is used up. Later, newer bills keep the
                     // FCXsdInvPay value they already hold in the table, which the summary inserts
@@ -2464,7 +2464,7 @@ namespace TeldeVan.Class
                 // an empty string and skips the call.
                 if (!string.IsNullOrEmpty(oSql.ToString()))
                 {
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
 
                 // Copies the finished document from the per-POS work tables into the TARTSp
@@ -2524,7 +2524,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("	  AND FTBchCode = '" + oC_SpHD.FTBchCode + "' ");
                 oSql.AppendLine("	  AND FTXshDocNo = '" + oC_SpHD.FTXshDocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 // The certificates its pay lines paid (cFunctionKeyboard.C_KBDxWhTax) are offered again.
                 oDatabase.C_SETnDataQueryPrm("DELETE FROM " + cSale.tC_TblSalHDDocRef + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'WHTAX'", new { ptDocNo = oC_SpHD.FTXshDocNo ?? "" });
 

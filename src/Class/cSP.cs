@@ -475,7 +475,7 @@ namespace TeldeVan.Class
             try
             {
                 string tRteType = new cDatabase().C_GEToDataQueryPrm<string>("SELECT TOP 1 FTRteType FROM TFNMRate WITH(NOLOCK) WHERE FTRteCode = @ptRteCode",
-                    new { ptRteCode = cVB.tVB_RateCode ?? "" }, 60);
+                    new { ptRteCode = cVB.tVB_RateCode ?? "" }, cVB.nVB_CmdTimeout);
                 return SP_CALcRoundDiffByRate(cVB.tVB_AgnCode, cVB.tVB_RateCode ?? "", tRteType ?? "", 1, pcAmt);
             }
             catch (Exception oEx)
@@ -618,7 +618,7 @@ namespace TeldeVan.Class
                 if (!System.Text.RegularExpressions.Regex.IsMatch(ptTable ?? "", "^[A-Za-z0-9_]+$")) return false;
                 System.Data.DataTable oTbl = new cDatabase().C_GEToDataTablePrm(
                     "SELECT ISNULL(FTXshStaDoc,'') AS FTXshStaDoc, ISNULL(FTXshStaApv,'') AS FTXshStaApv FROM " + ptTable + " WHERE FTXshDocNo = @ptDocNo",
-                    new { ptDocNo = ptDocNo ?? "" }, 60);
+                    new { ptDocNo = ptDocNo ?? "" }, cVB.nVB_CmdTimeout);
                 if (oTbl == null || oTbl.Rows.Count == 0) return false;
                 cVB.tVB_StaDoc = oTbl.Rows[0]["FTXshStaDoc"].ToString();
                 return oTbl.Rows[0]["FTXshStaApv"].ToString() != "1";

@@ -45,7 +45,7 @@ namespace TeldeVan.Class
             try
             {
                 DataTable oTbl = new cDatabase().C_GEToDataTablePrm("SELECT * FROM TCNTAuto WITH(NOLOCK) WHERE FTSatTblName = @ptTblName AND FTSatStaDocType = @ptDocType",
-                    new { ptTblName = ptTblName ?? "", ptDocType = pnDocType.ToString() }, 60);
+                    new { ptTblName = ptTblName ?? "", ptDocType = pnDocType.ToString() }, cVB.nVB_CmdTimeout);
                 if (oTbl == null || oTbl.Rows.Count == 0) return "";
                 DataRow oRow = oTbl.Rows[0];
                 string tPfx = Convert.ToString(oRow["FTSatStaDefUsage"]) == "1" ? "FTSatDef" : "FTSatUsr";

@@ -72,7 +72,7 @@ namespace TeldeVan.Class
                     }
                     oSql.AppendLine("INSERT INTO TCNTTmpLogChg (FNLogType, FTLogCode, FTLogDocNo, FTLogStaPrc, FDLastUpdOn, FDCreateOn) VALUES (@pnLogType, @ptLogCode, @ptLogDocNo, '', GETDATE(), GETDATE())");
                 }
-                new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { pnLogType, ptLogCode = tLogCode ?? "", ptLogDocNo = tLogDocNo ?? "" }, 60);
+                new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { pnLogType, ptLogCode = tLogCode ?? "", ptLogDocNo = tLogDocNo ?? "" }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

@@ -74,12 +74,12 @@ namespace TeldeVan.Class
                     " AND (@ptNoRef <> '1' OR NOT EXISTS (SELECT 1 FROM TPSTWhTaxHDDocRef R INNER JOIN TPSTWhTaxHD W ON R.FTBchCode = W.FTBchCode AND R.FTXshDocNo = W.FTXshDocNo" +
                     " WHERE R.FTXshRefDocNo = HD.FTXshDocNo AND R.FTXshRefKey = 'QUOTATION' AND W.FTXshStaDoc = '1'))";
                 List<string> atDocNo = oDatabase.C_GETaDataQueryPrm<string>(
-                    "SELECT TOP (@pnTop) HD.FTXshDocNo FROM TARTSqHD HD WHERE " + tWhere + " ORDER BY HD.FDXshDocDate DESC, HD.FTXshDocNo DESC", oPrm, 60);
+                    "SELECT TOP (@pnTop) HD.FTXshDocNo FROM TARTSqHD HD WHERE " + tWhere + " ORDER BY HD.FDXshDocDate DESC, HD.FTXshDocNo DESC", oPrm, cVB.nVB_CmdTimeout);
                 if (atDocNo == null || atDocNo.Count == 0) return "";
                 foreach (string tTbl in new[] { "TARTSqHD", "TARTSqHDCst", "TARTSqHDDis", "TARTSqDT", "TARTSqDTDis" })
                 {
                     oDatabase.C_SETnDataQueryPrm("INSERT INTO " + tTbl + "Tmp SELECT * FROM " + tTbl + " WHERE FTBchCode = @ptBchCode AND FTXshDocNo IN @atDocNo",
-                        new { ptBchCode = poReq.ptBchCode, atDocNo }, 60);
+                        new { ptBchCode = poReq.ptBchCode, atDocNo }, cVB.nVB_CmdTimeout);
                 }
                 return atDocNo[0];
             }

@@ -67,10 +67,10 @@ namespace TeldeVan.Class
 
                 cDatabase oDatabase = new cDatabase();
                 List<string> atTable = oDatabase.C_GETaDataQueryPrm<string>(
-                    "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE @ptLike", new { ptLike = ptFamily + "%Tmp" }, 60);
+                    "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE @ptLike", new { ptLike = ptFamily + "%Tmp" }, cVB.nVB_CmdTimeout);
                 foreach (string tTable in atTable.Where(tName => tName.EndsWith("Tmp")))
                 {
-                    oDatabase.C_SETnDataQueryPrm("DELETE FROM " + tTable, null, 60);
+                    oDatabase.C_SETnDataQueryPrm("DELETE FROM " + tTable, null, cVB.nVB_CmdTimeout);
                 }
 
                 JObject oItem = oRes["roItem"] as JObject;
@@ -98,7 +98,7 @@ namespace TeldeVan.Class
         private static void C_INSxJsonTmp(cDatabase poDatabase, string ptTable, JArray paoRow)
         {
             HashSet<string> atCol = new HashSet<string>(poDatabase.C_GETaDataQueryPrm<string>(
-                "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @ptTable", new { ptTable }, 60), StringComparer.OrdinalIgnoreCase);
+                "SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @ptTable", new { ptTable }, cVB.nVB_CmdTimeout), StringComparer.OrdinalIgnoreCase);
             foreach (JObject oRow in paoRow.OfType<JObject>())
             {
                 DynamicParameters oPrm = new DynamicParameters();
@@ -113,7 +113,7 @@ namespace TeldeVan.Class
                     oPrm.Add(tCol, oVal?.Value);
                 }
                 if (atName.Count == 0) continue;
-                if (poDatabase.C_SETnDataQueryPrm("INSERT INTO " + ptTable + " (" + string.Join(",", atName) + ") VALUES (" + string.Join(",", atName.Select(tCol => "@" + tCol)) + ")", oPrm, 60) < 0)
+                if (poDatabase.C_SETnDataQueryPrm("INSERT INTO " + ptTable + " (" + string.Join(",", atName) + ") VALUES (" + string.Join(",", atName.Select(tCol => "@" + tCol)) + ")", oPrm, cVB.nVB_CmdTimeout) < 0)
                 {
                     throw new Exception("Insert " + ptTable + " fail");
                 }

@@ -50,7 +50,7 @@ namespace TeldeVan.Class
 
                 // The Tmp tables hold only the last download.
                 cDatabase oDatabase = new cDatabase();
-                oDatabase.C_SETnDataQueryPrm("DELETE FROM TARTRcvDepositDTTmp DELETE FROM TARTRcvDepositHDCstTmp DELETE FROM TARTRcvDepositHDTmp", null, 60);
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM TARTRcvDepositDTTmp DELETE FROM TARTRcvDepositHDCstTmp DELETE FROM TARTRcvDepositHDTmp", null, cVB.nVB_CmdTimeout);
 
                 if (oRes.roItem != null)
                 {
@@ -93,7 +93,7 @@ namespace TeldeVan.Class
                 {
                     oPrm.Add(oProp.Name, oProp.GetValue(oItem));
                 }
-                if (poDatabase.C_SETnDataQueryPrm(oSql.ToString(), oPrm, 60) < 0)
+                if (poDatabase.C_SETnDataQueryPrm(oSql.ToString(), oPrm, cVB.nVB_CmdTimeout) < 0)
                 {
                     throw new Exception("Insert " + ptTable + " fail");
                 }

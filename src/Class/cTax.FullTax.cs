@@ -137,7 +137,7 @@ namespace TeldeVan.Class
         /// <summary>Create ptTable as an empty copy of ptFrom when it does not exist.</summary>
         private static void C_PRCxCreateIfMissing(cDatabase poDatabase, string ptFrom, string ptTable)
         {
-            poDatabase.C_SETnDataQueryPrm("IF OBJECT_ID(@ptTable, 'U') IS NULL SELECT TOP 0 * INTO " + ptTable + " FROM " + ptFrom, new { ptTable }, 60);
+            poDatabase.C_SETnDataQueryPrm("IF OBJECT_ID(@ptTable, 'U') IS NULL SELECT TOP 0 * INTO " + ptTable + " FROM " + ptFrom, new { ptTable }, cVB.nVB_CmdTimeout);
         }
 
         #endregion
@@ -188,7 +188,7 @@ namespace TeldeVan.Class
             {
                 string tPrefix = (pnDocType == 5 ? "FC" : "FT") + cVB.tVB_BchCode + DateTime.Now.ToString("yyMM", System.Globalization.CultureInfo.InvariantCulture) + "-";
                 string tLast = new cDatabase().C_GEToDataQueryPrm<string>(
-                    "SELECT MAX(FTXshDocNo) FROM TPSTTaxHD WHERE FTXshDocNo LIKE @ptPrefix", new { ptPrefix = tPrefix + "%" }, 60);
+                    "SELECT MAX(FTXshDocNo) FROM TPSTTaxHD WHERE FTXshDocNo LIKE @ptPrefix", new { ptPrefix = tPrefix + "%" }, cVB.nVB_CmdTimeout);
                 int nLast = 0;
                 if (!string.IsNullOrEmpty(tLast) && tLast.Length > tPrefix.Length)
                 {
@@ -213,7 +213,7 @@ namespace TeldeVan.Class
                 {
                     oSql.AppendLine("DELETE FROM " + C_GETtTaxTable(ptFamily, oPart.Key));
                 }
-                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), null, 60) >= 0;
+                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), null, cVB.nVB_CmdTimeout) >= 0;
             }
             catch (Exception oEx)
             {
@@ -230,7 +230,7 @@ namespace TeldeVan.Class
             {
                 oSql.AppendLine("DELETE FROM " + C_GETtABBTable(tPart));
             }
-            new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), null, 60);
+            new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), null, cVB.nVB_CmdTimeout);
         }
 
         #endregion
@@ -255,9 +255,9 @@ namespace TeldeVan.Class
                     oDatabase.C_SETnDataQueryPrm(
                         "DELETE FROM " + C_GETtABBTable(tPart) + " WHERE FTXshDocNo = @ptDocNo " +
                         "IF OBJECT_ID('" + tSrc + "', 'U') IS NOT NULL INSERT INTO " + C_GETtABBTable(tPart) + " (" + tCol + ") SELECT " + tCol + " FROM " + tSrc + " WHERE FTXshDocNo = @ptDocNo",
-                        new { ptDocNo }, 60);
+                        new { ptDocNo }, cVB.nVB_CmdTimeout);
                 }
-                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtABBTable("HD") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo }, 60) > 0;
+                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtABBTable("HD") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo }, cVB.nVB_CmdTimeout) > 0;
             }
             catch (Exception oEx)
             {
@@ -292,7 +292,7 @@ namespace TeldeVan.Class
                 {
                     oSql.AppendLine("DELETE FROM " + C_GETtABBTable(tPart) + " WHERE FTBchCode = @ptBchCode AND FTXshDocNo = @ptDocNo");
                 }
-                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { ptBchCode, ptDocNo }, 60) >= 0;
+                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { ptBchCode, ptDocNo }, cVB.nVB_CmdTimeout) >= 0;
             }
             catch (Exception oEx)
             {
@@ -312,15 +312,15 @@ namespace TeldeVan.Class
             try
             {
                 cDatabase oDatabase = new cDatabase();
-                List<cmlTPSTSalHD> aoSalHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHD>("SELECT * FROM " + C_GETtABBTable("HD") + " ORDER BY FDXshDocDate, FTXshDocNo", null, 60);
-                List<cmlTPSTSalHDCst> aoSalCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHDCst>("SELECT * FROM " + C_GETtABBTable("HDCst"), null, 60);
-                List<cmlTPSTSalHDDis> aoSalHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHDDis>("SELECT * FROM " + C_GETtABBTable("HDDis"), null, 60);
-                List<cmlTPSTSalDT> aoSalDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalDT>("SELECT * FROM " + C_GETtABBTable("DT") + " ORDER BY FTXshDocNo, FNXsdSeqNo", null, 60);
-                List<cmlTPSTSalDTDis> aoSalDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalDTDis>("SELECT * FROM " + C_GETtABBTable("DTDis"), null, 60);
-                List<cmlTPSTSalRC> aoSalRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalRC>("SELECT * FROM " + C_GETtABBTable("RC") + " ORDER BY FTXshDocNo, FNXrcSeqNo", null, 60);
+                List<cmlTPSTSalHD> aoSalHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHD>("SELECT * FROM " + C_GETtABBTable("HD") + " ORDER BY FDXshDocDate, FTXshDocNo", null, cVB.nVB_CmdTimeout);
+                List<cmlTPSTSalHDCst> aoSalCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHDCst>("SELECT * FROM " + C_GETtABBTable("HDCst"), null, cVB.nVB_CmdTimeout);
+                List<cmlTPSTSalHDDis> aoSalHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalHDDis>("SELECT * FROM " + C_GETtABBTable("HDDis"), null, cVB.nVB_CmdTimeout);
+                List<cmlTPSTSalDT> aoSalDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalDT>("SELECT * FROM " + C_GETtABBTable("DT") + " ORDER BY FTXshDocNo, FNXsdSeqNo", null, cVB.nVB_CmdTimeout);
+                List<cmlTPSTSalDTDis> aoSalDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalDTDis>("SELECT * FROM " + C_GETtABBTable("DTDis"), null, cVB.nVB_CmdTimeout);
+                List<cmlTPSTSalRC> aoSalRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTSalRC>("SELECT * FROM " + C_GETtABBTable("RC") + " ORDER BY FTXshDocNo, FNXrcSeqNo", null, cVB.nVB_CmdTimeout);
 
                 // The address and customer of the document are kept across the rebuild.
-                List<cmlTPSTTaxHDAddress> aoAddr = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDAddress>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo = tC_TaxDocNo }, 60);
+                List<cmlTPSTTaxHDAddress> aoAddr = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDAddress>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo = tC_TaxDocNo }, cVB.nVB_CmdTimeout);
                 C_PRCbSetClearTaxTmp("TSTaxHD");
                 if (aoSalHD.Count == 0) return true;
 
@@ -477,7 +477,7 @@ namespace TeldeVan.Class
                 oPrm.Add(tCol, aoProp.First(oProp => oProp.Name == tCol).GetValue(poRow));
             }
             string tSql = "INSERT INTO " + C_GETtTaxTable(ptFamily, ptPart) + " (" + string.Join(",", atCol) + ") VALUES (" + string.Join(",", atCol.Select(tCol => "@" + tCol)) + ")";
-            if (poDatabase.C_SETnDataQueryPrm(tSql, oPrm, 60) < 0)
+            if (poDatabase.C_SETnDataQueryPrm(tSql, oPrm, cVB.nVB_CmdTimeout) < 0)
             {
                 throw new Exception("Insert " + C_GETtTaxTable(ptFamily, ptPart) + " fail");
             }
@@ -498,7 +498,7 @@ namespace TeldeVan.Class
             {
                 cDatabase oDatabase = new cDatabase();
                 C_PRCxPrepareWorkTable();
-                oC_TaxHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHD>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HD") + " ORDER BY FDCreateOn DESC", null, 60).FirstOrDefault();
+                oC_TaxHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHD>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HD") + " ORDER BY FDCreateOn DESC", null, cVB.nVB_CmdTimeout).FirstOrDefault();
                 if (oC_TaxHD == null)
                 {
                     oC_TaxHDCst = null;
@@ -514,13 +514,13 @@ namespace TeldeVan.Class
                 nC_DocType = oC_TaxHD.FNXshDocType ?? nC_DocType;
                 dC_DocDate = oC_TaxHD.FDXshDocDate ?? dC_DocDate;
                 var oPrm = new { ptDocNo = tC_TaxDocNo };
-                oC_TaxHDCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDCst>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDCst") + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60).FirstOrDefault();
-                oC_TaxHDAddr = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDAddress>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60).FirstOrDefault();
-                aoC_TaxHDDocRef = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDocRef>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDDocRef") + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'ABB' ORDER BY FTXshRefDocNo", oPrm, 60);
-                aoC_TaxHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDis>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDDis") + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
-                aoC_TaxDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDT>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "DT") + " WHERE FTXshDocNo = @ptDocNo ORDER BY FNXsdSeqNo", oPrm, 60);
-                aoC_TaxDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDTDis>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "DTDis") + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
-                aoC_TaxRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxRC>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "RC") + " WHERE FTXshDocNo = @ptDocNo ORDER BY FNXrcSeqNo", oPrm, 60);
+                oC_TaxHDCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDCst>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDCst") + " WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout).FirstOrDefault();
+                oC_TaxHDAddr = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDAddress>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout).FirstOrDefault();
+                aoC_TaxHDDocRef = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDocRef>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDDocRef") + " WHERE FTXshDocNo = @ptDocNo AND FTXshRefKey = 'ABB' ORDER BY FTXshRefDocNo", oPrm, cVB.nVB_CmdTimeout);
+                aoC_TaxHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDis>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "HDDis") + " WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout);
+                aoC_TaxDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDT>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "DT") + " WHERE FTXshDocNo = @ptDocNo ORDER BY FNXsdSeqNo", oPrm, cVB.nVB_CmdTimeout);
+                aoC_TaxDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDTDis>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "DTDis") + " WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout);
+                aoC_TaxRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxRC>("SELECT * FROM " + C_GETtTaxTable("TSTaxHD", "RC") + " WHERE FTXshDocNo = @ptDocNo ORDER BY FNXrcSeqNo", oPrm, cVB.nVB_CmdTimeout);
                 return true;
             }
             catch (Exception oEx)
@@ -549,8 +549,8 @@ namespace TeldeVan.Class
                     oSql.AppendLine("INSERT INTO " + C_GETtTaxTable(ptTo, oPart.Key) + " (" + tCol + ") SELECT " + tCol + " FROM " + C_GETtTaxTable(ptFrom, oPart.Key) + " WHERE FTXshDocNo = @ptDocNo");
                 }
                 cDatabase oDatabase = new cDatabase();
-                if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { ptDocNo }, 60) < 0) return false;
-                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtTaxTable(ptTo, "HD") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo }, 60) > 0;
+                if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { ptDocNo }, cVB.nVB_CmdTimeout) < 0) return false;
+                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtTaxTable(ptTo, "HD") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo }, cVB.nVB_CmdTimeout) > 0;
             }
             catch (Exception oEx)
             {
@@ -591,7 +591,7 @@ namespace TeldeVan.Class
                 return new cDatabase().C_GETaDataQueryPrm<cmlTCNMTaxAddress>(
                     "SELECT * FROM TCNMTaxAddress_L WHERE (FTAddTaxNo = @ptCode OR FTCstCode = @ptCode)" +
                     (pnMode == 1 ? " AND (FNLngID IS NULL OR FNLngID = @pnLng)" : "") + " ORDER BY FDLastUpdOn DESC",
-                    new { ptCode, pnLng = cVB.nVB_Language }, 60);
+                    new { ptCode, pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -614,9 +614,9 @@ namespace TeldeVan.Class
                 poAddr.FDLastUpdOn = DateTime.Now;
                 poAddr.FDCreateOn = poAddr.FDCreateOn ?? DateTime.Now;
                 poAddr.FNLngID = poAddr.FNLngID ?? cVB.nVB_Language;
-                oDatabase.C_SETnDataQueryPrm("DELETE FROM TCNMTaxAddress_L WHERE FTAddTaxNo = @FTAddTaxNo AND FNLngID = @FNLngID", poAddr, 60);
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM TCNMTaxAddress_L WHERE FTAddTaxNo = @FTAddTaxNo AND FNLngID = @FNLngID", poAddr, cVB.nVB_CmdTimeout);
                 List<string> atCol = typeof(cmlTCNMTaxAddress).GetProperties().Select(oProp => oProp.Name).ToList();
-                if (oDatabase.C_SETnDataQueryPrm("INSERT INTO TCNMTaxAddress_L (" + string.Join(",", atCol) + ") VALUES (" + string.Join(",", atCol.Select(tCol => "@" + tCol)) + ")", poAddr, 60) < 0)
+                if (oDatabase.C_SETnDataQueryPrm("INSERT INTO TCNMTaxAddress_L (" + string.Join(",", atCol) + ") VALUES (" + string.Join(",", atCol.Select(tCol => "@" + tCol)) + ")", poAddr, cVB.nVB_CmdTimeout) < 0)
                 {
                     return false;
                 }
@@ -634,12 +634,12 @@ namespace TeldeVan.Class
                     FTAddTel = poAddr.FTAddTel, FTAddFax = poAddr.FTAddFax, FTAddRefNo = poAddr.FTAddRefNo, FTAddPostCode = poAddr.FTAddPostCode,
                     FTAddEmail = poAddr.FTAddEmail, FDLastUpdOn = DateTime.Now, FTLastUpdBy = poAddr.FTLastUpdBy, FDCreateOn = DateTime.Now, FTCreateBy = poAddr.FTCreateBy
                 };
-                oDatabase.C_SETnDataQueryPrm("DELETE FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo = tC_TaxDocNo }, 60);
+                oDatabase.C_SETnDataQueryPrm("DELETE FROM " + C_GETtTaxTable("TSTaxHD", "HDAddress") + " WHERE FTXshDocNo = @ptDocNo", new { ptDocNo = tC_TaxDocNo }, cVB.nVB_CmdTimeout);
                 C_INSxRow(oDatabase, "HDAddress", oAddr);
                 oDatabase.C_SETnDataQueryPrm(
                     "UPDATE " + C_GETtTaxTable("TSTaxHD", "HD") + " SET FTCstCode = @ptCstCode WHERE FTXshDocNo = @ptDocNo " +
                     "UPDATE " + C_GETtTaxTable("TSTaxHD", "HDCst") + " SET FTXshAddrTax = @ptTaxNo, FTXshCardID = @ptTaxNo, FTXshCstName = ISNULL(NULLIF(@ptCstName,''), FTXshCstName), FTXshCstTel = @ptTel WHERE FTXshDocNo = @ptDocNo",
-                    new { ptCstCode = poAddr.FTCstCode, ptDocNo = tC_TaxDocNo, ptTaxNo = poAddr.FTAddTaxNo, ptCstName = cVB.tVB_CstName, ptTel = poAddr.FTAddTel }, 60);
+                    new { ptCstCode = poAddr.FTCstCode, ptDocNo = tC_TaxDocNo, ptTaxNo = poAddr.FTAddTaxNo, ptCstName = cVB.tVB_CstName, ptTel = poAddr.FTAddTel }, cVB.nVB_CmdTimeout);
                 oC_TaxHDAddr = oAddr;
                 return true;
             }
@@ -664,8 +664,8 @@ namespace TeldeVan.Class
                     ", FTCstCode = ISNULL(NULLIF(@ptCstCode,''), FTCstCode), FTXshRmk = @ptRmk, FTRsnCode = NULLIF(@ptRsnCode,'')" +
                     ", FTXshGndText = ISNULL(@ptGndText, FTXshGndText), FDLastUpdOn = GETDATE(), FTLastUpdBy = @ptUsrCode" +
                     " WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode",
-                    new { ptUsrCode = cVB.tVB_UsrCode, ptCstCode, ptRmk, ptRsnCode, ptGndText = oC_TaxHD?.FTXshGndText, ptDocNo, ptBchCode = cVB.tVB_BchCode }, 60);
-                return oDatabase.C_GEToDataQueryPrm<string>("SELECT FTXshStaApv FROM TPSTTaxHD WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", new { ptDocNo, ptBchCode = cVB.tVB_BchCode }, 60) == "1";
+                    new { ptUsrCode = cVB.tVB_UsrCode, ptCstCode, ptRmk, ptRsnCode, ptGndText = oC_TaxHD?.FTXshGndText, ptDocNo, ptBchCode = cVB.tVB_BchCode }, cVB.nVB_CmdTimeout);
+                return oDatabase.C_GEToDataQueryPrm<string>("SELECT FTXshStaApv FROM TPSTTaxHD WHERE FTXshDocNo = @ptDocNo AND FTBchCode = @ptBchCode", new { ptDocNo, ptBchCode = cVB.tVB_BchCode }, cVB.nVB_CmdTimeout) == "1";
             }
             catch (Exception oEx)
             {
@@ -689,7 +689,7 @@ namespace TeldeVan.Class
                 {
                     oSql.AppendLine("IF OBJECT_ID('" + tC_Src_TblSalHD + "', 'U') IS NOT NULL UPDATE " + tC_Src_TblSalHD + " SET FTXshDocVatFull = @ptDocNo WHERE FTXshDocNo IN " + tSub);
                 }
-                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { ptDocNo }, 60) >= 0;
+                return new cDatabase().C_SETnDataQueryPrm(oSql.ToString(), new { ptDocNo }, cVB.nVB_CmdTimeout) >= 0;
             }
             catch (Exception oEx)
             {
@@ -721,9 +721,9 @@ namespace TeldeVan.Class
                     ", FDXshDocDate = GETDATE(), FNXshDocPrint = 0, FTXshApvCode = @ptUsrCode, FTUsrCode = @ptUsrCode, FTPosCode = @ptPosCode, FTShfCode = @ptShfCode" +
                     ", FDCreateOn = GETDATE(), FTCreateBy = @ptUsrCode, FDLastUpdOn = GETDATE(), FTLastUpdBy = @ptUsrCode");
                 cDatabase oDatabase = new cDatabase();
-                oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { ptOldDocNo, ptNewDocNo, ptRsnCode, ptRmk, ptUsrCode = cVB.tVB_UsrCode, ptPosCode = cVB.tVB_PosCode, ptShfCode = cVB.tVB_ShfCode }, 60);
+                oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { ptOldDocNo, ptNewDocNo, ptRsnCode, ptRmk, ptUsrCode = cVB.tVB_UsrCode, ptPosCode = cVB.tVB_PosCode, ptShfCode = cVB.tVB_ShfCode }, cVB.nVB_CmdTimeout);
                 tC_TaxDocNo = ptNewDocNo;
-                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtTaxTable("TSTaxHD", "HD") + " WHERE FTXshDocNo = @ptNewDocNo", new { ptNewDocNo }, 60) > 0;
+                return oDatabase.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM " + C_GETtTaxTable("TSTaxHD", "HD") + " WHERE FTXshDocNo = @ptNewDocNo", new { ptNewDocNo }, cVB.nVB_CmdTimeout) > 0;
             }
             catch (Exception oEx)
             {
@@ -741,10 +741,10 @@ namespace TeldeVan.Class
             try
             {
                 DataTable oTbl = new cDatabase().C_GEToDataTablePrm(
-                    "SELECT FTXshDocNo, ISNULL(FTXshDocVatFull,'') AS FTXshDocVatFull FROM TPSTSalHD WITH(NOLOCK) WHERE FTXshDocNo = @ptRefInt", new { ptRefInt }, 60);
+                    "SELECT FTXshDocNo, ISNULL(FTXshDocVatFull,'') AS FTXshDocVatFull FROM TPSTSalHD WITH(NOLOCK) WHERE FTXshDocNo = @ptRefInt", new { ptRefInt }, cVB.nVB_CmdTimeout);
                 if (oTbl != null && oTbl.Rows.Count > 0) return oTbl;
                 return new cDatabase().C_GEToDataTablePrm(
-                    "SELECT FTXshDocNo, ISNULL(FTXshDocVatFull,'') AS FTXshDocVatFull FROM TPSTSalHDTmp WITH(NOLOCK) WHERE FTXshDocNo = @ptRefInt", new { ptRefInt }, 60);
+                    "SELECT FTXshDocNo, ISNULL(FTXshDocVatFull,'') AS FTXshDocVatFull FROM TPSTSalHDTmp WITH(NOLOCK) WHERE FTXshDocNo = @ptRefInt", new { ptRefInt }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

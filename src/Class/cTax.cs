@@ -17,7 +17,7 @@ namespace TeldeVan.Class
                 // A NULL count becomes 1.
                 new cDatabase().C_SETnDataQueryPrm(
                     "UPDATE TPSTTaxHD SET FNXshDocPrint = ISNULL(FNXshDocPrint,0)+1 WHERE FTXshDocNo = @ptDocNo",
-                    new { ptDocNo = cVB.tVB_DocNoResetPrint ?? "" }, 60);
+                    new { ptDocNo = cVB.tVB_DocNoResetPrint ?? "" }, cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {

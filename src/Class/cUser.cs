@@ -38,7 +38,7 @@ namespace TeldeVan.Class
             {
                 string tPath = new cDatabase().C_GEToDataQueryPrm<string>(
                     "SELECT TOP 1 FTImgObj FROM TCNMImgPerson WITH(NOLOCK) WHERE FTImgRefID = @ptUsrCode AND FTImgTable = @ptTable ORDER BY FNImgSeq",
-                    new { ptUsrCode = ptUsrCode ?? "", ptTable = ptTable ?? "" }, 60);
+                    new { ptUsrCode = ptUsrCode ?? "", ptTable = ptTable ?? "" }, cVB.nVB_CmdTimeout);
                 if (!string.IsNullOrEmpty(tPath) && System.IO.File.Exists(tPath))
                 {
                     using (System.Drawing.Image oImg = System.Drawing.Image.FromFile(tPath))

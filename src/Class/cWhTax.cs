@@ -453,7 +453,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM TARTSqHDTmp  WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + ptDocNo.SP_COVtSQLString() + "' ");
 
-                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDTmp>(oSql.ToString(),60);
+                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDTmp>(oSql.ToString(),cVB.nVB_CmdTimeout);
 
                 return aoList;
             }
@@ -480,7 +480,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM TARTSqHDCstTmp  WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + ptDocNo.SP_COVtSQLString() + "' ");
 
-                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDCstTmp>(oSql.ToString(), 60);
+                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDCstTmp>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return aoList;
             }
@@ -506,7 +506,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM TARTSqHDDisTmp  WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + ptDocNo.SP_COVtSQLString() + "' ");
 
-                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDDisTmp>(oSql.ToString(), 60);
+                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqHDDisTmp>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return aoList;
             }
@@ -549,7 +549,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("AND FNXsdSeqNo IN (" + string.Join(",", panSeqNo) + ") ");
                 }
                 
-                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqDTTmp>(oSql.ToString(), 60);
+                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqDTTmp>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return aoList;
             }
@@ -575,7 +575,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("FROM TARTSqDTDisTmp  WITH(NOLOCK) ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + ptDocNo.SP_COVtSQLString() + "' ");
 
-                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqDTDisTmp>(oSql.ToString(), 60);
+                aoList = oDatabase.C_GETaDataQuery<TeldeVan.Models.DatabaseTmp.cmlTARTSqDTDisTmp>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 return aoList;
             }
@@ -605,7 +605,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode='" + ptBchCode.SP_COVtSQLString() + "' AND FTXshDocNo = '" + ptDocNo.SP_COVtSQLString() + "' AND FTXshStaDoc = '1' ");
                 
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 return true;
             }
             catch (Exception oEx)
@@ -767,7 +767,7 @@ namespace TeldeVan.Class
 
                 // All three upserts are sent as one command without a transaction. If it fails
                 // midway, the earlier statements may stay applied.
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 oSql.Clear();
                 // This read runs after the upsert, so a matching row exists and the sequence
                 // number reflects the row just written.
@@ -994,7 +994,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("UPDATE TPSTWhTaxHD WITH(ROWLOCK) ");
                 oSql.AppendLine("SET FNXshDocPrint = ISNULL(FNXshDocPrint,0)+1 ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + this.tC_DocNo.SP_COVtSQLString() + "'");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
