@@ -212,7 +212,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn,\tFTLastUpdBy, FDCreateOn,FTCreateBy ");
                     oSql.AppendLine("FROM TMPMPdt WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdt = oDatabase.C_GETaDataQuery<cmlTMPMPdt>(oSql.ToString(), 60);
+                    oPdt.paPdt = oDatabase.C_GETaDataQuery<cmlTMPMPdt>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     // Only the first product without a touch group triggers the prompt. Answering
                     // Yes stops the whole send; any other answer continues with all the selected
@@ -243,7 +243,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FTPdtNameABB, FTPdtRmk ");
                     oSql.AppendLine("FROM TMPMPdt_L WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtLng = oDatabase.C_GETaDataQuery<cmlTMPMPdt_L>(oSql.ToString(), 60);
+                    oPdt.paPdtLng = oDatabase.C_GETaDataQuery<cmlTMPMPdt_L>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FTPdtCode, FTBarCode, FNPdtID, FTPunCode, FTBarStaUse ");
@@ -251,7 +251,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                     oSql.AppendLine("FROM TMPMPdtBar WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtBar = oDatabase.C_GETaDataQuery<cmlTMPMPdtBar>(oSql.ToString(), 60);
+                    oPdt.paPdtBar = oDatabase.C_GETaDataQuery<cmlTMPMPdtBar>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT PPS.FNPdtID, PPS.FTPdtCode, PPS.FTPunCode, PPS.FCPdtUnitFact, PPS.FCPdtPriceRET ");
@@ -265,14 +265,14 @@ namespace TeldeVan.Forms
                     // missing value counts as 0) or when it is flagged as updated.
                     oSql.AppendLine("WHERE (PPS.FNPdtID IN (" + tPdt + ") AND ISNULL(PPS.FCPdtPriceRET,0)  != ISNULL(PRI.FCPdtPrice, 0)) ");
                     oSql.AppendLine("OR (PPS.FNPdtID IN (" + tPdt + ") AND PPS.FTPszStaUpd = 1) ");
-                    oPdt.paPdtPackSize = oDatabase.C_GETaDataQuery<cmlTMPMPdtPackSize>(oSql.ToString(), 60);
+                    oPdt.paPdtPackSize = oDatabase.C_GETaDataQuery<cmlTMPMPdtPackSize>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FNPdtID, FTPdtCode, FCPdtCostEx, FCPdtCostIn, FCPdtQtyBal");
                     oSql.AppendLine(", FCPdtCostAmt, FCPdtCostLast, FDLastUpdOn ");
                     oSql.AppendLine("FROM TMPMPdtCostAvg WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtCostAvg = oDatabase.C_GETaDataQuery<cmlTMPMPdtCostAvg>(oSql.ToString(), 60);
+                    oPdt.paPdtCostAvg = oDatabase.C_GETaDataQuery<cmlTMPMPdtCostAvg>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FNImgID, FTImgRefID, FNImgSeq, FTImgTable, FTImgKey");
@@ -280,7 +280,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
                     oSql.AppendLine("FROM TMPMImgPdt WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FTImgRefID IN (" + tPdt + ")");
-                    oPdt.paImgPdt = oDatabase.C_GETaDataQuery<cmlTMPMImgPdt>(oSql.ToString(), 60);
+                    oPdt.paImgPdt = oDatabase.C_GETaDataQuery<cmlTMPMImgPdt>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oPdt.ptAgnCode = cVB.tVB_AgnCode;
                     oPdt.ptBchCode = cVB.tVB_BchCode;
@@ -529,7 +529,7 @@ namespace TeldeVan.Forms
                             oSql.AppendLine("DELETE FROM TMPMImgPdt WITH(ROWLOCK) WHERE FTImgRefID = '" + nPdtID.ToString() + "'");
                             oSql.AppendLine("DELETE FROM TMPMPdtPackSize WITH(ROWLOCK) WHERE FNPdtID = '" + nPdtID.ToString() + "'");
                             oSql.AppendLine("");
-                            new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                            new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             /*del grid*/
                             ogdBar.Rows.Remove((ogdBar.RowSel));
@@ -1084,7 +1084,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine("DELETE FROM TMPMImgPdt WITH(ROWLOCK) WHERE FTImgRefID in (" + tPdt + ") ");
                     oSql.AppendLine("DELETE FROM TMPMPdtPackSize WITH(ROWLOCK) WHERE FNPdtID in (" + tPdt + ") ");
                     oSql.AppendLine("");
-                    new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     opgWait.Value = 75;
                     olaStatus.Text = oW_ResourceSync.GetString("tStatus") + ": " + oW_ResourceSync.GetString("tTitleChkUpd") + " (" + opgWait.Value + "%)";
@@ -1099,7 +1099,7 @@ namespace TeldeVan.Forms
                     // table stays as it was until the next full sync.
                     oSql.AppendLine("WHERE SYN.FNSynSeqNo in ('37','42','73')");
 
-                    aoTable = oDatabase.C_GETaDataQuery<cmlTSysSyncData>(oSql.ToString(), 60);
+                    aoTable = oDatabase.C_GETaDataQuery<cmlTSysSyncData>(oSql.ToString(), cVB.nVB_CmdTimeout);
                     if (aoTable != null && aoTable.Count > 0)
                     {
                         oSync = new cSyncData();

@@ -90,12 +90,12 @@ namespace TeldeVan.Forms
         {
             cDatabase oDatabase = new cDatabase();
             var oPrm = new { ptDocNo = oW_Tax.tC_TaxDocNo ?? "", pnLng = cVB.nVB_Language };
-            oW_TaxHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHD>("SELECT * FROM TPSTTaxHD WHERE FTXshDocNo = @ptDocNo", oPrm, 60).FirstOrDefault();
-            oW_TaxHDCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDCst>("SELECT * FROM TPSTTaxHDCst WHERE FTXshDocNo = @ptDocNo", oPrm, 60).FirstOrDefault();
-            aoW_TaxHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDis>("SELECT * FROM TPSTTaxHDDis WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
-            aoW_TaxDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDT>("SELECT * FROM TPSTTaxDT WHERE FTXshDocNo = @ptDocNo ORDER BY FNXsdSeqNo", oPrm, 60);
-            aoW_TaxDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDTDis>("SELECT * FROM TPSTTaxDTDis WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
-            aoW_TaxRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxRC>("SELECT * FROM TPSTTaxRC WHERE FTXshDocNo = @ptDocNo ORDER BY FNXrcSeqNo", oPrm, 60);
+            oW_TaxHD = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHD>("SELECT * FROM TPSTTaxHD WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout).FirstOrDefault();
+            oW_TaxHDCst = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDCst>("SELECT * FROM TPSTTaxHDCst WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout).FirstOrDefault();
+            aoW_TaxHDDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxHDDis>("SELECT * FROM TPSTTaxHDDis WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout);
+            aoW_TaxDT = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDT>("SELECT * FROM TPSTTaxDT WHERE FTXshDocNo = @ptDocNo ORDER BY FNXsdSeqNo", oPrm, cVB.nVB_CmdTimeout);
+            aoW_TaxDTDis = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxDTDis>("SELECT * FROM TPSTTaxDTDis WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout);
+            aoW_TaxRC = oDatabase.C_GETaDataQueryPrm<cmlTPSTTaxRC>("SELECT * FROM TPSTTaxRC WHERE FTXshDocNo = @ptDocNo ORDER BY FNXrcSeqNo", oPrm, cVB.nVB_CmdTimeout);
             oW_Addr = oDatabase.C_GETaDataQueryPrm<cmlTCNMAddress>(
                 "SELECT A.FTAddTaxNo, A.FTAddName, A.FTAddVersion, A.FTAddV1No, A.FTAddV1Soi, A.FTAddV1Village, A.FTAddV1Road, A.FTAddV1SubDist, A.FTAddV1DstCode" +
                 ", A.FTAddV1PvnCode, A.FTAddV1PostCode, A.FTAddV2Desc1, A.FTAddV2Desc2, A.FTAddTel, A.FTAddFax, A.FTAddEmail, A.FTAddPostCode, A.FTAddCountry" +
@@ -103,7 +103,7 @@ namespace TeldeVan.Forms
                 " LEFT JOIN TCNMSubDistrict_L SUD ON A.FTAddV1SubDist = SUD.FTSudCode AND SUD.FNLngID = @pnLng" +
                 " LEFT JOIN TCNMDistrict_L DST ON A.FTAddV1DstCode = DST.FTDstCode AND DST.FNLngID = @pnLng" +
                 " LEFT JOIN TCNMProvince_L PVN ON A.FTAddV1PvnCode = PVN.FTPvnCode AND PVN.FNLngID = @pnLng" +
-                " WHERE A.FTXshDocNo = @ptDocNo", oPrm, 60).FirstOrDefault();
+                " WHERE A.FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout).FirstOrDefault();
             if (oW_TaxHD == null)
             {
                 throw new Exception("Document " + oW_Tax.tC_TaxDocNo + " not found");
@@ -150,7 +150,7 @@ namespace TeldeVan.Forms
                     var oPrm = new { ptDocNo = oW_TaxHD.FTXshDocNo };
                     foreach (string tTable in new[] { "TPSTTaxHD", "TPSTTaxDT", "TPSTTaxRC", "TPSTTaxHDAddress" })
                     {
-                        DataTable oTbl = oDatabase.C_GEToDataTablePrm("SELECT * FROM " + tTable + " WHERE FTXshDocNo = @ptDocNo", oPrm, 60);
+                        DataTable oTbl = oDatabase.C_GEToDataTablePrm("SELECT * FROM " + tTable + " WHERE FTXshDocNo = @ptDocNo", oPrm, cVB.nVB_CmdTimeout);
                         if (oTbl == null) continue;
                         oTbl.TableName = tTable;
                         oReport.RegData(oTbl);

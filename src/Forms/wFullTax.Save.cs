@@ -232,7 +232,7 @@ namespace TeldeVan.Forms
                 oSbSql.AppendLine("DELETE TPSTTaxDTDis WITH(ROWLOCK) WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "' AND FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "'");
                 oSbSql.AppendLine("DELETE TPSTTaxDTSN WITH(ROWLOCK) WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "' AND FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "'");
                 oSbSql.AppendLine("DELETE TPSTTaxRC WITH(ROWLOCK) WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "' AND FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "'");
-                oDatabase.C_SETxDataQuery(oSbSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSbSql.ToString(), cVB.nVB_CmdTimeout);
                 new cLog().C_WRTxLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name + "End Clear Log.", cVB.bVB_AlwPrnLog);
 
             }
@@ -392,7 +392,7 @@ namespace TeldeVan.Forms
                     oSbSql.AppendLine(",FTXshStaLog = '1'");
                     oSbSql.AppendLine("WHERE FTXshDocNo = '" + W_PRCtSqlText(oW_Tax.tC_TaxDocNo) + "' AND FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "'");
 
-                    oDatabase.C_SETxDataQuery(oSbSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSbSql.ToString(), cVB.nVB_CmdTimeout);
                 }
 
                 oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMstSaveSuccess"), 1);

@@ -577,7 +577,7 @@ namespace TeldeVan.Forms
                 loStrBld.AppendLine("   , GETDATE() , '" + W_PRCtSqlEsc(cVB.tVB_UsrCode) + "'  ");
                 loStrBld.AppendLine("   , GETDATE() , '" + W_PRCtSqlEsc(cVB.tVB_UsrCode) + "'  ) ");
 
-                loDatabase.C_SETxDataQuery(loStrBld.ToString(), 60);
+                loDatabase.C_SETxDataQuery(loStrBld.ToString(), cVB.nVB_CmdTimeout);
 
                 // Returns true when the statement ran without an exception. Otherwise it logs and
                 // returns false.

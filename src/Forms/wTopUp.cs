@@ -316,19 +316,19 @@ namespace TeldeVan.Forms
             oDB.C_SETnDataQueryPrm("INSERT INTO " + cCard.tC_TblTopUpHD
                 + " (FTBchCode, FTShfCode, FTXshDocNo, FNXshDocType, FDXshDocDate, FTShpCode, FTPosCode, FTUsrCode, FNXshDocPrint, FCXshTotal, FCXshToalPmt, FTXshStaDoc, FTXshStaApv, FTXshRmk, FNXshCardQty, FTXshStaPrcDoc, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)"
                 + " VALUES (@ptBchCode, @ptShfCode, @ptDocNo, @pnDocType, @pdDate, @ptShpCode, @ptPosCode, @ptUsrCode, 0, @pcTotal, @pcPmt, '', '', @ptRmk, 1, '', @pdDate, @ptUsrCode, @pdDate, @ptUsrCode)",
-                new { ptBchCode = cVB.tVB_BchCode, ptShfCode = cVB.tVB_ShfCode ?? "", ptDocNo = cVB.tVB_DocNo, pnDocType = cCard.nC_DocType, pdDate = dDate, ptShpCode = cVB.tVB_ShpCode ?? "", ptPosCode = cVB.tVB_PosCode, ptUsrCode = cVB.tVB_UsrCode ?? "", pcTotal = pcValue, pcPmt, ptRmk = ptRmk ?? "" }, 60);
+                new { ptBchCode = cVB.tVB_BchCode, ptShfCode = cVB.tVB_ShfCode ?? "", ptDocNo = cVB.tVB_DocNo, pnDocType = cCard.nC_DocType, pdDate = dDate, ptShpCode = cVB.tVB_ShpCode ?? "", ptPosCode = cVB.tVB_PosCode, ptUsrCode = cVB.tVB_UsrCode ?? "", pcTotal = pcValue, pcPmt, ptRmk = ptRmk ?? "" }, cVB.nVB_CmdTimeout);
 
             oDB.C_SETnDataQueryPrm("INSERT INTO " + cCard.tC_TblTopUpDT
                 + " (FTBchCode, FTXshDocNo, FNXsdSeqNo, FTCrdCode, FCXsdAmt, FCXsdAmtPmt, FTPmhDocNo, FTXsdStaPrc, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)"
                 + " VALUES (@ptBchCode, @ptDocNo, 1, @ptCrdCode, @pcValue, @pcPmt, @ptPmtDocNo, '', @pdDate, @ptUsrCode, @pdDate, @ptUsrCode)",
-                new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptCrdCode = cVB.oVB_CardInfo.rtCrdCode, pcValue, pcPmt, ptPmtDocNo = ptPmtDocNo ?? "", pdDate = dDate, ptUsrCode = cVB.tVB_UsrCode ?? "" }, 60);
+                new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptCrdCode = cVB.oVB_CardInfo.rtCrdCode, pcValue, pcPmt, ptPmtDocNo = ptPmtDocNo ?? "", pdDate = dDate, ptUsrCode = cVB.tVB_UsrCode ?? "" }, cVB.nVB_CmdTimeout);
 
             if (!string.IsNullOrEmpty(ptPmtDocNo))
             {
                 oDB.C_SETnDataQueryPrm("INSERT INTO " + cCard.tC_TblTopUpPD
                     + " (FTBchCode, FTXshDocNo, FTPmhDocNo, FNXsdSeqNo, FTCrdCode, FCXpdAmtPay, FCXpdAmtGet, FTXpdRef1, FTXpdRef2, FNXpdQty)"
                     + " VALUES (@ptBchCode, @ptDocNo, @ptPmtDocNo, 1, @ptCrdCode, @pcValue, @pcPmt, @ptRef1, '', 1)",
-                    new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptPmtDocNo, ptCrdCode = cVB.oVB_CardInfo.rtCrdCode, pcValue, pcPmt, ptRef1 = ptPmtSolvenixDoc ?? "" }, 60);
+                    new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptPmtDocNo, ptCrdCode = cVB.oVB_CardInfo.rtCrdCode, pcValue, pcPmt, ptRef1 = ptPmtSolvenixDoc ?? "" }, cVB.nVB_CmdTimeout);
             }
 
             // Cash: the first receive type of the cash format (001).
@@ -336,7 +336,7 @@ namespace TeldeVan.Forms
             oDB.C_SETnDataQueryPrm("INSERT INTO " + cCard.tC_TblTopUpRC
                 + " (FTBchCode, FTXshDocNo, FNXrcSeqNo, FTRcvCode, FTRteCode, FCXrcRteFac, FCXrcUsrPayAmt, FCXrcNet, FCXrcChg, FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy)"
                 + " VALUES (@ptBchCode, @ptDocNo, 1, @ptRcvCode, @ptRteCode, 1, @pcPaid, @pcPaid, 0, @pdDate, @ptUsrCode, @pdDate, @ptUsrCode)",
-                new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptRcvCode = string.IsNullOrEmpty(tRcvCode) ? "001" : tRcvCode, ptRteCode = cVB.tVB_RateCode ?? "", pcPaid, pdDate = dDate, ptUsrCode = cVB.tVB_UsrCode ?? "" }, 60);
+                new { ptBchCode = cVB.tVB_BchCode, ptDocNo = cVB.tVB_DocNo, ptRcvCode = string.IsNullOrEmpty(tRcvCode) ? "001" : tRcvCode, ptRteCode = cVB.tVB_RateCode ?? "", pcPaid, pdDate = dDate, ptUsrCode = cVB.tVB_UsrCode ?? "" }, cVB.nVB_CmdTimeout);
         }
 
         /// <summary>

@@ -370,7 +370,7 @@ namespace TeldeVan.Forms
                 // and a null number becomes an empty string. NOLOCK reads may include uncommitted
                 // rows.
                 oSql.AppendLine(" WHERE FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
-                return odb.C_GETaDataQuery<cmlTPSTWhTaxHDCst>(oSql.ToString(), 60);
+                return odb.C_GETaDataQuery<cmlTPSTWhTaxHDCst>(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -399,7 +399,7 @@ namespace TeldeVan.Forms
                 oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                 oSql.AppendLine(" FROM TPSTWhTaxHD  WITH(NOLOCK) ");
                 oSql.AppendLine(" WHERE FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
-                return odb.C_GETaDataQuery<cmlTPSTWhTaxHD>(oSql.ToString(), 60);
+                return odb.C_GETaDataQuery<cmlTPSTWhTaxHD>(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -441,7 +441,7 @@ namespace TeldeVan.Forms
                 oSql.AppendLine(" WHERE HD.FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
                 oSql.AppendLine(" ORDER BY CASE WHEN AD.FNLngID = @pnLng THEN 0 ELSE 1 END ");
 
-                oList = odb.C_GETaDataQueryPrm<cmlTCNMTaxAddress>(oSql.ToString(), new { pnLng = cVB.nVB_Language }, 60);
+                oList = odb.C_GETaDataQueryPrm<cmlTCNMTaxAddress>(oSql.ToString(), new { pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
                 // An empty or null result from the master query triggers the per-document
                 // fallback.
                 if (oList == null || oList.Count == 0)
@@ -460,7 +460,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine("FROM TPSTTaxHDAddress AD  WITH(NOLOCK) ");
                     oSql.AppendLine(" WHERE AD.FTXshDocNo = '" + (ptDocNo ?? "").Replace("'", "''") + "' ");
 
-                    oList = odb.C_GETaDataQuery<cmlTCNMTaxAddress>(oSql.ToString(), 60);
+                    oList = odb.C_GETaDataQuery<cmlTCNMTaxAddress>(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
 
                 return oList;

@@ -76,7 +76,7 @@ namespace TeldeVan.Forms
                 oSql.AppendLine("SET FNXshDocPrint = ISNULL(FNXshDocPrint,0)+1 ");
                 oSql.AppendLine("WHERE FTXshDocNo = '" + tDocNo + "' ");
 
-                oDb.C_SETxDataQuery(oSql.ToString(), 60);
+                oDb.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                 // เก็บข้อมูลลง Syc_Change เพื่อ Upload
                 cSale.C_PRCxAdd2TmpLogChg((int)eTable.TMPvPSaleWhtTax, oW_WhTax.tC_DocNo, false);
