@@ -86,7 +86,7 @@ namespace TeldeVan
             oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHD + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHD + " FROM [dbo].[TPSTSalHD] WITH(NOLOCK)");
             oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHDCst + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHDCst + " FROM [dbo].[TPSTSalHDCst] WITH(NOLOCK)");
             oSql.AppendLine("IF OBJECT_ID('" + cSale.tC_TblSalHDDocRef + "', 'U') IS NULL SELECT TOP 0 * INTO " + cSale.tC_TblSalHDDocRef + " FROM [dbo].[TPSTSalHDDocRef] WITH(NOLOCK)");
-            new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+            new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace TeldeVan.Popup.All
         {
             return new cDatabase().C_GEToDataTablePrm(
                 "SELECT C.FTCstCode, ISNULL(L.FTCstName,'') AS FTCstName, ISNULL(C.FTCstTel,'') AS FTCstTel, ISNULL(C.FTCstTaxNo,'') AS FTCstTaxNo FROM TCNMCst C LEFT JOIN TCNMCst_L L ON C.FTCstCode = L.FTCstCode AND L.FNLngID = @pnLng ORDER BY C.FTCstCode",
-                new { pnLng = cVB.nVB_Language }, 60);
+                new { pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
         }
 
         protected override bool W_SETbChosen(DataRow poRow)

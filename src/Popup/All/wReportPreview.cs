@@ -402,7 +402,7 @@ namespace TeldeVan.Popup.All
                     case "TAX":
                         oSql.Clear();
                         oSql.AppendLine("UPDATE TPSTTaxHD SET FNXshDocPrint = '0' WHERE FTXshDocNo = '" + W_PRCtEscapeSql(ptDocNo) + "'");
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) > 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) > 0)
                         {
                             return true;
                         }
@@ -411,7 +411,7 @@ namespace TeldeVan.Popup.All
                     case "REPRINT":
                         oSql.Clear();
                         oSql.AppendLine("UPDATE TPSTSalHD SET FNXshDocPrint = 0 WHERE FTXshDocNo = '" + W_PRCtEscapeSql(ptDocNo) + "'");
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) > 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) > 0)
                         {
                             return true;
                         }
@@ -422,7 +422,7 @@ namespace TeldeVan.Popup.All
                             // When the sale header table has no matching row, the per-POS table
                             // named after cVB.tVB_PosCode is tried instead.
                             oSql.AppendLine("UPDATE TSHD" + cVB.tVB_PosCode + " SET FNXshDocPrint = 0 WHERE FTXshDocNo = '" + W_PRCtEscapeSql(ptDocNo) + "'");
-                            if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) > 0)
+                            if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) > 0)
                             {
                                 return true;
                             }

@@ -50,7 +50,7 @@ namespace TeldeVan.Popup.All
                     tSql = "SELECT M.FTBchCode AS tCode, ISNULL(L.FTBchName,'') AS tName FROM TCNMBranch M LEFT JOIN TCNMBranch_L L ON M.FTBchCode = L.FTBchCode AND L.FNLngID = @pnLng ORDER BY M.FTBchCode";
                     break;
             }
-            return new cDatabase().C_GEToDataTablePrm(tSql, new { pnLng = cVB.nVB_Language, ptPara = tW_Para }, 60);
+            return new cDatabase().C_GEToDataTablePrm(tSql, new { pnLng = cVB.nVB_Language, ptPara = tW_Para }, cVB.nVB_CmdTimeout);
         }
 
         protected override bool W_SETbChosen(DataRow poRow)

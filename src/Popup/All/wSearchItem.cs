@@ -44,7 +44,7 @@ namespace TeldeVan
                 default:
                     return new DataTable();
             }
-            return new cDatabase().C_GEToDataTablePrm(tSql, new { pnLng = cVB.nVB_Language }, 60);
+            return new cDatabase().C_GEToDataTablePrm(tSql, new { pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
         }
 
         protected override bool W_SETbChosen(DataRow poRow)

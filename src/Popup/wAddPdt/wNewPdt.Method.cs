@@ -276,7 +276,7 @@ namespace TeldeVan.Popup.wAddPdt
 
                     // The batch gets a 60-second timeout. Zero affected rows counts as failure,
                     // and an error re-raised by THROW lands in the catch instead.
-                    int nResut = oDatabase.C_SETnDataQuery(oSbSql.ToString(), pnTimeOut: 60);
+                    int nResut = oDatabase.C_SETnDataQuery(oSbSql.ToString(), pnTimeOut: cVB.nVB_CmdTimeout);
                     if (nResut > 0)
                     {
                         bResult = true;
@@ -450,7 +450,7 @@ namespace TeldeVan.Popup.wAddPdt
                     oSbSql.AppendLine("    THROW;");
                     oSbSql.AppendLine("END CATCH");
 
-                    int nResut = oDatabase.C_SETnDataQuery(oSbSql.ToString(), pnTimeOut: 60);
+                    int nResut = oDatabase.C_SETnDataQuery(oSbSql.ToString(), pnTimeOut: cVB.nVB_CmdTimeout);
                     if (nResut > 0)
                     {
                         bResult = true;

@@ -193,7 +193,7 @@ namespace TeldeVan.Popup.wAddPdt
                         oSql.AppendLine("DELETE FROM TMPMPdtPackSize WITH(ROWLOCK) WHERE FNPdtID = '" + this.nW_PdtID + "'");
                         oSql.AppendLine("");
                         // All six deletes are sent together as one batch built above.
-                        new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                        new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                         // bIsSaveExit true closes with OK. When false, the form stays open for
                         // another product, and the flag is set back to true so the next accept

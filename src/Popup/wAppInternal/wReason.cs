@@ -22,7 +22,7 @@ namespace TeldeVan.Popup.wAppInternal
         {
             return new cDatabase().C_GEToDataTablePrm(
                 "SELECT M.FTRsnCode AS tCode, ISNULL(L.FTRsnName,'') AS tName FROM TCNMRsn M LEFT JOIN TCNMRsn_L L ON M.FTRsnCode = L.FTRsnCode AND L.FNLngID = @pnLng WHERE M.FTRsgCode = @ptRsnGrp ORDER BY M.FTRsnCode",
-                new { pnLng = cVB.nVB_Language, ptRsnGrp = tW_RsnGrp }, 60);
+                new { pnLng = cVB.nVB_Language, ptRsnGrp = tW_RsnGrp }, cVB.nVB_CmdTimeout);
         }
 
         protected override bool W_SETbChosen(DataRow poRow)

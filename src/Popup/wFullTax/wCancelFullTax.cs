@@ -1229,7 +1229,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '5'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             // The update's own result is not used. Success is judged only by the
                             // status read back, so a row outside the current agency reads as ""
@@ -1245,7 +1245,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '3'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "3")
                             {
@@ -1260,7 +1260,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '3'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "3")
                             {
@@ -1274,7 +1274,7 @@ namespace TeldeVan.Popup.wFullTax
                         {
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '1' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "1")
                             {
@@ -1286,7 +1286,7 @@ namespace TeldeVan.Popup.wFullTax
                         {
                             otbSQL.Clear();
                             otbSQL.AppendLine("UPDATE TPSTTaxHD SET FTXshStaDoc = '4' WHERE FTXshDocNo = @ptDocNo");
-                            odbDatabase.C_SETnDataQueryPrm(otbSQL.ToString(), new { ptDocNo }, 60);
+                            odbDatabase.C_SETnDataQueryPrm(otbSQL.ToString(), new { ptDocNo }, cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "4")
                             {
@@ -1323,7 +1323,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine("DELETE " + tW_TbTaxHD + " WHERE FTXshDocNo = '" + W_PRCtSqlText(ptGenDocNo) + "'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1348,7 +1348,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDAddress} WHERE FTXshDocNo = '{W_PRCtSqlText(ptGenDocNo)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1373,7 +1373,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDCst} WHERE FTXshDocNo = '{W_PRCtSqlText(ptGenDocNo)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1398,7 +1398,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDFleObj} WHERE FTFleRefID1 = '{W_PRCtSqlText(ptGenDocNo)}' AND FTFleRefID2 = '{W_PRCtSqlText(cVB.tVB_BchCode)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1472,7 +1472,7 @@ namespace TeldeVan.Popup.wFullTax
                             // branch. If the status differs, nothing is inserted and the read-back
                             // check fails.
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "5" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1523,7 +1523,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.AppendLine("FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "' AND");
                             otbSQL.AppendLine("FTXshDocNo = '" + W_PRCtSqlText(tW_DocNo) + "' AND");
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "3" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1576,7 +1576,7 @@ namespace TeldeVan.Popup.wFullTax
                             // The "4" branch reads a source in status "3", because the old header
                             // has already been moved from "4" to "3" by the time it is copied.
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "3" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1642,7 +1642,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.AppendLine(", FDCreateOn, FTCreateBy");
                             otbSQL.AppendLine("FROM TPSTTaxHDAddress");
                             otbSQL.AppendLine("WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             // Exactly one address row must exist for the new number. Otherwise the
                             // old status goes back to "1" and the new header is deleted.
@@ -1856,7 +1856,7 @@ namespace TeldeVan.Popup.wFullTax
                 tSQL.AppendLine("FROM");
                 tSQL.AppendLine("TPSTTaxHDCst");
                 tSQL.AppendLine("WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "'");
-                odbDatabase.C_SETxDataQuery(tSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(tSQL.ToString(), cVB.nVB_CmdTimeout);
 
                 // On failure this undoes the earlier steps in reverse: the old status is restored,
                 // then the new header and address are deleted.

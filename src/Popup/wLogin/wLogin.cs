@@ -94,7 +94,7 @@ namespace TeldeVan.Popup.wLogin
         {
             string tUsrCode = new cDatabase().C_GEToDataQueryPrm<string>(
                 "SELECT TOP 1 FTUsrCode FROM TCNMUsrLogin WITH(NOLOCK) WHERE FTUsrLogin = @ptUsrLogin AND FTUsrLoginPwd = @ptUsrPwd AND ISNULL(FTUsrStaActive,'') = '1'",
-                new { ptUsrLogin, ptUsrPwd }, 60);
+                new { ptUsrLogin, ptUsrPwd }, cVB.nVB_CmdTimeout);
             if (string.IsNullOrEmpty(tUsrCode)) return false;
 
             cVB.tVB_UsrCode = tUsrCode;
@@ -102,7 +102,7 @@ namespace TeldeVan.Popup.wLogin
             cVB.tVB_UsrName = new cUser().C_GETtUsername();
             cVB.tVB_UsrBchCode = cVB.tVB_BchCode;
             cVB.tVB_BchName = new cDatabase().C_GEToDataQueryPrm<string>("SELECT TOP 1 FTBchName FROM TCNMBranch_L WITH(NOLOCK) WHERE FTBchCode = @ptBchCode AND FNLngID = @pnLngID",
-                new { ptBchCode = cVB.tVB_BchCode, pnLngID = cVB.nVB_Language }, 60);
+                new { ptBchCode = cVB.tVB_BchCode, pnLngID = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
             cVB.tVB_SaleDate = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             cVB.tVB_ShfCode = "S" + cVB.tVB_PosCode + DateTime.Now.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture);
             new cLog().C_WRTxLog("wLogin", "W_CHKbLogin : " + tUsrCode + " shift " + cVB.tVB_ShfCode, cVB.bVB_AlwPrnLog);

@@ -592,7 +592,7 @@ namespace TeldeVan.Popup.wSale
                                 // to cSale.cC_DTQty for the caller.
                                 cW_QtyRfn += Convert.ToDecimal(item.Cells["FCXsdQty"].Value);
                             }
-                            oDB.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDB.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             cSale.cC_DTQty = cW_QtyRfn;
 
@@ -608,7 +608,7 @@ namespace TeldeVan.Popup.wSale
                             // with no variant rows and the dialog stays open.
                             oSql.AppendLine("DELETE FROM " + cSale.tC_TblRefFhn);
                             oSql.AppendLine("WHERE FNXsdSeqNo = " + nW_DTSeq.ToString());
-                            oDB.C_SETxDataQuery(oSql.ToString(), 60);
+                            oDB.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             oSql.Clear();
                             oSql.AppendLine("INSERT INTO " + cSale.tC_TblRefFhn + "(FNXsdSeqNo,FNXsfSeqNo,FCXsdQty)");
@@ -631,7 +631,7 @@ namespace TeldeVan.Popup.wSale
                             // it is run only when at least one VALUES row was added.
                             if (nCountChk > 0)
                             {
-                                oDB.C_SETxDataQuery(oSql.ToString(), 60);
+                                oDB.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             }
                             else { return; }

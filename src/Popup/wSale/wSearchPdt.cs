@@ -32,7 +32,7 @@ namespace TeldeVan.Popup.wSale
                 " LEFT JOIN TCNMPdtBar B ON P.FTPdtCode = B.FTPdtCode" +
                     " LEFT JOIN TCNMPdtPackSize S ON B.FTPdtCode = S.FTPdtCode AND B.FTPunCode = S.FTPunCode" +
                 " LEFT JOIN TCNMPdtUnit_L U ON B.FTPunCode = U.FTPunCode AND U.FNLngID = @pnLng ORDER BY P.FTPdtCode",
-                new { pnLng = cVB.nVB_Language }, 60);
+                new { pnLng = cVB.nVB_Language }, cVB.nVB_CmdTimeout);
         }
 
         protected override bool W_SETbChosen(DataRow poRow)
