@@ -221,7 +221,7 @@ namespace TeldeVan.Forms
                     {
                         if (string.IsNullOrEmpty(oTouchGrp.FTTcgCode))
                         {
-                            if (new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgSomeTouchGrpNotDefine"), 1, "") != DialogResult.Yes)
+                            if (new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgSomeTouchGrpNotDefine"), (int)ENB_MsgType.question, "") != DialogResult.Yes)
                             {
                                 break;
                             }
@@ -499,7 +499,7 @@ namespace TeldeVan.Forms
 
                     if (ogdBar.Col == ogdBar.Cols["ColPdtDel"].Index)
                     {
-                        DialogResult ofDg = new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgAddPdtDelPdt"), 1, "");
+                        DialogResult ofDg = new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgAddPdtDelPdt"), (int)ENB_MsgType.question, "");
                         // The ID is read before the row is removed, because the lookup depends on
                         // the current row.
                         nPdtID = (int)ogdBar.GetData(ogdBar.Row, ogdBar.Cols["otbColPdtID"].Index);
