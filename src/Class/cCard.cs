@@ -154,7 +154,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   ROLLBACK");
                 oSql.AppendLine("END CATCH");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -202,7 +202,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("\tEXECUTE sp_executesql @tSql");
                 oSql.AppendLine("END");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -338,13 +338,13 @@ namespace TeldeVan.Class
                 oSql.AppendLine("    DELETE FROM " + tC_TblTopUpHD + " WITH(ROWLOCK)");
                 oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
 
-                oSql.AppendLine("    DELETE FROM " + tC_TblCrdShiftHD + " WITH(ROWLOCK)");
-                oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
-
                 oSql.AppendLine("    DELETE DT WITH(ROWLOCK)");
                 oSql.AppendLine("    FROM " + tC_TblCrdShiftDT + " DT");
                 oSql.AppendLine("    INNER JOIN " + tC_TblCrdShiftHD + " HD WITH(NOLOCK) ON DT.FTBchCode = HD.FTBchCode AND DT.FTXshDocNo = HD.FTXshDocNo");
                 oSql.AppendLine("    WHERE ISNULL(HD.FTXshStaDoc,'') = '1'");
+
+                oSql.AppendLine("    DELETE FROM " + tC_TblCrdShiftHD + " WITH(ROWLOCK)");
+                oSql.AppendLine("    WHERE ISNULL(FTXshStaDoc, '') = '1'");
 
                 oSql.AppendLine("    COMMIT TRAN");
                 oSql.AppendLine("    SELECT 1");
@@ -370,7 +370,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdTopUp', '',70)");
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdShiftDT', '',70)");
                 oSql.AppendLine("DBCC DBREINDEX ('TFNTCrdShiftHD', '',70)");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -668,7 +668,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -740,7 +740,7 @@ namespace TeldeVan.Class
                 cClientService oClientService = new cClientService();
 
                 oClientService = new cClientService(cVB.tVB_APIHeader, cVB.tVB_AgnKeyAPI);
-                HttpResponseMessage response = new HttpResponseMessage();
+                HttpResponseMessage response = null;
 
                 try
                 {
@@ -752,7 +752,7 @@ namespace TeldeVan.Class
                 }
 
 
-                if (response.StatusCode == HttpStatusCode.OK)
+                if (response != null && response.StatusCode == HttpStatusCode.OK)
                 {
                     // Only an OK response replaces the result and the cached cVB card info.
                     poCardInfo = JsonConvert.DeserializeObject<cmlResCrdInfoData>(response.Content.ReadAsStringAsync().Result);
@@ -921,7 +921,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "'");
                     oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "'");
 
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
                 else
                 {
@@ -938,7 +938,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "'");
                     oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "'");
 
-                    oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                    oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
                 }
 
 
@@ -1818,7 +1818,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("   ," + pcFCTxnNoRfn.ToString() + ",'" + cVB.tVB_UsrCode + "'");
                 oSql.AppendLine(")");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -1847,7 +1847,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTTxnDocNoRef = '" + cVB.tVB_DocNo + "' ");
                 oSql.AppendLine("AND FTCrdCode = '" + tCrdCode + "' ");
                 oSql.AppendLine("");
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {
@@ -1938,7 +1938,7 @@ namespace TeldeVan.Class
                     cClientService oClientService = new cClientService();
 
                     oClientService = new cClientService(cVB.tVB_APIHeader, cVB.tVB_AgnKeyAPI);
-                    HttpResponseMessage response = new HttpResponseMessage();
+                    HttpResponseMessage response = null;
 
                     try
                     {
@@ -1961,7 +1961,7 @@ namespace TeldeVan.Class
                     {
                         new cLog().C_WRTxLog(nameof(cCard), "C_PRCxSyncUldTopUp : " + ex.Message, true);
                     }
-                    if (response.StatusCode == HttpStatusCode.OK)
+                    if (response != null && response.StatusCode == HttpStatusCode.OK)
                     {
                         string tResult = response.Content.ReadAsStringAsync().Result;
                         new cLog().C_WRTxLog(nameof(cCard), "F_Json : " + tResult, true);
@@ -2071,7 +2071,7 @@ namespace TeldeVan.Class
         public decimal C_PRCcPromotion(string ptCardtype, decimal pcValue, out string ptPmtDocNo, out decimal pcAmtNoRfn, out string ptPmtSolvenixDoc,out string ptPmtDocType)
         {
             decimal cBonus = 0;
-            decimal cmlValOnPro = 0;
+            decimal cValOnPro = 0;
             decimal cNoRefund = 0;
 
             cDatabase oDatabase = new cDatabase();
@@ -2120,7 +2120,7 @@ namespace TeldeVan.Class
 
                     ptPmtDocNo = odtTmp.Rows[0].Field<string>("FTPmhDocNo");
 
-                    cmlValOnPro = odtTmp.Rows[0].Field<decimal>("FCPmcAmtPay");
+                    cValOnPro = odtTmp.Rows[0].Field<decimal>("FCPmcAmtPay");
 
                     cVal = odtTmp.Rows[0].Field<decimal>("FCPmcAmtGet");
 
@@ -2128,11 +2128,11 @@ namespace TeldeVan.Class
                     // The bonus is earned per whole pay step. With pcValue 250, FCPmcAmtPay 100
                     // and FCPmcAmtGet 10, floor(2.5) is 2, so the bonus is 20. A pay step of zero
                     // throws; the catch then returns 0.
-                    cAmt = ((int)Math.Floor(pcValue / cmlValOnPro)) * cVal;
+                    cAmt = ((int)Math.Floor(pcValue / cValOnPro)) * cVal;
 
                     // The non-refundable part of the paid amount covers whole steps only. In the
                     // same example it is 2 × 100 = 200, and the leftover 50 stays refundable.
-                    cNoRefund = ((int)Math.Floor(pcValue / cmlValOnPro)) * cmlValOnPro;
+                    cNoRefund = ((int)Math.Floor(pcValue / cValOnPro)) * cValOnPro;
 
                     if (!string.IsNullOrEmpty(odtTmp.Rows[0].Field<string>("FTPmcRefIn")))
                     {
@@ -2271,7 +2271,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("WHERE FTBchCode = '" + cVB.tVB_BchCode + "' ");
                 oSql.AppendLine("AND FTXshDocNo = '" + cVB.tVB_DocNo + "' ");
 
-                oDatabase.C_SETxDataQuery(oSql.ToString(), 60);
+                oDatabase.C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception ex)
             {

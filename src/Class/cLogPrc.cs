@@ -35,7 +35,7 @@ namespace TeldeVan.Class
                 {
                     nSyncLog = cVB.nVB_OptionSyncLog;
                 }
-                else if (cVB.nVB_OptionSyncLog == cVB.nVB_NotRealtimeLog)
+                else if (cVB.nVB_OptionSyncLog == 1)
                 {
                     nSyncLog = cVB.nVB_OptionSyncLog;
                 }
@@ -149,7 +149,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
                         // A return of 0 from C_SETnDataQuery counts as a failed insert.
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                         {
                             new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                             return false;
@@ -191,7 +191,7 @@ namespace TeldeVan.Class
                         oSql.AppendLine(")");
                         oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
-                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                        if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                         {
                             new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                             return false;
@@ -238,7 +238,7 @@ namespace TeldeVan.Class
                     oSql.AppendLine(")");
                     oSql.AppendLine("SET IDENTITY_INSERT TCNSLogClient OFF");
 
-                    if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) == 0)
+                    if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) == 0)
                     {
                         new cLog().C_WRTxLog("cLogPrc", "C_PRCbSyncLog : Insert Database TCNSLogClient Fail", true);
                         return false;
@@ -321,7 +321,7 @@ namespace TeldeVan.Class
                 oSql.AppendLine("AND FDLogDate = '" + C_SQLtEscape(ptDate) + "'");
 
                 // ถ้าหากว่าไม่มีการอัพเดท ให้รีเทิร์น false ให้ทำการเช็คใหม่
-                if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) <= 0)
+                if (oDatabase.C_SETnDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout) <= 0)
                 {
                     return false;
                 }
@@ -395,8 +395,8 @@ namespace TeldeVan.Class
                         oLogPrc.ptLogDescription= oDbTable.Rows[i]["FTLogDescription"].ToString();
                         // The date goes through DateTime and back to text in the same format
                         // C_PRCbSyncLog uses, so head office sees one date shape from both paths.
-                        DateTime DateTime       = Convert.ToDateTime(oDbTable.Rows[i]["FDLogDate"].ToString());
-                        oLogPrc.ptLogDate       = Convert.ToString(DateTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                        DateTime dLogDate       = Convert.ToDateTime(oDbTable.Rows[i]["FDLogDate"].ToString());
+                        oLogPrc.ptLogDate       = dLogDate.ToString("yyyy-MM-dd HH:mm:ss");
                         oLogPrc.ptUsrCode       = oDbTable.Rows[i]["FTUsrCode"].ToString();
                         oLogPrc.ptUsrApvCode    = oDbTable.Rows[i]["FTUsrApvCode"].ToString();
                         oLogPrc.ptLogStaSync    = oDbTable.Rows[i]["FTLogStaSync"].ToString();
@@ -421,17 +421,18 @@ namespace TeldeVan.Class
                         // loop, and rows already sent stay marked.
                         if (cRabbitMQ.C_PRCbPubLogQueue(JsonConvert.SerializeObject(oSyncLogPrc), cVB.tVB_QueueLog, true) == true)
                         {
-                            // The update marks every row of the shift and date, not only the
-                            // current row, so it runs once for each row published.
+                            // The update marks only the current row of the shift and date,
+                            // so it runs once for each row published.
                             oSql.Clear();
                             oSql.AppendLine("UPDATE TCNSLogClient");
                             oSql.AppendLine("SET FTLogStaSync = '2'");
                             oSql.AppendLine("WHERE FTShfCode = '" + C_SQLtEscape(ptDocNo) + "'");
                             oSql.AppendLine("AND FDLogDate =  '" + C_SQLtEscape(ptDate) + "'");
+                            oSql.AppendLine("AND FNLogCode = @pnLogCode");
 
                             // Zero rows updated ends the resend with false, even though the
                             // current row was already published.
-                            if (oDatabase.C_SETnDataQuery(oSql.ToString(), 60) <= 0)
+                            if (oDatabase.C_SETnDataQueryPrm(oSql.ToString(), new { pnLogCode = Convert.ToInt32(oDbTable.Rows[i]["FNLogCode"].ToString()) }, cVB.nVB_CmdTimeout) <= 0)
                             {
                                 return false;
                             }

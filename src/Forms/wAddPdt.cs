@@ -212,7 +212,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn,\tFTLastUpdBy, FDCreateOn,FTCreateBy ");
                     oSql.AppendLine("FROM TMPMPdt WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdt = oDatabase.C_GETaDataQuery<cmlTMPMPdt>(oSql.ToString(), 60);
+                    oPdt.paPdt = oDatabase.C_GETaDataQuery<cmlTMPMPdt>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     // Only the first product without a touch group triggers the prompt. Answering
                     // Yes stops the whole send; any other answer continues with all the selected
@@ -221,7 +221,7 @@ namespace TeldeVan.Forms
                     {
                         if (string.IsNullOrEmpty(oTouchGrp.FTTcgCode))
                         {
-                            if (new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgSomeTouchGrpNotDefine"), 1, "") != DialogResult.Yes)
+                            if (new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgSomeTouchGrpNotDefine"), (int)ENB_MsgType.question, "") != DialogResult.Yes)
                             {
                                 break;
                             }
@@ -243,7 +243,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FTPdtNameABB, FTPdtRmk ");
                     oSql.AppendLine("FROM TMPMPdt_L WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtLng = oDatabase.C_GETaDataQuery<cmlTMPMPdt_L>(oSql.ToString(), 60);
+                    oPdt.paPdtLng = oDatabase.C_GETaDataQuery<cmlTMPMPdt_L>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FTPdtCode, FTBarCode, FNPdtID, FTPunCode, FTBarStaUse ");
@@ -251,7 +251,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy ");
                     oSql.AppendLine("FROM TMPMPdtBar WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtBar = oDatabase.C_GETaDataQuery<cmlTMPMPdtBar>(oSql.ToString(), 60);
+                    oPdt.paPdtBar = oDatabase.C_GETaDataQuery<cmlTMPMPdtBar>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT PPS.FNPdtID, PPS.FTPdtCode, PPS.FTPunCode, PPS.FCPdtUnitFact, PPS.FCPdtPriceRET ");
@@ -265,14 +265,14 @@ namespace TeldeVan.Forms
                     // missing value counts as 0) or when it is flagged as updated.
                     oSql.AppendLine("WHERE (PPS.FNPdtID IN (" + tPdt + ") AND ISNULL(PPS.FCPdtPriceRET,0)  != ISNULL(PRI.FCPdtPrice, 0)) ");
                     oSql.AppendLine("OR (PPS.FNPdtID IN (" + tPdt + ") AND PPS.FTPszStaUpd = 1) ");
-                    oPdt.paPdtPackSize = oDatabase.C_GETaDataQuery<cmlTMPMPdtPackSize>(oSql.ToString(), 60);
+                    oPdt.paPdtPackSize = oDatabase.C_GETaDataQuery<cmlTMPMPdtPackSize>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FNPdtID, FTPdtCode, FCPdtCostEx, FCPdtCostIn, FCPdtQtyBal");
                     oSql.AppendLine(", FCPdtCostAmt, FCPdtCostLast, FDLastUpdOn ");
                     oSql.AppendLine("FROM TMPMPdtCostAvg WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FNPdtID IN (" + tPdt + ")");
-                    oPdt.paPdtCostAvg = oDatabase.C_GETaDataQuery<cmlTMPMPdtCostAvg>(oSql.ToString(), 60);
+                    oPdt.paPdtCostAvg = oDatabase.C_GETaDataQuery<cmlTMPMPdtCostAvg>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oSql.Clear();
                     oSql.AppendLine("SELECT FNImgID, FTImgRefID, FNImgSeq, FTImgTable, FTImgKey");
@@ -280,7 +280,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine(", FDLastUpdOn, FTLastUpdBy, FDCreateOn, FTCreateBy");
                     oSql.AppendLine("FROM TMPMImgPdt WITH(NOLOCK) ");
                     oSql.AppendLine("WHERE FTImgRefID IN (" + tPdt + ")");
-                    oPdt.paImgPdt = oDatabase.C_GETaDataQuery<cmlTMPMImgPdt>(oSql.ToString(), 60);
+                    oPdt.paImgPdt = oDatabase.C_GETaDataQuery<cmlTMPMImgPdt>(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     oPdt.ptAgnCode = cVB.tVB_AgnCode;
                     oPdt.ptBchCode = cVB.tVB_BchCode;
@@ -414,6 +414,12 @@ namespace TeldeVan.Forms
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("wAddPdt", "ocmSubmit_Click : " + oEx.Message, true);
+                if (!otmProgress.Enabled)
+                {
+                    opgWait.Value = 0;
+                    olaStatus.Text = oW_ResourceSync.GetString("tStatus") + " : ";
+                    W_SETxEnbleButton(true);
+                }
             }
             finally
             {
@@ -493,7 +499,7 @@ namespace TeldeVan.Forms
 
                     if (ogdBar.Col == ogdBar.Cols["ColPdtDel"].Index)
                     {
-                        DialogResult ofDg = new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgAddPdtDelPdt"), 1, "");
+                        DialogResult ofDg = new cSP().SP_SHWoMsg(oW_Resource.GetString("tMsgAddPdtDelPdt"), (int)ENB_MsgType.question, "");
                         // The ID is read before the row is removed, because the lookup depends on
                         // the current row.
                         nPdtID = (int)ogdBar.GetData(ogdBar.Row, ogdBar.Cols["otbColPdtID"].Index);
@@ -523,7 +529,7 @@ namespace TeldeVan.Forms
                             oSql.AppendLine("DELETE FROM TMPMImgPdt WITH(ROWLOCK) WHERE FTImgRefID = '" + nPdtID.ToString() + "'");
                             oSql.AppendLine("DELETE FROM TMPMPdtPackSize WITH(ROWLOCK) WHERE FNPdtID = '" + nPdtID.ToString() + "'");
                             oSql.AppendLine("");
-                            new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                            new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                             /*del grid*/
                             ogdBar.Rows.Remove((ogdBar.RowSel));
@@ -807,7 +813,7 @@ namespace TeldeVan.Forms
             HttpResponseMessage poResult;
             cmlResBase oResult;
             bool pbRes = false;
-            string ptMeSssage = "";
+            string tMsg = "";
 
             try
             {
@@ -829,11 +835,11 @@ namespace TeldeVan.Forms
                     return false;
                 }
 
-                ptMeSssage = cVB.tVB_API2PSMaster + "/Product/Upload/AddProduct";
+                tMsg = cVB.tVB_API2PSMaster + "/Product/Upload/AddProduct";
 
                 if (cVB.bVB_AlwPrnLog)
                 {
-                    new cLog().C_WRTxLog("wAddPdt", "W_PRCbSendToServ : Url = " + ptMeSssage, true);
+                    new cLog().C_WRTxLog("wAddPdt", "W_PRCbSendToServ : Url = " + tMsg, true);
                 }
 
                 oService = new cClientService();
@@ -843,7 +849,7 @@ namespace TeldeVan.Forms
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    poResult = oService.C_POSToInvoke(ptMeSssage, ptJSonMsg, 50);
+                    poResult = oService.C_POSToInvoke(tMsg, ptJSonMsg, 50);
                     Cursor.Current = Cursors.Default;
                 }
                 catch (Exception oEx)
@@ -854,9 +860,9 @@ namespace TeldeVan.Forms
 
                 if (poResult.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    ptMeSssage = poResult.Content.ReadAsStringAsync().Result;
+                    tMsg = poResult.Content.ReadAsStringAsync().Result;
                     oResult = new cmlResBase();
-                    oResult = JsonConvert.DeserializeObject<cmlResBase>(ptMeSssage);
+                    oResult = JsonConvert.DeserializeObject<cmlResBase>(tMsg);
 
                     // Only rtCode "1" counts as success. Any other code is logged with its
                     // description.
@@ -1078,7 +1084,7 @@ namespace TeldeVan.Forms
                     oSql.AppendLine("DELETE FROM TMPMImgPdt WITH(ROWLOCK) WHERE FTImgRefID in (" + tPdt + ") ");
                     oSql.AppendLine("DELETE FROM TMPMPdtPackSize WITH(ROWLOCK) WHERE FNPdtID in (" + tPdt + ") ");
                     oSql.AppendLine("");
-                    new cDatabase().C_SETxDataQuery(oSql.ToString(), 60);
+                    new cDatabase().C_SETxDataQuery(oSql.ToString(), cVB.nVB_CmdTimeout);
 
                     opgWait.Value = 75;
                     olaStatus.Text = oW_ResourceSync.GetString("tStatus") + ": " + oW_ResourceSync.GetString("tTitleChkUpd") + " (" + opgWait.Value + "%)";
@@ -1093,7 +1099,7 @@ namespace TeldeVan.Forms
                     // table stays as it was until the next full sync.
                     oSql.AppendLine("WHERE SYN.FNSynSeqNo in ('37','42','73')");
 
-                    aoTable = oDatabase.C_GETaDataQuery<cmlTSysSyncData>(oSql.ToString(), 60);
+                    aoTable = oDatabase.C_GETaDataQuery<cmlTSysSyncData>(oSql.ToString(), cVB.nVB_CmdTimeout);
                     if (aoTable != null && aoTable.Count > 0)
                     {
                         oSync = new cSyncData();
@@ -1166,9 +1172,12 @@ namespace TeldeVan.Forms
                 {
                     new cLog().C_WRTxLog("wAddPdt", "W_PRCxRecceive : Cear grid and load data show in grid", true);
                 }
-                // Reloading reflects the rows deleted above. If 40 or more rows remain, the reload
-                // submits again on its own.
-                this.W_GETxLoadData();
+                // Reloading reflects the rows deleted above and runs only when some rows were
+                // accepted. If 40 or more rows remain, the reload submits again on its own.
+                if (nSuccess > 0)
+                {
+                    this.W_GETxLoadData();
+                }
 
                 if (cVB.bVB_AlwPrnLog)
                 {
@@ -1183,8 +1192,11 @@ namespace TeldeVan.Forms
             finally
             {
                 // The buttons are re-enabled in finally, so a failure while the reply is handled
-                // still gives control back to the user.
-                W_SETxEnbleButton(true);
+                // still gives control back to the user, unless a new send is waiting for its reply.
+                if (!otmProgress.Enabled)
+                {
+                    W_SETxEnbleButton(true);
+                }
                 oSql = null;
                 oDatabase = null;
             }

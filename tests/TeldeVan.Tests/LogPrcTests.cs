@@ -8,7 +8,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Log upload (JOBS 4): process logs kept in TCNSLogClient and sent to the head office log
+    /// Log upload: process logs kept in TCNSLogClient and sent to the head office log
     /// queue, their sync state, manual re-sync, TeldeVanTool logs
     /// </summary>
     public class LogPrcTests : IDisposable
@@ -55,7 +55,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 4: a sale log is sent to the log queue and kept as sent ('2'); the answer of head
+        /// A sale log is sent to the log queue and kept as sent ('2'); the answer of head
         /// office then marks it synced ('1')
         /// </summary>
         [Fact]
@@ -111,9 +111,24 @@ namespace TeldeVan.Tests
         public void SyncLog_NotRealtime_WritesUnsentWithoutPublishing()
         {
             cVB.nVB_NotRealtimeLog = 2;
+            cVB.nVB_OptionSyncLog = 2;
             Assert.False(new cLogPrc().C_PRCbSyncLog(C_GEToLog("Price changed")));
             Assert.Equal("", C_GEToRows().Rows[0]["FTLogStaSync"]);
             Assert.Null(cTestMQ.C_GETtMessage(tC_Queue, 300));
+        }
+
+        /// <summary>
+        /// The option set to real time (1) while the not-real-time value is 2: the log is still
+        /// published and kept as sent
+        /// </summary>
+        [Fact]
+        public void SyncLog_OptionRealtime_IsPublished()
+        {
+            cVB.nVB_NotRealtimeLog = 2;
+            cVB.nVB_OptionSyncLog = 1;
+            Assert.True(new cLogPrc().C_PRCbSyncLog(C_GEToLog("Till counted")));
+            Assert.Equal("2", C_GEToRows().Rows[0]["FTLogStaSync"]);
+            Assert.NotNull(cTestMQ.C_GETtMessage(tC_Queue));
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Notifications over RabbitMQ (JOBS 17): messages of the user's queue are stored, counted on
+    /// Notifications over RabbitMQ: messages of the user's queue are stored, counted on
     /// the bell and listed; reading marks them read; old ones are cleared
     /// </summary>
     public class NotificationTests : IDisposable
@@ -104,7 +104,7 @@ namespace TeldeVan.Tests
         #endregion
 
         /// <summary>
-        /// JOBS 17: a notice published to the user's queue is received, stored for the user and
+        /// A notice published to the user's queue is received, stored for the user and
         /// counted on the bell
         /// </summary>
         [Fact]
@@ -165,6 +165,48 @@ namespace TeldeVan.Tests
                 Assert.True(cTestMQ.C_WAITbFor(() => "1".Equals(C_GEToStored(nC_ID).Rows[0]["FTStaRead"])));
                 oNoti.C_GETxCountNotify();
                 Assert.Equal(nBefore, uBell.nCount);
+            }
+        }
+
+        /// <summary>
+        /// After "View more" the notice read from the rebuilt list is shown too
+        /// </summary>
+        [Fact]
+        public void Notice_ReadAfterViewMore_IsShown()
+        {
+            using (Form oForm = C_GEToHome(tC_Queue, out uNotiButton uBell, out cNotification oNoti, out cRabbitMQNoti oSub))
+            {
+                int nBefore = uBell.nCount;
+                Assert.True(cRabbitMQNoti.C_PRCxPubQueue(C_GETtNotice(nC_ID, "Promotion starts"), tC_Queue, true));
+                Assert.True(cTestMQ.C_WAITbFor(() => uBell.nCount == nBefore + 1));
+
+                typeof(PictureBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uBell.opbNotifyButton, new object[] { EventArgs.Empty });
+                uNotiPanel uPanel = oForm.Controls.OfType<uNotiPanel>().Single();
+                typeof(System.Windows.Forms.Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(uPanel.olaViewMore, new object[] { EventArgs.Empty });
+                uNotiItem uItem = uPanel.opnContainer.Controls.OfType<uNotiItem>().Single(oItem => oItem.oC_NotiModel.FTNotID == nC_ID.ToString());
+
+                List<string> atShown = new List<string>();
+                Timer oClose = new Timer { Interval = 200 };
+                oClose.Tick += (s, e) =>
+                {
+                    foreach (wNotify oShown in Application.OpenForms.OfType<wNotify>().ToList())
+                    {
+                        atShown.Add(oShown.Text);
+                        oShown.Close();
+                    }
+                };
+                oClose.Start();
+                try
+                {
+                    uItem.C_PRCxReadNoti();
+                }
+                finally
+                {
+                    oClose.Stop();
+                    oClose.Dispose();
+                }
+
+                Assert.Single(atShown);
             }
         }
 

@@ -12,7 +12,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Sale-order reference (JOBS 14): open orders of the branch from the back office, one order
+    /// Sale-order reference: open orders of the branch from the back office, one order
     /// loaded by its number, reserved and freed again
     /// </summary>
     public class ReferSOTests : IDisposable
@@ -38,7 +38,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 14: the order is listed, loaded by its number, reserved (no longer listed) and
+        /// The order is listed, loaded by its number, reserved (no longer listed) and
         /// cancelled (listed again)
         /// </summary>
         [Fact]
@@ -65,7 +65,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 14: the picker opened as the sale screen opens it (wBwsDoc("TARTSoHD", "1", ""))
+        /// The picker opened as the sale screen opens it (wBwsDoc("TARTSoHD", "1", ""))
         /// lists the orders of the branch ready for pick-up, and the one chosen is taken
         /// </summary>
         [Fact]
@@ -97,6 +97,27 @@ namespace TeldeVan.Tests
         private static void C_CALxHandler(Form poForm, string ptName)
         {
             typeof(wBwsDoc).GetMethod(ptName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(poForm, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The order reserved and freed is the one named, not the one the branch loaded last
+        /// </summary>
+        [Fact]
+        public void OrdersReserve_NamedOrder_NotTheOneLoadedLast()
+        {
+            cReferSO oRefer = new cReferSO();
+            oRefer.C_GETxOrdersByDoc("SO0000124000001");
+            Assert.Equal("SO0000124000001", cVB.tVB_RefDocNo);
+            try
+            {
+                Assert.True(oRefer.C_PRCbOrdersReserve(tC_SO));
+                Assert.DoesNotContain(tC_SO, C_GETaOpenOrders(""));
+            }
+            finally
+            {
+                Assert.True(oRefer.C_PRCbOrdersCancel(tC_SO));
+            }
+            Assert.Contains(tC_SO, C_GETaOpenOrders(""));
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Full tax invoices (JOBS 5, 6) and a withholding-tax certificate (JOBS 8) from wHome, on the
+    /// Full tax invoices and a withholding-tax certificate from wHome, on the
     /// receipts and quotations of the back office (stand-in): the dialogs they open are answered
     /// as a user would (a timer acts on the one shown).
     /// </summary>
@@ -176,7 +176,7 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
-        /// JOBS 5 and 6 from wHome: each of the two receipts of branch 00002 that have no full tax
+        /// From wHome: each of the two receipts of branch 00002 that have no full tax
         /// invoice (S0000124000002 of 189.00, S0000124000004 of 120.00) is picked from the back
         /// office's list, shows its own VAT (12.36, 7.85) and is approved as a full tax invoice;
         /// the first is then cancelled with a reason chosen from the list, and is "5" (cancelled);
@@ -218,6 +218,12 @@ namespace TeldeVan.Tests
                         otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
                     }
                     ((TextBox)C_GEToField(oForm, "otbAddV1PostCode")).Text = "10200";
+                    // e-tax needs the postcode of an address in Thailand: without it the approval is refused
+                    if (atTaxNo.Count == 0)
+                    {
+                        Assert.Contains(((ResourceManager)C_GEToField(oForm, "oW_Resource")).GetString("tPostalCodeEmpty"), C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false)));
+                    }
+                    ((TextBox)C_GEToField(oForm, "otbPostalCode")).Text = "10200";
                     // the approval sends the invoice to the e-tax gateway: connected (the stand-in's own setting) for the first, not for the second
                     PrinoniaETax.cETax.GatewayConnected = atTaxNo.Count == 0;
                     List<string> atMsg = C_RUNaMsg(() => C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false));
@@ -235,6 +241,8 @@ namespace TeldeVan.Tests
                     if (atTaxNo.Count == 1)
                     {
                         // cancel the first: the reason is chosen from the list, the address is the invoice's
+                        string tNoPostCode = null, tStaNoPostCode = null;
+                        List<string> atNoPostCode = null;
                         C_RUNxAnswer(() => C_CALxMethod(oForm, "ocmCancel_Click"), oDlg =>
                         {
                             if (oDlg is wCancelFullTax oCancel)
@@ -248,11 +256,19 @@ namespace TeldeVan.Tests
                                     return true;
                                 });
                                 Assert.Equal("Wrong tax invoice", ((TextBox)C_GEToField(oCancel, "otbReason")).Text);
+                                // e-tax needs the postcode of an address in Thailand: with it cleared the cancel is refused
+                                ((TextBox)C_GEToField(oCancel, "otbPostCode")).Text = "";
+                                tNoPostCode = ((ResourceManager)C_GEToField(oCancel, "oW_ResourceETax")).GetString("tPostalCodeEmpty");
+                                atNoPostCode = C_RUNaMsg(() => C_CALxMethod(oCancel, "ocmAccept_Click"));
+                                tStaNoPostCode = oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo });
+                                ((TextBox)C_GEToField(oCancel, "otbPostCode")).Text = "10200";
                                 C_CALxMethod(oCancel, "ocmAccept_Click");
                                 return true;
                             }
                             return false;
                         });
+                        Assert.Contains(tNoPostCode, atNoPostCode);
+                        Assert.Equal("1", tStaNoPostCode);
                         Assert.Equal("5", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaDoc FROM TPSTTaxHD WHERE FTXshDocNo = @ptDoc", new { ptDoc = tTaxNo }));
                         Assert.Equal("00001", oDB.C_GEToDataQueryPrm<string>("SELECT H.FTRsnCode FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = @ptDoc AND R.FTXshRefKey = 'ABBFULLTAX'", new { ptDoc = tTaxNo }));
                     }
@@ -295,6 +311,7 @@ namespace TeldeVan.Tests
                 ((TextBox)C_GEToField(oTax, "otbCstTaxName")).Text = "Somchai Jaidee";
                 ((TextBox)C_GEToField(oTax, "otbCstTel")).Text = "021234567";
                 ((TextBox)C_GEToField(oTax, "otbAddV1Road")).Text = "Sukhumvit Road";
+                ((TextBox)C_GEToField(oTax, "otbPostalCode")).Text = "10110";
                 C_RUNxAnswer(() => C_CALxMethod(oTax, "ocmApprove_Click"), oDlg => false);
                 Assert.Equal(35m, oDB.C_GEToDataQueryPrm<decimal>("SELECT H.FCXshVat FROM TPSTTaxHD H INNER JOIN TPSTTaxHDDocRef R ON R.FTXshDocNo = H.FTXshDocNo WHERE R.FTXshRefDocNo = 'S0000124000003' AND R.FTXshRefKey = 'ABB'", null));
             }
@@ -329,7 +346,7 @@ namespace TeldeVan.Tests
         }
     
         /// <summary>
-        /// JOBS 8 from wHome: a quotation of the back office is picked from the list (approved ones
+        /// From wHome: a quotation of the back office is picked from the list (approved ones
         /// are listed), its lines come on the screen, the rate column offers the rates, the
         /// certificate is approved with the buyer's address (it refers to the quotation), printed
         /// with that address handed to the report, and the address is found again by tax number.
@@ -419,7 +436,7 @@ namespace TeldeVan.Tests
         }
     
         /// <summary>
-        /// JOBS 7 from wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
+        /// From wHome: the document chooser (wChooseDoc) as the receive-payment screen opens
         /// it ("add paid document", mode "1"); the paid deposit of the back office ticked in it is
         /// handed back (OK, oW_TblDataSelect) to that screen, which reads the chosen rows.
         /// </summary>

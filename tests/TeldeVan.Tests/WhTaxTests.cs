@@ -11,7 +11,7 @@ using Xunit;
 namespace TeldeVan.Tests
 {
     /// <summary>
-    /// Withholding-tax certificate (JOBS 8): made from a quotation, saved, cancelled; the amounts
+    /// Withholding-tax certificate: made from a quotation, saved, cancelled; the amounts
     /// the screen computes
     /// </summary>
     public class WhTaxTests : IDisposable
@@ -77,6 +77,31 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// Create from a quotation with VAT excluded: a VAT line of 100.00 (7 %) and a non-VAT
+        /// line of 50.00; the VAT box shows the 7.00 of the VAT line, the total takes in both lines
+        /// (100 + 7 + 50 = 157.00) and the grand total is 157 - 3 = 154.00
+        /// </summary>
+        [Fact]
+        public void W_DATxLoadQuotation_VatExcludedWithNonVatLine_ShowsVatAndWholeTotal()
+        {
+            C_SETxQuotation();
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("UPDATE TARTSqHD SET FTXshVATInOrEx = '2' WHERE FTXshDocNo = 'T08SQ0001'", null);
+            oDB.C_SETnDataQueryPrm("UPDATE TARTSqDT SET FCXsdNetAfHD = 100, FCXsdSetPrice = 100 WHERE FTXshDocNo = 'T08SQ0001'", null);
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSqDT (FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FTXsdPdtName, FTXsdBarCode, FTXsdVatType, FCXsdVatRate, FCXsdNetAfHD, FCXsdQty, FCXsdSetPrice)"
+                + " VALUES (@ptBch, 'T08SQ0001', 2, 'WHT01', 'Fee', 'WHT01', '2', 0, 50, 1, 50)", new { ptBch = tC_Bch });
+            using (wWhTax oForm = new wWhTax())
+            {
+                Assert.True(oForm.W_DATxLoadQuotation("T08SQ0001"));
+                Assert.Equal("150.00", ((TextBox)C_GEToField(oForm, "otbTotalVatable")).Text);
+                Assert.Equal("7.00", ((TextBox)C_GEToField(oForm, "otbTotalVat")).Text);
+                Assert.Equal("3.00", ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text);
+                Assert.Equal("157.00", ((Label)C_GEToField(oForm, "olaTotal")).Text);
+                Assert.Equal("154.00", ((Label)C_GEToField(oForm, "olaGrand")).Text);
+            }
+        }
+
+        /// <summary>
         /// Create from a quotation only the back office holds (/Quotation/Download of the
         /// stand-in): the download lands in the TARTSq*Tmp tables with every field of its models
         /// and its two lines come onto the screen
@@ -126,6 +151,43 @@ namespace TeldeVan.Tests
             ocmBack.PerformClick();
             Assert.True(oForm.IsDisposed);
             Assert.True(Application.OpenForms.OfType<wHome>().Single().Visible);
+        }
+
+        /// <summary>
+        /// From wHome, a certificate of P0003 whose withheld total box the user emptied is
+        /// approved: it is saved under its number with nothing withheld in its header.
+        /// </summary>
+        [Fact]
+        public void FromHome_WithheldBoxEmptied_ApprovedWithNothingWithheld()
+        {
+            // on a POS of its own: the certificates of POS T17 are numbered alike and reopened by number
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin(tC_Bch, "T08");
+            wWhTax oForm = TaxFromHomeTests.C_OPNoFromHome<wWhTax>("Withholding Tax");
+            try
+            {
+                ((ComboBox)C_GEToField(oForm, "ocbSchPdtBy")).SelectedIndex = 0;
+                ((TextBox)C_GEToField(oForm, "otbPdtScan")).Text = "P0003";
+                oForm.W_PRCxScan();
+                foreach (string[] atBox in new[] { new[] { "otbRefExt", "PO-38" }, new[] { "otbCstTaxName", "Buyer Co." }, new[] { "otbCstTaxID", "0105553700001" }, new[] { "otbAddV1PostCode", "10200" } })
+                {
+                    ((TextBox)C_GEToField(oForm, atBox[0])).Text = atBox[1];
+                }
+                foreach (string[] atBox in new[] { new[] { "otbAddV1PvnCode", "10", "Bangkok" }, new[] { "otbAddV1DstCode", "1001", "Phra Nakhon" }, new[] { "otbAddV1SubDist", "100101", "Phra Borom Maha Ratchawang" } })
+                {
+                    TextBox otbBox = (TextBox)C_GEToField(oForm, atBox[0]);
+                    otbBox.Tag = atBox[1]; otbBox.Text = atBox[2];
+                }
+                ((TextBox)C_GEToField(oForm, "otbTotalWhtAmt")).Text = "";
+                TaxFromHomeTests.C_RUNxAnswer(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmApprove_Click"), oDlg => false);
+
+                string tDocNo = ((TextBox)C_GEToField(oForm, "otbDocNo")).Text;
+                Assert.Equal(0m, new cDatabase().C_GEToDataQueryPrm<decimal?>("SELECT FCXshWpTax FROM TPSTWhTaxHD WHERE FTBchCode = @ptBch AND FTXshDocNo = @ptDoc", new { ptBch = tC_Bch, ptDoc = tDocNo }));
+            }
+            finally
+            {
+                oForm.Dispose();
+            }
         }
 
         /// <summary>A line removed from the grid leaves no WHT: totals go back to zero.</summary>

@@ -593,8 +593,8 @@ namespace TeldeVan.Popup.wFullTax
                 tValue = ptCountryCode + ":" + odb.C_GEToDataQuery<string>(otb.ToString());
 
                 otbCountryCode.Text = tValue;
-                // This keeps the bare code for saving. The textbox holds the display form used by
-                // the Thai postcode check.
+                // This keeps the bare code for saving and for the Thai postcode check. The textbox
+                // holds the display form.
                 tW_CountryCode = ptCountryCode;
 
                 return tValue;
@@ -809,6 +809,7 @@ namespace TeldeVan.Popup.wFullTax
 
         private void ocmAccept_Click(object sender, EventArgs e)
         {
+            string tStaRestore = "";
             try
             {
                 string tStaDocNo = "";
@@ -870,13 +871,13 @@ namespace TeldeVan.Popup.wFullTax
                         otbTaxBchCode.Focus();
                         return;
                     }
-                    else if (otbCountryCode.Text.ToLower() == "th:thailand" && string.IsNullOrEmpty(otbPostCode.Text))
+                    else if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && string.IsNullOrEmpty(otbPostCode.Text))
                     {
                         oW_SP.SP_SHWxMsg(oW_ResourceETax.GetString("tPostalCodeEmpty"), 3);
                         otbPostCode.Focus();
                         return;
                     }
-                    else if (otbCountryCode.Text.ToLower() == "th:thailand" && otbPostCode.Text.Length < 5)
+                    else if (string.Equals(tW_CountryCode, "TH", StringComparison.OrdinalIgnoreCase) && otbPostCode.Text.Length < 5)
                     {
                         oW_SP.SP_SHWxMsg(oW_Resource.GetString("tPostCodeLessFive"), 3);
                         otbPostCode.Focus();
@@ -943,6 +944,7 @@ namespace TeldeVan.Popup.wFullTax
                     // update failure stops the flow here.
                     if (W_PRCbUpdateTaxHD(tW_DocNo, tStaDocNo))
                     {
+                        tStaRestore = tStaDocNo == "1" ? "01" : "04";
                         // The status is re-read after the update, so from here on tStaDocNo holds
                         // "5" or "3" rather than the value shown to staff. The reference key below
                         // depends on this.
@@ -961,6 +963,7 @@ namespace TeldeVan.Popup.wFullTax
                             // Insert ลง TPSTTaxAddress
                             if (!oW_Tax.C_PRCbSaveTaxAddress(oW_TaxAddress))
                             {
+                                W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                                 oW_SP.SP_SHWxMsg(string.Format(oW_Resource.GetString("tMsgNotComplete")));
                                 return;
                             }
@@ -978,9 +981,11 @@ namespace TeldeVan.Popup.wFullTax
                             // มูฟข้อมูลจิง
                             if (!cTax.C_PRCbMoveDataTaxTable("TSTaxHD", tW_TbTaxHD, tW_GenDocNo))
                             {
+                                W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                                 oW_SP.SP_SHWxMsg(oW_Resource.GetString("tMsgApproveFail"));
                                 return;
                             }
+                            tStaRestore = "";
                             // The caller receives "4" through cVB.tVB_StaDoc, which is the status
                             // the reissued document carries.
                             tStaDocNo = "4";
@@ -1001,6 +1006,7 @@ namespace TeldeVan.Popup.wFullTax
                         }
                         else
                         {
+                            W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
                             oW_SP.SP_SHWxMsg(string.Format(oW_Resource.GetString("tMsgNotComplete")));
                             return;
                         }
@@ -1020,6 +1026,7 @@ namespace TeldeVan.Popup.wFullTax
             catch (Exception oEx)
             {
                 new cLog().C_WRTxLog("wCancelFullTax", "ocmAccept_Click : " + oEx.Message, true);
+                if (!string.IsNullOrEmpty(tStaRestore)) W_PRCbUpdateTaxHD(tW_DocNo, tStaRestore);
             }
         }
 
@@ -1202,7 +1209,7 @@ namespace TeldeVan.Popup.wFullTax
 
         /// <summary>
         /// Maps the current status to the cancelled status and verifies the result by re-reading
-        /// it: "1" becomes "5", "4", "3" and "5" become "3", and "01" puts back "1". Any other
+        /// it: "1" becomes "5", "4", "3" and "5" become "3", "01" puts back "1" and "04" puts back "4". Any other
         /// input returns false without writing.
         /// </summary>
         private bool W_PRCbUpdateTaxHD(string ptDocNo, string ptStaDocNo)
@@ -1222,7 +1229,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '5'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             // The update's own result is not used. Success is judged only by the
                             // status read back, so a row outside the current agency reads as ""
@@ -1238,7 +1245,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '3'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "3")
                             {
@@ -1253,7 +1260,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '3'," +
                                               $"FTRsnCode = '{W_PRCtSqlText(otbReason.Tag.SP_PRCtParseString(""))}' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}' ");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "3")
                             {
@@ -1267,9 +1274,21 @@ namespace TeldeVan.Popup.wFullTax
                         {
                             otbSQL.Clear();
                             otbSQL.AppendLine($"UPDATE TPSTTaxHD SET FTXshStaDoc = '1' WHERE FTXshDocNo = '{W_PRCtSqlText(ptDocNo)}'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(ptDocNo) == "1")
+                            {
+                                return true;
+                            }
+                        }
+                        break;
+                    case "04":
+                        {
+                            otbSQL.Clear();
+                            otbSQL.AppendLine("UPDATE TPSTTaxHD SET FTXshStaDoc = '4' WHERE FTXshDocNo = @ptDocNo");
+                            odbDatabase.C_SETnDataQueryPrm(otbSQL.ToString(), new { ptDocNo }, cVB.nVB_CmdTimeout);
+
+                            if (W_CHKtStaDocNo(ptDocNo) == "4")
                             {
                                 return true;
                             }
@@ -1304,7 +1323,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine("DELETE " + tW_TbTaxHD + " WHERE FTXshDocNo = '" + W_PRCtSqlText(ptGenDocNo) + "'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1329,7 +1348,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDAddress} WHERE FTXshDocNo = '{W_PRCtSqlText(ptGenDocNo)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1354,7 +1373,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDCst} WHERE FTXshDocNo = '{W_PRCtSqlText(ptGenDocNo)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1379,7 +1398,7 @@ namespace TeldeVan.Popup.wFullTax
 
                 otbSQL.Clear();
                 otbSQL.AppendLine($"DELETE {tW_TbTaxHDFleObj} WHERE FTFleRefID1 = '{W_PRCtSqlText(ptGenDocNo)}' AND FTFleRefID2 = '{W_PRCtSqlText(cVB.tVB_BchCode)}'");
-                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
             }
             catch (Exception oEx)
             {
@@ -1453,7 +1472,7 @@ namespace TeldeVan.Popup.wFullTax
                             // branch. If the status differs, nothing is inserted and the read-back
                             // check fails.
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "5" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1504,7 +1523,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.AppendLine("FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "' AND");
                             otbSQL.AppendLine("FTXshDocNo = '" + W_PRCtSqlText(tW_DocNo) + "' AND");
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "3" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1557,7 +1576,7 @@ namespace TeldeVan.Popup.wFullTax
                             // The "4" branch reads a source in status "3", because the old header
                             // has already been moved from "4" to "3" by the time it is copied.
                             otbSQL.AppendLine("FTXshStaDoc = " + "'" + "3" + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             if (W_CHKtStaDocNo(tW_GenDocNo) != "4")
                             {
@@ -1623,7 +1642,7 @@ namespace TeldeVan.Popup.wFullTax
                             otbSQL.AppendLine(", FDCreateOn, FTCreateBy");
                             otbSQL.AppendLine("FROM TPSTTaxHDAddress");
                             otbSQL.AppendLine("WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "'");
-                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), 60);
+                            odbDatabase.C_SETxDataQuery(otbSQL.ToString(), cVB.nVB_CmdTimeout);
 
                             // Exactly one address row must exist for the new number. Otherwise the
                             // old status goes back to "1" and the new header is deleted.
@@ -1837,7 +1856,7 @@ namespace TeldeVan.Popup.wFullTax
                 tSQL.AppendLine("FROM");
                 tSQL.AppendLine("TPSTTaxHDCst");
                 tSQL.AppendLine("WHERE FTXshDocNo = '" + W_PRCtSqlText(ptDocNo) + "'");
-                odbDatabase.C_SETxDataQuery(tSQL.ToString(), 60);
+                odbDatabase.C_SETxDataQuery(tSQL.ToString(), cVB.nVB_CmdTimeout);
 
                 // On failure this undoes the earlier steps in reverse: the old status is restored,
                 // then the new header and address are deleted.
@@ -2069,8 +2088,8 @@ namespace TeldeVan.Popup.wFullTax
                 oSearch.ShowDialog();
                 if (oSearch.DialogResult == DialogResult.OK)
                 {
-                    // The country text is kept as "code:name" for display and the Thai check, and
-                    // the bare code is kept for saving.
+                    // The country text is kept as "code:name" for display, and the bare code is
+                    // kept for saving and the Thai check.
                     otbCountryCode.Text = oSearch.oW_DataSearch.tCode + ":" + oSearch.oW_DataSearch.tName;
                     tW_CountryCode = oSearch.oW_DataSearch.tCode;
                 }
