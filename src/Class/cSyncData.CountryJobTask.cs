@@ -64,8 +64,7 @@ namespace TeldeVan.Class
                     }
                     catch (Exception oEx)
                     {
-                        // The rollback undoes the rows written so far before returning false. The
-                        // outer finally only drops references and does not end the transaction.
+                        // The rollback undoes the rows written so far before returning false.
                         loTransaction.Rollback();
                         new cLog().C_WRTxLog("cSyncData", "C_DWNbCountry/TCNMCountryTmp : " + oEx.Message, true);
                         return false;
@@ -163,15 +162,12 @@ namespace TeldeVan.Class
                 // Any failure before, during or after the merge ends here. Because the staging
                 // commit happens earlier, an error in the merge can leave the staging rows in
                 // place.
-                if (loTransaction != null && loTransaction.Connection != null)
-                {
-                    loTransaction.Rollback();
-                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbCountry : " + ex.Message, true);
                 return false;
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 loStbQuery = null;
                 loSql = null;
                 poCountry = null;
@@ -333,15 +329,12 @@ namespace TeldeVan.Class
             }
             catch (Exception ex)
             {
-                if (loTransaction != null && loTransaction.Connection != null)
-                {
-                    loTransaction.Rollback();
-                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbJobTask : " + ex.Message, true);
                 return false;
             }
             finally
             {
+                if (loTransaction != null) loTransaction.Dispose();
                 loStbQuery = null;
                 loSql = null;
                 poJobTask = null;

@@ -555,17 +555,14 @@ namespace TeldeVan.Class
             }
             catch (Exception oException)
             {
-                if (loTnx != null && loTnx.Connection != null)
-                {
-                    loTnx.Rollback();
-                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbCustomer : " + oException.Message, true);
                 return false;
             }
             finally
             {
-                // Clearing these locals releases the references only. It does not dispose the
-                // transaction or the adapters.
+                // The transaction is disposed, which rolls it back if it is still pending. The
+                // other locals are only cleared; the adapters are not disposed.
+                if (loTnx != null) loTnx.Dispose();
                 poCst = null;
                 loSb = null;
                 loTnx = null;

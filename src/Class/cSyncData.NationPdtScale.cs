@@ -220,15 +220,12 @@ namespace TeldeVan.Class
             }
             catch (Exception oEx)
             {
-                if (oTnx != null && oTnx.Connection != null)
-                {
-                    try { oTnx.Rollback(); } catch { }
-                }
                 new cLog().C_WRTxLog("cSyncData", "C_DWNbNation : " + oEx.Message, true);
                 return false;
             }
             finally
             {
+                if (oTnx != null) oTnx.Dispose();
                 oSql = null;
                 oTnx = null;
                 oAdpater = null;

@@ -623,25 +623,11 @@ namespace TeldeVan.Popup.wAddPdt
             catch (Exception jEx)
             {
                 new cLog().C_WRTxLog("wNewPdt", "W_GETxLoadData : " + jEx.Message, true);
-                if (oTns != null)
-                {
-                    try
-                    {
-                        oTns.Rollback();
-                    }
-                    catch (Exception oRbEx)
-                    {
-                        new cLog().C_WRTxLog("wNewPdt", "W_GETxLoadData/Rollback : " + oRbEx.Message, true);
-                    }
-                }
                 return false;
             }
             finally
             {
-                if (oTns != null)
-                {
-                    oTns.Dispose();
-                }
+                if (oTns != null) oTns.Dispose();
                 oTns = null;
             }
         }
