@@ -94,6 +94,38 @@ namespace TeldeVan.Tests
             Assert.DoesNotContain(atErr, tErr => tErr.Contains("[ERR] cDatabase"));
         }
 
+        /// <summary>
+        /// An approved order of today in the local TARTSoHD: the picker opened as the sale
+        /// screen opens it fills its local list with it and logs no error
+        /// </summary>
+        [Fact]
+        public void BwsDoc_SaleOrder_LocalOrderListed()
+        {
+            cVB.tVB_KbdScreen = "SALESTD";
+            cVB.tVB_CstCode = "";
+            cVB.tVB_CstName = "";
+            cDatabase oDB = new cDatabase();
+            oDB.C_SETnDataQueryPrm("INSERT INTO TARTSoHD (FTBchCode, FTXshDocNo, FDXshDocDate, FTCstCode, FCXshGrand, FTXshStaApv, FNXshStaRef) VALUES (@tBch, 'SOLOCAL0001', GETDATE(), 'CST0001', 150, '1', 0)", new { tBch = cVB.tVB_BchCode });
+            try
+            {
+                List<string> atErr = cTestLog.C_RUNaErrors(() =>
+                {
+                    using (wBwsDoc oForm = new wBwsDoc("TARTSoHD", "1", ""))
+                    {
+                        C1FlexGrid ogdTable = (C1FlexGrid)typeof(wBwsDoc).GetField("ogdTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(oForm);
+                        Assert.Equal(ogdTable.Rows.Fixed + 1, ogdTable.Rows.Count);
+                        Assert.Equal("SOLOCAL0001", ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColDocNo"].Index));
+                        Assert.Equal(150m, Convert.ToDecimal(ogdTable.GetData(ogdTable.Rows.Fixed, ogdTable.Cols["otbColGand"].Index)));
+                    }
+                });
+                Assert.DoesNotContain(atErr, tErr => tErr.Contains("W_DATxLoadData"));
+            }
+            finally
+            {
+                oDB.C_SETnDataQueryPrm("DELETE FROM TARTSoHD WHERE FTXshDocNo = 'SOLOCAL0001'", null);
+            }
+        }
+
         private static void C_CALxHandler(Form poForm, string ptName)
         {
             typeof(wBwsDoc).GetMethod(ptName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(poForm, new object[] { null, EventArgs.Empty });

@@ -478,10 +478,10 @@ namespace TeldeVan.Popup.wSaleInternal
                         if (nW_Mode == 1)
                         {
                             oSQL.Clear();
-                            oSQL.AppendLine("SELECT FTBchCode AS rtBchCode, FTXshDocNo AS rtDocNo, FDXshDocDate AS rdDocDate, FCXshGrand AS rcGrand,");
+                            oSQL.AppendLine("SELECT FTBchCode AS rtBchCode, FTXshDocNo AS otbColDocNo, FDXshDocDate AS otbColDocDate, FCXshGrand AS otbColGand,");
                             oSQL.AppendLine("(SELECT FTUsrName FROM TCNMUser_L WHERE FTUsrCode = TARTSoHD.FTUsrCode AND FNLngID = '1') AS rtUsrKey,");
                             oSQL.AppendLine("(SELECT FTUsrName FROM TCNMUser_L  WHERE FTUsrCode = TARTSoHD.FTXshApvCode AND FNLngID = '1') AS rtUsrApv,");
-                            oSQL.AppendLine("FTXshCshOrCrd AS rtCshOrCrd");
+                            oSQL.AppendLine("FTXshCshOrCrd AS rtCshOrCrd, '' AS otbColCstName, '' AS otbColCarCode, FTCstCode AS otbColTable");
                             oSQL.AppendLine("FROM TARTSoHD WITH(NOLOCK)");
                             oSQL.AppendLine("WHERE FTBchCode = '" + W_SQLtEscape(cVB.tVB_BchCode) + "'");
                             // Only approved orders are listed, excluding FNXshStaRef 2. User names
