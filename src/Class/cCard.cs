@@ -1789,13 +1789,19 @@ namespace TeldeVan.Class
 
                 oSql.Clear();
                 oSql.AppendLine("DECLARE @nRowID int");
-                // The new FNTxnID is the number of rows in the main table plus this terminal's
-                // work table, plus one. For example, 40 main rows and 3 work rows give 44. The ID
-                // is derived from a row count, not from the highest existing ID.
-                oSql.AppendLine("SELECT @nRowID = COUNT(A.FNTxnID) +1 FROM(");
+                // The new FNTxnID is the highest ID of the main table, this terminal's work table
+                // and the work tables of the other terminals of this database (TTopUp + POS code,
+                // the tables with FNTxnID), plus one. The move copies FNTxnID into the main table,
+                // whose key it is, so an ID still waiting on another terminal is not given again.
+                oSql.AppendLine("SELECT @nRowID = ISNULL(MAX(A.FNTxnID),0) +1 FROM(");
                 oSql.AppendLine("SELECT * FROM TFNTCrdTopUp");
                 oSql.AppendLine("UNION ALL");
                 oSql.AppendLine("SELECT * FROM " + tC_TblTopUp);
+                foreach (string tTblTopUp in oDatabase.C_GETaDataQueryPrm<string>("SELECT T.name FROM sys.tables T INNER JOIN sys.columns C ON C.object_id = T.object_id WHERE C.name = 'FNTxnID' AND T.name LIKE 'TTopUp%' AND T.name <> @ptTblTopUp", new { ptTblTopUp = tC_TblTopUp }, cVB.nVB_CmdTimeout))
+                {
+                    oSql.AppendLine("UNION ALL");
+                    oSql.AppendLine("SELECT * FROM " + tTblTopUp);
+                }
                 oSql.AppendLine(") A");
                 oSql.AppendLine("");
 

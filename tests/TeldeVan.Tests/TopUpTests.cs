@@ -156,6 +156,54 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// Two terminals of one database: T17 writes a top-up and has not moved it yet when T08
+        /// completes one; each card movement takes its own FNTxnID, and T17's document then moves
+        /// to TFNTCrdTopUp too.
+        /// </summary>
+        [Fact]
+        public void W_PRCbTopUp_TwoPosOneDatabase_BothMoved()
+        {
+            cDatabase oDB = new cDatabase();
+            string tDocT17;
+            long nIdT17;
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                oW.W_PRCxNewDoc(3);
+                oW.W_SETxDoc(100m, 10m, "PMT11", "", 100m, "");
+                new cCard().C_PRCxTopUp(tC_Card, cVB.oVB_CardInfo.rcCardAmt, 100m, 10m, 1, 0m);
+                tDocT17 = cVB.tVB_DocNo;
+                nIdT17 = oDB.C_GEToDataQueryPrm<long>("SELECT FNTxnID FROM " + cCard.tC_TblTopUp + " WHERE FTTxnDocNoRef = @ptDoc", new { ptDoc = tDocT17 });
+                Assert.True(nIdT17 > 0);
+                oW.Hide();
+            }
+
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin(cTestUI.tC_Bch, "T08");
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                Assert.True(oW.W_PRCbTopUp(100m, 10m, 0m, "PMT11", ""));
+                cCard.oC_UldTopUp?.Join();
+                Assert.NotEqual(nIdT17, oDB.C_GEToDataQueryPrm<long>("SELECT FNTxnID FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc", new { ptDoc = cVB.tVB_DocNoPrn }));
+                oW.Hide();
+            }
+
+            cTestUI.C_DELxLogin();
+            cTestUI.C_PRCoLogin();
+            using (wTopUp oW = new wTopUp())
+            {
+                Assert.True(oW.W_PRCbReadCard(tC_Card));
+                cCard.nC_DocType = 3;
+                cVB.tVB_DocNo = tDocT17;
+                Assert.True(oW.W_PRCbComplete(100m, 10m));
+                cCard.oC_UldTopUp?.Join();
+                Assert.Equal(1, oDB.C_GEToDataQueryPrm<int>("SELECT COUNT(*) FROM TFNTCrdTopUp WHERE FTTxnDocNoRef = @ptDoc", new { ptDoc = tDocT17 }));
+                oW.Hide();
+            }
+        }
+
+        /// <summary>
         /// Top-up popup: the new balance shown is the card's balance plus the amount typed;
         /// an amount typed and then cleared is refused on accept instead of topping up the old amount.
         /// </summary>
