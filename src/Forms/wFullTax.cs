@@ -384,6 +384,7 @@ namespace TeldeVan.Forms
 						// "14:07:09".
 						otbDocDate.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("dd/MM/yyyy", new CultureInfo("en-US"));
 						otbDocTime.Text = Convert.ToDateTime(oW_Tax.oC_TaxHD.FDXshDocDate).ToString("HH:mm:ss", new CultureInfo("en-US"));
+						aoFleObj = W_GETaFileObj(oW_Tax.tC_TaxDocNo);
 						if (aoFleObj != null)
 						{
 							ogdDataAttach.Rows.Count = ogdDataAttach.Rows.Fixed;

@@ -202,5 +202,36 @@ namespace TeldeVan.Tests
             Assert.Equal("1", oTax.oC_TaxHD.FTXshStaDoc);
             Assert.Equal(2, oTax.aoC_TaxDT.Count);
         }
+
+        /// <summary>
+        /// On wFullTax: a saved invoice with a file attached, picked with the search button,
+        /// lists its file in the attachment grid.
+        /// </summary>
+        [Fact]
+        public void SchDoc_SavedFullTaxWithFile_ListsTheFile()
+        {
+            cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            Assert.True(new cFileAttach().C_INSbFileAttach("TPSTTaxHD", oSaved.tC_TaxDocNo, "00001", @"C:\Docs\scan.pdf"));
+            cVB.tVB_CstCode = "";
+            cVB.tVB_KbdScreen = "TAX";
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            using (Forms.wFullTax oForm = new Forms.wFullTax())
+            {
+                TaxFromHomeTests.C_RUNxAnswer(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    System.Windows.Forms.TabControl opnTapMain = (System.Windows.Forms.TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
+                    opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                    oBws.otbFillter.Text = oSaved.tC_TaxDocNo;
+                    typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty });
+                    typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty });
+                    return true;
+                });
+                Assert.Equal(oSaved.tC_TaxDocNo, oForm.Controls.Find("otbDocNo", true)[0].Text);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataAttach = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(Forms.wFullTax).GetField("ogdDataAttach", nFlags).GetValue(oForm);
+                Assert.Equal(1, ogdDataAttach.Rows.Count - ogdDataAttach.Rows.Fixed);
+                Assert.Equal("scan", Convert.ToString(ogdDataAttach.GetData(ogdDataAttach.Rows.Fixed, "otbColFileName")));
+            }
+        }
     }
 }
