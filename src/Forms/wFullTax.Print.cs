@@ -527,7 +527,7 @@ namespace TeldeVan.Forms
                         // The item's net charge is FCXsdChg − FCXsdDis + cSumDis. With Chg 0, Dis
                         // 20 and cSumDis 12, this prints −8.
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)(oTaxDT.FCXsdChg - oTaxDT.FCXsdDis + cSumDis), cVB.nVB_DecShow);
-                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(180, nTop, 90, 18), soRight);
+                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(nWidth - 100, nTop, 90, 18), soRight);
 
                         nTop += 18;
                         tText = oW_Resource.GetString("tAmt") + " : ";
@@ -535,7 +535,7 @@ namespace TeldeVan.Forms
                         // The item amount is the stored net with this item's discount rows taken
                         // off. Net 100 and cSumDis 12 print 88.
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)(oTaxDT.FCXsdNet - cSumDis), cVB.nVB_DecShow);
-                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                     }
                     else
                     {
@@ -543,13 +543,13 @@ namespace TeldeVan.Forms
                         tText = oW_Resource.GetString("tDis") + " : ";
                         oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)oTaxDT.FCXsdDis, cVB.nVB_DecShow);
-                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(180, nTop, 90, 18), soRight);
+                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(nWidth - 100, nTop, 90, 18), soRight);
 
                         nTop += 18;
                         tText = oW_Resource.GetString("tAmt") + " : ";
                         oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)oTaxDT.FCXsdNet, cVB.nVB_DecShow);
-                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                     }
 
                     // Adds item quantities for the total-quantity line. A null quantity counts as
@@ -563,7 +563,7 @@ namespace TeldeVan.Forms
                 nTop += 18;
                 tText = oW_Resource.GetString("tSumQty") + " : ";
                 // Quantity and subtotal share one row. Their labels sit at x 0 and 130, and their
-                // values are right-aligned in 45 to 130 and 50 to 270.
+                // values are right-aligned in 45 to 130 and 50 to nWidth − 10.
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, 65, 18));
                 tText = oSP.SP_SETtDecShwSve(1, cDisChg ?? 0, cVB.nVB_DecShow);
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(45, nTop, 85, 18), soRight);
@@ -571,7 +571,7 @@ namespace TeldeVan.Forms
                 tText = oW_Resource.GetString("tSubtotal") + " : ";
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(130, nTop, 90, 18));
                 tText = oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshTotal, cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
 
                 tW_DisChgTxt = "";
                 List<string> aDisChgList = new List<string>();
@@ -614,7 +614,7 @@ namespace TeldeVan.Forms
                 // This is header charges minus header discounts, so a net discount prints as
                 // negative. Chg 0 and Dis 15 show −15.
                 tText = oSP.SP_SETtDecShwSve(1, ((decimal)oW_TaxHD.FCXshChg - (decimal)oW_TaxHD.FCXshDis), cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
 
                 // The deposit line and the rounding line below both depend on bVB_AlwPrnDeposit.
                 if (cVB.bVB_AlwPrnDeposit)
@@ -623,25 +623,25 @@ namespace TeldeVan.Forms
                     tText = oW_Resource.GetString("tDeposit") + " : ";
                     oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                     tText = oSP.SP_SETtDecShwSve(1, oW_TaxHD.FCXshRefAEAmt ?? 0, cVB.nVB_DecShow);
-                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                 }
                 nTop += 18;
                 tText = oW_Resource.GetString("tNonVat") + " : ";
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                 tText = oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshAmtNV, cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
 
                 nTop += 18;
                 tText = oW_Resource.GetString("tWithTax") + " : ";
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                 tText = oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshAmtV, cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
 
                 nTop += 18;
                 tText = oW_Resource.GetString("tB4Vat") + " : ";
                 oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, 65, 18));
                 tText = oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshVatable, cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
 
                 // The VAT heading and the rate lines are printed only when there are items.
                 if (aoW_TaxDT != null && aoW_TaxDT.Count > 0)
@@ -662,7 +662,7 @@ namespace TeldeVan.Forms
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)(oVat.FCXsdVatRate ?? 0), cVB.nVB_DecShow) + "%";
                         oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                         tText = oSP.SP_SETtDecShwSve(1, (decimal)(oVat.FCXsdVat ?? 0), cVB.nVB_DecShow);
-                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                        oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                     }
                 }
                 // Rounding is printed under the same flag as the deposit line.
@@ -672,12 +672,12 @@ namespace TeldeVan.Forms
                     tText = oW_Resource.GetString("tRnd") + " : ";
                     oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                     tText = oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshRnd, cVB.nVB_DecShow);
-                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(180, nTop, 90, 18), soRight);
+                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(nWidth - 100, nTop, 90, 18), soRight);
                 }
 
                 nTop += 28;
                 tText = oW_Resource.GetString("tSumAmtNew") + "   " + oSP.SP_SETtDecShwSve(1, (decimal)oW_TaxHD.FCXshGrand, cVB.nVB_DecShow);
-                oGraphic.DrawString(tText, oFontBoldHead, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                oGraphic.DrawString(tText, oFontBoldHead, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                 nTop += 10;
 
                 // Writes the grand total in words, chosen by nVB_Language: 1, 2, 4 and 5 use the
@@ -750,7 +750,7 @@ namespace TeldeVan.Forms
                     tText = W_PRCtGetRcvName(oRC.FTRcvCode) + " : ";
                     oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(0, nTop, nWidth, 18));
                     tText = oSP.SP_SETtDecShwSve(1, (decimal)oRC.FCXrcNet, cVB.nVB_DecShow);
-                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, 220, 18), soRight);
+                    oGraphic.DrawString(tText, oFont, Brushes.Black, new RectangleF(50, nTop, nWidth - 60, 18), soRight);
                 }
 
                 // Prints two signature blocks, each made of a dotted line, a caption and a date

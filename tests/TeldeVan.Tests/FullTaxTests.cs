@@ -204,6 +204,46 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// The invoice drawn for the narrow paper (nVB_PaperSize 1, at most 215 wide) keeps
+        /// its amounts inside that width.
+        /// </summary>
+        [Fact]
+        public void DrawTax_NarrowPaper_AmountsInsideWidth()
+        {
+            cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            // the lines carry their set price, as a sale's lines do
+            new cDatabase().C_SETnDataQueryPrm("UPDATE TPSTTaxDT SET FCXsdSetPrice = FCXsdSalePrice WHERE FTXshDocNo = @d", new { d = oSaved.tC_TaxDocNo });
+            int nPaperSize = cVB.nVB_PaperSize;
+            cVB.nVB_PaperSize = 1;
+            cVB.nVB_StartY = 0;
+            try
+            {
+                using (Forms.wFullTax oForm = new Forms.wFullTax())
+                using (System.Drawing.Bitmap oBmp = new System.Drawing.Bitmap(400, 1200))
+                {
+                    typeof(Forms.wFullTax).GetField("oW_Tax", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oForm, oSaved);
+                    System.Drawing.Graphics oGraphic = System.Drawing.Graphics.FromImage(oBmp);
+                    oGraphic.Clear(System.Drawing.Color.White);
+                    // the drawing disposes the graphics it is given
+                    oForm.W_PRNxDrawTax(oGraphic);
+                    Assert.True(cVB.nVB_StartY > 0);
+                    // the lower half: the lines' amounts, the totals and the payment
+                    for (int nY = cVB.nVB_StartY / 2; nY < cVB.nVB_StartY; nY++)
+                    {
+                        for (int nX = 215; nX < oBmp.Width; nX++)
+                        {
+                            Assert.True(oBmp.GetPixel(nX, nY).R >= 128, "drawn at x " + nX + ", y " + nY);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                cVB.nVB_PaperSize = nPaperSize;
+            }
+        }
+
+        /// <summary>
         /// On wFullTax: a saved invoice with a file attached, picked with the search button,
         /// lists its file in the attachment grid.
         /// </summary>
