@@ -178,13 +178,13 @@ namespace TeldeVan.Forms
                 new cLog().C_WRTxLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name + "Start Check Ref ABB.", cVB.bVB_AlwPrnLog);
                 oSbSql.Clear();
                 oSbSql.AppendLine("SELECT ISNULL(HD.FTXshStaLog, '') AS FTXshStaLog FROM TPSTTaxHDDocRef REF WITH(NOLOCK)");
-                oSbSql.AppendLine("INNER JOIN TPSTTaxHD HD WITH(NOLOCK) ON HD.FTXshRefExt = REF.FTXshRefDocNo");
+                oSbSql.AppendLine("INNER JOIN TPSTTaxHD HD WITH(NOLOCK) ON HD.FTXshDocNo = REF.FTXshDocNo AND HD.FTBchCode = REF.FTBchCode");
                 oSbSql.AppendLine("WHERE REF.FTBchCode = '" + W_PRCtSqlText(cVB.tVB_BchCode) + "' AND REF.FTXshRefDocNo = '" + W_PRCtSqlText(ptDocNoABB) + "' AND REF.FTXshRefType = '1' AND REF.FTXshRefKey = 'ABB' AND HD.FTXshStaLog = '1'");
                 String ptLog = oDatabase.C_GEToDataQuery<String>(oSbSql.ToString());
                 new cLog().C_WRTxLog(this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name + "End Check Ref ABB.", cVB.bVB_AlwPrnLog);
 
-                // This is true only when the receipt is the FTXshRefExt of a tax header with log
-                // flag '1', through an ABB reference of type '1' in this branch.
+                // This is true only when the receipt has an ABB reference of type '1' in this
+                // branch whose own tax header has log flag '1'.
                 if (String.IsNullOrEmpty(ptLog))
                 {
                     return false;

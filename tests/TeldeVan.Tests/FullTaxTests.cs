@@ -115,6 +115,44 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// On wFullTax: an invoice of two receipts saved (not approved) holds both, so the check
+        /// that the add-receipt button runs on a new invoice finds each of them referenced.
+        /// </summary>
+        [Fact]
+        public void SaveTwoReceipts_EachFoundReferencedBySavedInvoice()
+        {
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic;
+            string[] atSale = { C_INSxSale(), C_INSxSale() };
+            using (Forms.wFullTax oForm = new Forms.wFullTax())
+            {
+                cTax oTax = (cTax)typeof(Forms.wFullTax).GetField("oW_Tax", nFlags).GetValue(oForm);
+                foreach (string tSale in atSale)
+                {
+                    Assert.True(oTax.C_PRCbSaleDoc2ABBTemp(tSale));
+                }
+                Assert.True(oTax.C_PRCbSummaryABBtoTax());
+                Assert.True(oTax.C_PRCbLoadTaxTemp());
+                typeof(Forms.wFullTax).GetMethod("W_DATxLoadSaleHD", nFlags).Invoke(oForm, null);
+                string tDocNo = oTax.tC_TaxDocNo;
+                cDatabase oDB = new cDatabase();
+                try
+                {
+                    cTestUI.C_RUNaCloseMsg(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmSave_Click"));
+                    Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaLog FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tDocNo }));
+                    foreach (string tSale in atSale)
+                    {
+                        Assert.True((bool)typeof(Forms.wFullTax).GetMethod("W_PRCbCheckRefABB", nFlags).Invoke(oForm, new object[] { tSale }), tSale);
+                    }
+                }
+                finally
+                {
+                    // the saved invoice no longer pending, so later saves of this shift are not refused
+                    oDB.C_SETnDataQueryPrm("UPDATE TPSTTaxHD SET FTXshStaLog = NULL WHERE FTXshDocNo = @d", new { d = tDocNo });
+                }
+            }
+        }
+
+        /// <summary>
         /// Rule: the next number follows the highest posted one of the same prefix; a credit
         /// note has its own prefix.
         /// </summary>
