@@ -115,6 +115,44 @@ namespace TeldeVan.Tests
         }
 
         /// <summary>
+        /// On wFullTax: an invoice of two receipts saved (not approved) holds both, so the check
+        /// that the add-receipt button runs on a new invoice finds each of them referenced.
+        /// </summary>
+        [Fact]
+        public void SaveTwoReceipts_EachFoundReferencedBySavedInvoice()
+        {
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic;
+            string[] atSale = { C_INSxSale(), C_INSxSale() };
+            using (Forms.wFullTax oForm = new Forms.wFullTax())
+            {
+                cTax oTax = (cTax)typeof(Forms.wFullTax).GetField("oW_Tax", nFlags).GetValue(oForm);
+                foreach (string tSale in atSale)
+                {
+                    Assert.True(oTax.C_PRCbSaleDoc2ABBTemp(tSale));
+                }
+                Assert.True(oTax.C_PRCbSummaryABBtoTax());
+                Assert.True(oTax.C_PRCbLoadTaxTemp());
+                typeof(Forms.wFullTax).GetMethod("W_DATxLoadSaleHD", nFlags).Invoke(oForm, null);
+                string tDocNo = oTax.tC_TaxDocNo;
+                cDatabase oDB = new cDatabase();
+                try
+                {
+                    cTestUI.C_RUNaCloseMsg(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmSave_Click"));
+                    Assert.Equal("1", oDB.C_GEToDataQueryPrm<string>("SELECT FTXshStaLog FROM TPSTTaxHD WHERE FTXshDocNo = @d", new { d = tDocNo }));
+                    foreach (string tSale in atSale)
+                    {
+                        Assert.True((bool)typeof(Forms.wFullTax).GetMethod("W_PRCbCheckRefABB", nFlags).Invoke(oForm, new object[] { tSale }), tSale);
+                    }
+                }
+                finally
+                {
+                    // the saved invoice no longer pending, so later saves of this shift are not refused
+                    oDB.C_SETnDataQueryPrm("UPDATE TPSTTaxHD SET FTXshStaLog = NULL WHERE FTXshDocNo = @d", new { d = tDocNo });
+                }
+            }
+        }
+
+        /// <summary>
         /// Rule: the next number follows the highest posted one of the same prefix; a credit
         /// note has its own prefix.
         /// </summary>
@@ -201,6 +239,77 @@ namespace TeldeVan.Tests
             Assert.Equal(oSaved.tC_TaxDocNo, oTax.tC_TaxDocNo);
             Assert.Equal("1", oTax.oC_TaxHD.FTXshStaDoc);
             Assert.Equal(2, oTax.aoC_TaxDT.Count);
+        }
+
+        /// <summary>
+        /// The invoice drawn for the narrow paper (nVB_PaperSize 1, at most 215 wide) keeps
+        /// its amounts inside that width.
+        /// </summary>
+        [Fact]
+        public void DrawTax_NarrowPaper_AmountsInsideWidth()
+        {
+            cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            // the lines carry their set price, as a sale's lines do
+            new cDatabase().C_SETnDataQueryPrm("UPDATE TPSTTaxDT SET FCXsdSetPrice = FCXsdSalePrice WHERE FTXshDocNo = @d", new { d = oSaved.tC_TaxDocNo });
+            int nPaperSize = cVB.nVB_PaperSize;
+            cVB.nVB_PaperSize = 1;
+            cVB.nVB_StartY = 0;
+            try
+            {
+                using (Forms.wFullTax oForm = new Forms.wFullTax())
+                using (System.Drawing.Bitmap oBmp = new System.Drawing.Bitmap(400, 1200))
+                {
+                    typeof(Forms.wFullTax).GetField("oW_Tax", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(oForm, oSaved);
+                    System.Drawing.Graphics oGraphic = System.Drawing.Graphics.FromImage(oBmp);
+                    oGraphic.Clear(System.Drawing.Color.White);
+                    // the drawing disposes the graphics it is given
+                    oForm.W_PRNxDrawTax(oGraphic);
+                    Assert.True(cVB.nVB_StartY > 0);
+                    // the lower half: the lines' amounts, the totals and the payment
+                    for (int nY = cVB.nVB_StartY / 2; nY < cVB.nVB_StartY; nY++)
+                    {
+                        for (int nX = 215; nX < oBmp.Width; nX++)
+                        {
+                            Assert.True(oBmp.GetPixel(nX, nY).R >= 128, "drawn at x " + nX + ", y " + nY);
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                cVB.nVB_PaperSize = nPaperSize;
+            }
+        }
+
+        /// <summary>
+        /// On wFullTax: a saved invoice with a file attached, picked with the search button,
+        /// lists its file in the attachment grid.
+        /// </summary>
+        [Fact]
+        public void SchDoc_SavedFullTaxWithFile_ListsTheFile()
+        {
+            cTax oSaved = C_PRCxApproveFullTax(C_INSxSale());
+            Assert.True(new cFileAttach().C_INSbFileAttach("TPSTTaxHD", oSaved.tC_TaxDocNo, "00001", @"C:\Docs\scan.pdf"));
+            cVB.tVB_CstCode = "";
+            cVB.tVB_KbdScreen = "TAX";
+            BindingFlags nFlags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            using (Forms.wFullTax oForm = new Forms.wFullTax())
+            {
+                TaxFromHomeTests.C_RUNxAnswer(() => TaxFromHomeTests.C_CALxMethod(oForm, "ocmSchDoc_Click"), oDlg =>
+                {
+                    if (!(oDlg is wBwsDoc oBws)) return false;
+                    System.Windows.Forms.TabControl opnTapMain = (System.Windows.Forms.TabControl)typeof(wBwsDoc).GetField("opnTapMain", nFlags).GetValue(oBws);
+                    opnTapMain.SelectedTab = opnTapMain.TabPages["opnTapLocal"];
+                    oBws.otbFillter.Text = oSaved.tC_TaxDocNo;
+                    typeof(wBwsDoc).GetMethod("ocmSearch_Click", nFlags).Invoke(oBws, new object[] { oBws.ocmSearch, EventArgs.Empty });
+                    typeof(wBwsDoc).GetMethod("ocmAccept_Click", nFlags).Invoke(oBws, new object[] { typeof(wBwsDoc).GetField("ocmAccept", nFlags).GetValue(oBws), EventArgs.Empty });
+                    return true;
+                });
+                Assert.Equal(oSaved.tC_TaxDocNo, oForm.Controls.Find("otbDocNo", true)[0].Text);
+                C1.Win.C1FlexGrid.C1FlexGrid ogdDataAttach = (C1.Win.C1FlexGrid.C1FlexGrid)typeof(Forms.wFullTax).GetField("ogdDataAttach", nFlags).GetValue(oForm);
+                Assert.Equal(1, ogdDataAttach.Rows.Count - ogdDataAttach.Rows.Fixed);
+                Assert.Equal("scan", Convert.ToString(ogdDataAttach.GetData(ogdDataAttach.Rows.Fixed, "otbColFileName")));
+            }
         }
     }
 }
