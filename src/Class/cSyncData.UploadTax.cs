@@ -47,12 +47,11 @@ namespace TeldeVan.Class
                 oSql.AppendLine("INNER JOIN TCNTTmpLogChg TLC with(nolock) ON HD.FTShfCode = TLC.FTLogCode AND HD.FTXshDocNo = TLC.FTLogDocNo AND TLC.FNLogType = 90 AND ISNULL(TLC.FTLogStaPrc,'') = '1'");
                 using (SqlConnection oConn = new cDatabase().C_CONoDatabase(cVB.oVB_Config))
                 {
-                    ocmlMaster.aoTPSTTaxHD = oConn.Query<cmlTPSTTaxHD>(oSql.ToString()).ToList();
+                    ocmlMaster.aoTPSTTaxHD = oConn.Query<cmlTPSTTaxHD>(oSql.ToString()).Take(1).ToList();
                     if (ocmlMaster.aoTPSTTaxHD.Count > 0)
                     {
-                        // Only the first header returned is used to load the child tables, so each
-                        // call uploads the child rows of one document even when several headers
-                        // are pending.
+                        // Only the first pending header is kept and sent, with the child rows of its
+                        // document; further pending headers go in later calls of the caller's loop.
                         var oParam = new { FTAgnCode = ocmlMaster.aoTPSTTaxHD[0].FTAgnCode ?? "", FTBchCode = ocmlMaster.aoTPSTTaxHD[0].FTBchCode ?? "", FTXshDocNo = ocmlMaster.aoTPSTTaxHD[0].FTXshDocNo ?? "" };
 
                         oSql = new StringBuilder();

@@ -270,5 +270,37 @@ namespace TeldeVan.Tests
             cRabbitMQNoti.cmlRabbitMQConfig oMQ = cRabbitMQNoti.C_GEToNotiRabbitMQConfig();
             Assert.Equal("127.0.0.1|5672|/|guest", oMQ.FTUrlAddress + "|" + oMQ.FTUrlPort + "|" + oMQ.FTUolVhost + "|" + oMQ.FTUolUser);
         }
+        [Fact]
+        public void SyncUldTax_TwoDocumentsClaimed_EachUploadCarriesTheLinesOfItsDocuments()
+        {
+            string tStamp = DateTime.Now.ToString("HHmmssfff");
+            string[] atDoc = { "TXA" + tStamp, "TXB" + tStamp };
+            cDatabase oDB = new cDatabase();
+            // two tax invoices of a shift, a line each, both claimed for the upload (as the two
+            // uploads that a cancel and reissue starts one after the other can leave them)
+            foreach (string tDoc in atDoc)
+            {
+                oDB.C_SETnDataQueryPrm("INSERT INTO TPSTTaxHD (FTAgnCode, FTBchCode, FTXshDocNo, FNXshDocType, FDXshDocDate, FTShfCode, FCXshGrand) VALUES ('00001', '00001', @ptDoc, 4, GETDATE(), 'SYNC90', 107)", new { ptDoc = tDoc });
+                oDB.C_SETnDataQueryPrm("INSERT INTO TPSTTaxDT (FTAgnCode, FTBchCode, FTXshDocNo, FNXsdSeqNo, FTPdtCode, FCXsdNet) VALUES ('00001', '00001', @ptDoc, 1, 'P0001', 107)", new { ptDoc = tDoc });
+                oDB.C_SETnDataQueryPrm("INSERT INTO TCNTTmpLogChg (FNLogType, FTLogCode, FTLogDocNo, FTLogStaPrc, FDLastUpdOn, FDCreateOn) VALUES (90, 'SYNC90', @ptDoc, '1', GETDATE(), GETDATE())", new { ptDoc = tDoc });
+            }
+
+            // the tax upload of C_PRCxUpload
+            cSyncData oSync = new cSyncData();
+            oSync.C_PRCxTax(oSync.C_GETaTableSyncDB(0).First(oItem => oItem.FNSynSeqNo == 90));
+
+            // both sent and marked; every upload that holds one of them holds its line too
+            Assert.Equal(new[] { "2", "2" }, atDoc.Select(tDoc => oDB.C_GEToDataQueryPrm<string>("SELECT FTLogStaPrc FROM TCNTTmpLogChg WHERE FNLogType = 90 AND FTLogDocNo = @ptDoc", new { ptDoc = tDoc })).ToArray());
+            List<Newtonsoft.Json.Linq.JToken> aoBody = Newtonsoft.Json.Linq.JArray.Parse(cTestUI.C_GETtUploadLog("log_Tax.json")).Select(oLog => oLog["body"])
+                .Where(oBody => oBody.SelectTokens("aoTPSTTaxHD[*].FTXshDocNo").Any(oDoc => atDoc.Contains((string)oDoc))).ToList();
+            Assert.NotEmpty(aoBody);
+            foreach (Newtonsoft.Json.Linq.JToken oBody in aoBody)
+            {
+                foreach (string tDoc in oBody.SelectTokens("aoTPSTTaxHD[*].FTXshDocNo").Select(oDoc => (string)oDoc))
+                {
+                    Assert.Contains(tDoc, oBody.SelectTokens("aoTPSTTaxDT[*].FTXshDocNo").Select(oDoc => (string)oDoc));
+                }
+            }
+        }
     }
 }
