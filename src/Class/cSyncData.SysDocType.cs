@@ -739,12 +739,12 @@ namespace TeldeVan.Class
                 poStr.AppendLine("END CATCH");
 
                 cVB.dVB_MaxDateDwn = DateTime.Now;
-                // C_SETxDataQuery returns nothing, so success here rests on it throwing on
-                // failure. The limits replace runs with a fixed 60 second timeout, not
-                // nVB_CmdTimeout.
-                poDB.C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
+                // A failed replace is logged by C_SETbDataQuery and ends the method with false,
+                // so the caller keeps the task's last-sync date.
+                if (!poDB.C_SETbDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout))
+                    return false;
 
-                // The method reports true once the replace command has returned without throwing.
+                // The method reports true once the replace command has succeeded.
                 return true;
             }
             catch (Exception ex)

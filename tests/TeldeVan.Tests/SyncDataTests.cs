@@ -271,6 +271,33 @@ namespace TeldeVan.Tests
             Assert.Equal("127.0.0.1|5672|/|guest", oMQ.FTUrlAddress + "|" + oMQ.FTUrlPort + "|" + oMQ.FTUolVhost + "|" + oMQ.FTUolUser);
         }
         [Fact]
+        public void DwnSysLimit_RecordTheTableCannotTake_ReturnsFalseAndLeavesTable()
+        {
+            List<string> atBefore = C_GETaRows("SELECT FTLhdCode, FTLdtRefCode FROM TCNSLimitDT ORDER BY FTLhdCode, FTLdtRefCode");
+            Models.Webservice.Respond.System.cmlResItemOfcmlResSysLimitDwn oDwn = new Models.Webservice.Respond.System.cmlResItemOfcmlResSysLimitDwn
+            {
+                rtCode = "1",
+                roItem = new Models.Webservice.Respond.System.cmlResSysLimitDwn
+                {
+                    raSysLimitHD = new List<Models.Webservice.Respond.System.cmlResInfoSysLimitHD> { new Models.Webservice.Respond.System.cmlResInfoSysLimitHD { rtLhdCode = "00009", rtLhdCondType = "1", rtLhdStaUse = "1" } },
+                    raSysLimitHDLng = new List<Models.Webservice.Respond.System.cmlResInfoSysLimitHDLng>(),
+                    // one detail listed twice: the staging takes it, the live table's key does not
+                    raSysLimitDT = new List<Models.Webservice.Respond.System.cmlResInfoSysLimitDT>
+                    {
+                        new Models.Webservice.Respond.System.cmlResInfoSysLimitDT { rtLhdCode = "00009", rtLdtRefCode = "001", rnLdtSign = 1, rtLhdStaUse = "1" },
+                        new Models.Webservice.Respond.System.cmlResInfoSysLimitDT { rtLhdCode = "00009", rtLdtRefCode = "001", rnLdtSign = 1, rtLhdStaUse = "1" },
+                    },
+                }
+            };
+            MethodInfo oMethod = typeof(cSyncData).GetMethod("C_DWNbSysLimit", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool bResult = (bool)oMethod.Invoke(new cSyncData(), new object[] { oDwn });
+
+            // the replace failed: not a success, so the task keeps its last-sync date
+            Assert.False(bResult);
+            Assert.Equal(atBefore, C_GETaRows("SELECT FTLhdCode, FTLdtRefCode FROM TCNSLimitDT ORDER BY FTLhdCode, FTLdtRefCode"));
+        }
+
+        [Fact]
         public void SyncUldTax_TwoDocumentsClaimed_EachUploadCarriesTheLinesOfItsDocuments()
         {
             string tStamp = DateTime.Now.ToString("HHmmssfff");
