@@ -249,8 +249,8 @@ namespace TeldeVan.Class
                 poStr.AppendLine();
 
                 poStr.AppendLine("INSERT INTO TSysDocType");
-                // FTSdtDocGrp is copied from staging, but C_PRCaListSysDocType never sets it. It
-                // gets whatever default the model property has.
+                // FTSdtDocGrp is copied from staging, where C_PRCaListSysDocType puts the group
+                // of the reply.
                 poStr.AppendLine("(FTSdtTblName, FTSdtFedTypeName, FTSdtDocGrp, FNSdtDocType, FTSdtDocName, FTSdtDocTypeRef)");
                 poStr.AppendLine("SELECT FTSdtTblName, FTSdtFedTypeName, FTSdtDocGrp, FNSdtDocType, FTSdtDocName, FTSdtDocTypeRef");
                 poStr.AppendLine("FROM TSysDocTypeTmp WITH(NOLOCK) ");
@@ -295,6 +295,7 @@ namespace TeldeVan.Class
                 poData = paoResDocType.Select(oItem => new cmlTSysDocType
                 {
                     FNSdtDocType = oItem.rnSdtDocType,
+                    FTSdtDocGrp = oItem.rtSdtDocGrp,
                     FTSdtDocName = oItem.rtSdtDocName,
                     FTSdtDocTypeRef = oItem.rtSdtDocTypeRef,
                     FTSdtFedTypeName = oItem.rtSdtFedTypeName,

@@ -6,6 +6,7 @@ namespace TeldeVan.Models.Database
     public class cmlTSysDocType
     {
         public int? FNSdtDocType { get; set; }
+        public string FTSdtDocGrp { get; set; }
         public string FTSdtDocName { get; set; }
         public string FTSdtDocTypeRef { get; set; }
         public string FTSdtFedTypeName { get; set; }

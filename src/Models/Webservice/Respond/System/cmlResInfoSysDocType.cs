@@ -6,6 +6,7 @@ namespace TeldeVan.Models.Webservice.Respond.System
     public class cmlResInfoSysDocType
     {
         public int? rnSdtDocType { get; set; }
+        public string rtSdtDocGrp { get; set; }
         public string rtSdtDocName { get; set; }
         public string rtSdtDocTypeRef { get; set; }
         public string rtSdtFedTypeName { get; set; }
