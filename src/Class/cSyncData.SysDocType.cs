@@ -249,8 +249,8 @@ namespace TeldeVan.Class
                 poStr.AppendLine();
 
                 poStr.AppendLine("INSERT INTO TSysDocType");
-                // FTSdtDocGrp is copied from staging, but C_PRCaListSysDocType never sets it. It
-                // gets whatever default the model property has.
+                // FTSdtDocGrp is copied from staging, where C_PRCaListSysDocType puts the group
+                // of the reply.
                 poStr.AppendLine("(FTSdtTblName, FTSdtFedTypeName, FTSdtDocGrp, FNSdtDocType, FTSdtDocName, FTSdtDocTypeRef)");
                 poStr.AppendLine("SELECT FTSdtTblName, FTSdtFedTypeName, FTSdtDocGrp, FNSdtDocType, FTSdtDocName, FTSdtDocTypeRef");
                 poStr.AppendLine("FROM TSysDocTypeTmp WITH(NOLOCK) ");
@@ -295,6 +295,7 @@ namespace TeldeVan.Class
                 poData = paoResDocType.Select(oItem => new cmlTSysDocType
                 {
                     FNSdtDocType = oItem.rnSdtDocType,
+                    FTSdtDocGrp = oItem.rtSdtDocGrp,
                     FTSdtDocName = oItem.rtSdtDocName,
                     FTSdtDocTypeRef = oItem.rtSdtDocTypeRef,
                     FTSdtFedTypeName = oItem.rtSdtFedTypeName,
@@ -739,12 +740,12 @@ namespace TeldeVan.Class
                 poStr.AppendLine("END CATCH");
 
                 cVB.dVB_MaxDateDwn = DateTime.Now;
-                // C_SETxDataQuery returns nothing, so success here rests on it throwing on
-                // failure. The limits replace runs with a fixed 60 second timeout, not
-                // nVB_CmdTimeout.
-                poDB.C_SETxDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout);
+                // A failed replace is logged by C_SETbDataQuery and ends the method with false,
+                // so the caller keeps the task's last-sync date.
+                if (!poDB.C_SETbDataQuery(poStr.ToString(), cVB.nVB_CmdTimeout))
+                    return false;
 
-                // The method reports true once the replace command has returned without throwing.
+                // The method reports true once the replace command has succeeded.
                 return true;
             }
             catch (Exception ex)
